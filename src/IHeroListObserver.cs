@@ -1,0 +1,7 @@
+/// <summary>
+/// Callback target registered on IHeroPartyModel for hero list refreshes.
+/// </summary>
+public interface IHeroListObserver
+{
+    void UpdataHeroListUI();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Storage refresh callback, added and removed through IHeroPartyModel overloads.
+/// </summary>
+public interface IHeroStorageObserver
+{
+    void UpdataStorageUI();
+}

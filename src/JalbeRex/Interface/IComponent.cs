@@ -1,0 +1,12 @@
+namespace JalbeRex.Interface
+{
+    /// <summary>
+    /// InitObject and RemoveObject form a matching setup and teardown pair.
+    /// </summary>
+    public interface IComponent
+    {
+        void InitObject();
+
+        void RemoveObject();
+    }
+}

@@ -1,0 +1,20 @@
+public struct PlayOpenStruct
+{
+    public GameData.PBPlayOpenProperty openProperty;
+
+    public bool isOpenGuid;
+
+    public int nextindex;
+}
+
+/// <summary>
+/// Plain value struct; a default instance has giftid, price and amount at zero.
+/// </summary>
+public struct doinjSaleGiftStruct
+{
+    public int giftid;
+
+    public int price;
+
+    public int amount;
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// 仅用于测试技能 战场类
+/// </summary>
+using UnityEngine;
+
+/// <summary>
+/// Empty marker component for skill testing.
+/// </summary>
+public class TestSkill_Battle : MonoBehaviour
+{
+
+}

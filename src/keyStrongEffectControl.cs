@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays the one-tap upgrade effect: the gain label appears after 2 s, then after 3 s the detail
+/// dialog replaces this object.
+/// </summary>
+public class keyStrongEffectControl : MonoBehaviour {
+
+	[SerializeField]
+	private GameObject lable;
+	private float nowtime = 0.0f;
+	private string GradeMessLable = "KeyStrongtEffect/FramePanel/frame/messes";
+	private GameObject effct;
+	// Use this for initialization
+	void Start () {
+		effct = GameObject.Find("t_streng_01");
+		// The gain is the last returned step's level minus the stored level, so the keystrong list
+		// must not be empty.
+		int value = (GameManager.Instance.KeyStrong.keystrong[GameManager.Instance.KeyStrong.keystrong.Count - 1]).lv - GetExcelLocalStruct.GetPBEquipListStructByID(GameManager.Instance.UserInfo.equipOutStruct).equiplv;
+		if (GameObject.Find(GradeMessLable) != null) {
+			lable = GameObject.Find(GradeMessLable);
+			lable.GetComponent<UILabel>().text = "本次强化提升" + value.ToString() + "级！";
+		}
+
+		// If the label object is not found and none is set in the inspector, this line throws.
+		lable.SetActive(false);
+	}
+	
+	void OnDestroy()
+	{
+		ClearAll();
+		Resources.UnloadUnusedAssets();
+	}
+	
+	void ClearAll()
+	{
+		lable = null;
+		effct = null;
+	}
+	// Update is called once per frame
+	void Update () {
+		nowtime += Time.deltaTime;
+
+		if (nowtime >= 2f) {
+			if(effct!= null){
+				Destroy(effct);
+			}
+			lable.SetActive(true);
+			if(nowtime > 3.0f){
+				GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/KeyStrongtShowMess","KeyStrongtShowMess");
+				Destroy(gameObject);
+			}
+		}
+	}
+}
