@@ -1007,7 +1007,7 @@ public class AchievePageControl : GameBehaviour {
         UISprite iconSprite = item.transform.FindChild("rewardNum/icon").GetComponent<UISprite>();
         // The reward string is "id:count", so index 0 is the item id and index 1 the shown amount;
         // a reward without a colon throws here.
-        QualityProperty itemProperty = GetExcelLocalStruct.GetPBItemProperty(int.Parse(rewardStrings[0]));
+        GameData.PBItemProperty itemProperty = GetExcelLocalStruct.GetPBItemProperty(int.Parse(rewardStrings[0]));
 
         iconSprite.spriteName = itemProperty.Icon.ToString();
   // Only the sprite named "7" is resized to its native pixel size; other reward icons keep the

@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using XTool;
 using Common.Audio;
-using Common.Res;
-using Common.Res.Image;
 using lolprotocol;
-using Common.Util;
-using Common.Log;
-using Common.Scene;
 using GameData;
 using Common;
 
@@ -56,7 +51,7 @@ public class ActivityPageControl : GameBehaviour
     void Awake()
     {
         //追踪模块
-        XTool.ChannelManager.Instance.profilerTool.ModelObserve(ProfilerTools.ModelName.StarTree);
+        ChannelManager.Instance.profilerTool.ModelObserve(ProfilerTools.ModelName.StarTree);
         activityAdapter = gameObject.GetComponent<Adapter>();
         frame = GameObject.Find(frame_path);
 
@@ -399,7 +394,7 @@ public class ActivityPageControl : GameBehaviour
                     // they are scaled by the adapter multiple.
                     if (CurrentActivity == null || CurrentActivity.name != "SkyPanel")
                     {
-                        GameObject SkyPanel = GameData.GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/Sky/SkyPanel", "SkyPanel");
+                        GameObject SkyPanel = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/Sky/SkyPanel", "SkyPanel");
                         SkyPanel.transform.parent = frame.transform.parent;
                         SkyPanel.transform.localPosition = new Vector3(-6, 0, 0);
                         if (activityAdapter.ScaleX < activityAdapter.ScaleY)
@@ -492,7 +487,7 @@ public class ActivityPageControl : GameBehaviour
                     else
                     {
 
-                        GameObject SignInPanel = GameData.GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/SignIn/SignInPanel", "SignInPanel");
+                        GameObject SignInPanel = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/SignIn/SignInPanel", "SignInPanel");
                         SignInPanel.transform.parent = frame.transform.parent;
                         if (activityAdapter.ScaleX < activityAdapter.ScaleY)
                         {
@@ -580,7 +575,7 @@ public class ActivityPageControl : GameBehaviour
                     }
                 }
 
-                GameObject SignInPanel = GameData.GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/SignIn/SignInPanel", "SignInPanel");
+                GameObject SignInPanel = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/SignIn/SignInPanel", "SignInPanel");
                 SignInPanel.transform.parent = frame.transform.parent;
                 SignInPanel.transform.localPosition = Vector3.zero;
                 if (activityAdapter.ScaleX < activityAdapter.ScaleY)
@@ -631,7 +626,7 @@ public class ActivityPageControl : GameBehaviour
     {
         if (CurrentActivity == null || CurrentActivity.name != "InLand")
         {
-            GameObject InLand = GameData.GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/InLand", "InLand");
+            GameObject InLand = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/InLand", "InLand");
             // After a battle the panel is attached to FramePanel, which is found again by path
             // because this runs from Start.
             InLand.transform.parent = GameObject.Find("ActivityPanel(Clone)/FramePanel").transform;

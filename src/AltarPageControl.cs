@@ -2,12 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Common;
-using Common.Log ;
+using Audio = Common.Audio;
 using lolprotocol;
 using GameData;
-using XDebug;
-using Error;
 using GameTool;
 using ProfilerTools;
 using RechargeSystem;
@@ -561,7 +558,7 @@ public class AltarPageControl : GameBehaviour {
 	protected override void onMessageSuccessCallback(NET_MSG_NAME name, SCPackage packet)
 	{
 		switch (name) {
-		case Common.NET_MSG_NAME.GET_FREE_HERO :
+		case NET_MSG_NAME.GET_FREE_HERO :
             myGameManager.AudioManager.PlaySoundEffect(Audio.AudioName.jitan);
 			StartCoroutine (addEffect1 (packet));
 			// In the tutorial, a successful pull moves the step on by one and closes the guide
@@ -578,7 +575,7 @@ public class AltarPageControl : GameBehaviour {
 				LeadPanel.SetActive (false);
 			}
 			break;
-		case Common.NET_MSG_NAME.BUY_HERO :
+		case NET_MSG_NAME.BUY_HERO :
 			myGameManager.AudioManager.PlaySoundEffect(Audio.AudioName.jitan);
 			StartCoroutine (addEffect2 (packet));
 			if (myGameManager.NewlbeLeadStruct.isNewlbeLead != 0) {
@@ -596,7 +593,7 @@ public class AltarPageControl : GameBehaviour {
 				HeroProfilerTool ();
 			}
 			break;
-		case Common.NET_MSG_NAME.GET_SCORE_HERO :
+		case NET_MSG_NAME.GET_SCORE_HERO :
             myGameManager.AudioManager.PlaySoundEffect(Audio.AudioName.jitan);
 			StartCoroutine(addEffect3(packet));
 			break;
@@ -614,7 +611,7 @@ public class AltarPageControl : GameBehaviour {
 		{
 		case NET_MSG_NAME.NEWLEAD:
 			break;
-		case Common.NET_MSG_NAME.GET_FREE_HERO :
+		case NET_MSG_NAME.GET_FREE_HERO :
 			if (myGameManager.NewlbeLeadStruct.isNewlbeLead != 0) {
 				leadBtn = PlayerOpenFucHelp.newLeadBtn;
 				leadBtn.transform.parent = PlayerOpenFucHelp.newLeadFather.transform;
@@ -633,7 +630,7 @@ public class AltarPageControl : GameBehaviour {
                 }
 			}
 			break;
-		case Common.NET_MSG_NAME.BUY_HERO :
+		case NET_MSG_NAME.BUY_HERO :
 			if (myGameManager.NewlbeLeadStruct.isNewlbeLead != 0) {
 				leadBtn = PlayerOpenFucHelp.newLeadBtn;
 				leadBtn.transform.parent = PlayerOpenFucHelp.newLeadFather.transform;
@@ -651,7 +648,7 @@ public class AltarPageControl : GameBehaviour {
                 }
 			}
 			break;
-		case Common.NET_MSG_NAME.GET_SCORE_HERO :
+		case NET_MSG_NAME.GET_SCORE_HERO :
 			break;
 		default:
 			Debug.Log("消息回调失败: 没有对应消息名");

@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using XTool;
-using XMLConfig;
 using JalbeRex.UI;
-using GCGame;
-using GCGame.Table;
 using GameTool;
 public class ArenaPlunderWinPageControl:GameBehaviour
 {

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Common.Base;
-using Common.ResMgr;
-using Common.TimerMgr;
-using Common.Pattern;
 
 /// <summary>
 /// Shows a stamina tooltip page while the button is held and removes it on release; Update polls

@@ -4,7 +4,6 @@ using System;
 using BattleSystem;
 using Common.Audio;
 using XTool;
-using XUI;
 
 public class BattleUIControl : GameBehaviour, JalbeRex.Interface.IComponent
 {

@@ -1883,7 +1883,7 @@ public class BattleWinControl : GameBehaviour
         Debug.Log(myGameManager.myBattleSourcePage);
         switch (myGameManager.myBattleSourcePage)
         {
-            case GameManager.BattleSourcePage.Normal:
+            case GameManager.BattleSourcePage.DropPage:
                 {
 
                     // Only normal battles with an actual drop are reported.

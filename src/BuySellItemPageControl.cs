@@ -1,10 +1,7 @@
 using UnityEngine;
-using Game.UI;
 using GameData;
-using Common.ResCtrl;
 using Common.Audio;
 using lolprotocol;
-using Common.Utils;
 
 /// <summary>
 /// Quantity picker for buying one traded good. The caller sets myTrade and buyedNum right after

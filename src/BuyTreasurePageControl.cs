@@ -1,12 +1,6 @@
 using UnityEngine;
 using Common;
 using Common.Audio;
-using Common.ExcelBean;
-using Common.ManagerPakages;
-using Log;
-using NetWork.ResponseBasePack;
-using CommandType = NetWork.CommandType;
-using Hero.Sound;
 using XTool;
 using System.Collections.Generic;
 

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Common.Base;
-using Common.ResMgr;
-using Common.TimerMgr;
-using Common.Pattern;
 
 /// <summary>
 /// Shows a faction or weapon tooltip under this button while it is held and destroys it on release.

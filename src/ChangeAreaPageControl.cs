@@ -115,7 +115,7 @@ public class ChangeAreaPageControl : GameBehaviour
         if (item != null)
         {
             UpdateSvrName((SvrState)item.State, item.Name);
-	        // Unlike the row handler, this sends the ID of the new item.
+	        // This sends the ID of the new item.
 	        if (_serverItem.ID != item.ID)
 	        {
 	            LoadNetWork();
@@ -210,8 +210,8 @@ public class ChangeAreaPageControl : GameBehaviour
 	//在第一次登入游戏的时候生成区服列表
 	void InitServerList()
 	{
-		// Row click handler. The request goes out while _serverItem still holds the previous
-		// server, because _serverItem is only replaced at the end.
+		// Row click handler. The request carries the clicked server's ID; _serverItem is replaced
+		// at the end.
 		Action<int> GetIDFunction = (id) =>
 		{
 			GameManager.Instance.AudioManager.PlaySoundEffect(AudioName.dianji1);
@@ -221,7 +221,7 @@ public class ChangeAreaPageControl : GameBehaviour
 					if (_serverItem.ID != item.ID)
 					{
 						LoadNetWork();
-					    GameManager.Instance.NetworkManager.SendNearLoginServer(_serverItem.ID, GameManager.Instance.UserInfo);
+					    GameManager.Instance.NetworkManager.SendNearLoginServer(item.ID, GameManager.Instance.UserInfo);
 					}
 
 					UpdateSvrName((SvrState)item.State,item.Name);

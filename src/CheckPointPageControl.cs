@@ -2,10 +2,8 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using System.Collections;
-using Common.AssetBundle;
 using XTool;
 using GameTool;
-using Hero;
 
 public class CheckPointPageControl : GameBehaviour
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using lolnetwork;
 using lolprotocol;
-using lolproto;
 using System;
 using GameData;
 using GameTool;
@@ -739,16 +737,16 @@ public class ChipCombinePageManager : GameBehaviour
                     // matching the raided item opens: skill for chipFlag 3, equip for chipFlag 2.
                     // Otherwise the rune tab opens if the rune panel is the main object, and the
                     // equip tab opens in every other case.
-                    if ((GameManager.Instance.isBattleEnd == (int)BattleManager.BattleEnd.Win || GameManager.Instance.isBattleEnd == (int)BattleManager.BattleEnd.Lose)
+                    if ((GameManager.Instance.isBattleEnd == (int)BattleSystem.BattleManager.BattleEnd.Win || GameManager.Instance.isBattleEnd == (int)BattleSystem.BattleManager.BattleEnd.Lose)
                         && GameManager.Instance.myBattleSourcePage == GameManager.BattleSourcePage.ChipCombPage)
                     {
                         if (ChipRobHelper.chipRobBatStruct.chipFlag == 3)
                         {
-                            mChipCombineUICtrl.ActiveToggle("tg_Skill");
+                            mChipCombineUICtrl.ActiveToggle("tg_Skill", true);
                         }
                         else if (ChipRobHelper.chipRobBatStruct.chipFlag == 2)
                         {
-                            mChipCombineUICtrl.ActiveToggle("tg_Equip");
+                            mChipCombineUICtrl.ActiveToggle("tg_Equip", true);
                         }
                     }
                     else
@@ -757,16 +755,16 @@ public class ChipCombinePageManager : GameBehaviour
                         {
                             if (mChipCombineUICtrl.mainObject.name == "RuneLandPanel(Clone)" || mChipCombineUICtrl.mainObject.name == "RunePanel")
                             {
-                                mChipCombineUICtrl.ActiveToggle("tg_Rune");
+                                mChipCombineUICtrl.ActiveToggle("tg_Rune", true);
                             }
                             else
                             {
-                                mChipCombineUICtrl.ActiveToggle("tg_Equip");
+                                mChipCombineUICtrl.ActiveToggle("tg_Equip", true);
                             }
                         }
                         else
                         {
-                            mChipCombineUICtrl.ActiveToggle("tg_Equip");
+                            mChipCombineUICtrl.ActiveToggle("tg_Equip", true);
                         }
                     }
                     #endregion

@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using XTool;
-using Utils;
 using Common;
-using Common.Protocol;
 using GameData;
 
 public class ChipCombineUIControl : MonoBehaviour

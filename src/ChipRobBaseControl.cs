@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using GameData;
-using ClientServiceSystem;
 using BattleSystem;
 using JalbeRex;
 

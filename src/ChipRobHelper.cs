@@ -1,9 +1,7 @@
 using UnityEngine;
 using BattleSystem;
-using Module.Log;
 using GameData;
 using System.Collections.Generic;
-using ClientServiceSystem;
 using System;
 
 /// <summary>

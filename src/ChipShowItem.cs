@@ -1,8 +1,6 @@
 using GameData;
-using StageGuide;
 using Common.Audio;
 using UnityEngine;
-using Common.ExcelTable;
 
 /// <summary>
 /// Fills one popup item's icon, quality mask and name from table data chosen by Flag.

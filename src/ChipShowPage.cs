@@ -2,8 +2,6 @@ using System.Collections;
 using Common.Audio;
 using UnityEngine;
 using GameData;
-using StageGuide;
-using Common.ExcelTable;
 using System.Collections.Generic;
 using GameTool;
 

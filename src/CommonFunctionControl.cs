@@ -921,7 +921,7 @@ public class CommonFunctionControl : MonoBehaviour
 		{
 			return;
 		}
-		GameData.ERowSource playProperty = GetExcelLocalStruct.GetPlayProperty(5);
+		GameData.PBPlayOpenProperty playProperty = GetExcelLocalStruct.GetPlayProperty(5);
 		if (instance.UserInfo.lv >= playProperty.OpenLv)
 		{
 			GetExcelLocalStruct.GetAcitivityStruct(3).isHasActivity = 1;
@@ -1024,7 +1024,7 @@ public class CommonFunctionControl : MonoBehaviour
 		{
 			return;
 		}
-		GameData.ERowSource playProperty = GetExcelLocalStruct.GetPlayProperty(3);
+		GameData.PBPlayOpenProperty playProperty = GetExcelLocalStruct.GetPlayProperty(3);
 		if (instance.UserInfo.lv < playProperty.OpenLv)
 		{
 			return;
@@ -1052,7 +1052,7 @@ public class CommonFunctionControl : MonoBehaviour
 			GetExcelLocalStruct.HasFirst = false;
 			if (component.CurrentActivity.name == "SkyPanel")
 			{
-				component.ClickTheActivityButton(2, play_sound: true);
+				component.ClickTheActivityButton(2, true);
 			}
 			return;
 		}
@@ -1067,7 +1067,7 @@ public class CommonFunctionControl : MonoBehaviour
 		GetExcelLocalStruct.NoHasFirst = false;
 		if (component2.CurrentActivity.name == "SkyPanel")
 		{
-			component2.ClickTheActivityButton(2, play_sound: true);
+			component2.ClickTheActivityButton(2, true);
 		}
 	}
 
@@ -1707,7 +1707,7 @@ public class CommonFunctionControl : MonoBehaviour
 		instance.SellRankInfo.onerank.Clear();
 		for (int i = 0; i < packet.body.traderank.onerank.Count; i++)
 		{
-			GameData.OneTradeRank oneTradeRank = new GameData.OneTradeRank();
+			lolprotocol.OneTradeRank oneTradeRank = new lolprotocol.OneTradeRank();
 			oneTradeRank.name = packet.body.traderank.onerank[i].name;
 			oneTradeRank.rank = packet.body.traderank.onerank[i].rank;
 			oneTradeRank.totalcash = packet.body.traderank.onerank[i].totalcash;

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Common.Resource;
-using Game.UI;
-using Common.ResCtrl;
 using GameData;
 using lolprotocol;
 using Common.Audio;

@@ -21,7 +21,7 @@ public class CreatEveryRow : GameBehaviour {
 						if (id [i] != 0) {
 								// The instance is named "Head(Clone)", which CreatHeadControl's
 								// click handler matches on.
-								GameObject TheHead = GameBehaviour.LoadPrefab ("Prefabs/HeroPage/Head", this.transform);
+								GameObject TheHead = LoadPrefab ("Prefabs/HeroPage/Head", this.transform);
 								TheHead.transform.localPosition = new Vector3 (-220 + i * 110, 0, 0);
 								TheHead.GetComponent<CreatHeadControl> ().CreatHeadMessage (id [i]);
 						}

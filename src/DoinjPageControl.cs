@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using GameData;
 using GameTool;
-using lolproto;
 using lolprotocol;
 using XTool;
 using System;
@@ -605,23 +604,23 @@ public class DoinjPageControl : GameBehaviour
         }
     }
 
-    protected override void onMessageSuccessCallback(lolproto.NET_MSG_NAME name, lolprotocol.SCPackage packet)
+    protected override void onMessageSuccessCallback(NET_MSG_NAME name, lolprotocol.SCPackage packet)
     {
         switch (name)
         {
-            case lolproto.NET_MSG_NAME.ACHIEVE_REWARD:
+            case NET_MSG_NAME.ACHIEVE_REWARD:
                 HandleRewardEvent();
                 GameManager.Instance.AudioManager.PlaySoundEffect(Common.Audio.AudioName.choujiang2);
                 break;
-            case lolproto.NET_MSG_NAME.DOINJ_BUY_GIFT:
+            case NET_MSG_NAME.DOINJ_BUY_GIFT:
                 handleSeverBuyEvent();
                 GameManager.Instance.AudioManager.PlaySoundEffect(Common.Audio.AudioName.choujiang2);
                 break;
-            case lolproto.NET_MSG_NAME.DOINJ_SERVER_REWARD:
+            case NET_MSG_NAME.DOINJ_SERVER_REWARD:
                 handleSeverBuyEvent();
                 GameManager.Instance.AudioManager.PlaySoundEffect(Common.Audio.AudioName.choujiang2);
                 break;
-            case lolproto.NET_MSG_NAME.DOINJ_SAVE_DATE:
+            case NET_MSG_NAME.DOINJ_SAVE_DATE:
                 //设置数据：
                 for (int i = 0; i < GameManager.Instance.TotaldoinjList.totaldoinjList.Count; i++)
                 {

@@ -1,10 +1,6 @@
 using UnityEngine;
-using lolm;
 using lolprotocol;
-using Common.ExcelEntity;
 using System;
-using Common.Data;
-using CommonUtils;
 using Common.Audio;
 using XTool;
 /// <summary>

@@ -3,7 +3,6 @@ using UnityEngine;
 using lolprotocol;
 using GameData;
 using Common.Audio;
-using Client;
 using XTool;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
-using Common.Dictionary;
 using Common.CachePool;
 using Common.Audio;
-using Common.ResoursePath;
 using XTool;
 /// <summary>
 /// One page of the soul list, holding four slots. The page number is index, so it shows

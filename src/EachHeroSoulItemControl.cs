@@ -2,12 +2,9 @@ using XTool;
 using UnityEngine;
 using Common.Audio;
 using ProtoBuf;
-using Common.Effect;
 using lolprotocol;
 using LitJson;
-using UnityEngine.UI;
 using Mono.Xml;
-using ProtoBuf.Meta;
 
 /// <summary>
 /// One card per hero rune entry; HeroSoulID and HeroSoulNum must be set before Start, since Start

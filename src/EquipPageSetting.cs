@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using XDebug;
 using lolprotocol;
 using Common.Audio;
-using Common.Channel;
-using Common.Profiler;
 using GameData;
 
 public class EquipPageSetting : EquipCommonFunctions

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GameData;
-using lol.gamedata;
 using lolprotocol;
 
     /// <summary>

@@ -1,10 +1,7 @@
 using UnityEngine;
-using Game.UI;
 using Common;
 using GameData;
 using lolprotocol;
-using Common.ResCtrl;
-using Common.Utils;
 using Common.Audio;
 /// <summary>
 /// Exchanges trade cash for coins in steps of 10000 coins, limited both by cash and by a daily

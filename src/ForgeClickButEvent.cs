@@ -1,5 +1,4 @@
 using UnityEngine;
-using lol.gamedata;
 using GameData;
 using lolprotocol;
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using GameData;
-using lolzhanshi;
 using lolprotocol;
 using Common.Audio;
 

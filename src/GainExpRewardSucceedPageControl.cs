@@ -1,7 +1,4 @@
 using UnityEngine;
-using Common.ClientService;
-using Common.Utils;
-using Common.Data;
 
 
 public class GainExpRewardSucceedPageControl : GameBehaviour

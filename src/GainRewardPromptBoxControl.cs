@@ -1,9 +1,5 @@
 using UnityEngine;
-using Common.ClientService;
-using Common.Utils;
-using Common.Data;
 using lolprotocol;
-using GameLogic;
 
 /// <summary>
 /// Post-battle prompt offering to open the time tavern for a rewarded hero. It blocks the

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Security.Cryptography;
 using XTool;
-using LoginProtocol;
 using lolprotocol;
 using System.Collections;
 
@@ -56,6 +55,20 @@ public class GameManager : MonoBehaviour
 		Null
 	}
 	public BattleSourcePage myBattleSourcePage = BattleSourcePage.Null;
+	//玩法开启表(PBPlayOpen)的ID
+	public enum PLAY_OPENTYPE
+	{
+		SKY = 3,	//星力巨树
+		GRADE = 4,	//等级BOSS
+		INLAND = 5,	//部落战
+	}
+	//部落战宝箱(军徽)类型
+	public enum WAR_MEDAL_TYPE
+	{
+		BRONZE = 1,
+		GOLD = 2,
+		DIAMOND = 3,
+	}
 
 	void Awake()
 	{

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Common.ResPath;
-using Common.Alert;
 
 public class GetGemAndCoinsControl : GameBehaviour {
     private string hero_path = "FindCoinsAndGemsPagePanel(Clone)/FramePanel/Frame/p1004";

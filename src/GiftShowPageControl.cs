@@ -1,11 +1,5 @@
 using UnityEngine;
 using lolprotocol;
-using lolm;
-using CommonUtils;
-using Common.Config;
-using Common.Data;
-using Common.ExcelEntity;
-using Common.Utils;
 using XTool;
 /// <summary>
 /// Popup listing a gift pack's contents, filled by CreatGiftContainItemShowControl. While it is

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Common;
-using XEditor;
 using XTool;
 using GameData;
 

@@ -91,7 +91,7 @@ public class GradeBossFrameControl : GameBehaviour {
             case "Challenge":
                 int _needPlayerLv = 1;
                 // Normal game mode needs level 9; any other mode needs only level 1.
-                _needPlayerLv=myGameManager._gameMode==GameManager.GameMode.Normal ?9:1;
+                _needPlayerLv=myGameManager._gameMode==GameMode.OfficialNetworkMode ?9:1;
                 if (myGameManager.UserInfo.lv >= _needPlayerLv)
                 {
                     myGameManager.AudioManager.PlaySoundEffect(Common.Audio.AudioName.dianji1);

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Common.ResPath;
-using Common.Alert;
 
 public class HelpPageControl : GameBehaviour {
 

@@ -1,12 +1,6 @@
-using GameUtils;
-using lolm;
 using lolprotocol;
-using Common.ExcelEntity;
 using Common.Audio;
 using UnityEngine;
-using Common.Utils;
-using Common.Data;
-using CommonUtils;
 
 /// <summary>
 /// Frame for the hero advancement page. All five buttons share one click handler, which dispatches

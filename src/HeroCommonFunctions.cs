@@ -3,6 +3,7 @@ using System;
 using UnityEngine;
 using XTool;
 using GameData;
+using Global;
 
 public class HeroCommonFunctions : GameBehaviour
 {

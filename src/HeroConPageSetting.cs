@@ -2,13 +2,8 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using lolproto;
-using Common.ResourceManager;
 using Global;
 using lolprotocol;
-using Common.ExcelData;
-using Common.Debug;
-using Common.Constant;
 
 public class HeroConPageSetting :HeroCommonFunctions
 {

@@ -2,13 +2,9 @@ using XTool;
 using System.Collections.Generic;
 using UnityEngine;
 using GameData;
-using MessageData;
-using NetPackageCmd;
 using Common;
 using lolprotocol;
 using Common.Audio;
-using XmlStruct;
-using XmlTable;
 
 /// <summary>
 /// Hero soul page: lists souls sorted by quality then count, pages them four per group in a

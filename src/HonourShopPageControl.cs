@@ -1,7 +1,6 @@
 using UnityEngine;
 using Common;
 using Common.Audio;
-using XEditor;
 using XTool;
 using System.Collections.Generic;
 using System;

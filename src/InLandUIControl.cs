@@ -1,12 +1,7 @@
 using System;
 using UnityEngine;
-using Common.Utils;
 using lolprotocol;
 using JalbeRex.UI;
-using JalbeRex.Asset;
-using Assets.Scripts.GameData;
-using Assets.Scripts.Common.Utils;
-using Assets.Scripts.UI.Common;
 
 /// <summary>
 /// Entry screen of the conquest mode: shows the best stage reached and attempts used, and opens the

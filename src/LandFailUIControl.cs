@@ -1,12 +1,7 @@
 using UnityEngine;
 using lolprotocol;
 using GameData;
-using Common.ValuesUtil;
-using Assets.Scripts.Common.Utils;
-using Common.Utils;
-using Assets.Scripts.GameData;
 using JalbeRex.UI;
-using JalbeRex.Asset;
 
 /// <summary>
 /// Defeat screen: shows how many stages were cleared, counts one attempt used and resets the run to

@@ -1,14 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-using Assets.Scripts.GameData;
-using Common.ValuesUtil;
-using Common.Utils;
-using Assets.Scripts.Common.Utils;
-using HeroDataExcel;
-using Common.Data;
-using Assets.Scripts.UI.Common;
-using JalbeRex.Asset;
 using JalbeRex.UI;
 
 /// <summary>

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using JalbeRex.UI;
 /// <summary>
 /// Loading screen that starts an async load of the level named in GlobeScene.LoadName and mirrors
 /// its progress on a slider.

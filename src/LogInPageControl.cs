@@ -5,12 +5,11 @@ using System.Text;
 using System.Security.Cryptography;
 using lolprotocol;
 using Common.Audio;
-using Common.Tools;
 
 /*
  *  登陆界面控制
  */
-public class LogInPageControl : GameTool.GameBehaviour
+public class LogInPageControl : GameBehaviour
 {
     //账号
     GameObject account;

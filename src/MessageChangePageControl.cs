@@ -1,7 +1,6 @@
 using UnityEngine;
 using GameData;
 using lolprotocol;
-using GameMessage;
 
 /// <summary>
 /// Page for changing the message on an earned wall item. A free change is sent directly, and a paid

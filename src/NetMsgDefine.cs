@@ -1,12 +1,3 @@
-public struct PlayOpenStruct
-{
-    public GameData.PBPlayOpenProperty openProperty;
-
-    public bool isOpenGuid;
-
-    public int nextindex;
-}
-
 /// <summary>
 /// Plain value struct; a default instance has giftid, price and amount at zero.
 /// </summary>

@@ -4,10 +4,7 @@ using lolprotocol;
 using System.IO;
 using GameData;
 using GameTool;
-using Common.Manager;
-using Common.TimerCounter;
 using System;
-using fastJSON;
 using XTool;
 
 /// <summary>
@@ -858,7 +855,7 @@ public class NetworkHandle : GameBehaviour
                     break;
             }
         }
-        XDebug.EndDebug("接受数据包回调处理 ");
+        XDebug.EndDebug("接受数据包回调处理");
         // Set after every packet, including heartbeats and ones that failed to decode.
         NetworkManager._isDone = true;
     }

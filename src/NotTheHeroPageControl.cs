@@ -1,7 +1,4 @@
 using UnityEngine;
-using Common.ClientService;
-using Common.Utils;
-using Common.Data;
 
 /// <summary>
 /// Plain message pop-up shown over the tavern. Its Ok button closes it and releases the tavern.

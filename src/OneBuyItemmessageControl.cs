@@ -1,7 +1,5 @@
 using UnityEngine;
-using Game.UI;
 using GameData;
-using Common.ResCtrl;
 using Common.Audio;
 /// <summary>
 /// One row in the market list showing price, name, icon, trend arrow and a Buy button that opens

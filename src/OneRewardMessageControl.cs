@@ -1,7 +1,4 @@
 using UnityEngine;
-using Common.ClientService;
-using Common.Utils;
-using Common.Data;
 
 /// <summary>
 /// One list entry per pending reward. The GameObject's name must be the reward's integer flag; the

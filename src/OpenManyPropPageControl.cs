@@ -1,21 +1,8 @@
 using UnityEngine; 
-using lolm;
-using lol.login.client;
 using XTool;
-using lolproto;
-using DragonU3DSDK;
-using Game.UserData;
 using lolprotocol;
-using lol.core.client;
 using Common.Audio;
-using Common.SDK;
-using Common.Net;
 using Common;
-using homework.foundation.client;
-using GameEngine.DataAccess;
-using GameEngine.Model;
-using GameSpace;
-using GameEngine.Utility;
 
 
 public class OpenManyPropPageControl:GameBehaviour {

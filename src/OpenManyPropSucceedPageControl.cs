@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using GameData;
-using Common.Utils;
-using Common.ResCache;
 using XTool;
 using lolprotocol;
 using Common.Audio;
@@ -252,7 +250,7 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
 		}
 	}
 
-	void ErrorPromptMessageContrpl(lolprotocol.ERRNO _errno)
+	void ErrorPromptMessageContrpl(ERRNO _errno)
 	{
 		if (GameObject.Find ("ErrorPrompt(Clone)") == null) {
 			GameObject ErrorPromptPage = LoadPrefab("Prefabs/HeroPage/ErrorPrompt", GameObject.Find("BGPanel").transform);
@@ -512,7 +510,7 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
 		if((FunctionGuideControl.guideType == 4) && (FunctionGuideControl.guideStep == 14))
 		{
 			FunctionGuideControl.guideBtn = GameObject.Find(ok_btn_path);
-			GameObject item = FunctionGuideControl.CreatFunctionGuidePage(FunctionGuideControl.FunctionGuidePage.CopyPage,FunctionGuideControl.guideType,FunctionGuideControl.guideStep,new Vector3(130,140,0),Vector3.zero,new Vector3(0f,-250,0));
+			GameObject item = FunctionGuideControl.CreatFunctionGuidePage(9,FunctionGuideControl.guideType,FunctionGuideControl.guideStep,new Vector3(130,140,0),Vector3.zero,new Vector3(0f,-250,0));
 			UIEventListener.Get(item).onClick = ClickButtonEffect;
 		}
 		for(int i = 0;i < OpenGainInfo.itemInfo.itemList.Count;i ++)
@@ -1058,7 +1056,7 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
             // The wish tree guide points at Ok. The panels switch to automatic render queues, and
             // the guide's own background is hidden.
             FunctionGuideControl.guideBtn = GameObject.Find(ok_btn_path);
-            GameObject copyWish = FunctionGuideControl.CreatFunctionGuidePage(FunctionGuideControl.FunctionGuidePage.CopyPage, FunctionGuideControl.guideType, FunctionGuideControl.guideStep, new Vector3(75,130, 0), new Vector3(0, 0, 0),new Vector3(0f,-250,0));
+            GameObject copyWish = FunctionGuideControl.CreatFunctionGuidePage(9, FunctionGuideControl.guideType, FunctionGuideControl.guideStep, new Vector3(75,130, 0), new Vector3(0, 0, 0),new Vector3(0f,-250,0));
             UIEventListener.Get(copyWish).onClick = ClickButtonEffect;
             gameObject.GetComponent<UIPanel>().renderQueue = UIPanel.RenderQueue.Automatic;
             transform.FindChild("FramePanel").GetComponent<UIPanel>().renderQueue = UIPanel.RenderQueue.Automatic;

@@ -49,7 +49,7 @@ public class PauseUIControl : GameBehaviour
 
         UIEventListener.Get(btnResume).onClick += delegate (GameObject go) 
         {
-			Common.Audio.AudioName name = Common.Audio.AudioName.dianji1;
+			string name = Common.Audio.AudioName.dianji1;
 			GameManager.Instance.AudioManager.PlaySoundEffect(name);
             BattleEntity.pauseGame(false);
             BattleUI.SetPauseButtonState(false);
@@ -63,7 +63,7 @@ public class PauseUIControl : GameBehaviour
         GameObject btnExit = GameObject.Find("PauseContainer/BtnContainer/exitButton");
         UIEventListener.Get(btnExit).onClick += delegate(GameObject go) 
         {
-			Common.Audio.AudioName name = Common.Audio.AudioName.dianji1;
+			string name = Common.Audio.AudioName.dianji1;
 			GameManager.Instance.AudioManager.PlaySoundEffect(name);
 
 			BattleEntity.StopBattleAudio();

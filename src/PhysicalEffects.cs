@@ -25,7 +25,7 @@ public class PhysicalEffects : MonoBehaviour {
             Vector3 oldLocalPos = actor.transform.localPosition;
             Vector3 nextLocalPos = Vector3.one;
             // Players are pushed toward -x and enemies toward +x, in the parent's local space.
-            if (actor.BaseProperty.camp == BattleSystem.Camp.Players)
+            if (actor.BaseProperty.camp == BattleSystem.Camp.Hero)
             {
                 nextLocalPos = new Vector3(oldLocalPos.x - distance, oldLocalPos.y, oldLocalPos.z);
             }

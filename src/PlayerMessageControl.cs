@@ -1,5 +1,4 @@
 using UnityEngine;
-using XEditor;
 using Common;
 using Common.Audio;
 using System.Collections.Generic;

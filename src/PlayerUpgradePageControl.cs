@@ -1,8 +1,5 @@
 using UnityEngine; 
 using GameData; 
-using NetworkCommon; 
-using ExcelTable; 
-using Common.ClassExtend; 
 
 /// <summary>
 /// Level-up popup. Set downPlayerLv, upPlayerLv and isBattle before Start runs, because every label

@@ -380,8 +380,8 @@ public class PromptBoxPageControl : GameBehaviour
 		case "NotReset":
 			Destroy(this.gameObject);
 			lastPage.SetActive(false);
-			GameObject InitReChargeBox = LoadPrefab("Prefabs/Recharge/RechargePanel", GameObject.Find("Camera").transform);
-			InitReChargeBox.GetComponent<RechargeSystem.RechargeUIControl>().mainObject = lastPage;
+			GameObject reChargeBox = LoadPrefab("Prefabs/Recharge/RechargePanel", GameObject.Find("Camera").transform);
+			reChargeBox.GetComponent<RechargeSystem.RechargeUIControl>().mainObject = lastPage;
 			break;
 
 		//所有钻石不足的提示框跳转

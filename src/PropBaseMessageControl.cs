@@ -2,7 +2,6 @@ using XTool;
 using UnityEngine;
 using System.Collections.Generic;
 using GameData;
-using lolgame.cs.game_message;
 
 /// <summary>
 /// Controls one item cell. SetPropBaseMessage must run before any click handler, because the

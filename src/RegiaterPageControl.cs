@@ -1,11 +1,10 @@
 using lolprotocol;
 using Common.Audio;
-using Common.Tools;
 using GameTool;
 using UnityEngine;
 using XTool;
 
-public class RegiaterPageControl : GameTool.GameBehaviour
+public class RegiaterPageControl : GameBehaviour
 {
     GameObject accountnumber;
     UIInput idInput;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GameData;
-using GalaxyReign;
 
 using UnityEngine;
 

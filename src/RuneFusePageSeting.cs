@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using GameData;
-using Network;
 using System;
 using Common.Audio;
 /// <summary>

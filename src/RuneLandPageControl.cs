@@ -1,10 +1,8 @@
 using UnityEngine;
 using System;
-using lolm;
 using lolprotocol;
 using GameData;
 using XTool;
-using Common.ConfigData;
 using Common.Audio;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GameData;
 using Common.Audio;
 using lolprotocol;
-using Common.Channel;
 
 public class SignContents:HeroCommonFunctions
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using GameData;
-using XDebug;
 
 public class SkillContents : HeroCommonFunctions
 {

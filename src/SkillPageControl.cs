@@ -1,12 +1,9 @@
 using UnityEngine;
 using lolprotocol;
-using Common.PoolSystem;
 using System;
 using GameData;
 using XTool;
 using Common.Audio;
-using cn.sharesdk.unity3d;
-using Sdk;
 
 /// <summary>
 /// Screen for the player's assist skills (local SkillType 2). It keeps four views of them: all,

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GameDataModel;
 using GameData;
 /// <summary>
 /// Paged scroll list that keeps only the pages near the view alive, adding pages at the edge in

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using XTool;
-using HLibrary;
 using JalbeRex;
 using JalbeRex.Interface;
 /// <summary>

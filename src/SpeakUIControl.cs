@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using JalbeRex.Interface;
 using JalbeRex;
 using BattleSystem;
-using PBMessage;
 using GameData;
 /// <summary>
 /// Plays up to ten lines from a drama record, alternating left and right. Even slots use the hero's

@@ -133,7 +133,7 @@ public class StrengtPageSetting : EquipCommonFunctions {
 	void setStrengtUI()
 	{
 		string baseType = GetBaseType(equipItem);
-		string equipFrameBack = GetColorFrameByQuality(GameManager.Instance.UserInfo.equipOutStruct);
+		GetColorFrameByQuality(GameManager.Instance.UserInfo.equipOutStruct);
 		//获取名称
 		UILabel lable = GetObjectLable(strengtTitle);
 		lable.text = equipItem.Name;

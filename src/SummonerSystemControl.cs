@@ -3,9 +3,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using lolprotocol;
-using Common.Effect;
 using Common.Audio;
-using Common.KeyValue;
 using XTool;
 
 /// <summary>
@@ -86,7 +84,7 @@ public class SummonerSystemControl : GameBehaviour
             else
             {
                 //点击战斗失败的按钮进入×××页面
-                if (myGameManager.myBattleSourcePage == GameManager.BattleSourcePage.BasePage)
+                if (myGameManager.myBattleSourcePage == GameManager.BattleSourcePage.DropPage)
                 {
                     //设置掉落页面
                     LoadPrefab("Prefabs/DropPage/DropPanel", GameObject.Find("UI Root/Camera").transform);

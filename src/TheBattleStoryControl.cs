@@ -1,8 +1,5 @@
 using UnityEngine; 
 using GameData; 
-using NetworkCommon; 
-using ExcelTable; 
-using Common.ClassExtend; 
 
 /// <summary>
 /// This is the story dialogue. Turns alternate: odd turns show the highest-level battle hero on the

@@ -429,7 +429,7 @@ public enum EffectType {
   EFFECT3,
 }
 
-protected override void onMessageSuccessCallback (GameBehaviour.NET_MSG_NAME name, lolprotocol.SCPackage packet)
+protected override void onMessageSuccessCallback (NET_MSG_NAME name, lolprotocol.SCPackage packet)
 {
   switch (name) {
   case NET_MSG_NAME.BUY_TREASURE:
@@ -460,7 +460,7 @@ protected override void onMessageSuccessCallback (GameBehaviour.NET_MSG_NAME nam
   }
 }
 
-protected override void onMessageFailCallback (GameBehaviour.NET_MSG_NAME name)
+protected override void onMessageFailCallback (NET_MSG_NAME name)
 {
   switch (name) {
   case NET_MSG_NAME.BUY_TREASURE:

@@ -1,6 +1,4 @@
 using Common.Audio;
-using Common.SceneSwitcher;
-using Common.UI;
 using GameData;
 using lolprotocol;
 using System;

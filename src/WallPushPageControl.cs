@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using GameData;
 using lolprotocol;
-using GameMessage;
 /// <summary>
 /// Page that asks for a first message on a new achievement, sends it, and then plays a scaled-up
 /// copy of the new wall item before handing over to the wall.

@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections;
 using GameData;
 using lolprotocol;
-using ProtoInitAll;
 using System.Collections.Generic;
-using Common.Data;
 
 
 public class WishPageControl : GameBehaviour

@@ -287,7 +287,7 @@ namespace BattleSystem
                     // The uint total is cast to int; a total above int.MaxValue would wrap
                     // negative.
                     _monster.BaseProperty.msgValue = (int)FireValue_Damage_current;
-                    MessageDispatcher.Instance().DispatchMessage(0.0f, _battle.ID(), _monster.BaseProperty.fsmID, (int)ActorState.AUTO_BATTLE_BeHited, this);
+                    MessageDispatcher.Instance().DispatchMessage(0.0f, _battle.ID(), _monster.BaseProperty.fsmID, (int)MessageType.AUTO_BATTLE_BeHited, this);
                 }
             }
 

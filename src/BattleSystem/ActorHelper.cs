@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System;
 using BattleSystem;
 using BattleSystem.ActorComponent;
-using CConstants;
 
 namespace BattleSystem
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using XTool;
+using GameData;
 using BattleSystem.ActorComponent;
 using BattleSystem;
 

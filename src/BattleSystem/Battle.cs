@@ -2,12 +2,10 @@ using UnityEngine;
 using System.Collections.Generic;
 using GameData;
 using XTool;
-using Modules.BattleModule;
 using Common.Audio;
 using PathologicalGames;
 using BattleSystem.PBD;
 using GameTool;
-using Common.Bundle;
 
 namespace BattleSystem
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using PathologicalGames;
-using BattleSystem.Common.CachePool;
+using Common.CachePool;
 using GameData;
 using System;
 using BattleSystem.PBD;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using PathologicalGames;
-using BattleSystem.Common.CachePool;
+using Common.CachePool;
 using GameData;
 using System;
 using BattleSystem.PBD;
@@ -69,6 +69,14 @@ namespace BattleSystem
         public GameMode _gameMode;
 
         public static InitBattleMode _initBattleMode;
+
+        /// <summary>
+        /// 战斗结果, 存在GameManager.isBattleEnd里
+        /// </summary>
+        public enum BattleEnd
+        {
+            Lose = 1, Win = 2
+        }
 
         private void Awake()
         {

@@ -201,7 +201,7 @@ namespace BattleSystem
 			//查找Actor信息里面的技能列表
 			PBHeroListStruct heroStruct = null;
 
-			if (BaseProperty.camp == Camp.User) {
+			if (BaseProperty.camp == Camp.Hero) {
 
 				// User heroes look up their learned skill levels in the player's hero list,
 				// enemies in the enemy list; any other camp falls back to level 1.

@@ -26,7 +26,8 @@ namespace ChannelSystem
         LJSDK,
         AndroidMarket,
         Iphone,
-        CrackIphone
+        CrackIphone,
+        PC
     }
 
     [Serializable]

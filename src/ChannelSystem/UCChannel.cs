@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using ConfigData;
-using Info;
 using GameData;
 using UnityEngine;
 using XTool;
-using Common.Res;
 
 namespace ChannelSystem
 {

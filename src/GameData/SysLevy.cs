@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using XDevTools.Utils;
-using XDevTools;
 
 namespace GameData
 {

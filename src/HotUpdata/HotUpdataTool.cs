@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.IO;
-using Ionic.Zlib;
 using ICSharpCode.SharpZipLib.Zip;
 using GameTool;
 using XTool;

@@ -4,8 +4,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using GameData;
 using JalbeRex.UI;
-using Common.SimpleHTTP;
-using SimpleJson;
 using XTool;
 using Object = UnityEngine.Object;
 

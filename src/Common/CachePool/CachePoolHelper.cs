@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using JalbeRex.Common;
 using PathologicalGames;
 using GameData;
-using JalbeRex.Controller;
 using XTool;
 
 
@@ -183,7 +182,7 @@ namespace Common.CachePool
 			
 			PrefabPool pool = null;
 			if (prefab != null) {
-				Tool.SetMarkLayerAllChilds ("NGUI", prefab.gameObject);
+				BattleSystem.ActorHelper.SetMarkLayerAllChilds ("NGUI", prefab.gameObject);
 				
 				prefab.localRotation = Quaternion.Euler(Vector3.zero);
 				prefab.localScale = Vector3.one;
@@ -229,6 +228,91 @@ namespace Common.CachePool
 				pool.limitFIFO = true;
 			}
 			return pool;
+		}
+
+		/// <summary>
+		/// 血条、特效、buff 等公共预设 path/name 的缓存池(载入失败返回 null)
+		/// </summary>
+		public static PrefabPool GetCommonPrefab(string name, string path, SpawnPool spawnPool, bool preloadTime = true)
+		{
+			Transform prefab = LoadAssetPrefab<Transform>(path, name);
+			PrefabPool pool = null;
+			if (prefab != null) {
+				pool = new PrefabPool(prefab);
+				pool.preloadAmount = 1;
+				pool.preloadTime = preloadTime;
+				pool.preloadFrames = 1;
+			}
+			return pool;
+		}
+
+		/// <summary>
+		/// 受击数字：同时会出现很多个，预先多放几个
+		/// </summary>
+		public static PrefabPool GetHeadFontsPrefab(string name, string path, SpawnPool spawnPool)
+		{
+			PrefabPool pool = GetCommonPrefab(name, path, spawnPool);
+			if (pool != null) {
+				pool.preloadAmount = 10;
+			}
+			return pool;
+		}
+
+		/// <summary>
+		/// 缓存角色 4 个技能的特效(Effect/Actor/模型名 下的 ReleaseEff, FlyEff, SkillEff, LastEff, Bomb)
+		/// </summary>
+		public static void PreloadActorEffect(int skill1, int skill2, int skill3, int skill4, string model, PBSkill localSkill, SpawnPool spawnPool)
+		{
+			foreach (int skillID in new int[] { skill1, skill2, skill3, skill4 }) {
+				PBSkillItem item = localSkill.skillList.Find(a => a.ID == skillID);
+				if (item == null) {
+					continue;
+				}
+				foreach (string effect in new string[] { item.ReleaseEff, item.FlyEff, item.SkillEff, item.LastEff, item.Bomb }) {
+					if (!string.IsNullOrEmpty(effect) && spawnPool.prefabs.ContainsKey(effect) == false) {
+						CachePrefabObjectWithPool(spawnPool, GetCommonPrefab(effect, "Effect/Actor/" + model, spawnPool));
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// 缓存英雄的模型和技能特效，每个英雄一帧
+		/// </summary>
+		public static IEnumerator PreloadHeroPropertyPrefab(List<BattleSystem.HeroProperty> heroesList, SpawnPool spawnPool, PBSkill localSkill, UISlider slider)
+		{
+			for (int i = 0; i < heroesList.Count; i++) {
+				BattleSystem.HeroProperty hero = heroesList[i];
+				if (hero.heroProperty_monster != null) {
+					PreloadMonster(hero.heroProperty_monster, spawnPool, localSkill);
+				} else if (hero.HeroItem != null) {
+					CachePrefabObjectWithPool(spawnPool, GetSpinePrefab(hero.HeroItem.Model, SpinePath, spawnPool), hero.HeroItem.Model);
+					PreloadActorEffect(hero.HeroItem.Skill1, hero.HeroItem.Skill2, hero.HeroItem.Skill3, hero.HeroItem.Skill4, hero.HeroItem.Model, localSkill, spawnPool);
+				}
+				yield return 0;
+			}
+		}
+
+		/// <summary>
+		/// 缓存前 levelNumb 波敌人(每波为 "怪物id|怪物id|")的模型和技能特效，每波一帧
+		/// </summary>
+		public static IEnumerator PreloadMonsterPrefab(string[] enemiesArray, int levelNumb, PBMonster localMonster, SpawnPool spawnPool, PBSkill localSkill, UISlider slider)
+		{
+			for (int i = 0; enemiesArray != null && i < levelNumb && i < enemiesArray.Length; i++) {
+				foreach (string idString in enemiesArray[i].Split('|')) {
+					if (idString != string.Empty) {
+						PreloadMonster(BattleSystem.ActorHelper.GetMonsterPropertyWithID(int.Parse(idString), localMonster), spawnPool, localSkill);
+					}
+				}
+				yield return 0;
+			}
+		}
+
+		static void PreloadMonster(PBMonsterProperty monster, SpawnPool spawnPool, PBSkill localSkill)
+		{
+			CachePrefabObjectWithPool(spawnPool, GetSpinePrefab(monster.Model, SpinePath, spawnPool), monster.Model);
+			BattleSystem.MonsterSkillItem[] skills = BattleSystem.BattleHelper.parseSkilles(monster.Skill1, monster.Skill2, monster.Skill3, monster.Skill4);
+			PreloadActorEffect(skills[0].skillID, skills[1].skillID, skills[2].skillID, skills[3].skillID, monster.Model, localSkill, spawnPool);
 		}
 
 		public static T LoadAssetPrefab<T>(string path) where T : UnityEngine.Object {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using JalbeRex.Common;
+using GameTool;
 
 /// <summary>
 /// Loading动画接口

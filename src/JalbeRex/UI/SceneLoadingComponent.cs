@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using HotUpdata;
 using JalbeRex.Interface;
-using JalbeRex.Common;
+using GameTool;
 
 namespace JalbeRex.UI
 {

@@ -1,0 +1,235 @@
+// Writes the .pbd tables and Version/LevelVersion.xml that the game reads from StreamingAssets.
+// Run from the checkout root: dotnet run --project data/MakeData [-- OUTDIR]
+// Ids agree across tables: heroes 10000xx, equipment 11110xx, skills 13000xx, items 14000xx,
+// hero souls 17000xx, monsters 9100xx (the scripted first battle) and 9200xx, stages 1010x.
+using System.IO;
+using GameData;
+
+static class Program
+{
+	static string dir;
+
+	static void Main(string[] args)
+	{
+		dir = args.Length > 0 ? args[0] : "Assets/StreamingAssets";
+		Directory.CreateDirectory(dir + "/PBData");
+		Directory.CreateDirectory(dir + "/Version");
+		File.WriteAllText(dir + "/Version/LevelVersion.xml", "<Version>\n  <appversion name=\"appversion\" md5=\"\">1.0.0</appversion>\n</Version>\n");
+		// ChannelManager picks one of the two by its networkIP; both name the local game server.
+		Write("PBServerName1", Servers());
+		Write("PBServerName2", Servers());
+		Write("PBLv", Levels());
+		// LoadingPageControl.initGameData reads these, in this order.
+		Write("PBDoingallsever", new PBDoingallsever());
+		Write("PBDoingsale", new PBDoingsale());
+		Write("PBGuide", new PBGuide());
+		Write("PBDoinj", new PBDoinj());
+		Write("PBPlayOpen", PlayOpen());
+		Write("PBPush", new PBPush());
+		Write("PBWishTree", new PBWishTree());
+		Write("PBSounds", new PBSounds());
+		Write("PBShield", new PBShield());
+		Write("PBTips", new PBTips { PBTipsList = { new PBTipsProperty { text = "体力每5分钟恢复1点" } } });
+		Write("PBUpLv", new PBUpLv());
+		Write("PBCargo", new PBCargo());
+		Write("PBBusiness", new PBBusiness());
+		Write("PBAchievement", new PBAchievement());
+		Write("PBRecord", SignIn());
+		Write("PBNovice", new PBNovice { NoviceList = { new PBNoviceProperty { ID = 1, Restart = 1 } } });
+		Write("PBProType", new PBProType());
+		Write("PBLevyReward", new PBLevyReward());
+		Write("PBLevy", new PBLevy());
+		Write("PBShop", Shop());
+		Write("PBVip", Vip());
+		Write("PBCamp", new PBCamp());
+		Write("PBSport", new PBSport());
+		Write("PBHonor", new PBHonor());
+		Write("PBSportGift", new PBSportGift());
+		Write("PBSportLv", new PBSportLv());
+		Write("PBSignmine", new PBSignmine());
+		Write("PBStarTree", new PBStarTree());
+		Write("PBSignChip", new PBSignChip());
+		Write("PBSign", new PBSign());
+		Write("PBBelongSkill", new PBBelongSkill());
+		Write("PBCoreEquip", new PBCoreEquip());
+		Write("PBEquip", Equip());
+		Write("PBUpStars", new PBUpStars());
+		Write("PBItem", Items());
+		Write("PBSkill", Skills());
+		Write("PBHero", Heroes());
+		Write("PBHelp", new PBHelp());
+		Write("PBFator", Factors());
+		Write("PBLuck", new PBLuck());
+		Write("PBMap", Stages());
+		Write("PBDrop", new PBDrop());
+		Write("PBDrama", Drama());
+		Write("PBAltar", new PBAltar());
+		Write("PBHeroSoul", Souls());
+		Write("PBEquipChip", new PBEquipChip());
+		Write("PBMonster", Monsters());
+		Write("PBHeres", new PBHeres());
+		Write("PBTimeReward", new PBTimeReward());
+		Write("PBSkillChip", new PBSkillChip());
+		Write("PBReward", new PBReward());
+		Write("PBActivity", new PBActivity());
+		Write("PBRobot", new PBRobot());
+		Write("PBPayReward", new PBPayReward());
+		Write("PBBuff", new PBBuff());
+		Write("PBAckLimit", new PBAckLimit());
+		Write("PBServerList", new PBServerList());
+	}
+
+	static void Write<T>(string name, T table)
+	{
+		using (FileStream f = File.Create(dir + "/PBData/" + name + ".pbd"))
+			ProtoBuf.Serializer.Serialize(f, table);
+	}
+
+	static PBServerName Servers()
+	{
+		return new PBServerName { PBServerNameList = { new PBServerNameProperty { ID = 1, Name = "本地服", State = 1, Ip = "127.0.0.1", Port = 12001 } } };
+	}
+
+	// Exp is what a level needs, AddExp the total to reach the next one; the code expects 60 levels.
+	static PBLv Levels()
+	{
+		PBLv t = new PBLv();
+		for (int lv = 1, sum = 0; lv <= 60; lv++)
+		{
+			sum += lv * 100;
+			t.lvList.Add(new PBLvItem { ID = lv, Exp = lv * 100, AddExp = sum });
+		}
+		return t;
+	}
+
+	static PBPlayOpen PlayOpen()
+	{
+		string[] names = { "竞技场", "模拟战场", "星力巨树", "等级BOSS", "部落战", "符文之地", "许愿树" };
+		PBPlayOpen t = new PBPlayOpen();
+		for (int i = 0; i < names.Length; i++)
+			t.PlayOpenList.Add(new PBPlayOpenProperty { ID = i + 1, Name = names[i], OpenLv = 1 });
+		return t;
+	}
+
+	// Sign-in rewards, "itemid:count" per day.
+	static PBRecord SignIn()
+	{
+		PBRecord t = new PBRecord();
+		for (int day = 1; day <= 7; day++)
+			t.RecordList.Add(new PBRecordProperty { Reward = (day % 2 == 1 ? "1400001:" : "1400009:") + day });
+		return t;
+	}
+
+	static PBShop Shop()
+	{
+		return new PBShop { ShopList = {
+			new PBShopProperty { ID = 1, ItemID = 1400001, NowPce = 20, OriPce = 30, LimitBuy = 5, Sort = 1 },
+			new PBShopProperty { ID = 2, ItemID = 1400009, NowPce = 50, Sort = 2 },
+			new PBShopProperty { ID = 3, ItemID = 1400010, NowPce = 200, LimitVip = 1, Sort = 3 },
+		} };
+	}
+
+	static PBVip Vip()
+	{
+		PBVip t = new PBVip();
+		for (int v = 0; v <= 3; v++)
+			t.VipList.Add(new PBVipProperty { ID = v, Limit = v * 100, Money = 2 + v, Physical = 2 + v, Map = 1 + v, Sweep = v, MineNum = 2, MineCes = 2, Rob = 3, Price = 100 * v, Price1 = 50 * v, Diamond = 100 * v, Reward = 1400002, Speak = "VIP" + v + "特权" });
+		return t;
+	}
+
+	static PBEquip Equip()
+	{
+		return new PBEquip { equipitem = {
+			new PBEquipItem { ID = 1111001, Name = "铁剑", Icon = 1111001, Quality = 1, Type = 1, partType = 1, PhyAckMin = 20, PhyAckMax = 30, Price = 100 },
+			new PBEquipItem { ID = 1111002, Name = "皮甲", Icon = 1111002, Quality = 1, Type = 2, partType = 2, PhyDeeMin = 10, PhyDeeMax = 15, Price = 100 },
+			new PBEquipItem { ID = 1111003, Name = "护身符", Icon = 1111003, Quality = 2, Type = 3, partType = 3, HpMin = 100, HpMax = 150, Price = 200 },
+		} };
+	}
+
+	static PBItem Items()
+	{
+		return new PBItem { itemProperty = {
+			new PBItemProperty { ID = 1400001, Name = "经验药水", Icon = 1400001, Quality = 1, Type = 1, Stacking = 99, Speak = "使用后英雄获得经验" },
+			new PBItemProperty { ID = 1400002, Name = "VIP礼包", Icon = 1400002, Quality = 3, Type = 2, Stacking = 99, Contain = "1400001:3|1400009:1|", Speak = "打开获得道具" },
+			new PBItemProperty { ID = 1400009, Name = "小将星石", Icon = 1400009, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
+			new PBItemProperty { ID = 1400010, Name = "大将星石", Icon = 1400010, Quality = 3, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
+		} };
+	}
+
+	// 1300001 is everyone's normal attack (TigerType 5); 1300002-1300006 are the heroes' own skills.
+	static PBSkill Skills()
+	{
+		string[] names = { "普通攻击", "斩击", "火球", "治疗", "冲锋", "雷击" };
+		PBSkill t = new PBSkill();
+		for (int i = 0; i < names.Length; i++)
+			t.skillList.Add(new PBSkillItem { ID = 1300001 + i, Name = names[i], Type = 1, Icon = 1300001 + i, SkillType = 1, TigerType = i == 0 ? 5 : 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = i == 0 ? 20 : 60, UpEffVal = 5, AckTime = 0.3f, Speak = names[i], Fighting = 10, UpFig = 2 });
+		return t;
+	}
+
+	// Index i of the list is read as fatoritem[i] (ID i + 1): 41-42 defence, 90-93 the fire gauge,
+	// 94-99 rage gains; the named factors are looked up by RatioName.
+	static PBFator Factors()
+	{
+		string[] names = { "生命系数", "攻击力系数", "法强系数", "物防系数", "法防系数", "命中系数", "闪避系数", "暴击系数", "抗暴系数", "复生系数", "真实伤害系数", "物理穿透系数", "法术穿透系数", "物理抵抗系数", "法术抵抗系数", "生命偷取系数", "法术吸血系数", "强化系数A", "强化系数B", "强化系数C", "保底等级系数", "卖出金钱系数", "白色装备品级系数", "绿色装备品级系数", "蓝色装备品级系数", "紫色装备品级系数" };
+		float[] vals = new float[100];
+		for (int i = 0; i < 100; i++) vals[i] = 1;
+		vals[41] = 10; vals[42] = 100; vals[90] = 100; vals[91] = 10; vals[93] = 5;
+		vals[94] = vals[97] = 10; vals[95] = vals[98] = 20; vals[96] = vals[99] = 5;
+		PBFator t = new PBFator();
+		for (int i = 0; i < 100; i++)
+			t.fatoritem.Add(new PBFatorItem { ID = i + 1, RatioVal = vals[i], RatioName = i >= 50 && i - 50 < names.Length ? names[i - 50] : "" });
+		return t;
+	}
+
+	static PBHero Heroes()
+	{
+		string[] names = { "赵云", "诸葛亮", "关羽", "张飞", "黄忠" };
+		PBHero t = new PBHero();
+		for (int i = 0; i < names.Length; i++)
+			t.heroList.Add(new PBHeroItem { ID = 1000001 + i, Name = names[i], Icon = (1000001 + i).ToString(), Model = "hero_" + (i + 1), Quality = 1 + i % 3, Camp = 1 + i % 3, Type = 1 + i % 3, Weapon = 1, Seat = 1 + i % 3, AckRange = 100, StartHp = 800, StartPhyack = 80, StartMagack = 60, StartPhydee = 40, StartMagdee = 40, StartAckspeed = 1, StartMovespeed = 100, GrowHp = 40, GrowPhyack = 4, GrowMagack = 3, GrowPhydee = 2, GrowMagdee = 2, Skill1 = 1300001, Skill2 = 1300002 + i, ExpA = 100, ExpB = 50, Starlimit = 5, SoulID = 1700001 + i, RageLimit = 100, Size = 1, SkillSize = 1, Txt = names[i] });
+		return t;
+	}
+
+	static PBHeroSoul Souls()
+	{
+		PBHeroSoul t = new PBHeroSoul();
+		for (int i = 0; i < 5; i++)
+			t.HeroSoulList.Add(new PBHeroSoulProperty { ID = 1700001 + i, Name = "英魂" + (i + 1), Icon = "1000001", Model = "hero_" + (i + 1), Quality = 1, AddNum = 10, UpNum = 10, HeroID = 1000001 + i });
+		return t;
+	}
+
+	// Chapter 1, normal difficulty: stages 1-3 of three waves each ("id|id|" a wave; the last one
+	// has Last 1), then the chapter boss (LvBoss 1, one wave), which the code expects right after.
+	static PBMap Stages()
+	{
+		PBMap t = new PBMap();
+		for (int i = 1; i <= 4; i++)
+			t.MapList.Add(new PBMapProperty { ID = 10100 + i, Name = "1-" + i, Icon = "1000001", Seat = 1, MapName = "黄巾之乱", Difficulty = 1, Bout = i, RecommendLv = "1",
+				MonsterArr1 = i < 4 ? "920001|" : "920003|", MonsterArr2 = "920001|920002|", MonsterArr3 = "920002|920003|", Drop1 = "2|1111001", Drop2 = "4|1400001",
+				LimitNum = 5, ResetNum = 3, ResetCost = 20, ChaCost = 6, Speak = "第" + i + "关", FullStar = 9, Exp = 60, Money = 200, Diamond = 1, Boss = i >= 3 ? 1 : 0,
+				Scene = "scene01_01|scene01_02|scene01_03", OpenLv = 1, Fighting = 500 * i, MonsterType = 1, RewardBag = 1400002, Last = i == 3 ? 1 : 0, LvBoss = i == 4 ? 1 : 0 });
+		return t;
+	}
+
+	// Dialogue of the scripted first battle (Battle_Drama reads ids 101 to 106).
+	static PBDrama Drama()
+	{
+		PBDrama t = new PBDrama();
+		for (int i = 101; i <= 106; i++)
+			t.DramaList.Add(new PBDramaProperty { ID = i, Icon = "910001", LeftDialogue1 = "杀！", LeftDialogue3 = "1", Speak = "赵云" });
+		return t;
+	}
+
+	// 910001-910005 fight for the player and 910006-910010 against him in the scripted first
+	// battle; 920001-920003 are the stage monsters. Skills are "skillid|level".
+	static PBMonster Monsters()
+	{
+		PBMonster t = new PBMonster();
+		for (int i = 1; i <= 13; i++)
+		{
+			int id = i <= 10 ? 910000 + i : 920000 + i - 10;
+			t.MonsterList.Add(new PBMonsterProperty { ID = id, Name = (i <= 5 ? "援军" : "黄巾兵") + i, Icon = "910001", Model = "monster_" + (1 + i % 3), Quality = 1, Camp = 1, Type = 1, Weapon = 1, LV = 1, Seat = 1 + i % 3, AckRange = 100, Hp = 300 + 20 * i, Phyack = 30, Magack = 20, Ackspeed = 1, Movespeed = 100, Skill1 = "1300001|1", RageLimit = 100, Size = 1, SkillSize = 1 });
+		}
+		return t;
+	}
+}

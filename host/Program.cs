@@ -1,0 +1,238 @@
+// The engine's part and no more: registers the scenes, points Config at the server, runs frames and reads commands.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+namespace Host
+{
+	/// <summary>The scenes as the editor saved them: only the objects and scripts that the code shows each one holds,
+	/// with the inspector values of a shipped build. Scripts are added by name, so a script that is not in the build
+	/// yet is skipped with a warning.</summary>
+	public static class Scenes
+	{
+		static Assembly game;
+		static Assembly Game { get { return game ?? (game = Assembly.Load("Game")); } }
+
+		public static void Register()
+		{
+			EngineHost.RegisterScene("Launch", Launch);
+			EngineHost.RegisterScene("LogIn", LogIn);
+			EngineHost.RegisterScene("UI", UI);
+			EngineHost.RegisterScene("BattleScene", Battle);
+		}
+
+		// The first scene: channel and hot-update settings, and the logos before the login scene.
+		static void Launch()
+		{
+			Script(new GameObject("ChannelManager"), "ChannelManager", "channelType", "Internal", "channelID", "iphone",
+				"platform", 1, "versionBigCode", 1, "versionSmallCode", 0, "networkIP", "ExternalIP");
+			Script(new GameObject("HotUpdataManager"), "HotUpdata.HotUpdataManager", "openHotUpdata", false, "enableDebugLog", false);
+			Script(Make("LogoPanel/Logo", UiRoot()), "UITexture");
+			var logos = new List<Texture2D> { new Texture2D(2, 2) { name = "logo1" }, new Texture2D(2, 2) { name = "logo2" } };
+			Script(new GameObject("LaunchManager"), "LaunchManager", "logoList", logos);
+		}
+
+		// The login panels wait inactive until the channel shows them. GameManager goes last: its Awake starts the
+		// login setup, which reaches the panels' manager and the version label.
+		static void LogIn()
+		{
+			GameObject cam = UiRoot();
+			GameObject version = Make("Version", cam);
+			Script(version, "UILabel");
+			Script(version, "VersionUI");
+			GameObject login = Part("LogInPanel(Clone)", cam), area = Part("ChangeAreaPanel(Clone)", cam);
+			GameObject register = Part("RegisterPanel(Clone)", cam), bind = Part("BindUserPanel", cam);
+			Script(login, "LogInPageControl");
+			Script(area, "ChangeAreaPageControl");
+			Script(register, "RegiaterPageControl");
+			Script(bind, "BindUserPage");
+			foreach (GameObject panel in new[] { login, area, register, bind }) panel.SetActive(false);
+			Script(cam.transform.parent.gameObject, "LogInPanelMgr", "LogInPanel", login, "ChangeAreaPanel", area, "registerPanel", register, "bindUserPanel", bind);
+			Script(new GameObject("GameManager"), "GameManager", "_gameMode", "OfficialNetworkMode");
+		}
+
+		static void UI()
+		{
+			GameObject cam = UiRoot();
+			Script(Make("Anchor/UIPanel", cam), "UIPanel");
+			new GameObject("EffectCamera").AddComponent<Camera>();
+			new GameObject("PlayerCamera").AddComponent<Camera>();
+			Script(cam.transform.parent.gameObject, "SummonerSystemControl");
+		}
+
+		static void Battle()
+		{
+			GameObject cam = UiRoot();
+			Script(cam.transform.parent.gameObject, "BattleSystem.Battle");
+			// The battle's panels are not here: a placeholder, with the parts that the code finds by their own name.
+			GameObject scene = Part("BattleScene", cam);
+			foreach (string part in new[] { "ForegroundPanel/CenterBottomPanel/heroIconParent", "ForegroundPanel/NextButtonPanel/btn_next", "ForegroundPanel/ActorPosition", "BackgroundPanel/bg_Sprite", "RightBottomPanel" })
+				scene.transform.Find(part);
+			Script(scene, "BattleUIControl");
+		}
+
+		// NGUI's root and camera, which every scene has.
+		static GameObject UiRoot()
+		{
+			var root = new GameObject("UI Root") { layer = LayerMask.NameToLayer("NGUI") };
+			Script(root, "UIRoot");
+			GameObject cam = Make("Camera", root);
+			cam.AddComponent<Camera>();
+			Script(cam, "UICamera");
+			return cam;
+		}
+		static GameObject Make(string path, GameObject parent)
+		{
+			foreach (string name in path.Split('/'))
+			{
+				Transform t = parent.transform.Find(name);
+				GameObject g = t != null ? t.gameObject : new GameObject(name) { layer = parent.layer };
+				g.transform.SetParent(parent.transform, false);
+				parent = g;
+			}
+			return parent;
+		}
+		// A prefab instance whose prefab is not here: a placeholder, so lookups under it make its parts.
+		static GameObject Part(string name, GameObject parent)
+		{
+			var g = (GameObject)Object.Instantiate(Resources.Load(name.Replace("(Clone)", "")));
+			g.name = name;
+			g.transform.SetParent(parent.transform, false);
+			return g;
+		}
+
+		/// <summary>Adds the script named typeName and sets its inspector fields (name, value pairs).</summary>
+		static Component Script(GameObject go, string typeName, params object[] fields)
+		{
+			Type t = Game.GetType(typeName) ?? typeof(Object).Assembly.GetType("UnityEngine." + typeName);
+			if (t == null)
+			{
+				Console.Error.WriteLine("host: " + Application.loadedLevelName + ": script " + typeName + " is not in the build; '" + go.name + "' goes without it");
+				return null;
+			}
+			Component c = go.AddComponent(t);
+			for (int i = 0; c != null && i < fields.Length; i += 2) Set(c, (string)fields[i], fields[i + 1]);
+			return c;
+		}
+		static void Set(object target, string field, object value)
+		{
+			Type type = target as Type ?? target.GetType();
+			for (Type t = type; t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly);
+				if (f == null) continue;
+				f.SetValue(f.IsStatic ? null : target, value is string && f.FieldType.IsEnum ? Enum.Parse(f.FieldType, (string)value) : value);
+				return;
+			}
+			Console.Error.WriteLine("host: " + type.Name + " has no field " + field + "; not set");
+		}
+
+		/// <summary>Config's login address and port. Config's static fields read ChannelManager.Instance when first
+		/// touched, so this runs once the Launch scene is awake and before the LogIn scene.</summary>
+		public static void SetServer(string host, int port)
+		{
+			Type config = Game.GetType("Config");
+			if (config == null) { Console.Error.WriteLine("host: Config is not in the build; server address not set"); return; }
+			Set(config, "IP_Extranet_Login", host);
+			Set(config, "Port_Login", port);
+		}
+	}
+
+	public static class Program
+	{
+		public static int Main(string[] args)
+		{
+			string server = "127.0.0.1:12001";
+			for (int i = 0; i + 1 < args.Length; i++) if (args[i] == "--server") server = args[i + 1];
+			int colon = server.LastIndexOf(':');
+			Scenes.Register();
+			Application.LoadLevel("Launch");
+			EngineHost.Frame();
+			Scenes.SetServer(server.Substring(0, colon), int.Parse(server.Substring(colon + 1)));
+
+			var lines = new BlockingCollection<string>();
+			new Thread(() => { string l; while ((l = Console.In.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
+			while (!EngineHost.QuitRequested)
+			{
+				string line;
+				if (lines.TryTake(out line, (int)(EngineHost.FrameStep * 1000))) { if (!Command(line.Trim())) break; }
+				else if (lines.IsCompleted) break;
+				else EngineHost.Frame();
+			}
+			Environment.Exit(0); // the game's network threads do not hold the process
+			return 0;
+		}
+
+		/// <summary>Runs one command line; false on quit.</summary>
+		public static bool Command(string line)
+		{
+			int sp = line.IndexOf(' ');
+			string verb = sp < 0 ? line : line.Substring(0, sp), rest = sp < 0 ? "" : line.Substring(sp + 1).Trim();
+			GameObject go;
+			switch (verb)
+			{
+				case "": return true;
+				case "quit": return false;
+				case "wait":
+					// In real time, so that the server's replies arrive while the frames run.
+					var clock = System.Diagnostics.Stopwatch.StartNew();
+					int frames = (int)Math.Ceiling(float.Parse(rest, CultureInfo.InvariantCulture) / EngineHost.FrameStep - 0.001);
+					for (int i = 1; i <= frames && !EngineHost.QuitRequested; i++)
+					{
+						EngineHost.Frame();
+						Thread.Sleep(Math.Max(0, (int)(i * EngineHost.FrameStep * 1000 - clock.ElapsedMilliseconds)));
+					}
+					return true;
+				case "tree":
+					foreach (Transform t in Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)) Tree(t, 0);
+					return true;
+				case "click":
+					if ((go = Find(rest)) == null) return true;
+					MethodInfo notify = Type("UICamera")?.GetMethod("Notify", new[] { typeof(GameObject), typeof(string), typeof(object) });
+					if (notify != null) notify.Invoke(null, new object[] { go, "OnClick", null });
+					else go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+					return true;
+				case "type":
+					// type PATH TEXT; a path with spaces goes in double quotes.
+					int end = rest.StartsWith("\"") ? rest.IndexOf('"', 1) : rest.IndexOf(' ');
+					string path = end < 0 ? rest : rest.Substring(0, end).Trim('"');
+					Component input = (go = Find(path)) == null || Type("UIInput") == null ? null : go.GetComponent(Type("UIInput"));
+					if (input != null) input.GetType().GetProperty("value").SetValue(input, end < 0 ? "" : rest.Substring(end + 1).Trim());
+					else if (go != null) Console.WriteLine("no UIInput on " + path);
+					return true;
+				case "show":
+					if ((go = Find(rest)) != null)
+						foreach (Component label in Labels(go)) Console.WriteLine(label.name + ": " + Text(label));
+					return true;
+				default: Console.WriteLine("commands: click PATH | type PATH TEXT | wait SECONDS | show PATH | tree | quit"); return true;
+			}
+		}
+
+		static Type Type(string name) { return Assembly.Load("Game").GetType(name); }
+		static GameObject Find(string path)
+		{
+			GameObject go = GameObject.Find(path);
+			if (go == null) Console.WriteLine("no active object " + path);
+			return go;
+		}
+		static IEnumerable<Component> Labels(GameObject go)
+		{
+			Type label = Type("UILabel");
+			return label == null ? new Component[0] : go.GetComponentsInChildren<Component>().Where(c => label.IsInstanceOfType(c));
+		}
+		static string Text(Component label) { return (string)label.GetType().GetProperty("text").GetValue(label); }
+		static void Tree(Transform t, int depth)
+		{
+			if (!t.gameObject.activeSelf) return;
+			Component label = Labels(t.gameObject).FirstOrDefault(c => c.gameObject == t.gameObject);
+			Console.WriteLine(new string(' ', depth * 2) + t.name + (label != null ? " \"" + Text(label) + "\"" : ""));
+			for (int i = 0; i < t.childCount; i++) Tree(t.GetChild(i), depth + 1);
+		}
+	}
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// 领取符石后的提示（Prefabs/RuneLandSystem/CollectionPrompt），显示获得的数量后自己关闭
+/// </summary>
+public class CollectionPromptPageControl : GameBehaviour
+{
+	public int propId;
+	public int propNum;
+	//符石领取功能引导中：点掉提示后进入下一步
+	private bool isFunctionGuide;
+
+	void Start()
+	{
+		transform.FindChild("Frame/Icon").GetComponent<UISprite>().spriteName = propId.ToString();
+		transform.FindChild("Frame/Num").GetComponent<UILabel>().text = "x" + propNum;
+		UIEventListener.Get(gameObject).onClick = ClickButtonEffect;
+		if (!isFunctionGuide)
+		{
+			Destroy(gameObject, 1.5f);
+		}
+	}
+
+	public void ControlFunctionGuideAfterGain()
+	{
+		isFunctionGuide = true;
+	}
+
+	private void ClickButtonEffect(GameObject go)
+	{
+		if (isFunctionGuide)
+		{
+			GameObject.Find("RuneLandPanel(Clone)").GetComponent<RuneLandPageControl>().SendFunctionGuideReq();
+		}
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// 提示框类型
+/// </summary>
+public enum ErrorType
+{
+	error,
+	warning,
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace GameData
+{
+  public class AchieveTypeStruct
+  {
+    public List<oneAchieveStruct> achieve = new List<oneAchieveStruct>();
+  }
+}

@@ -1,0 +1,8 @@
+namespace GameData
+{
+  public class AutoReturnPhyRe
+  {
+    public int AutoPhyReCDTime;
+    public int AutoPhyPassedTime;
+  }
+}

@@ -1,0 +1,10 @@
+namespace GameData
+{
+  public class DoinjStruct
+  {
+    public int id;
+    public int val;
+    public int canGet;
+    public long endTime;
+  }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace GameData
+{
+  public class UserTradeRank
+  {
+    public List<lolprotocol.OneTradeRank> onerank = new List<lolprotocol.OneTradeRank>();
+  }
+}

@@ -1,0 +1,13 @@
+namespace Global
+{
+	/// <summary>
+	/// 英雄站位分类
+	/// </summary>
+	public enum HeroPos
+	{
+		total,
+		forward,
+		middle,
+		back,
+	}
+}

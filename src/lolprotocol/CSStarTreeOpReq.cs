@@ -1,0 +1,38 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace lolprotocol
+{
+  [Serializable, ProtoContract(Name=@"CSStarTreeOpReq")]
+  public class CSStarTreeOpReq : IExtensible
+  {
+    private int _type;
+    [ProtoMember(1, IsRequired = false, Name=@"type", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int type
+    {
+      get { return _type; }
+      set { _type = value; }
+    }
+    private int _id;
+    [ProtoMember(2, IsRequired = false, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+    private int _itemid;
+    [ProtoMember(3, IsRequired = false, Name=@"itemid", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int itemid
+    {
+      get { return _itemid; }
+      set { _itemid = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace lolprotocol
+{
+  [Serializable, ProtoContract(Name=@"OneGuide")]
+  public class OneGuide : IExtensible
+  {
+    private int _type;
+    [ProtoMember(1, IsRequired = false, Name=@"type", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int type
+    {
+      get { return _type; }
+      set { _type = value; }
+    }
+    private int _num;
+    [ProtoMember(2, IsRequired = false, Name=@"num", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int num
+    {
+      get { return _num; }
+      set { _num = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name=@"SCFunctionGuide")]
+  public class SCFunctionGuide : IExtensible
+  {
+    private readonly List<OneGuide> _oneguide = new List<OneGuide>();
+    [ProtoMember(1, Name=@"oneguide", DataFormat = DataFormat.Default)]
+    public List<OneGuide> oneguide
+    {
+      get { return _oneguide; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

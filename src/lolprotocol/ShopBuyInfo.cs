@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace lolprotocol
+{
+  [Serializable, ProtoContract(Name=@"OneShopBuy")]
+  public class OneShopBuy : IExtensible
+  {
+    private int _id;
+    [ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+    private int _num;
+    [ProtoMember(2, IsRequired = false, Name=@"num", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int num
+    {
+      get { return _num; }
+      set { _num = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name=@"ShopBuyInfo")]
+  public class ShopBuyInfo : IExtensible
+  {
+    private readonly List<OneShopBuy> _oneinfo = new List<OneShopBuy>();
+    [ProtoMember(1, Name=@"oneinfo", DataFormat = DataFormat.Default)]
+    public List<OneShopBuy> oneinfo
+    {
+      get { return _oneinfo; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,12 @@
+// Stand-in for NGUI 3.x NGUIText: only its Alignment enum is used.
+public static class NGUIText
+{
+	public enum Alignment
+	{
+		Automatic,
+		Left,
+		Center,
+		Right,
+		Justified,
+	}
+}

@@ -1,0 +1,155 @@
+// Stands in for the Unity engine's GameObject: a named node with a Transform, components, tag, layer and active flag.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> comps = new List<Component>();
+		internal bool selfActive = true, keep;
+		// asset: loaded from Resources (not in the scene); placeholder: stands for a prefab or scene part that is not here.
+		internal bool asset, placeholder;
+		readonly Transform tr;
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name) : this(name, false, false) { }
+		public GameObject(string name, params Type[] components) : this(name) { foreach (Type t in components) AddComponent(t); }
+		internal GameObject(string name, bool asset, bool placeholder)
+		{
+			this.name = name;
+			this.asset = asset;
+			this.placeholder = placeholder;
+			tr = new Transform();
+			tr.go = this;
+			comps.Add(tr);
+			if (!asset) EngineHost.roots.Add(this);
+		}
+
+		public Transform transform { get { return tr; } }
+		public GameObject gameObject { get { return this; } }
+		public string tag { get; set; } = "Untagged";
+		public int layer { get; set; }
+		public bool CompareTag(string t) { return tag == t; }
+		public bool activeSelf { get { return selfActive; } }
+		public bool activeInHierarchy { get { return selfActive && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); } }
+		public void SetActive(bool value)
+		{
+			if (selfActive == value) return;
+			selfActive = value;
+			EngineHost.SyncTree(this);
+		}
+		public void SetActiveRecursively(bool state)
+		{
+			foreach (Transform t in tr.GetComponentsInChildren<Transform>(true)) t.gameObject.selfActive = state;
+			EngineHost.SyncTree(this);
+		}
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+
+		// Components. A placeholder answers GetComponent with a new component, since the missing asset would have held it.
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public Component GetComponent(Type type)
+		{
+			foreach (Component c in comps) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+			if (placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(Transform)) return AddComponent(type);
+			return null;
+		}
+		public T[] GetComponents<T>() { return comps.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
+		public Component[] GetComponents(Type type) { return comps.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
+		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
+		public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			var found = new List<T>();
+			Collect(this, includeInactive, found);
+			return found.ToArray();
+		}
+		static void Collect<T>(GameObject go, bool includeInactive, List<T> found)
+		{
+			if (!includeInactive && !go.activeInHierarchy) return;
+			foreach (Component c in go.comps) if (c is T && !c.destroyed) found.Add((T)(object)c);
+			foreach (Transform child in go.tr.children.ToArray()) Collect(child.gameObject, includeInactive, found);
+		}
+		public T GetComponentInParent<T>()
+		{
+			for (Transform t = tr; t != null; t = t.parent)
+				if (t.gameObject.activeInHierarchy) foreach (Component c in t.gameObject.comps) if (c is T && !c.destroyed) return (T)(object)c;
+			return default(T);
+		}
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(string className)
+		{
+			Type t = EngineHost.FindType(className);
+			if (t == null) { Debug.LogError("Can't add component because class '" + className + "' doesn't exist!"); return null; }
+			return AddComponent(t);
+		}
+		public Component AddComponent(Type type)
+		{
+			if (type == null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type == typeof(Transform))
+			{
+				Debug.LogError("AddComponent: '" + type + "' is not a component type that can be added");
+				return null;
+			}
+			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+				foreach (Type need in new[] { r.m_Type0, r.m_Type1 })
+					if (need != null && GetComponents(need).Length == 0) AddComponent(need);
+			Component c;
+			try { c = (Component)Activator.CreateInstance(type, true); }
+			catch (Exception e) { Debug.LogException(e.InnerException ?? e); return null; }
+			c.go = this;
+			comps.Add(c);
+			if (c is MonoBehaviour) EngineHost.Sync((MonoBehaviour)c);
+			return c;
+		}
+
+		// Messages, by reflection, to every script on this object (Broadcast: and on its active children).
+		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			bool any = false;
+			foreach (Component c in comps.ToArray()) if (c is MonoBehaviour && !c.destroyed) any |= EngineHost.Send((MonoBehaviour)c, methodName, value);
+			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
+		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
+		{
+			bool any = false;
+			foreach (MonoBehaviour b in GetComponentsInChildren<MonoBehaviour>()) any |= EngineHost.Send(b, methodName, value);
+			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+		}
+
+		// Finding: active objects only. A path ("A/B/C") starts at an object named A, a top-level one first
+		// ("/A/B" only there); a placeholder on the way makes the missing children. Never creates A itself.
+		public static GameObject Find(string name)
+		{
+			if (name == null) return null;
+			bool anchored = name.StartsWith("/");
+			string path = name.TrimStart('/');
+			int cut = path.IndexOf('/');
+			string first = cut < 0 ? path : path.Substring(0, cut);
+			var starts = EngineHost.roots.Where(g => !g.destroyed && g.selfActive).ToList();
+			if (!anchored) starts.AddRange(EngineHost.SceneObjects(false).Where(g => g.tr.parent != null));
+			foreach (GameObject go in starts)
+			{
+				if (go.name != first) continue;
+				if (cut < 0) return go;
+				Transform t = go.tr.Find(path.Substring(cut + 1));
+				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+			}
+			return null;
+		}
+		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
+		public static GameObject[] FindGameObjectsWithTag(string tag) { return EngineHost.SceneObjects(false).Where(g => g.tag == tag).ToArray(); }
+	}
+}
