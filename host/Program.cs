@@ -49,12 +49,41 @@ namespace Host
 			GameObject login = Part("LogInPanel(Clone)", cam), area = Part("ChangeAreaPanel(Clone)", cam);
 			GameObject register = Part("RegisterPanel(Clone)", cam), bind = Part("BindUserPanel", cam);
 			Script(login, "LogInPageControl");
-			Script(area, "ChangeAreaPageControl");
+			// The server page's inspector references point at its parts (named here after what they hold) and the row prefab.
+			GameObject select = Ref(area, "SelectAreaPanel", null) as GameObject;
+			Ref(area, "SelectAreaPanel/ScrollView", "UIScrollView");
+			Script(area, "ChangeAreaPageControl", "_ServerLabel", Ref(area, "BottomPanel/ServerName", "UILabel"),
+				"_ServerState", Ref(area, "BottomPanel/ServerState", "UILabel"), "selectAreaPanel", select,
+				"uiGrid", Ref(area, "SelectAreaPanel/ScrollView/Grid", "UIGrid"), "serverItem", ServerItem(),
+				"BGPanel", Ref(area, "BGPanel", "BoxCollider"));
+			select.SetActive(false);
 			Script(register, "RegiaterPageControl");
 			Script(bind, "BindUserPage");
+			// The panels change by the buttons' UIPlayAnimation components: one hides the panel it leaves, one shows the
+			// next. The login and register buttons' are off (the channel plays them once the account is in);
+			// the register link's play on its click.
+			Switch(login.transform.Find("FramePanel/Frame1/LogInButton").gameObject, false, login, area);
+			Switch(login.transform.Find("FramePanel/Frame1/RegisterButton").gameObject, true, login, register);
+			Switch(register.transform.Find("BottomPanel/RegisterButton").gameObject, false, register, area);
 			foreach (GameObject panel in new[] { login, area, register, bind }) panel.SetActive(false);
 			Script(cam.transform.parent.gameObject, "LogInPanelMgr", "LogInPanel", login, "ChangeAreaPanel", area, "registerPanel", register, "bindUserPanel", bind);
 			Script(new GameObject("GameManager"), "GameManager", "_gameMode", "OfficialNetworkMode");
+		}
+
+		static void Switch(GameObject button, bool onClick, GameObject leave, GameObject next)
+		{
+			foreach (Component c in new[] {
+				Script(button, "UIPlayAnimation", "target", leave.GetComponent<Animation>(), "disableWhenFinished", "DisableAfterForward"),
+				Script(button, "UIPlayAnimation", "target", next.GetComponent<Animation>(), "ifDisabledOnPlay", "EnableThenPlay") })
+				if (c != null) ((Behaviour)c).enabled = onClick;
+		}
+
+		// The server row prefab: its script's references to its two labels.
+		static GameObject ServerItem()
+		{
+			var row = (GameObject)Resources.Load("ServerItem");
+			if (row.transform.childCount == 0) Script(row, "ServerNameItem", "serverName", Ref(row, "ServerName", "UILabel"), "serverState", Ref(row, "ServerState", "UILabel"));
+			return row;
 		}
 
 		static void UI()
@@ -105,6 +134,14 @@ namespace Host
 			g.name = name;
 			g.transform.SetParent(parent.transform, false);
 			return g;
+		}
+
+		/// <summary>A part of a placeholder (made by the lookup), or the component named typeName on it.</summary>
+		static object Ref(GameObject part, string path, string typeName)
+		{
+			GameObject g = part.transform.Find(path).gameObject;
+			Type t = typeName == null ? null : Game.GetType(typeName) ?? typeof(Object).Assembly.GetType("UnityEngine." + typeName);
+			return typeName == null ? g : t == null ? null : (object)g.GetComponent(t);
 		}
 
 		/// <summary>Adds the script named typeName and sets its inspector fields (name, value pairs).</summary>
@@ -161,7 +198,11 @@ namespace Host
 			while (!EngineHost.QuitRequested)
 			{
 				string line;
-				if (lines.TryTake(out line, (int)(EngineHost.FrameStep * 1000))) { if (!Command(line.Trim())) break; }
+				if (lines.TryTake(out line, (int)(EngineHost.FrameStep * 1000)))
+				{
+					try { if (!Command(line.Trim())) break; }
+					catch (Exception e) { Console.WriteLine(line + ": " + e.Message); }
+				}
 				else if (lines.IsCompleted) break;
 				else EngineHost.Frame();
 			}
@@ -197,6 +238,7 @@ namespace Host
 					MethodInfo notify = Type("UICamera")?.GetMethod("Notify", new[] { typeof(GameObject), typeof(string), typeof(object) });
 					if (notify != null) notify.Invoke(null, new object[] { go, "OnClick", null });
 					else go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+					EngineHost.Frame(); // the frame the tap happens in
 					return true;
 				case "type":
 					// type PATH TEXT; a path with spaces goes in double quotes.
@@ -205,6 +247,7 @@ namespace Host
 					Component input = (go = Find(path)) == null || Type("UIInput") == null ? null : go.GetComponent(Type("UIInput"));
 					if (input != null) input.GetType().GetProperty("value").SetValue(input, end < 0 ? "" : rest.Substring(end + 1).Trim());
 					else if (go != null) Console.WriteLine("no UIInput on " + path);
+					EngineHost.Frame();
 					return true;
 				case "show":
 					if ((go = Find(rest)) != null)

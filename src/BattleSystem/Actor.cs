@@ -1,8 +1,6 @@
 using UnityEngine;
-using System;
 using System.Collections.Generic;
 using GameData;
-using XTool;
 using BattleSystem.ActorComponent;
 using BattleSystem.HeadFonts;
 using BattleSystem.Blood;
@@ -96,9 +94,6 @@ namespace BattleSystem
 		/// </summary>
 		public void initActorSkill (int skill1, int skill2, int skill3, int skill4, PBSkill localSkill)
 		{
-			SkillComponentStruct skillStruct = new SkillComponentStruct ();
-			skillStruct.ActorLevel = BaseProperty.level;
-			SkillComponent.Init (skillStruct);
 			if (SkillCDComponent == null) {
 				SkillCDComponent = gameObject.AddComponent<SkillCDComponent> ();
 			}
@@ -134,6 +129,10 @@ namespace BattleSystem
 			}
 			_bloodComponent.InitObject (HPMark_Transform, pool);
 
+			//等级在initBaseProperty的最后才设置
+			SkillComponentStruct skillStruct = new SkillComponentStruct ();
+			skillStruct.ActorLevel = BaseProperty.level;
+			SkillComponent.Init (skillStruct);
 			//英雄的怒气上限来自英雄表, 怪物出生时怒气即为上限
 			Hero hero = this as Hero;
 			MaxMp = hero != null ? hero.ActorProperty.RageLimit : BaseProperty.mp;
@@ -519,7 +518,7 @@ namespace BattleSystem
 			}
 			Destroy (SkillCDComponent);
 			Destroy (this);
-			gameObject.SetActive (false);
+			CachePoolHelper.RecyclingSpine (transform, BattleManager.MySpawnPool);
 		}
 		#endregion
 

@@ -55,11 +55,6 @@ namespace BattleSystem
 			_currentState.Enter (_owner);
 		}
 
-		public void RevertToPreviousState ()
-		{
-			ChangeState (_previousState);
-		}
-
 		/// <summary>
 		/// 消息先交给当前状态, 未处理再交给全局状态
 		/// </summary>

@@ -1,13 +1,9 @@
 namespace RechargeSystem
 {
     /// <summary>
-    /// 充值界面的网络部分：充值后刷新的玩家信息回到这里，成功时刷新界面
+    /// 充值界面的网络部分：界面打开时玩家信息请求失败的回复到这里（GameBehaviour 弹出错误提示）
     /// </summary>
     public class RechargePageManager : GameBehaviour
     {
-        protected override void onMessageSuccessCallback(NET_MSG_NAME name, lolprotocol.SCPackage packet)
-        {
-            GetComponent<RechargeUIControl>().RefreshAllUI();
-        }
     }
 }

@@ -255,6 +255,33 @@ namespace GameServer
 				case CS_CMD.CS_REQ_CMD_NEW_GUIDE_REQ:
 					actor.baseInfo.newguidenum = body.newguidereq.num;
 					break;
+				case CS_CMD.CS_REQ_CMD_FUNCTION_GUIDE_REQ:
+				{
+					if (actor.baseInfo.funguide == null)
+					{
+						actor.baseInfo.funguide = new SCFunctionGuide();
+					}
+					OneGuide guide = actor.baseInfo.funguide.oneguide.Find(g => g.type == body.functionguide.type);
+					if (guide == null)
+					{
+						guide = new OneGuide { type = body.functionguide.type };
+						actor.baseInfo.funguide.oneguide.Add(guide);
+					}
+					guide.num = body.functionguide.num;
+					break;
+				}
+				// GM工具: 给道具 itemid × num
+				case CS_CMD.CS_REQ_CMD_GM_CMD_REQ:
+				{
+					OneItem item = actor.itemInfo.itemList.Find(i => i.id == body.gmcmd.itemid && i.flag == 1);
+					if (item == null)
+					{
+						item = new OneItem { id = body.gmcmd.itemid, itemid = body.gmcmd.itemid, flag = 1 };
+						actor.itemInfo.itemList.Add(item);
+					}
+					item.num += body.gmcmd.num;
+					break;
+				}
 				case CS_CMD.CS_REQ_CMD_CHANGE_POSITION:
 					actor.baseInfo.position.Clear();
 					actor.baseInfo.position.AddRange(body.positionChangeReq.position);

@@ -14,10 +14,9 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public TextureFormat format { get; private set; }
-		internal Texture2D() { format = TextureFormat.RGBA32; }
-		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; this.format = format; }
+		internal Texture2D() { }
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
 		/// <summary>Reads the size of a PNG; other data leaves the texture as it is.</summary>
 		public bool LoadImage(byte[] data)
 		{
@@ -29,7 +28,6 @@ namespace UnityEngine
 			}
 			return true;
 		}
-		public void Apply() { }
 	}
 
 	public class Shader : Object
@@ -47,17 +45,10 @@ namespace UnityEngine
 		public Material(Material source) { shader = source.shader; mainTexture = source.mainTexture; color = source.color; renderQueue = source.renderQueue; name = source.name; }
 	}
 
-	public class AudioClip : Object
-	{
-		public float length { get { return 0; } }
-	}
+	public class AudioClip : Object { }
 
 	public class RuntimeAnimatorController : Object { }
-	public class TextAsset : Object
-	{
-		public string text { get { return ""; } }
-		public byte[] bytes { get { return new byte[0]; } }
-	}
+	public class ScriptableObject : Object { }
 
 	public class Renderer : Component
 	{
@@ -74,54 +65,46 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 	}
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
 	}
 
 	public class Camera : Behaviour
 	{
 		public float orthographicSize { get; set; } = 1;
-		public bool orthographic { get; set; } = true;
 		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
-		public static Camera main { get { return FindObjectOfType<Camera>(); } }
 		/// <summary>Orthographic projection of a screen point (pixels) onto the camera's plane.</summary>
 		public Vector3 ScreenToWorldPoint(Vector3 p)
 		{
 			float h = orthographicSize, w = h * Screen.width / Screen.height;
 			return transform.TransformPoint(new Vector3((p.x / Screen.width * 2 - 1) * w, (p.y / Screen.height * 2 - 1) * h, p.z));
 		}
-		public Vector3 WorldToScreenPoint(Vector3 p)
-		{
-			float h = orthographicSize, w = h * Screen.width / Screen.height;
-			Vector3 l = transform.InverseTransformPoint(p);
-			return new Vector3((l.x / w + 1) / 2 * Screen.width, (l.y / h + 1) / 2 * Screen.height, l.z);
-		}
 	}
 
 	public class Animator : Behaviour
 	{
 		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-		public float speed { get; set; } = 1;
+	}
+
+	/// <summary>The legacy animation component: there are no clips here, so a clip played ends at once.</summary>
+	public class Animation : Behaviour
+	{
+		public bool Play() { return false; }
+		public bool Play(string animation) { return false; }
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
-		public bool mute { get; set; }
-		public float volume { get; set; } = 1;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = clip != null; }
 		public void Pause() { isPlaying = false; }
-		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { }
 	}
 
 	public class ParticleSystem : Component
@@ -133,8 +116,6 @@ namespace UnityEngine
 		public float startSpeed { get; set; } = 5;
 		public void Play() { Play(true); }
 		public void Play(bool withChildren) { isPlaying = true; if (withChildren) foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>()) p.isPlaying = true; }
-		public void Stop() { Stop(true); }
-		public void Stop(bool withChildren) { isPlaying = false; if (withChildren) foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>()) p.isPlaying = false; }
 	}
 
 	public static class GUI
@@ -145,13 +126,5 @@ namespace UnityEngine
 	public static class GUIUtility
 	{
 		public static void RotateAroundPivot(float angle, Vector2 pivotPoint) { }
-	}
-}
-
-namespace UnityEngine
-{
-	public class ScriptableObject : Object
-	{
-		public static T CreateInstance<T>() where T : ScriptableObject { return (T)System.Activator.CreateInstance(typeof(T), true); }
 	}
 }

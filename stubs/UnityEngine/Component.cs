@@ -11,7 +11,6 @@ namespace UnityEngine
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string t) { return go.tag == t; }
 		public Renderer renderer { get { return go.renderer; } }
 		public Collider collider { get { return go.collider; } }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
@@ -20,7 +19,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
@@ -36,7 +34,6 @@ namespace UnityEngine
 			get { return en; }
 			set { en = value; if (this is MonoBehaviour) EngineHost.Sync((MonoBehaviour)this); }
 		}
-		public bool isActiveAndEnabled { get { return en && go.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -53,17 +50,14 @@ namespace UnityEngine
 			if (e == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
 			return EngineHost.StartRoutine(this, e, methodName);
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public void StopCoroutine(string methodName) { EngineHost.StopRoutines(this, c => c.method == methodName); }
 		public void StopCoroutine(IEnumerator routine) { EngineHost.StopRoutines(this, c => c.first == routine); }
 		public void StopCoroutine(Coroutine routine) { EngineHost.StopRoutines(this, c => c == routine); }
-		public void StopAllCoroutines() { EngineHost.StopRoutines(this, c => true); }
 
 		public void Invoke(string methodName, float time) { EngineHost.AddInvoke(this, methodName, time, -1); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineHost.AddInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { EngineHost.invokes.RemoveAll(i => i.owner == this); }
 		public void CancelInvoke(string methodName) { EngineHost.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-		public bool IsInvoking() { return EngineHost.invokes.Exists(i => i.owner == this); }
 		public bool IsInvoking(string methodName) { return EngineHost.invokes.Exists(i => i.owner == this && i.method == methodName); }
 	}
 

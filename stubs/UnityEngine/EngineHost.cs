@@ -99,7 +99,8 @@ namespace UnityEngine
 			endPhase = false;
 			foreach (var d in doomed.ToArray())
 				if (d.Value <= Time.time + 0.0001f) { doomed.Remove(d); DestroyNow(d.Key); }
-			if (nextLevel != null && (nextLevelOp == null || nextLevelOp.allowSceneActivation))
+
+			if (nextLevel != null)
 			{
 				string name = nextLevel;
 				AsyncOperation op = nextLevelOp;

@@ -33,7 +33,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
-		public bool CompareTag(string t) { return tag == t; }
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy { get { return selfActive && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value)
@@ -50,7 +49,8 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 
-		// Components. A placeholder answers GetComponent with a new component, since the missing asset would have held it.
+		// Components. A placeholder answers GetComponent (and GetComponentInChildren) with a new component, since the
+		// missing asset would have held it.
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type)
 		{
@@ -61,7 +61,12 @@ namespace UnityEngine
 		public T[] GetComponents<T>() { return comps.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
 		public Component[] GetComponents(Type type) { return comps.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
+		// Includes this object, so a placeholder with none in its tree answers as GetComponent does.
+		public T GetComponentInChildren<T>(bool includeInactive)
+		{
+			T found = GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+			return found == null && placeholder ? GetComponent<T>() : found;
+		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
@@ -74,12 +79,6 @@ namespace UnityEngine
 			if (!includeInactive && !go.activeInHierarchy) return;
 			foreach (Component c in go.comps) if (c is T && !c.destroyed) found.Add((T)(object)c);
 			foreach (Transform child in go.tr.children.ToArray()) Collect(child.gameObject, includeInactive, found);
-		}
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = tr; t != null; t = t.parent)
-				if (t.gameObject.activeInHierarchy) foreach (Component c in t.gameObject.comps) if (c is T && !c.destroyed) return (T)(object)c;
-			return default(T);
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -148,8 +147,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return EngineHost.SceneObjects(false).Where(g => g.tag == tag).ToArray(); }
 	}
 }

@@ -42,8 +42,6 @@ namespace UnityEngine
 		readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 		public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return binary == null ? null : new AssetBundle(); }
 		public static AssetBundle CreateFromFile(string path) { return File.Exists(path) ? new AssetBundle { name = Path.GetFileNameWithoutExtension(path) } : null; }
-		public Object mainAsset { get { return Load(name); } }
-		public Object Load(string name) { return Load(name, typeof(Object)); }
 		public Object Load(string name, Type type)
 		{
 			Object o;

@@ -33,7 +33,7 @@ namespace BattleSystem.Blood
         }
 
         /// <summary>
-        /// type: 0 受伤显示, 1 强制隐藏(结算)
+        /// 显示或隐藏血条
         /// </summary>
         public void Show(bool show, int type = 0)
         {

@@ -1,0 +1,142 @@
+using System.Collections.Generic;
+using System.Reflection;
+using BattleSystem;
+using GameData;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>The client-side battle: its state machine, messages, and a campaign stage fought to its result.</summary>
+	[Collection("Engine")]
+	public class BattleTests
+	{
+		class Recorder : State<List<string>>
+		{
+			readonly string name;
+			public Recorder(string name) { this.name = name; }
+			public override void Enter(List<string> log) { log.Add("enter " + name); }
+			public override void Exit(List<string> log) { log.Add("exit " + name); }
+		}
+
+		class Listener : BaseGameEntity
+		{
+			public List<int> received = new List<int>();
+			public override bool HandleMessage(Telegram telegram) { received.Add(telegram.Msg); return true; }
+		}
+
+		static Transform Child(Transform parent, string name)
+		{
+			Transform child = new GameObject(name).transform;
+			child.parent = parent;
+			return child;
+		}
+
+		[Fact]
+		public void StateChangeExitsTheOldStateBeforeEnteringTheNew()
+		{
+			List<string> log = new List<string>();
+			StateMachine<List<string>> fsm = new StateMachine<List<string>>(log);
+			fsm.SetCurrentState(new Recorder("a"));
+			fsm.ChangeState(new Recorder("b"));
+			Assert.Equal(new[] { "enter a", "exit a", "enter b" }, log);
+		}
+
+		[Fact]
+		public void DelayedMessageArrivesOnlyAfterItsDelay()
+		{
+			EngineHost.Reset();
+			GameObject go = new GameObject("Listener");
+			go.AddComponent<MessageManager>();
+			Listener listener = go.AddComponent<Listener>();
+			listener.SetID(90001);
+			EntityManager.Instance().RegisterEntity(listener);
+			MessageDispatcher.Instance().DispatchMessage(1f, 1, 90001, (int)MessageType.SuperATK, null);
+			EngineHost.RunSeconds(0.9f);
+			Assert.Empty(listener.received);
+			EngineHost.RunSeconds(0.2f);
+			Assert.Equal(new[] { (int)MessageType.SuperATK }, listener.received);
+			listener.removeID(90001);
+		}
+
+		// A three-wave campaign stage from small tables: the hero kills one monster a wave when it hits
+		// harder than the monsters, and falls when they do.
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void CampaignStageRunsToTheStrongerSide(bool heroIsStronger)
+		{
+			EngineHost.Reset();
+			Transform loading = Child(Child(new GameObject("UI Root").transform, "Camera"), "FramePanel");
+			Child(loading, "Slider").gameObject.AddComponent<UISlider>();
+			new GameObject("ChannelManager").AddComponent<ChannelManager>();
+			GameManager gm = new GameObject("GameManager").AddComponent<GameManager>();
+			gm._gameMode = GameMode.TestDataMode;
+			EngineHost.Frame();
+			PBFator fator = new PBFator();
+			for (int i = 0; i < 110; i++)
+				fator.fatoritem.Add(new PBFatorItem { ID = i, RatioVal = i == 90 ? 1000 : 1 });
+			gm.LocalFator = fator;
+			gm.LocalSkill = new PBSkill();
+			gm.LocalSkill.skillList.Add(new PBSkillItem { ID = 11, TigerType = 5, EffType = 1, AckTime = 0.1f, DelayTime = "" });
+			gm.LocalHero = new PBHero();
+			gm.LocalHero.heroList.Add(new PBHeroItem { ID = 1, Model = "p1", AckRange = 300, StartMovespeed = 300, Size = 100, SkillSize = 100, RageLimit = 1000, Skill1 = 11 });
+			gm.LocalMonster = new PBMonster();
+			gm.LocalMonster.MonsterList.Add(new PBMonsterProperty { ID = 1001, Name = "m", Model = "m1", AckRange = 300, Hp = 300, Phyack = heroIsStronger ? 10 : 2000, Ackspeed = 1, Movespeed = 300, Size = 100, SkillSize = 100, Skill1 = "11|1", Skill2 = "", Skill3 = "", Skill4 = "" });
+			gm.LocalMap = new PBMap();
+			gm.LocalMap.MapList.Add(new PBMapProperty { ID = 11101, Scene = "b|b|b", MonsterArr1 = "1001|", MonsterArr2 = "1001|", MonsterArr3 = "1001|" });
+			gm.LocalBuff = new PBBuff();
+			gm.UserInfo = new PBUser { lv = 1 };
+			gm.NewlbeLeadStruct = new PBNewlbeLead();
+			gm.HeroInfoList = new PBHeroInfoList();
+			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = 501, itemid = 1, lv = 1, herolifeValue = 1000, heroPhyAck = 200, heroAckSpeed = 2 });
+			gm.BattleHeroInfo = new PBBattleHero();
+			gm.BattleHeroInfo.BattleHeroList.Add(new PBBattleHeroList { ID = 501, Position = 1 });
+			gm.myBattleSourcePage = GameManager.BattleSourcePage.Null;
+
+			EngineHost.RegisterScene("BattleScene", () =>
+			{
+				Transform camera = Child(new GameObject("UI Root").transform, "Camera");
+				camera.gameObject.AddComponent<Camera>();
+				Transform ui = GameTool.Tool.LoadPrefab("Prefabs/BattleScene/UI/OfficialMode/BattleScene", camera).transform;
+				ui.name = "BattleScene";
+				ui.Find("ForegroundPanel/ActorPosition/heroes/h1").localPosition = new Vector3(-100, 0, 0);
+				ui.Find("ForegroundPanel/ActorPosition/enemies/e1").localPosition = new Vector3(100, 0, 0);
+				ui.Find("ForegroundPanel/ActorPosition/EndPostion").localPosition = new Vector3(600, 0, 0);
+				ui.Find("ForegroundPanel/RightBottomPanel/animation");
+				ui.Find("BackgroundPanel/bg_Sprite");
+				ui.Find("Countainer_01/HPPanel/fg");
+				ui.Find("Countainer_01/MPPanel/fg");
+				// The inspector references of the scene's BattleUIControl.
+				BattleUIControl control = ui.gameObject.AddComponent<BattleUIControl>();
+				foreach (string[] f in new[] { new[] { "_darkObject", "DarkPanel" }, new[] { "_nextButton", "ForegroundPanel/NextButtonPanel/btn_next" },
+					new[] { "_autoATKBtn", "ForegroundPanel/LeftBottomPanel/btn_autoAttack" }, new[] { "_fireBtn", "ForegroundPanel/RightBottomPanel/btn_fire" },
+					new[] { "_pauseBtn", "ForegroundPanel/LeftTopPanel/btn_pause" }, new[] { "_firePanel", "ForegroundPanel/RightBottomPanel" },
+					new[] { "_autoAtk_Effect", "ForegroundPanel/LeftBottomPanel/btn_autoAttack/effect" }, new[] { "_fire_Effect", "ForegroundPanel/RightBottomPanel/btn_fire/effect" },
+					new[] { "_foregroundPanel", "ForegroundPanel" } })
+					typeof(BattleUIControl).GetField(f[0], BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, ui.Find(f[1]).gameObject);
+				foreach (string f in new[] { "_timeCounterLabel", "_goldNumberLabel", "_levelNumberLabel" })
+					typeof(BattleUIControl).GetField(f, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, ui.Find("ForegroundPanel/LeftTopPanel/" + f).GetComponent<UILabel>());
+				typeof(BattleUIControl).GetField("_dark_bg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, ui.Find("DarkPanel").GetComponent<UISprite>());
+				camera.parent.gameObject.AddComponent<Battle>();
+			});
+			BattleData_2 stage = new BattleData_2 { levelID = 11101, levelNumber = 3, battleType = BattleType.type1 };
+			gm.gameObject.AddComponent<BattleManager>().InitBattle(stage);
+
+			for (int i = 0; i < 3000 && GameObject.Find(heroIsStronger ? "SettlementWinPanel(Clone)" : "SettlementFailPanel(Clone)") == null; i++)
+			{
+				GameObject root = GameObject.Find("UI Root");
+				Battle running = root != null ? root.GetComponent<Battle>() : null;
+				if (running != null && running.BattleUI.NextLevelButton != null && running.BattleUI.NextLevelButton.activeSelf)
+					UICamera.Notify(running.BattleUI.NextLevelButton, "OnClick", null);
+				EngineHost.Frame();
+			}
+			Battle battle = GameObject.Find("UI Root").GetComponent<Battle>();
+			Assert.Equal(heroIsStronger, Battle._isWin);
+			Assert.IsType<BattleEndState>(battle.getFSM().CurrentState());
+			Assert.Equal(heroIsStronger ? 3 : 1, battle.CurrentLevelNumb);
+			Assert.Equal(heroIsStronger ? 3 : 0, battle.StarNumber);
+			Assert.NotNull(GameObject.Find(heroIsStronger ? "SettlementWinPanel(Clone)" : "SettlementFailPanel(Clone)"));
+		}
+	}
+}
