@@ -95,15 +95,30 @@ namespace Host
 			Script(cam.transform.parent.gameObject, "SummonerSystemControl");
 		}
 
+		// The battle's panels are not here: a placeholder, with the parts that the code finds by a path from the top, the
+		// actors' places, and BattleUIControl's inspector references. Battle, whose Start builds the battle, on the root.
 		static void Battle()
 		{
 			GameObject cam = UiRoot();
-			Script(cam.transform.parent.gameObject, "BattleSystem.Battle");
-			// The battle's panels are not here: a placeholder, with the parts that the code finds by their own name.
 			GameObject scene = Part("BattleScene", cam);
-			foreach (string part in new[] { "ForegroundPanel/CenterBottomPanel/heroIconParent", "ForegroundPanel/NextButtonPanel/btn_next", "ForegroundPanel/ActorPosition", "BackgroundPanel/bg_Sprite", "RightBottomPanel" })
+			Transform places = scene.transform.Find("ForegroundPanel/ActorPosition");
+			for (int i = 1; i <= 5; i++)
+			{
+				places.Find("heroes/h" + i).localPosition = new Vector3(-100 * i, 0, 0);
+				places.Find("enemies/e" + i).localPosition = new Vector3(100 * i, 0, 0);
+			}
+			places.Find("EndPostion").localPosition = new Vector3(600, 0, 0);
+			places.Find("Track5Pos").localPosition = new Vector3(300, 0, 0);
+			foreach (string part in new[] { "ForegroundPanel/CenterBottomPanel/heroIconParent", "ForegroundPanel/RightBottomPanel/animation", "BackgroundPanel/bg_Sprite", "Countainer_01/HPPanel/fg", "Countainer_01/MPPanel/fg" })
 				scene.transform.Find(part);
-			Script(scene, "BattleUIControl");
+			string fg = "ForegroundPanel/", top = fg + "LeftTopPanel/", auto = fg + "LeftBottomPanel/btn_autoAttack", fire = fg + "RightBottomPanel/btn_fire";
+			Script(scene, "BattleUIControl", "_darkObject", Ref(scene, "DarkPanel", null), "_dark_bg", Ref(scene, "DarkPanel", "UISprite"),
+				"_nextButton", Ref(scene, fg + "NextButtonPanel/btn_next", null), "_autoATKBtn", Ref(scene, auto, null), "_fireBtn", Ref(scene, fire, null),
+				"_pauseBtn", Ref(scene, top + "btn_pause", null), "_firePanel", Ref(scene, fg + "RightBottomPanel", null),
+				"_autoAtk_Effect", Ref(scene, auto + "/effect", null), "_fire_Effect", Ref(scene, fire + "/effect", null),
+				"_foregroundPanel", Ref(scene, "ForegroundPanel", null), "_timeCounterLabel", Ref(scene, top + "TimeLabel", "UILabel"),
+				"_goldNumberLabel", Ref(scene, top + "GoldLabel", "UILabel"), "_levelNumberLabel", Ref(scene, top + "LevelLabel", "UILabel"));
+			Script(cam.transform.parent.gameObject, "BattleSystem.Battle");
 		}
 
 		// NGUI's root and camera, which every scene has.

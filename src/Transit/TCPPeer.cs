@@ -14,7 +14,7 @@ namespace Transit
     public class TCPPeer
     {
         //发送后多久没有回应算超时(毫秒)
-        public static int SendTimeOut = 15000;
+        private const int SendTimeOut = 15000;
 
         public Socket socket;
         private NetworkManager networkManager;

@@ -28,7 +28,7 @@ namespace GameServer
 			public SCActorList actor;
 		}
 
-		// The reply part that the client's handler reads for each command that asks for a list.
+		// The reply part that the client's handler reads for each command that asks for a list or a battle's drop.
 		static readonly Dictionary<CS_CMD, string> Lists = new Dictionary<CS_CMD, string>
 		{
 			{ CS_CMD.CS_REQ_CMD_SIGN_MINE_GET_INFO_REG, "opSignMine" },
@@ -55,6 +55,18 @@ namespace GameServer
 			{ CS_CMD.CS_REQ_CMD_TAVERN_GET_LIST, "opTavern" },
 			{ CS_CMD.CS_REQ_CMD_CHIP_ROB_LIST, "chipRobList" },
 			{ CS_CMD.CS_REQ_CMD_SYNC_SER_ACT_REQ, "actsyncval" },
+			// 战斗的掉落: 替身不掉落
+			{ CS_CMD.CS_REQ_CMD_HERO_START_COMBAT, "battle" },
+			{ CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT, "battle" },
+			{ CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE, "battle" },
+			{ CS_CMD.CS_REQ_CMD_LV_BOSS_START_COMBIT, "battle" },
+			{ CS_CMD.CS_REQ_CMD_LV_BOSS_FINISH_COMBIT, "battle" },
+			{ CS_CMD.CS_REQ_CMD_LAND_WAR_COMBAT_START, "battle" },
+			{ CS_CMD.CS_REQ_CMD_LAND_WAR_COMBAT_FINISH, "battle" },
+			{ CS_CMD.CS_REQ_CMD_COMBAT_START, "battle" },
+			{ CS_CMD.CS_REQ_CMD_COMBAT_FINISH, "battle" },
+			{ CS_CMD.CS_REQ_CMD_SPORT_START_COMBAT_REQ, "sportresult" },
+			{ CS_CMD.CS_REQ_CMD_SPORT_FINISH_COMBAT_REQ, "sportresult" },
 		};
 
 		// How many servers of the client's server table are open.
@@ -183,7 +195,7 @@ namespace GameServer
 						break;
 					}
 					Change(role.actor, request.head.cmd, body);
-					reply.body.actorList = role.actor;
+					reply.body.actorList = Part(role.actor, request.head.cmd, body) ?? role.actor;
 					string list;
 					if (Lists.TryGetValue(request.head.cmd, out list))
 					{
@@ -270,9 +282,20 @@ namespace GameServer
 					guide.num = body.functionguide.num;
 					break;
 				}
-				// GM工具: 给道具 itemid × num
+				// GM工具: 给道具 itemid × num; 英雄(100xxxx)、装备(111xxxx)、技能(130xxxx)按件给
 				case CS_CMD.CS_REQ_CMD_GM_CMD_REQ:
 				{
+					for (int n = 0; n < body.gmcmd.num && body.gmcmd.itemid < 1400000; n++)
+					{
+						int id = nextPart++, itemid = body.gmcmd.itemid;
+						if (itemid < 1100000) actor.heroInfo.heroList.Add(new OneHero { id = id, itemid = itemid, lv = 1, starlv = 1 });
+						else if (itemid < 1300000) actor.equipInfo.equipList.Add(new OneEquip { id = id, itemid = itemid, iplanx = 100 });
+						else actor.skillInfo.skillList.Add(new OneSkill { id = id, itemid = itemid, skilllv = 1 });
+					}
+					if (body.gmcmd.itemid < 1400000)
+					{
+						break;
+					}
 					OneItem item = actor.itemInfo.itemList.Find(i => i.id == body.gmcmd.itemid && i.flag == 1);
 					if (item == null)
 					{
@@ -286,7 +309,76 @@ namespace GameServer
 					actor.baseInfo.position.Clear();
 					actor.baseInfo.position.AddRange(body.positionChangeReq.position);
 					break;
+				// 穿戴/卸下: 英雄的第pos格换成新的(卸下为0), 旧的 flag 归0, 新的为1
+				case CS_CMD.CS_REQ_CMD_EQUIP_WEAR:
+					Wear(actor, actor.equipInfo.equipList, body.equipWearReq.id, "equip" + body.equipWearReq.pos, body.equipWearReq.equipid);
+					break;
+				case CS_CMD.CS_REQ_CMD_SKILL_WEAR:
+				case CS_CMD.CS_REQ_CMD_SKILL_TAKE_OFF_REQ:
+					Wear(actor, actor.skillInfo.skillList, body.skillWearReq.id, "skill" + body.skillWearReq.pos, cmd == CS_CMD.CS_REQ_CMD_SKILL_WEAR ? body.skillWearReq.skillid : 0);
+					break;
+				case CS_CMD.CS_REQ_CMD_SIGN_WEAR:
+				case CS_CMD.CS_REQ_CMD_SIGN_TAKE_OFF:
+					Wear(actor, actor.signInfo.signList, body.signOpReq.id, "sign" + body.signOpReq.pos, cmd == CS_CMD.CS_REQ_CMD_SIGN_WEAR ? body.signOpReq.sign.id : 0);
+					break;
+				case CS_CMD.CS_REQ_CMD_EQUIP_SELL:
+					actor.equipInfo.equipList.RemoveAll(e => e.id == body.equipOpReq.id);
+					break;
+				// 用掉的道具: 使用/开启的 num 个, 升星的星石
+				case CS_CMD.CS_REQ_CMD_ITEM_USE:
+				case CS_CMD.CS_REQ_CMD_ITEM_OPEN:
+					Take(actor, body.itemOpReq.id, Math.Max(1, body.itemOpReq.num));
+					break;
+				case CS_CMD.CS_REQ_CMD_HERO_UPGRADE_STAR:
+				{
+					OneHero hero = actor.heroInfo.heroList.Find(h => h.id == body.heroOpReq.id);
+					foreach (OneItem stone in body.heroOpReq.item)
+					{
+						Take(actor, stone.id, stone.num);
+						hero.starexp += stone.num;
+					}
+					break;
+				}
 			}
+		}
+
+		private static int nextPart = 1;
+
+		private static void Take(SCActorList actor, int itemid, int num)
+		{
+			OneItem item = actor.itemInfo.itemList.Find(i => i.id == itemid);
+			if (item != null && (item.num -= num) <= 0)
+			{
+				actor.itemInfo.itemList.Remove(item);
+			}
+		}
+
+		private static void Wear(SCActorList actor, System.Collections.IList parts, int heroid, string slot, int id)
+		{
+			OneHero hero = actor.heroInfo.heroList.Find(h => h.id == heroid);
+			PropertyInfo p = typeof(OneHero).GetProperty(slot);
+			int old = (int)p.GetValue(hero);
+			foreach (dynamic part in parts)
+			{
+				if (part.id == old || part.id == id)
+				{
+					part.flag = part.id == id ? 1 : 0;
+				}
+			}
+			p.SetValue(hero, id);
+		}
+
+		// The reply of a request that changes one hero: the client reads heroInfo.heroList[0] as that hero.
+		private static SCActorList Part(SCActorList actor, CS_CMD cmd, CSPackageBody body)
+		{
+			CSHeroOpReq op = body.heroOpReq;
+			if (op == null)
+			{
+				return null;
+			}
+			SCActorList part = new SCActorList { uid = actor.uid, baseInfo = actor.baseInfo, heroInfo = new SCLogicHeroInfo() };
+			part.heroInfo.heroList.AddRange(actor.heroInfo.heroList.FindAll(h => h.id == op.id));
+			return part;
 		}
 	}
 }

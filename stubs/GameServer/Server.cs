@@ -91,11 +91,13 @@ namespace GameServer
 						stream.Write(frame, 0, frame.Length);
 					}
 				}
-				catch (IOException)
+				catch (Exception e)
 				{
-				}
-				catch (ProtoBuf.ProtoException)
-				{
+					// A broken frame or request ends only its own connection.
+					if (Log != null && !(e is IOException))
+					{
+						Log.WriteLine("connection closed: " + e.Message);
+					}
 				}
 			}
 		}

@@ -20,7 +20,7 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> deferred = new List<MonoBehaviour>();
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 		static readonly Dictionary<Type, MethodInfo[]> methods = new Dictionary<Type, MethodInfo[]>();
-		static int loading;
+		internal static int loading;
 		static bool endPhase;
 		static string nextLevel;
 		static AsyncOperation nextLevelOp;
@@ -61,7 +61,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject g in roots.ToArray()) DestroyNow(g);
-			roots.Clear(); routines.Clear(); invokes.Clear(); scenes.Clear(); doomed.Clear(); deferred.Clear();
+			roots.Clear(); routines.Clear(); invokes.Clear(); scenes.Clear(); doomed.Clear(); deferred.Clear(); GameObject.unfilled.Clear();
 			Resources.cache.Clear();
 			loading = 0; endPhase = false; nextLevel = null; nextLevelOp = null; QuitRequested = false;
 			Time.time = Time.deltaTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0; Time.frameCount = 0;
@@ -132,6 +132,7 @@ namespace UnityEngine
 		internal static void EndLoad()
 		{
 			if (--loading > 0) return;
+			GameObject.FillUnfilled();
 			MonoBehaviour[] list = deferred.ToArray();
 			deferred.Clear();
 			foreach (MonoBehaviour b in list) Sync(b);
@@ -335,12 +336,13 @@ namespace UnityEngine
 			{
 				foreach (Object x in doomedObjects) { x.destroyed = true; dying.Remove(x); }
 			}
-			if (g != null)
+			// By reference: the objects now compare equal to null.
+			if ((object)g != null)
 			{
 				if (g.transform.parentT != null) g.transform.parentT.children.Remove(g.transform);
 				roots.Remove(g);
 			}
-			else if (comp != null) comp.go.comps.Remove(comp);
+			else if ((object)comp != null) comp.go.comps.Remove(comp);
 		}
 
 		// ---- Instantiate: copies the object tree; the scripts' serialized fields are copied shallowly, and references

@@ -1,7 +1,9 @@
 // Stands in for the Unity engine's GameObject: a named node with a Transform, components, tag, layer and active flag.
+// A script added to a placeholder gets its null inspector references as placeholder children named after the fields.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -103,8 +105,41 @@ namespace UnityEngine
 			catch (Exception e) { Debug.LogException(e.InnerException ?? e); return null; }
 			c.go = this;
 			comps.Add(c);
+			if (placeholder && c is MonoBehaviour && filling < 3)
+				if (EngineHost.loading > 0) unfilled.Add(c); else FillReferences(c);
 			if (c is MonoBehaviour) EngineHost.Sync((MonoBehaviour)c);
 			return c;
+		}
+
+		// The missing asset would have pointed a script's serialized GameObject, Transform and component fields at its
+		// parts: each one still null becomes a child named after the field (a component as GetComponent adds it).
+		// While a scene or an Instantiate loads, this waits for the values it sets, until just before the Awakes.
+		// Not for the script's own types, and not deeper than a few levels, which could go on without end.
+		internal static readonly List<Component> unfilled = new List<Component>();
+		static int filling;
+		internal static void FillUnfilled()
+		{
+			Component[] list = unfilled.ToArray();
+			unfilled.Clear();
+			foreach (Component c in list) if (!c.destroyed) c.go.FillReferences(c);
+		}
+		void FillReferences(Component c)
+		{
+			filling++;
+			try
+			{
+				for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						Type ft = f.FieldType;
+						if (f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) || f.IsDefined(typeof(HideInInspector), false)
+							|| f.IsDefined(typeof(NonSerializedAttribute), false) || ft.IsAbstract || f.GetValue(c) != null
+							|| !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || ft.IsAssignableFrom(c.GetType()) || c.GetType().IsAssignableFrom(ft)) continue;
+						Transform part = tr.Find(f.Name);
+						f.SetValue(c, ft == typeof(GameObject) ? part.gameObject : ft == typeof(Transform) ? (object)part : part.gameObject.GetComponent(ft));
+					}
+			}
+			finally { filling--; }
 		}
 
 		// Messages, by reflection, to every script on this object (Broadcast: and on its active children).

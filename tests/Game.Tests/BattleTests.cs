@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using BattleSystem;
 using GameData;
 using UnityEngine;
@@ -23,13 +22,6 @@ namespace Game.Tests
 		{
 			public List<int> received = new List<int>();
 			public override bool HandleMessage(Telegram telegram) { received.Add(telegram.Msg); return true; }
-		}
-
-		static Transform Child(Transform parent, string name)
-		{
-			Transform child = new GameObject(name).transform;
-			child.parent = parent;
-			return child;
 		}
 
 		[Fact]
@@ -67,8 +59,7 @@ namespace Game.Tests
 		public void CampaignStageRunsToTheStrongerSide(bool heroIsStronger)
 		{
 			EngineHost.Reset();
-			Transform loading = Child(Child(new GameObject("UI Root").transform, "Camera"), "FramePanel");
-			Child(loading, "Slider").gameObject.AddComponent<UISlider>();
+			new GameObject("Camera").transform.parent = new GameObject("UI Root").transform;
 			new GameObject("ChannelManager").AddComponent<ChannelManager>();
 			GameManager gm = new GameObject("GameManager").AddComponent<GameManager>();
 			gm._gameMode = GameMode.TestDataMode;
@@ -94,32 +85,7 @@ namespace Game.Tests
 			gm.BattleHeroInfo.BattleHeroList.Add(new PBBattleHeroList { ID = 501, Position = 1 });
 			gm.myBattleSourcePage = GameManager.BattleSourcePage.Null;
 
-			EngineHost.RegisterScene("BattleScene", () =>
-			{
-				Transform camera = Child(new GameObject("UI Root").transform, "Camera");
-				camera.gameObject.AddComponent<Camera>();
-				Transform ui = GameTool.Tool.LoadPrefab("Prefabs/BattleScene/UI/OfficialMode/BattleScene", camera).transform;
-				ui.name = "BattleScene";
-				ui.Find("ForegroundPanel/ActorPosition/heroes/h1").localPosition = new Vector3(-100, 0, 0);
-				ui.Find("ForegroundPanel/ActorPosition/enemies/e1").localPosition = new Vector3(100, 0, 0);
-				ui.Find("ForegroundPanel/ActorPosition/EndPostion").localPosition = new Vector3(600, 0, 0);
-				ui.Find("ForegroundPanel/RightBottomPanel/animation");
-				ui.Find("BackgroundPanel/bg_Sprite");
-				ui.Find("Countainer_01/HPPanel/fg");
-				ui.Find("Countainer_01/MPPanel/fg");
-				// The inspector references of the scene's BattleUIControl.
-				BattleUIControl control = ui.gameObject.AddComponent<BattleUIControl>();
-				foreach (string[] f in new[] { new[] { "_darkObject", "DarkPanel" }, new[] { "_nextButton", "ForegroundPanel/NextButtonPanel/btn_next" },
-					new[] { "_autoATKBtn", "ForegroundPanel/LeftBottomPanel/btn_autoAttack" }, new[] { "_fireBtn", "ForegroundPanel/RightBottomPanel/btn_fire" },
-					new[] { "_pauseBtn", "ForegroundPanel/LeftTopPanel/btn_pause" }, new[] { "_firePanel", "ForegroundPanel/RightBottomPanel" },
-					new[] { "_autoAtk_Effect", "ForegroundPanel/LeftBottomPanel/btn_autoAttack/effect" }, new[] { "_fire_Effect", "ForegroundPanel/RightBottomPanel/btn_fire/effect" },
-					new[] { "_foregroundPanel", "ForegroundPanel" } })
-					typeof(BattleUIControl).GetField(f[0], BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, ui.Find(f[1]).gameObject);
-				foreach (string f in new[] { "_timeCounterLabel", "_goldNumberLabel", "_levelNumberLabel" })
-					typeof(BattleUIControl).GetField(f, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, ui.Find("ForegroundPanel/LeftTopPanel/" + f).GetComponent<UILabel>());
-				typeof(BattleUIControl).GetField("_dark_bg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, ui.Find("DarkPanel").GetComponent<UISprite>());
-				camera.parent.gameObject.AddComponent<Battle>();
-			});
+			Host.Scenes.Register();
 			BattleData_2 stage = new BattleData_2 { levelID = 11101, levelNumber = 3, battleType = BattleType.type1 };
 			gm.gameObject.AddComponent<BattleManager>().InitBattle(stage);
 

@@ -32,9 +32,9 @@ namespace Game.Tests
 			Assert.True(Run(() => GameManager.Instance != null && GameManager.Instance.NetworkManager != null));
 		}
 
-		static bool Run(Func<bool> done)
+		static bool Run(Func<bool> done, int frames = 400)
 		{
-			for (int i = 0; i < 400 && !done(); i++)
+			for (int i = 0; i < frames && !done(); i++)
 			{
 				EngineHost.Frame();
 				Thread.Sleep(2);
@@ -49,6 +49,22 @@ namespace Game.Tests
 			return page;
 		}
 
+		// The client logged on to a stand-in server of its own.
+		static void WithServer(Action<GameServer.Server> test)
+		{
+			GameServer.Server server = new GameServer.Server(0);
+			server.Start();
+			try
+			{
+				StartClient(server.Port);
+				test(server);
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
+
 		public void Dispose()
 		{
 			if (GameManager.Instance != null && GameManager.Instance.NetworkManager != null)
@@ -61,22 +77,39 @@ namespace Game.Tests
 		[Fact]
 		public void RegisterReplyReachesTheWaitingPage()
 		{
-			GameServer.Server server = new GameServer.Server(0);
-			server.Start();
-			try
+			WithServer(server =>
 			{
-				StartClient(server.Port);
 				Assert.True(Run(() => GameManager.Instance.NetworkManager.Client.socket.Connected));
 				Page page = Listen();
 				GameManager.Instance.NetworkManager.SendRegisteReq("account1", "password1", 1);
 				Assert.True(Run(() => page.Replies.Count == 1));
 				Assert.Equal(CS_CMD.CS_REQ_CMD_REGISTE, page.Replies[0].head.cmd);
 				Assert.NotEqual(0, page.Replies[0].head.uid);
-			}
-			finally
+			});
+		}
+
+		[Fact]
+		public void NewAccountLogsInAndEntersTheGame()
+		{
+			WithServer(server =>
 			{
-				server.Stop();
-			}
+				string frame = "UI Root/Camera/LogInPanel(Clone)/FramePanel/Frame1/";
+				Assert.True(Run(() => GameObject.Find(frame + "LogInButton") != null));
+				// The server table's game servers: this test's stand-in.
+				GameManager.Instance.LocalServer.PBServerNameList.ForEach(s => s.Port = server.Port);
+				Host.Program.Command("type \"" + frame + "IdInput\" account1");
+				Host.Program.Command("type \"" + frame + "CodeInput\" password1");
+				Host.Program.Command("click " + frame + "LogInButton");
+				// The server list's answer names the chosen server.
+				string area = "UI Root/Camera/ChangeAreaPanel(Clone)/";
+				Assert.True(Run(() => GameObject.Find(area + "BottomPanel/ServerName") != null && GameObject.Find(area + "BottomPanel/ServerName").GetComponent<UILabel>().text != ""));
+				Host.Program.Command("click " + area + "StartButton");
+
+				// ONLINE_NUM, REGISTE, the tables, ACTORLIST, BATTLE_INFO, then the next scene.
+				Assert.True(Run(() => Application.loadedLevelName != "LogIn", 3000));
+				Assert.NotEqual(0, GameManager.Instance.UserInfo.uid);
+				Assert.Contains(Application.loadedLevelName, new[] { "UI", "BattleScene" });
+			});
 		}
 
 		[Fact]
