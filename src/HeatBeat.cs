@@ -30,10 +30,11 @@ public class HeatBeat : GameBehaviour
     }
     public void Init()
     {
-        // Both timers fire at time zero, and the explicit call below sends one more heartbeat
+        // All timers fire at time zero, and the explicit call below sends one more heartbeat
         // right away.
         InvokeRepeating("beginTheHeatBeat", 0f, HeatBeat_Interval);
         InvokeRepeating("checkSelfNetwork", 0f, Reachability_Interval);
+        InvokeRepeating("HeatBeatTimer", 0f, HeatBeat_Once);
         beginTheHeatBeat();
     }
     void checkSelfNetwork()

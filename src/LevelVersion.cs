@@ -288,7 +288,7 @@ public class LevelVersion : MonoBehaviour
             LevelVersionData l = curLevelDataList.Find((LevelVersionData _l) => { return _l.name.Equals(changeLevelDataList[i].name); });//查找本地目录存在的资源
             if (l != null)
             {
-                LevelVersionData _l = changeLevelDataList.Find((LevelVersionData _level) => { return _level.md5.Equals(l.md5); }); //在需要更新的资源中查找本地目录存在的资源
+                LevelVersionData _l = changeLevelDataList[i].md5.Equals(l.md5) ? null : changeLevelDataList[i]; //md5不同的才需要更新
                 if (_l != null)//1、存在=>md5更改
                 {
                     temCopyList.Add(_l);
@@ -303,6 +303,11 @@ public class LevelVersion : MonoBehaviour
         changeLevelDataList.AddRange(temCopyList);
         temCopyList.Clear();
         yield return new WaitForEndOfFrame();
+        if (changeLevelDataList.Count == 0)//没有更新,直接读取数据
+        {
+            loadingCtl.StartCoroutine(loadingCtl.initGameData(0.01f));
+            yield break;
+        }
         StartCoroutine(OnClientUpdateResource());
     }
     /// <summary>

@@ -848,8 +848,9 @@ public class NetworkHandle : GameBehaviour
 
                     handleUpdateBattleInfo(scPackage);
                     break;
-                // Heartbeats are logged above and need nothing more here.
+                // A heartbeat reply restarts the heartbeat's timeout count.
                 case CS_CMD.CS_REQ_CMD_HEATBEAT:
+                    _heatBeat.handleHeatBeat(scPackage);
                     break;
                 default:
                     break;

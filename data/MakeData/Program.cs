@@ -26,13 +26,13 @@ static class Program
 		Write("PBDoinj", new PBDoinj());
 		Write("PBPlayOpen", PlayOpen());
 		Write("PBPush", new PBPush());
-		Write("PBWishTree", new PBWishTree());
+		Write("PBWishTree", new PBWishTree { PBWishTreeList = { new PBWishTreeProperty { ID = 1, Number = 5, CD = 600, Point = "10|20|40|80" } } });
 		Write("PBSounds", new PBSounds());
 		Write("PBShield", new PBShield());
 		Write("PBTips", new PBTips { PBTipsList = { new PBTipsProperty { text = "体力每5分钟恢复1点" } } });
 		Write("PBUpLv", new PBUpLv());
 		Write("PBCargo", new PBCargo());
-		Write("PBBusiness", new PBBusiness());
+		Write("PBBusiness", new PBBusiness { BusinessList = { new PBBusinessProperty { GoodsType = "粮食|布匹|铁器", TreasureType = "青铜|白银|黄金|", Diamond = 10, ShareRatio = 10, ParA = 1, ParB = 1, GiveNum = 2, GiveTime = 3600 } } });
 		Write("PBAchievement", new PBAchievement());
 		Write("PBRecord", SignIn());
 		Write("PBNovice", new PBNovice { NoviceList = { new PBNoviceProperty { ID = 1, Restart = 1 } } });
@@ -63,14 +63,14 @@ static class Program
 		Write("PBMap", Stages());
 		Write("PBDrop", new PBDrop());
 		Write("PBDrama", Drama());
-		Write("PBAltar", new PBAltar());
+		Write("PBAltar", Altars());
 		Write("PBHeroSoul", Souls());
 		Write("PBEquipChip", new PBEquipChip());
 		Write("PBMonster", Monsters());
 		Write("PBHeres", new PBHeres());
 		Write("PBTimeReward", new PBTimeReward());
 		Write("PBSkillChip", new PBSkillChip());
-		Write("PBReward", new PBReward());
+		Write("PBReward", Treasures());
 		Write("PBActivity", new PBActivity());
 		Write("PBRobot", new PBRobot());
 		Write("PBPayReward", new PBPayReward());
@@ -129,6 +129,28 @@ static class Program
 		} };
 	}
 
+	// Altars 1-3 (common, excellent, epic: interval in ms, price, score, summons a day), then the
+	// score milestones 4-6; the last is the full bar.
+	static PBAltar Altars()
+	{
+		PBAltar t = new PBAltar();
+		int[] ivl = { 600000, 86400000, 172800000 }, price = { 20, 100, 300 };
+		for (int i = 0; i < 3; i++)
+			t.AltarList.Add(new PBAltarProperty { ID = i + 1, HeroArr = "1000001|1000002|1000003|", IvlTime = ivl[i], Diamond = price[i], AddScore = 10 * (i + 1), DayNum = 5, Speak = "祭坛" + (i + 1) });
+		for (int i = 0; i < 3; i++)
+			t.AltarList.Add(new PBAltarProperty { ID = i + 4, HeroArr = "1000004|", ScoreLen = 100 << i });
+		return t;
+	}
+	// Treasure chests 1-3 (price of one and of ten, score), then the score milestones 4-6.
+	static PBReward Treasures()
+	{
+		PBReward t = new PBReward();
+		for (int i = 0; i < 3; i++)
+			t.RewardList.Add(new PBRewardProperty { ID = i + 1, Diamond1 = 20 << i, Diamond2 = 180 << i, AddScore = 10 << i });
+		for (int i = 0; i < 3; i++)
+			t.RewardList.Add(new PBRewardProperty { ID = i + 4, ScoreLen = 100 << i });
+		return t;
+	}
 	static PBVip Vip()
 	{
 		PBVip t = new PBVip();

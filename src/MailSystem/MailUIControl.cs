@@ -21,13 +21,17 @@ namespace MailSystem
         private MailpageManager mManager;
         private List<MailDataStruct> mailTable = new List<MailDataStruct>();
         private MailDataStruct curMail;
+        //领取、删除按钮隐藏后 GameObject.Find 找不到，先记下
+        private GameObject getBtn, delBtn;
 
         void Start()
         {
             mManager = GetComponent<MailpageManager>();
             UIEventListener.Get(GameObject.Find(return_btn_path)).onClick = ClickButtonEffect;
-            UIEventListener.Get(GameObject.Find(get_btn_path)).onClick = ClickButtonEffect;
-            UIEventListener.Get(GameObject.Find(del_btn_path)).onClick = ClickButtonEffect;
+            getBtn = GameObject.Find(get_btn_path);
+            delBtn = GameObject.Find(del_btn_path);
+            UIEventListener.Get(getBtn).onClick = ClickButtonEffect;
+            UIEventListener.Get(delBtn).onClick = ClickButtonEffect;
             InitAllMailItem(mManager.LoadNewMailDate());
             //再拉一次列表，回复到后刷新
             mManager.SendMailListMessage();
@@ -70,8 +74,8 @@ namespace MailSystem
             GameObject content = GameObject.Find(content_path);
             content.transform.FindChild("Title").GetComponent<UILabel>().text = mail == null ? string.Empty : mail.title;
             content.transform.FindChild("Text").GetComponent<UILabel>().text = mail == null ? string.Empty : mail.content;
-            GameObject.Find(get_btn_path).SetActive(mail != null && mail.attachMent != null);
-            GameObject.Find(del_btn_path).SetActive(mail != null);
+            getBtn.SetActive(mail != null && mail.attachMent != null);
+            delBtn.SetActive(mail != null);
             if (mail != null && mail.attachMent != null)
             {
                 content.transform.FindChild("AttachIcon").GetComponent<UISprite>().spriteName = mail.attachMent.Icon.ToString();
@@ -99,7 +103,7 @@ namespace MailSystem
                     mManager.curAttachMentProperty = curMail.attachMent;
                     mManager.SendMailAttachMentMessage(curMail.id);
                     curMail.attachMent = null;
-                    GameObject.Find(get_btn_path).SetActive(false);
+                    getBtn.SetActive(false);
                     break;
                 case "DelBtn":
                     mManager.SendMailDelMessage(curMail.id);

@@ -194,6 +194,7 @@ namespace GameServer
 						errno = (int)ERRNO.EMRI_ROLE_NOT_EXIST;
 						break;
 					}
+					errno = Buy(role.actor, request.head.cmd, body, reply.body);
 					Change(role.actor, request.head.cmd, body);
 					reply.body.actorList = Part(role.actor, request.head.cmd, body) ?? role.actor;
 					string list;
@@ -203,10 +204,42 @@ namespace GameServer
 						PropertyInfo part = typeof(SCPackageBody).GetProperty(list);
 						part.SetValue(reply.body, Activator.CreateInstance(part.PropertyType));
 					}
+					Fill(role, request.head.cmd, reply.body);
 					break;
 			}
 			reply.head.errno = errno;
 			return reply;
+		}
+
+		// 由状态组成的列表: 竞技场排行是本服的角色(自己在前), 地宫战是三队守关怪物(怪物表的最后三个)
+		private void Fill(Role self, CS_CMD cmd, SCPackageBody reply)
+		{
+			switch (cmd)
+			{
+				case CS_CMD.CS_REQ_CMD_SPORT_GET_RANK_REQ:
+					foreach (Role r in roles.Values)
+					{
+						if (r.svrid == self.svrid)
+						{
+							SCLogicUserBase b = r.actor.baseInfo;
+							reply.sportplayerlist.sportplayer.Insert(r == self ? 0 : reply.sportplayerlist.sportplayer.Count, new OneSportPlayer { uin = r.actor.uid, playername = b.name, resid = b.resid, viplv = b.vip });
+						}
+					}
+					for (int i = 0; i < reply.sportplayerlist.sportplayer.Count; i++)
+					{
+						reply.sportplayerlist.sportplayer[i].rank = i + 1;
+					}
+					break;
+				case CS_CMD.CS_REQ_CMD_LAND_WAR_LIST:
+					List<GameData.PBMonsterProperty> monsters = Table<GameData.PBMonster>("PBMonster").MonsterList;
+					for (int i = 3; i >= 1 && monsters.Count >= i; i--)
+					{
+						LandWarOneMonsterInfo lineup = new LandWarOneMonsterInfo();
+						lineup.oneinfo.Add(new OneMonsterInfo { monsterid = monsters[monsters.Count - i].ID });
+						reply.landwarlist.info.Add(lineup);
+					}
+					break;
+			}
 		}
 
 		private OneSvr LastSvr(Account account)
@@ -236,7 +269,118 @@ namespace GameServer
 			actor.skillInfo = new SCLogicSkillInfo();
 			actor.heroInfo = new SCLogicHeroInfo();
 			actor.signInfo = new SCLogicSignInfo();
+			// VIP礼包、商店限购、签到(5天×6格, 奖励取自签到表)、祭坛的记录
+			actor.baseInfo.vipgiftinto = new VipGiftInfo();
+			foreach (GameData.PBVipProperty vip in Vips.VipList)
+			{
+				actor.baseInfo.vipgiftinto.oneinfo.Add(new OneVipGift { viplv = vip.ID });
+			}
+			actor.baseInfo.shopbuyinfo = new ShopBuyInfo();
+			actor.baseInfo.signininfo = new SignInInfo();
+			List<GameData.PBRecordProperty> records = Records.RecordList;
+			for (int day = 0; day < 5; day++)
+			{
+				OneSignInDay oneday = new OneSignInDay();
+				for (int pos = 0; pos < 6 && records.Count > 0; pos++)
+				{
+					string[] reward = records[(day + pos) % records.Count].Reward.Split('|')[0].Split(':');
+					oneday.oneiteminfo.Add(new OneSignInItem { itemid = int.Parse(reward[0]), itemnun = int.Parse(reward[1]) });
+				}
+				actor.baseInfo.signininfo.onedayinfo.Add(oneday);
+			}
+			actor.baseInfo.altar = new HeroAltar();
+			for (int i = 0; i < 3; i++)
+			{
+				actor.baseInfo.altar.onealter.Add(new OneHeroAltar());
+			}
 			return actor;
+		}
+
+		// The client's tables, for prices and rewards.
+		static readonly GameData.PBShop Shops = Table<GameData.PBShop>("PBShop");
+		static readonly GameData.PBVip Vips = Table<GameData.PBVip>("PBVip");
+		static readonly GameData.PBRecord Records = Table<GameData.PBRecord>("PBRecord");
+
+		static T Table<T>(string name)
+		{
+			string dir = AppContext.BaseDirectory;
+			while (!System.IO.File.Exists(System.IO.Path.Combine(dir, "Game.sln")))
+			{
+				dir = System.IO.Path.GetDirectoryName(dir);
+			}
+			using (System.IO.Stream f = System.IO.File.OpenRead(System.IO.Path.Combine(dir, "Assets/StreamingAssets/PBData/" + name + ".pbd")))
+			{
+				return ProtoBuf.Serializer.Deserialize<T>(f);
+			}
+		}
+
+		private static void Give(SCActorList actor, int itemid, int num)
+		{
+			OneItem item = actor.itemInfo.itemList.Find(i => i.id == itemid && i.flag == 1);
+			if (item == null)
+			{
+				item = new OneItem { id = itemid, itemid = itemid, flag = 1 };
+				actor.itemInfo.itemList.Add(item);
+			}
+			item.num += num;
+		}
+
+		// Purchases and rewards: the price from the table is paid in gems (errno when short), the goods are
+		// added, and the answer's own part is set.
+		private static int Buy(SCActorList actor, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
+		{
+			SCLogicUserBase b = actor.baseInfo;
+			switch (cmd)
+			{
+				case CS_CMD.CS_REQ_CMD_SHOP_BUY:
+				{
+					GameData.PBShopProperty goods = Shops.ShopList.Find(g => g.ID == body.shopbuyReq.id);
+					if (goods == null || b.stone < goods.NowPce * body.shopbuyReq.num)
+					{
+						return (int)ERRNO.EMRI_LACK_GEM;
+					}
+					b.stone -= goods.NowPce * body.shopbuyReq.num;
+					Give(actor, goods.ItemID, body.shopbuyReq.num);
+					OneShopBuy bought = b.shopbuyinfo.oneinfo.Find(g => g.id == goods.ID);
+					if (bought == null)
+					{
+						b.shopbuyinfo.oneinfo.Add(bought = new OneShopBuy { id = goods.ID });
+					}
+					bought.num += body.shopbuyReq.num;
+					break;
+				}
+				case CS_CMD.CS_REQ_CMD_VIP_GIFT_REQ:
+				{
+					GameData.PBVipProperty vip = Vips.VipList.Find(v => v.ID == body.vipgiftreq.num);
+					OneVipGift gift = b.vipgiftinto.oneinfo.Find(g => g.viplv == body.vipgiftreq.num);
+					if (vip == null || vip.ID > b.vip || b.stone < vip.Price1)
+					{
+						return (int)ERRNO.EMRI_LACK_GEM;
+					}
+					b.stone -= vip.Price1;
+					gift.flag = 1;
+					Give(actor, vip.Reward, 1);
+					break;
+				}
+				// 签到: 今天的第 pos 格(1-6)
+				case CS_CMD.CS_REQ_CMD_SIGN_IN_RECORD:
+				{
+					SignInInfo sign = b.signininfo;
+					reply.signinpos = new SCSignInPos { pos = new Random().Next(1, 7) };
+					OneSignInItem got = sign.onedayinfo[sign.nowsignnum].oneiteminfo[reply.signinpos.pos - 1];
+					Give(actor, got.itemid, got.itemnun);
+					// 连签奖励(签到表第 firstsigninnum 行), 共5次
+					if (sign.nowsignnum >= sign.firstsigninnum && sign.firstsigninnum < 5)
+					{
+						string[] reward = Records.RecordList[sign.firstsigninnum++].Reward.Split('|')[0].Split(':');
+						Give(actor, int.Parse(reward[0]), int.Parse(reward[1]));
+					}
+					sign.signinflag = 1;
+					sign.nowsignnum = (sign.nowsignnum + 1) % 5;
+					break;
+				}
+			}
+			return 0;
 		}
 
 		// flag: 1 英雄, 2 技能, 4 装备, 8 符文, 16 道具, 256 基础信息
@@ -282,34 +426,15 @@ namespace GameServer
 					guide.num = body.functionguide.num;
 					break;
 				}
-				// GM工具: 给道具 itemid × num; 英雄(100xxxx)、装备(111xxxx)、技能(130xxxx)按件给
+				// GM工具: 给道具 itemid × num
 				case CS_CMD.CS_REQ_CMD_GM_CMD_REQ:
-				{
-					for (int n = 0; n < body.gmcmd.num && body.gmcmd.itemid < 1400000; n++)
-					{
-						int id = nextPart++, itemid = body.gmcmd.itemid;
-						if (itemid < 1100000) actor.heroInfo.heroList.Add(new OneHero { id = id, itemid = itemid, lv = 1, starlv = 1 });
-						else if (itemid < 1300000) actor.equipInfo.equipList.Add(new OneEquip { id = id, itemid = itemid, iplanx = 100 });
-						else actor.skillInfo.skillList.Add(new OneSkill { id = id, itemid = itemid, skilllv = 1 });
-					}
-					if (body.gmcmd.itemid < 1400000)
-					{
-						break;
-					}
-					OneItem item = actor.itemInfo.itemList.Find(i => i.id == body.gmcmd.itemid && i.flag == 1);
-					if (item == null)
-					{
-						item = new OneItem { id = body.gmcmd.itemid, itemid = body.gmcmd.itemid, flag = 1 };
-						actor.itemInfo.itemList.Add(item);
-					}
-					item.num += body.gmcmd.num;
+					Give(actor, body.gmcmd.itemid, body.gmcmd.num, new SCActorList());
 					break;
-				}
 				case CS_CMD.CS_REQ_CMD_CHANGE_POSITION:
 					actor.baseInfo.position.Clear();
 					actor.baseInfo.position.AddRange(body.positionChangeReq.position);
 					break;
-				// 穿戴/卸下: 英雄的第pos格换成新的(卸下为0), 旧的 flag 归0, 新的为1
+				// 穿戴/卸下: 英雄的第pos格换成新的(卸下为0); 装备、技能、符文的 flag 是穿戴它的英雄id, 0为未穿戴
 				case CS_CMD.CS_REQ_CMD_EQUIP_WEAR:
 					Wear(actor, actor.equipInfo.equipList, body.equipWearReq.id, "equip" + body.equipWearReq.pos, body.equipWearReq.equipid);
 					break;
@@ -324,11 +449,7 @@ namespace GameServer
 				case CS_CMD.CS_REQ_CMD_EQUIP_SELL:
 					actor.equipInfo.equipList.RemoveAll(e => e.id == body.equipOpReq.id);
 					break;
-				// 用掉的道具: 使用/开启的 num 个, 升星的星石
-				case CS_CMD.CS_REQ_CMD_ITEM_USE:
-				case CS_CMD.CS_REQ_CMD_ITEM_OPEN:
-					Take(actor, body.itemOpReq.id, Math.Max(1, body.itemOpReq.num));
-					break;
+				// 升星用掉的星石
 				case CS_CMD.CS_REQ_CMD_HERO_UPGRADE_STAR:
 				{
 					OneHero hero = actor.heroInfo.heroList.Find(h => h.id == body.heroOpReq.id);
@@ -343,6 +464,51 @@ namespace GameServer
 		}
 
 		private static int nextPart = 1;
+		static readonly GameData.PBItem Items = Table<GameData.PBItem>("PBItem");
+
+		// 给 itemid × num: 货币(1金币 2钻石 3星辰碎片 4熔炼值)、英雄(100xxxx)、装备(11xxxxx)、技能(13xxxxx)按件给,
+		// 其余为道具; 给到的装备、技能、道具记进 gained
+		private static void Give(SCActorList actor, int itemid, int num, SCActorList gained)
+		{
+			switch (itemid)
+			{
+				case 1: actor.baseInfo.coin += num; return;
+				case 2: actor.baseInfo.stone += num; return;
+				case 3: actor.baseInfo.starchip += num; return;
+				case 4: actor.baseInfo.smeltnum += num; return;
+			}
+			for (int n = 0; n < num && itemid < 1400000; n++)
+			{
+				if (itemid < 1100000)
+				{
+					actor.heroInfo.heroList.Add(new OneHero { id = nextPart++, itemid = itemid, lv = 1, starlv = 1 });
+				}
+				else if (itemid < 1300000)
+				{
+					OneEquip equip = new OneEquip { id = nextPart++, itemid = itemid, iplanx = 100 };
+					actor.equipInfo.equipList.Add(equip);
+					(gained.equipInfo = gained.equipInfo ?? new SCLogicEquipInfo()).equipList.Add(equip);
+				}
+				else
+				{
+					OneSkill skill = new OneSkill { id = nextPart++, itemid = itemid, skilllv = 1 };
+					actor.skillInfo.skillList.Add(skill);
+					(gained.skillInfo = gained.skillInfo ?? new SCLogicSkillInfo()).skillList.Add(skill);
+				}
+			}
+			if (itemid < 1400000)
+			{
+				return;
+			}
+			OneItem item = actor.itemInfo.itemList.Find(i => i.id == itemid && i.flag == 1);
+			if (item == null)
+			{
+				item = new OneItem { id = itemid, itemid = itemid, flag = 1 };
+				actor.itemInfo.itemList.Add(item);
+			}
+			item.num += num;
+			(gained.itemInfo = gained.itemInfo ?? new SCLogicItemInfo()).itemList.Add(new OneItem { id = itemid, itemid = itemid, num = num, flag = 1 });
+		}
 
 		private static void Take(SCActorList actor, int itemid, int num)
 		{
@@ -362,15 +528,29 @@ namespace GameServer
 			{
 				if (part.id == old || part.id == id)
 				{
-					part.flag = part.id == id ? 1 : 0;
+					part.flag = part.id == id ? heroid : 0;
 				}
 			}
 			p.SetValue(hero, id);
 		}
 
-		// The reply of a request that changes one hero: the client reads heroInfo.heroList[0] as that hero.
+		// The reply of a request that answers with only what it changed: a used or opened item answers with what
+		// it held ("id:num|" in the item table), a hero operation with that hero (the client reads heroList[0]).
 		private static SCActorList Part(SCActorList actor, CS_CMD cmd, CSPackageBody body)
 		{
+			if (cmd == CS_CMD.CS_REQ_CMD_ITEM_USE || cmd == CS_CMD.CS_REQ_CMD_ITEM_OPEN)
+			{
+				SCActorList gained = new SCActorList { uid = actor.uid };
+				int num = Math.Max(1, body.itemOpReq.num);
+				Take(actor, body.itemOpReq.id, num);
+				GameData.PBItemProperty row = Items.itemProperty.Find(i => i.ID == body.itemOpReq.id);
+				foreach (string one in (row == null ? "" : row.Contain ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					string[] pair = one.Split(':');
+					Give(actor, int.Parse(pair[0]), int.Parse(pair[1]) * num, gained);
+				}
+				return gained;
+			}
 			CSHeroOpReq op = body.heroOpReq;
 			if (op == null)
 			{

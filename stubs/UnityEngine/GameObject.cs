@@ -112,9 +112,9 @@ namespace UnityEngine
 		}
 
 		// The missing asset would have pointed a script's serialized GameObject, Transform and component fields at its
-		// parts: each one still null becomes a child named after the field (a component as GetComponent adds it).
-		// While a scene or an Instantiate loads, this waits for the values it sets, until just before the Awakes.
-		// Not for the script's own types, and not deeper than a few levels, which could go on without end.
+		// parts: each still null becomes a child named after the field (a component as GetComponent adds it), before
+		// Awake and after a loading scene or Instantiate has set its values. Not for the script's own types, nor deeper
+		// than three levels.
 		internal static readonly List<Component> unfilled = new List<Component>();
 		static int filling;
 		internal static void FillUnfilled()

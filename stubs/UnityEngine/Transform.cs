@@ -69,7 +69,17 @@ namespace UnityEngine
 		}
 		public Transform root { get { Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
+		// Under a placeholder, a child asked for by an index it doesn't reach yet is made (a placeholder too).
+		public Transform GetChild(int index)
+		{
+			while (gameObject.placeholder && index >= children.Count)
+			{
+				GameObject g = new GameObject("Child" + children.Count, gameObject.asset, true);
+				g.layer = gameObject.layer;
+				g.transform.SetParent(this, false);
+			}
+			return children[index];
+		}
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		// A path of child names. Under a placeholder a missing child is made (a placeholder too), except a "(Clone)",
