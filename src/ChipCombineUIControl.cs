@@ -117,9 +117,9 @@ public class ChipCombineUIControl : MonoBehaviour
     void Awake()
     {
         ChannelManager.Instance.profilerTool.ModelObserve(ProfilerTools.ModelName.ChipCombine);
-        // _pageManager is set only when the component is added here; if one already existed the
-        // field stays null.
-        if (gameObject.GetComponent<ChipCombinePageManager>() == null)
+        // Reuse a manager already on the prefab, else add one.
+        _pageManager = gameObject.GetComponent<ChipCombinePageManager>();
+        if (_pageManager == null)
         {
             _pageManager = gameObject.AddComponent<ChipCombinePageManager>();
         }

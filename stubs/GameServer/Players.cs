@@ -195,8 +195,16 @@ namespace GameServer
 						break;
 					}
 					errno = Buy(role.actor, request.head.cmd, body, reply.body);
-					Change(role.actor, request.head.cmd, body);
-					reply.body.actorList = Part(role.actor, request.head.cmd, body) ?? role.actor;
+					try
+					{
+						Change(role.actor, request.head.cmd, body);
+						reply.body.actorList = Part(role.actor, request.head.cmd, body, reply.body) ?? role.actor;
+					}
+					catch (Exception e) when (e is NullReferenceException || e is TargetException)
+					{
+						// 请求里的英雄、装备、技能或符文不存在
+						errno = (int)ERRNO.EMRI_ITEM_NO_FIND_ERROR;
+					}
 					string list;
 					if (Lists.TryGetValue(request.head.cmd, out list))
 					{
@@ -300,6 +308,8 @@ namespace GameServer
 		static readonly GameData.PBShop Shops = Table<GameData.PBShop>("PBShop");
 		static readonly GameData.PBVip Vips = Table<GameData.PBVip>("PBVip");
 		static readonly GameData.PBRecord Records = Table<GameData.PBRecord>("PBRecord");
+		static readonly GameData.PBAltar Altars = Table<GameData.PBAltar>("PBAltar");
+		static readonly GameData.PBHeroSoul Souls = Table<GameData.PBHeroSoul>("PBHeroSoul");
 
 		static T Table<T>(string name)
 		{
@@ -312,17 +322,6 @@ namespace GameServer
 			{
 				return ProtoBuf.Serializer.Deserialize<T>(f);
 			}
-		}
-
-		private static void Give(SCActorList actor, int itemid, int num)
-		{
-			OneItem item = actor.itemInfo.itemList.Find(i => i.id == itemid && i.flag == 1);
-			if (item == null)
-			{
-				item = new OneItem { id = itemid, itemid = itemid, flag = 1 };
-				actor.itemInfo.itemList.Add(item);
-			}
-			item.num += num;
 		}
 
 		// Purchases and rewards: the price from the table is paid in gems (errno when short), the goods are
@@ -340,7 +339,7 @@ namespace GameServer
 						return (int)ERRNO.EMRI_LACK_GEM;
 					}
 					b.stone -= goods.NowPce * body.shopbuyReq.num;
-					Give(actor, goods.ItemID, body.shopbuyReq.num);
+					Give(actor, goods.ItemID, body.shopbuyReq.num, new SCActorList());
 					OneShopBuy bought = b.shopbuyinfo.oneinfo.Find(g => g.id == goods.ID);
 					if (bought == null)
 					{
@@ -359,7 +358,74 @@ namespace GameServer
 					}
 					b.stone -= vip.Price1;
 					gift.flag = 1;
-					Give(actor, vip.Reward, 1);
+					Give(actor, vip.Reward, 1, new SCActorList());
+					break;
+				}
+				// 祭坛: 免费(冷却已过、今日次数未满)、付费(钻石, 加积分)、积分(第 id 个里程碑, 扣积分)召唤表里的一个英雄;
+				// 已有的英雄化为英魂(flag 4); 英魂兑换: 用英魂表的 UpNum 个换英雄
+				case CS_CMD.CS_REQ_CMD_HERO_ALTAR_GET_FREE_HERO:
+				case CS_CMD.CS_REQ_CMD_HERO_ALTAR_PAY_HERO:
+				case CS_CMD.CS_REQ_CMD_HERO_ALTAR_SCORE_HERO:
+				case CS_CMD.CS_REQ_CMD_HERO_CHIPS_TO_HERO:
+				{
+					int id = body.altarReq.id, heroid;
+					reply.altarGetHero = new SCAltarGetHero();
+					if (cmd == CS_CMD.CS_REQ_CMD_HERO_CHIPS_TO_HERO)
+					{
+						GameData.PBHeroSoulProperty soul = Souls.HeroSoulList.Find(h => h.ID == body.altarReq.itemid);
+						OneItem owned = actor.itemInfo.itemList.Find(i => i.id == soul.ID && i.flag == 4);
+						if (owned == null || owned.num < soul.UpNum)
+						{
+							return (int)ERRNO.EMRI_ALTAR_HERO_CHIPS_NOT_ENOUGH;
+						}
+						owned.num -= soul.UpNum;
+						heroid = soul.HeroID;
+					}
+					else
+					{
+						GameData.PBAltarProperty altar = Altars.AltarList.Find(a => a.ID == (cmd == CS_CMD.CS_REQ_CMD_HERO_ALTAR_SCORE_HERO ? id + 3 : id));
+						OneHeroAltar state = b.altar.onealter[(id - 1) % 3];
+						if (cmd == CS_CMD.CS_REQ_CMD_HERO_ALTAR_GET_FREE_HERO)
+						{
+							if (state.cd > 0 || state.accepttimes >= altar.DayNum)
+							{
+								return (int)ERRNO.EMRI_DAY_FREE_TIMES_NOT_ENOUGH;
+							}
+							state.cd = altar.IvlTime / 1000;
+							state.accepttimes++;
+						}
+						else if (cmd == CS_CMD.CS_REQ_CMD_HERO_ALTAR_PAY_HERO)
+						{
+							if (b.stone < altar.Diamond)
+							{
+								return (int)ERRNO.EMRI_LACK_GEM;
+							}
+							b.stone -= altar.Diamond;
+							b.altar.heroscore += altar.AddScore;
+						}
+						else if ((b.altar.heroscore -= altar.ScoreLen) < 0)
+						{
+							b.altar.heroscore += altar.ScoreLen;
+							return (int)ERRNO.EMRI_ALTAR_SCORE_NOT_ENOUGH;
+						}
+						string[] heroes = altar.HeroArr.Split('|', StringSplitOptions.RemoveEmptyEntries);
+						heroid = int.Parse(heroes[new Random().Next(heroes.Length)]);
+					}
+					GameData.PBHeroSoulProperty same = Souls.HeroSoulList.Find(h => h.HeroID == heroid);
+					if (cmd != CS_CMD.CS_REQ_CMD_HERO_CHIPS_TO_HERO && same != null && actor.heroInfo.heroList.Exists(h => h.itemid == heroid))
+					{
+						OneItem souls = actor.itemInfo.itemList.Find(i => i.id == same.ID && i.flag == 4);
+						if (souls == null)
+						{
+							actor.itemInfo.itemList.Add(souls = new OneItem { id = same.ID, itemid = same.ID, flag = 4 });
+						}
+						souls.num += same.AddNum;
+						reply.altarGetHero.ishero = 1;
+						reply.altarGetHero.hero = new OneHero { itemid = same.ID };
+						break;
+					}
+					Give(actor, heroid, 1, new SCActorList());
+					reply.altarGetHero.hero = actor.heroInfo.heroList[actor.heroInfo.heroList.Count - 1];
 					break;
 				}
 				// 签到: 今天的第 pos 格(1-6)
@@ -368,12 +434,12 @@ namespace GameServer
 					SignInInfo sign = b.signininfo;
 					reply.signinpos = new SCSignInPos { pos = new Random().Next(1, 7) };
 					OneSignInItem got = sign.onedayinfo[sign.nowsignnum].oneiteminfo[reply.signinpos.pos - 1];
-					Give(actor, got.itemid, got.itemnun);
+					Give(actor, got.itemid, got.itemnun, new SCActorList());
 					// 连签奖励(签到表第 firstsigninnum 行), 共5次
 					if (sign.nowsignnum >= sign.firstsigninnum && sign.firstsigninnum < 5)
 					{
 						string[] reward = Records.RecordList[sign.firstsigninnum++].Reward.Split('|')[0].Split(':');
-						Give(actor, int.Parse(reward[0]), int.Parse(reward[1]));
+						Give(actor, int.Parse(reward[0]), int.Parse(reward[1]), new SCActorList());
 					}
 					sign.signinflag = 1;
 					sign.nowsignnum = (sign.nowsignnum + 1) % 5;
@@ -460,6 +526,34 @@ namespace GameServer
 					}
 					break;
 				}
+				// 强化一级 (一键强化也一次一级), 不收金币
+				case CS_CMD.CS_REQ_CMD_EQUIP_STRONG:
+				case CS_CMD.CS_REQ_CMD_EQUIP_KEY_STRONG:
+					actor.equipInfo.equipList.Find(e => e.id == body.equipOpReq.id).stronglv++;
+					break;
+				// 符文升级: 1 为英雄的天赋符文, 2 为所选符文
+				case CS_CMD.CS_REQ_CMD_SIGN_UPGRADE:
+					if (body.signOpReq.type == 1)
+					{
+						actor.heroInfo.heroList.Find(h => h.id == body.signOpReq.id).signlv++;
+					}
+					else
+					{
+						actor.signInfo.signList.Find(g => g.id == body.signOpReq.sign.id).lv++;
+					}
+					break;
+				// 传承: 选中英雄的等级和经验传给要升级的英雄, 自己回到1级, 用掉一个传承道具
+				case CS_CMD.CS_REQ_CMD_HERO_INHERIT:
+				{
+					OneHero to = actor.heroInfo.heroList.Find(h => h.id == body.heroInheritReq.id);
+					OneHero from = actor.heroInfo.heroList.Find(h => h.id == body.heroInheritReq.inheritid);
+					Take(actor, 1400028 + body.heroInheritReq.pos, 1);
+					to.lv = Math.Max(to.lv, from.lv);
+					to.exp = Math.Max(to.exp, from.exp);
+					from.lv = 1;
+					from.exp = 0;
+					break;
+				}
 			}
 		}
 
@@ -510,10 +604,11 @@ namespace GameServer
 			(gained.itemInfo = gained.itemInfo ?? new SCLogicItemInfo()).itemList.Add(new OneItem { id = itemid, itemid = itemid, num = num, flag = 1 });
 		}
 
+		// 用掉道具; 没有这个道具时 item 为 null, 请求作废 (见 Answer)
 		private static void Take(SCActorList actor, int itemid, int num)
 		{
 			OneItem item = actor.itemInfo.itemList.Find(i => i.id == itemid);
-			if (item != null && (item.num -= num) <= 0)
+			if ((item.num -= num) <= 0)
 			{
 				actor.itemInfo.itemList.Remove(item);
 			}
@@ -524,6 +619,14 @@ namespace GameServer
 			OneHero hero = actor.heroInfo.heroList.Find(h => h.id == heroid);
 			PropertyInfo p = typeof(OneHero).GetProperty(slot);
 			int old = (int)p.GetValue(hero);
+			// 别的英雄穿着的, 从他身上脱下
+			foreach (OneHero other in actor.heroInfo.heroList)
+			{
+				if (id != 0 && (int)p.GetValue(other) == id)
+				{
+					p.SetValue(other, 0);
+				}
+			}
 			foreach (dynamic part in parts)
 			{
 				if (part.id == old || part.id == id)
@@ -536,8 +639,59 @@ namespace GameServer
 
 		// The reply of a request that answers with only what it changed: a used or opened item answers with what
 		// it held ("id:num|" in the item table), a hero operation with that hero (the client reads heroList[0]).
-		private static SCActorList Part(SCActorList actor, CS_CMD cmd, CSPackageBody body)
+		private static SCActorList Part(SCActorList actor, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
 		{
+			if (cmd == CS_CMD.CS_REQ_CMD_EQUIP_KEY_STRONG)
+			{
+				reply.equipKeyStrong = new SCEquipKeyStrong();
+				reply.equipKeyStrong.strong.Add(new KeyStrong { lv = actor.equipInfo.equipList.Find(e => e.id == body.equipOpReq.id).stronglv });
+				return null;
+			}
+			// 融合、熔炼用掉所选符文和碎片; 融合得一个同类的新符文
+			if (cmd == CS_CMD.CS_REQ_CMD_SIGN_FUSE || cmd == CS_CMD.CS_REQ_CMD_SIGN_SMELT)
+			{
+				foreach (OneItem chip in body.signReq.item)
+				{
+					Take(actor, chip.id, chip.num);
+				}
+				foreach (OneSign used in body.signReq.sign)
+				{
+					actor.signInfo.signList.RemoveAll(g => g.id == used.id);
+				}
+				if (cmd == CS_CMD.CS_REQ_CMD_SIGN_FUSE && body.signReq.sign.Count > 0)
+				{
+					reply.opSign = new SCOpSign { sign = new OneSign { id = nextPart++, itemid = body.signReq.sign[0].itemid, lv = 1 } };
+					actor.signInfo.signList.Add(reply.opSign.sign);
+				}
+				return null;
+			}
+			// 技能升级一级, 用掉所选技能; 回答该技能 (天赋技能: 该英雄, 其 skill[0] 为该技能)
+			if (cmd == CS_CMD.CS_REQ_CMD_SKILL_UPGRADE || cmd == CS_CMD.CS_REQ_CMD_BIND_SKILL_UPGRADE)
+			{
+				CSBindSkillOpReq bind = body.bindskillOpReq;
+				List<OneSkill> used = bind != null ? bind.skill : body.skillOpReq.skill;
+				actor.skillInfo.skillList.RemoveAll(k => used.Exists(u => u.id == k.id));
+				SCActorList upgraded = new SCActorList { uid = actor.uid, baseInfo = actor.baseInfo, skillInfo = new SCLogicSkillInfo(), heroInfo = new SCLogicHeroInfo() };
+				OneSkill skill;
+				if (bind == null)
+				{
+					skill = actor.skillInfo.skillList.Find(k => k.id == body.skillOpReq.id);
+					upgraded.skillInfo.skillList.Add(skill);
+				}
+				else
+				{
+					OneHero hero = actor.heroInfo.heroList.Find(h => h.id == bind.id);
+					skill = hero.skill.Find(k => k.id == bind.skillid);
+					if (skill == null)
+					{
+						hero.skill.Add(skill = new OneSkill { id = bind.skillid, itemid = bind.skillitemid, skilllv = 1 });
+					}
+					upgraded.heroInfo.heroList.Add(new OneHero { id = hero.id, itemid = hero.itemid });
+					upgraded.heroInfo.heroList[0].skill.Add(skill);
+				}
+				skill.skilllv++;
+				return upgraded;
+			}
 			if (cmd == CS_CMD.CS_REQ_CMD_ITEM_USE || cmd == CS_CMD.CS_REQ_CMD_ITEM_OPEN)
 			{
 				SCActorList gained = new SCActorList { uid = actor.uid };
