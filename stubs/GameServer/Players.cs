@@ -198,7 +198,7 @@ namespace GameServer
 					try
 					{
 						Change(role.actor, request.head.cmd, body);
-						reply.body.actorList = Part(role.actor, request.head.cmd, body, reply.body) ?? role.actor;
+						reply.body.actorList = Part(role.actor, request.head.cmd, body, reply.body) ?? reply.body.actorList ?? role.actor;
 					}
 					catch (Exception e) when (e is NullReferenceException || e is TargetException)
 					{
@@ -212,18 +212,36 @@ namespace GameServer
 						PropertyInfo part = typeof(SCPackageBody).GetProperty(list);
 						part.SetValue(reply.body, Activator.CreateInstance(part.PropertyType));
 					}
-					Fill(role, request.head.cmd, reply.body);
+					Fill(role, request.head.cmd, body, reply.body);
 					break;
 			}
 			reply.head.errno = errno;
 			return reply;
 		}
 
-		// 由状态组成的列表: 竞技场排行是本服的角色(自己在前), 地宫战是三队守关怪物(怪物表的最后三个)
-		private void Fill(Role self, CS_CMD cmd, SCPackageBody reply)
+		// 推送给每个连接的消息(聊天), 回答之后发出
+		private List<SCPackage> pushes = new List<SCPackage>();
+
+		public List<SCPackage> TakePushes()
+		{
+			List<SCPackage> taken = pushes;
+			pushes = new List<SCPackage>();
+			return taken;
+		}
+
+		// 由状态组成的列表: 竞技场排行是本服的角色(自己在前), 地宫战是三队守关怪物(怪物表的最后三个); 聊天推给所有人
+		private void Fill(Role self, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
 		{
 			switch (cmd)
 			{
+				case CS_CMD.CS_REQ_CMD_CHAT_TALK_REQ:
+				{
+					CSChatOpReq talk = body.chatOpReq;
+					SCPackage push = new SCPackage { head = new SCPackageHead { cmd = CS_CMD.CS_REQ_CMD_CHAT_PUSH_REQ }, body = new SCPackageBody() };
+					push.body.chatpush = new SCChatPush { content = talk.content, name = talk.name, lv = talk.lv, resid = talk.resid, viplv = talk.viplv };
+					pushes.Add(push);
+					break;
+				}
 				case CS_CMD.CS_REQ_CMD_SPORT_GET_RANK_REQ:
 					foreach (Role r in roles.Values)
 					{
@@ -310,6 +328,22 @@ namespace GameServer
 		static readonly GameData.PBRecord Records = Table<GameData.PBRecord>("PBRecord");
 		static readonly GameData.PBAltar Altars = Table<GameData.PBAltar>("PBAltar");
 		static readonly GameData.PBHeroSoul Souls = Table<GameData.PBHeroSoul>("PBHeroSoul");
+		static readonly GameData.PBReward Boxes = Table<GameData.PBReward>("PBReward");
+		static readonly GameData.PBWishTree Wishes = Table<GameData.PBWishTree>("PBWishTree");
+		static readonly GameData.PBLv Levels = Table<GameData.PBLv>("PBLv");
+		static readonly GameData.PBFator Factors = Table<GameData.PBFator>("PBFator");
+
+		// 花钻石: 钻石不足时不花; 花掉的钻石也记为许愿点
+		private static bool Pay(SCLogicUserBase b, int price)
+		{
+			if (b.stone < price)
+			{
+				return false;
+			}
+			b.stone -= price;
+			b.wishpoint += price;
+			return true;
+		}
 
 		static T Table<T>(string name)
 		{
@@ -334,11 +368,10 @@ namespace GameServer
 				case CS_CMD.CS_REQ_CMD_SHOP_BUY:
 				{
 					GameData.PBShopProperty goods = Shops.ShopList.Find(g => g.ID == body.shopbuyReq.id);
-					if (goods == null || b.stone < goods.NowPce * body.shopbuyReq.num)
+					if (goods == null || !Pay(b, goods.NowPce * body.shopbuyReq.num))
 					{
 						return (int)ERRNO.EMRI_LACK_GEM;
 					}
-					b.stone -= goods.NowPce * body.shopbuyReq.num;
 					Give(actor, goods.ItemID, body.shopbuyReq.num, new SCActorList());
 					OneShopBuy bought = b.shopbuyinfo.oneinfo.Find(g => g.id == goods.ID);
 					if (bought == null)
@@ -352,11 +385,10 @@ namespace GameServer
 				{
 					GameData.PBVipProperty vip = Vips.VipList.Find(v => v.ID == body.vipgiftreq.num);
 					OneVipGift gift = b.vipgiftinto.oneinfo.Find(g => g.viplv == body.vipgiftreq.num);
-					if (vip == null || vip.ID > b.vip || b.stone < vip.Price1)
+					if (vip == null || vip.ID > b.vip || !Pay(b, vip.Price1))
 					{
 						return (int)ERRNO.EMRI_LACK_GEM;
 					}
-					b.stone -= vip.Price1;
 					gift.flag = 1;
 					Give(actor, vip.Reward, 1, new SCActorList());
 					break;
@@ -396,11 +428,10 @@ namespace GameServer
 						}
 						else if (cmd == CS_CMD.CS_REQ_CMD_HERO_ALTAR_PAY_HERO)
 						{
-							if (b.stone < altar.Diamond)
+							if (!Pay(b, altar.Diamond))
 							{
 								return (int)ERRNO.EMRI_LACK_GEM;
 							}
-							b.stone -= altar.Diamond;
 							b.altar.heroscore += altar.AddScore;
 						}
 						else if ((b.altar.heroscore -= altar.ScoreLen) < 0)
@@ -426,6 +457,70 @@ namespace GameServer
 					}
 					Give(actor, heroid, 1, new SCActorList());
 					reply.altarGetHero.hero = actor.heroInfo.heroList[actor.heroInfo.heroList.Count - 1];
+					break;
+				}
+				// 买体力(120点)、买金币(等级×系数36+系数37), 各50钻石, 每日次数按VIP表
+				case CS_CMD.CS_REQ_CMD_ADD_HP:
+				case CS_CMD.CS_REQ_CMD_ADD_MONEY_REQ:
+				{
+					bool hp = cmd == CS_CMD.CS_REQ_CMD_ADD_HP;
+					GameData.PBVipProperty vip = Vips.VipList.Find(v => v.ID == b.vip);
+					if ((hp ? b.buyhpnum : b.buymoneynum) >= (hp ? vip.Physical : vip.Money))
+					{
+						return (int)ERRNO.EMRI_ADD_MONEY_LIMIT;
+					}
+					if (!Pay(b, 50))
+					{
+						return (int)ERRNO.EMRI_LACK_GEM;
+					}
+					if (hp)
+					{
+						b.hp += body.setActorReq.hp;
+						b.buyhpnum++;
+						break;
+					}
+					int lv = Levels.lvList.FindIndex(l => b.exp < l.AddExp) + 1;
+					b.coin += (int)(Factors.fatoritem.Find(f => f.ID == 36).RatioVal * (lv == 0 ? Levels.lvList.Count : lv) + Factors.fatoritem.Find(f => f.ID == 37).RatioVal);
+					b.buymoneynum++;
+					break;
+				}
+				// 宝藏: 钻石开1次/10次(价格、积分取自宝藏表), 或积分宝箱(第 boxType 个里程碑); 每次得道具表里随机一件;
+				// 许愿: 用许愿点(许愿表的第 num 档)得一件, 之后冷却
+				case CS_CMD.CS_REQ_CMD_OPEN_BOX_REQ:
+				case CS_CMD.CS_REQ_CMD_WISH_TREE_REQ:
+				{
+					int draws = 1;
+					if (cmd == CS_CMD.CS_REQ_CMD_WISH_TREE_REQ)
+					{
+						GameData.PBWishTreeProperty tree = Wishes.PBWishTreeList[0];
+						int cost = int.Parse(tree.Point.Split('|')[body.wishreq.num]);
+						if (b.wishnum >= tree.Number || b.wishlefttime > 0 || b.wishpoint < cost)
+						{
+							return (int)ERRNO.EMRI_ACT_VAL_NO_ENOUGH;
+						}
+						b.wishpoint -= cost;
+						b.wishnum++;
+						b.wishlefttime = b.wishnum < tree.Number ? tree.CD : 0;
+					}
+					else if (body.openboxreq.openType == 1)
+					{
+						GameData.PBRewardProperty box = Boxes.RewardList.Find(r => r.ID == body.openboxreq.boxType);
+						draws = body.openboxreq.opennum == 2 ? 10 : 1;
+						if (!Pay(b, draws == 1 ? box.Diamond1 : box.Diamond2))
+						{
+							return (int)ERRNO.EMRI_LACK_GEM;
+						}
+						b.openboxpoint += box.AddScore * draws;
+					}
+					else if (b.openboxpoint < Boxes.RewardList.Find(r => r.ID == body.openboxreq.boxType + 3).ScoreLen)
+					{
+						return (int)ERRNO.EMRI_ALTAR_SCORE_NOT_ENOUGH;
+					}
+					reply.actorList = new SCActorList { uid = actor.uid };
+					for (int n = 0; n < draws; n++)
+					{
+						Give(actor, Items.itemProperty[new Random().Next(Items.itemProperty.Count)].ID, 1, reply.actorList);
+					}
 					break;
 				}
 				// 签到: 今天的第 pos 格(1-6)

@@ -1,5 +1,6 @@
 // Stands in for the game's login server and game servers: reads the client's frames on loopback and answers each one.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -17,6 +18,8 @@ namespace GameServer
 		public readonly Players Players = new Players();
 		public TextWriter Log;
 		private TcpListener listener;
+		// The open connections, which get the pushes (chat).
+		private List<Stream> streams = new List<Stream>();
 
 		public Server(int port)
 		{
@@ -61,9 +64,14 @@ namespace GameServer
 		{
 			using (client)
 			{
+				NetworkStream stream = null;
 				try
 				{
-					NetworkStream stream = client.GetStream();
+					stream = client.GetStream();
+					lock (streams)
+					{
+						streams.Add(stream);
+					}
 					byte[] head = new byte[2];
 					while (Read(stream, head))
 					{
@@ -74,21 +82,24 @@ namespace GameServer
 						}
 						CSPackage request = ProtoBuf.Serializer.Deserialize<CSPackage>(new MemoryStream(body));
 						SCPackage reply;
+						List<SCPackage> pushes;
 						lock (Players)
 						{
 							reply = Players.Answer(request);
+							pushes = Players.TakePushes();
 						}
 						if (Log != null)
 						{
 							Log.WriteLine("{0} uid:{1} seq:{2} -> errno:{3} uid:{4}", request.head.cmd, request.head.uid, request.head.seq, reply.head.errno, reply.head.uid);
 						}
-						MemoryStream ms = new MemoryStream();
-						ms.Write(head, 0, 2);
-						ProtoBuf.Serializer.Serialize(ms, reply);
-						byte[] frame = ms.ToArray();
-						frame[0] = (byte)(frame.Length >> 8);
-						frame[1] = (byte)frame.Length;
-						stream.Write(frame, 0, frame.Length);
+						lock (streams)
+						{
+							Send(stream, reply);
+							foreach (SCPackage push in pushes)
+							{
+								streams.ForEach(s => Send(s, push));
+							}
+						}
 					}
 				}
 				catch (Exception e)
@@ -99,6 +110,31 @@ namespace GameServer
 						Log.WriteLine("connection closed: " + e.Message);
 					}
 				}
+				finally
+				{
+					lock (streams)
+					{
+						streams.Remove(stream);
+					}
+				}
+			}
+		}
+
+		// One frame: [Int16 big-endian length (counting its two bytes)][protobuf]. A connection that is gone is skipped.
+		private static void Send(Stream stream, SCPackage package)
+		{
+			MemoryStream ms = new MemoryStream();
+			ms.Write(new byte[2], 0, 2);
+			ProtoBuf.Serializer.Serialize(ms, package);
+			byte[] frame = ms.ToArray();
+			frame[0] = (byte)(frame.Length >> 8);
+			frame[1] = (byte)frame.Length;
+			try
+			{
+				stream.Write(frame, 0, frame.Length);
+			}
+			catch (IOException)
+			{
 			}
 		}
 

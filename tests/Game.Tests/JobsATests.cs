@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Threading;
+using GameData;
+using lolprotocol;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>Hero, equipment, skill, rune and bag jobs: a page's request to the game server stand-in, its reply through NetworkHandle, the page's update.</summary>
+	[Collection("Engine")]
+	public class JobsATests : IDisposable
+	{
+		GameServer.Server server = new GameServer.Server(0);
+		GameManager gm;
+
+		// A player on the stand-in (registered there) and the client connected to it.
+		public JobsATests()
+		{
+			EngineHost.Reset();
+			new GameObject("Camera").transform.parent = new GameObject("UI Root").transform;
+			new GameObject("ChannelManager").AddComponent<ChannelManager>();
+			gm = new GameObject("GameManager").AddComponent<GameManager>();
+			gm._gameMode = GameMode.TestDataMode;
+			EngineHost.Frame();
+			gm.LocalItem = Table<PBItem>("PBItem");
+			gm.LocalShoop = Table<PBShop>("PBShop");
+			gm.LocalHero = Table<PBHero>("PBHero");
+			server.Start();
+			gm.UserInfo.uid = Ask(CS_CMD.CS_REQ_CMD_REGISTE, new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "a", key = "b" } }).head.uid;
+			Host.Scenes.SetServer("127.0.0.1", server.Port);
+			gm.NetworkHandle = gm.gameObject.AddComponent<NetworkHandle>();
+			EngineHost.Frame();
+		}
+
+		public void Dispose()
+		{
+			gm.NetworkManager.disconnectNetwork();
+			server.Stop();
+			EngineHost.Reset();
+		}
+
+		SCPackage Ask(CS_CMD cmd, CSPackageBody body)
+		{
+			return server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = cmd, uid = gm.UserInfo.uid }, body = body });
+		}
+
+		static T Table<T>(string name)
+		{
+			using (Stream f = File.OpenRead(Application.streamingAssetsPath + "/PBData/" + name + ".pbd"))
+				return ProtoBuf.Serializer.Deserialize<T>(f);
+		}
+
+		void Run(Func<bool> done)
+		{
+			for (int i = 0; i < 300 && !done(); i++)
+			{
+				Thread.Sleep(5);
+				EngineHost.Frame();
+			}
+		}
+
+		// Bag: using a gift (ITEM_USE) takes one from the server's bag and gives what the item table says it holds; the bag page counts both.
+		[Fact]
+		public void UsingAGiftTakesItAndAddsWhatItHolds()
+		{
+			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 1400002, num = 2 } });
+			gm.PropInfo.PropList.Add(new PBUserPropList { ID = 1400002, Number = 2 });
+			PropPageControl page = GameTool.Tool.LoadPrefab("Prefabs/PropPage/PropPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<PropPageControl>();
+			page.mainObject = new GameObject("HeroPanel");
+			EngineHost.Frame();
+
+			page.usePropID = 1400002;
+			page.userPropContain = GetExcelLocalStruct.GetPBItemProperty(1400002).Contain;
+			gm.NetworkManager.SendUseItemReq(gm.UserInfo.uid, 1400002, 1, CS_CMD.CS_REQ_CMD_ITEM_USE);
+			Run(() => gm.PropInfo.PropList.Exists(p => p.ID == 1400001));
+
+			Assert.Equal(1, gm.PropInfo.PropList.Find(p => p.ID == 1400002).Number);
+			Assert.Equal(3, gm.PropInfo.PropList.Find(p => p.ID == 1400001).Number);
+			// The server's bag agrees.
+			SCActorList actor = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 16 } }).body.actorList;
+			Assert.Equal(1, actor.itemInfo.itemList.Find(i => i.id == 1400002).num);
+			Assert.Equal(3, actor.itemInfo.itemList.Find(i => i.id == 1400001).num);
+		}
+
+		// Hero star up: HERO_UPGRADE_STAR takes the stone; the reply's first hero is the upgraded one, whose star exp the hero page keeps.
+		[Fact]
+		public void StarUpReplyCarriesTheUpgradedHero()
+		{
+			foreach (int itemid in new[] { 1000001, 1000002, 1400009 })
+				Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = itemid, num = 1 } });
+			OneHero hero = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 1 } }).body.actorList.heroInfo.heroList[1];
+			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = hero.id, itemid = hero.itemid, heroStarGrade = 1 });
+			gm.UserInfo.HeroConOutHeroStruct = hero.id;
+			GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/Heroteam/HeroCommonPanel", "HeroCommonPanel");
+			GameObject.Find("HeroCommonPanel/HeroTeamContents/StarContents").GetComponent<StarContents>();
+			PBUserProp stones = new PBUserProp();
+			stones.PropList.Add(new PBUserPropList { ID = 1400009, Number = 1 });
+			gm.NetworkManager.SendCoreChangeReq(hero.id, hero.itemid, stones, CS_CMD.CS_REQ_CMD_HERO_UPGRADE_STAR, 1);
+			Run(() => gm.HeroInfoList.HeroListInfo[0].starexp != 0);
+
+			Assert.Equal(1, gm.HeroInfoList.HeroListInfo[0].starexp);
+			Assert.Empty(Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 16 } }).body.actorList.itemInfo.itemList);
+		}
+	}
+}
