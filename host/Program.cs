@@ -25,6 +25,38 @@ namespace Host
 			EngineHost.RegisterScene("LogIn", LogIn);
 			EngineHost.RegisterScene("UI", UI);
 			EngineHost.RegisterScene("BattleScene", Battle);
+			// The prefabs that the code opens without asking for their script (GetExcelLocalStruct.LoadPage,
+			// HeroCommonFunctions.CreateChildPanel), with the scripts that the code fetches from them.
+			foreach (string[] p in new[] {
+				new[] { "Prefabs/EquipPage/EquipPanel", "EquipPageSetting", "EquipClickButEvent" },
+				new[] { "Prefabs/EquipPage/StrengtPanel", "StrengtPageSetting", "StrengtClickButEvent" },
+				new[] { "Prefabs/EquipPage/StrengtForgePanel", "ForgePageSetting", "ForgeClickButEvent" },
+				new[] { "Prefabs/EquipPage/KeyStrongtBox", "keyMessControl" },
+				new[] { "Prefabs/EquipPage/KeyStrongtEffect", "keyStrongEffectControl" },
+				new[] { "Prefabs/EquipPage/ForgeEffect", "ForgeEffect" },
+				new[] { "Prefabs/RuneSystem/RunePanel", "RuneSortPageSeting" },
+				new[] { "Prefabs/RuneSystem/RuneFuse/RuneFusePanel", "RuneFusePageSeting" },
+				new[] { "Prefabs/RuneSystem/RuneSmelt/RuneSmeltPanel", "RuneSmeltPageSeting" },
+				new[] { "Prefabs/HeroContersPage/HeroContainerPanel", "HeroConPageSetting" },
+				new[] { "Prefabs/HeroContersPage/Heroteam/HeroCommonPanel", "HeroCommonPannelSet" },
+				new[] { "Prefabs/HeroContersPage/Heroteam/TeamContents", "TeamContents" },
+				new[] { "Prefabs/HeroContersPage/HeroSkill/SkillContents", "SkillContents" },
+				new[] { "Prefabs/HeroContersPage/HeroStar/StarContents", "StarContents" },
+				new[] { "Prefabs/HeroContersPage/HeroSign/SignContents", "SignContents" },
+				new[] { "Prefabs/HeroContersPage/HeroCoreEquipRes/HeroCoreEquipPanel", "HeroCoreEquipPageSetting" },
+				new[] { "Prefabs/HeroContersPage/HeroCoreSkill/HeroCoreSkillPanel", "HeroCoreSkillSeting" },
+				new[] { "Prefabs/HeroContersPage/HeroAccess/AccessPanel", "HeroAccessPageSetting" },
+				new[] { "Prefabs/HeroContersPage/AdvanceFramePanel", "HeroAdvanceFrameControl" },
+				new[] { "Prefabs/HeroContersPage/HeroFate/FatePanel", "HeroFateSeting" },
+				new[] { "Prefabs/SkillSystem/SkillPanel", "SkillPageControl" },
+				new[] { "Prefabs/Achieve/AchievePage", "AchievePageControl" },
+				new[] { "Prefabs/Achieve/AchieveWall", "AchieveWallPageControl" },
+				new[] { "Prefabs/ActivitySystem/InLand/InLandMainPanel", "InLandMainUIControl" },
+				new[] { "Prefabs/ActivitySystem/Sky/SkyPanel", "SkyPageSeting" },
+				new[] { "Prefabs/Doinj/DoinjPage", "DoinjPageControl" },
+				new[] { "Prefabs/NewlbeLead/NewLeadTips", "NewLeadTipsControl" },
+				new[] { "Prefabs/NewlbeLead/NewbleGetHero", "newlbeGetHero" } })
+				EngineHost.RegisterPrefab(p[0], p.Skip(1).ToArray());
 		}
 
 		// The first scene: channel and hot-update settings, and the logos before the login scene.

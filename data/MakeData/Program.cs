@@ -38,7 +38,8 @@ static class Program
 		Write("PBNovice", new PBNovice { NoviceList = { new PBNoviceProperty { ID = 1, Restart = 1 } } });
 		Write("PBProType", new PBProType());
 		Write("PBLevyReward", new PBLevyReward());
-		Write("PBLevy", new PBLevy());
+		// Land war: three challenges a day, 120 s a fight, the fight's background drawn from Map (never its last two)
+		Write("PBLevy", new PBLevy { LevyList = { new PBLevyProperty { ID = 1, ChallengeNum = 3, Money = 1000, Map = "scene01_01|scene01_02|scene01_03", LimitTime = 120000 } } });
 		Write("PBShop", Shop());
 		Write("PBVip", Vip());
 		Write("PBCamp", new PBCamp());
@@ -46,7 +47,11 @@ static class Program
 		Write("PBHonor", new PBHonor());
 		Write("PBSportGift", new PBSportGift());
 		Write("PBSportLv", new PBSportLv());
-		Write("PBSignmine", new PBSignmine());
+		// Rune land: the stones a plot offers; each yields ItemNum of ItemID after PickTime seconds
+		Write("PBSignmine", new PBSignmine { SignmineList = {
+			new PBSignmineProperty { ID = 1, Name = "青铜符石", Quality = 1, Icon = 1400009, ItemID = 1400009, ItemNum = 5, PickTime = 60 },
+			new PBSignmineProperty { ID = 2, Name = "白银符石", Quality = 2, Icon = 1400009, ItemID = 1400009, ItemNum = 10, PickTime = 120 },
+			new PBSignmineProperty { ID = 3, Name = "黄金符石", Quality = 3, Icon = 1400010, ItemID = 1400010, ItemNum = 5, PickTime = 300 } } });
 		Write("PBStarTree", new PBStarTree());
 		Write("PBSignChip", new PBSignChip());
 		Write("PBSign", new PBSign());

@@ -26,6 +26,7 @@ namespace GameServer
 			public Account account;
 			public int svrid;
 			public SCActorList actor;
+			public SCOpSignMine mines;
 		}
 
 		// The reply part that the client's handler reads for each command that asks for a list or a battle's drop.
@@ -256,6 +257,57 @@ namespace GameServer
 						reply.sportplayerlist.sportplayer[i].rank = i + 1;
 					}
 					break;
+				// 符文之地: 三块地各三块符石(符石表的行); 开采为状态1(开采时间), 领取为状态2(给产出), 刷新换成未开采的
+				case CS_CMD.CS_REQ_CMD_SIGN_MINE_GET_INFO_REG:
+				case CS_CMD.CS_REQ_CMD_SIGN_MINE_START_REG:
+				case CS_CMD.CS_REQ_CMD_SIGN_MINE_GAIN_REG:
+				case CS_CMD.CS_REQ_CMD_SIGN_MINE_FRESH_REG:
+				{
+					List<GameData.PBSignmineProperty> rows = Mines.SignmineList;
+					if (self.mines == null)
+					{
+						self.mines = new SCOpSignMine();
+						for (int page = 0; page < 3; page++)
+						{
+							self.mines.mineinfo.Add(new SCMineInfo { page = page });
+						}
+					}
+					CSSignMineOpReq op = body.signmineOpReq ?? new CSSignMineOpReq();
+					foreach (SCMineInfo land in self.mines.mineinfo)
+					{
+						if (land.minelist.Count == 0 || (cmd == CS_CMD.CS_REQ_CMD_SIGN_MINE_FRESH_REG && land.page == op.page))
+						{
+							land.minelist.Clear();
+							for (int i = 0; i < 3 && rows.Count > 0; i++)
+							{
+								land.minelist.Add(new OneMine { id = rows[(land.page + i) % rows.Count].ID });
+							}
+							if (cmd == CS_CMD.CS_REQ_CMD_SIGN_MINE_FRESH_REG)
+							{
+								reply.freshMine.mine.AddRange(land.minelist);
+							}
+						}
+					}
+					SCMineInfo at = self.mines.mineinfo.Find(l => l.page == op.page);
+					OneMine mine = at != null && op.pos >= 0 && op.pos < at.minelist.Count ? at.minelist[op.pos] : null;
+					GameData.PBSignmineProperty row = mine == null ? null : rows.Find(r => r.ID == mine.id);
+					if (row != null && cmd == CS_CMD.CS_REQ_CMD_SIGN_MINE_START_REG)
+					{
+						mine.status = 1;
+						mine.cd = row.PickTime;
+					}
+					else if (row != null && cmd == CS_CMD.CS_REQ_CMD_SIGN_MINE_GAIN_REG)
+					{
+						mine.status = 2;
+						mine.cd = 0;
+						Give(self.actor, row.ItemID, row.ItemNum, new SCActorList());
+					}
+					if (reply.opSignMine != null)
+					{
+						reply.opSignMine = self.mines;
+					}
+					break;
+				}
 				case CS_CMD.CS_REQ_CMD_LAND_WAR_LIST:
 					List<GameData.PBMonsterProperty> monsters = Table<GameData.PBMonster>("PBMonster").MonsterList;
 					for (int i = 3; i >= 1 && monsters.Count >= i; i--)
@@ -326,6 +378,7 @@ namespace GameServer
 		static readonly GameData.PBShop Shops = Table<GameData.PBShop>("PBShop");
 		static readonly GameData.PBVip Vips = Table<GameData.PBVip>("PBVip");
 		static readonly GameData.PBRecord Records = Table<GameData.PBRecord>("PBRecord");
+		static readonly GameData.PBSignmine Mines = Table<GameData.PBSignmine>("PBSignmine");
 		static readonly GameData.PBAltar Altars = Table<GameData.PBAltar>("PBAltar");
 		static readonly GameData.PBHeroSoul Souls = Table<GameData.PBHeroSoul>("PBHeroSoul");
 		static readonly GameData.PBReward Boxes = Table<GameData.PBReward>("PBReward");

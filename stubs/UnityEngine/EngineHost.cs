@@ -16,6 +16,7 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> routines = new List<Coroutine>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+		internal static readonly Dictionary<string, string[]> prefabs = new Dictionary<string, string[]>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static readonly List<MonoBehaviour> deferred = new List<MonoBehaviour>();
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
@@ -30,6 +31,8 @@ namespace UnityEngine
 		public static bool QuitRequested { get; internal set; }
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
+		/// <summary>The scripts (type names) that the prefab asset at this Resources path holds: Resources.Load adds them to its placeholder.</summary>
+		public static void RegisterPrefab(string resourcePath, params string[] scriptTypeNames) { prefabs[resourcePath] = scriptTypeNames; }
 
 		public static void SetPaths(string dataPath, string persistentDataPath)
 		{
@@ -57,11 +60,11 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Destroys every object and forgets scenes, time, invokes, coroutines and the PlayerPrefs cache.</summary>
+		/// <summary>Destroys every object and forgets scenes, prefabs, time, invokes, coroutines and the PlayerPrefs cache.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject g in roots.ToArray()) DestroyNow(g);
-			roots.Clear(); routines.Clear(); invokes.Clear(); scenes.Clear(); doomed.Clear(); deferred.Clear(); GameObject.unfilled.Clear();
+			roots.Clear(); routines.Clear(); invokes.Clear(); scenes.Clear(); prefabs.Clear(); doomed.Clear(); deferred.Clear(); GameObject.unfilled.Clear();
 			Resources.cache.Clear();
 			loading = 0; endPhase = false; nextLevel = null; nextLevelOp = null; QuitRequested = false;
 			Time.time = Time.deltaTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0; Time.frameCount = 0;

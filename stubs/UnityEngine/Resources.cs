@@ -21,13 +21,16 @@ namespace UnityEngine
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true, progress = 1 }; }
 		public static void UnloadAsset(Object assetToUnload) { }
 
-		/// <summary>A blank asset of the asked type, named after the path's last part: for a prefab, a placeholder GameObject.</summary>
+		/// <summary>A blank asset of the asked type, named after the path's last part: for a prefab, a placeholder GameObject
+		/// with the scripts the host registered for that path (an asset's scripts wake only in an Instantiate'd copy).</summary>
 		internal static Object Placeholder(string path, Type type)
 		{
 			string name = path.Substring(path.LastIndexOf('/') + 1);
 			if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				var go = new GameObject(name, true, true);
+				string[] scripts;
+				if (EngineHost.prefabs.TryGetValue(path, out scripts)) foreach (string s in scripts) go.AddComponent(s);
 				return type == typeof(Object) || type == typeof(GameObject) ? (Object)go : go.GetComponent(type);
 			}
 			if (type.IsAbstract) return null;
