@@ -55,8 +55,16 @@ namespace Host
 				new[] { "Prefabs/ActivitySystem/Sky/SkyPanel", "SkyPageSeting" },
 				new[] { "Prefabs/Doinj/DoinjPage", "DoinjPageControl" },
 				new[] { "Prefabs/NewlbeLead/NewLeadTips", "NewLeadTipsControl" },
-				new[] { "Prefabs/NewlbeLead/NewbleGetHero", "newlbeGetHero" } })
+				new[] { "Prefabs/NewlbeLead/NewbleGetHero", "newlbeGetHero" },
+				new[] { "Prefabs/CheckPointPage/CheckPointPanel", "CheckPointPageControl" },
+				new[] { "Prefabs/DropPage/DropPanel", "DropPageControl" },
+				new[] { "Prefabs/DoubtfulPage/TeamPanel", "UIHeroPartyView" },
+				new[] { "Prefabs/ActivitySystem/GradeBoss/GradeBossFrame", "GradeBossFrameControl" },
+				new[] { "Prefabs/ArenaSystem/EverydayGiftPromptBox", "EverydayGiftPageControl" },
+				new[] { "Prefabs/HeroPage/ChangeHeadPage", "ChangeHeadPageControl" } })
 				EngineHost.RegisterPrefab(p[0], p.Skip(1).ToArray());
+			// Pages live on their own prefabs: a prefab holds no reference to another page, which its opener sets.
+			EngineHost.PageBase = Game.GetType("GameBehaviour");
 		}
 
 		// The first scene: channel and hot-update settings, and the logos before the login scene.
@@ -124,6 +132,8 @@ namespace Host
 			Script(Make("Anchor/UIPanel", cam), "UIPanel");
 			new GameObject("EffectCamera").AddComponent<Camera>();
 			new GameObject("PlayerCamera").AddComponent<Camera>();
+			new GameObject("NGUI2Camera").AddComponent<Camera>();
+			Parts("Prefabs/DropPage/BoutItem", "Lock", "Photo", "Base", "Scenery", "Star1", "Star2", "Star3", "BoutNum", "BoutName", "Battle", "WipeOut");
 			Script(cam.transform.parent.gameObject, "SummonerSystemControl");
 		}
 
@@ -151,6 +161,20 @@ namespace Host
 				"_foregroundPanel", Ref(scene, "ForegroundPanel", null), "_timeCounterLabel", Ref(scene, top + "TimeLabel", "UILabel"),
 				"_goldNumberLabel", Ref(scene, top + "GoldLabel", "UILabel"), "_levelNumberLabel", Ref(scene, top + "LevelLabel", "UILabel"));
 			Script(cam.transform.parent.gameObject, "BattleSystem.Battle");
+			// Panels the battle loads, with the references whose names their click handlers test: the first battle's
+			// dialogue steps on a tap on the panel itself, the defeat panel goes on by its GoOnBtn.
+			var intro = (GameObject)Resources.Load("Prefabs/BattleScene/IntroducePanel");
+			if (intro.transform.childCount == 0) Script(intro, "SpeakUIBaseControl", "_clickButton", intro);
+			var fail = (GameObject)Resources.Load("Prefabs/BattleScene/SettlementFailPanel");
+			if (fail.transform.childCount == 0) Script(fail, "BattleFailControl", "_goOnBtn", Ref(fail, "FramePanel/Frame/GoOnBtn", null));
+			Parts("Prefabs/BattleScene/Hero", "Frame", "Grade", "Slider", "ExpNum", "Text");
+		}
+
+		// A prefab whose script takes its parts by the children's names (the stage tile, a hero on the result panel).
+		static void Parts(string path, params string[] names)
+		{
+			var prefab = (GameObject)Resources.Load(path);
+			foreach (string name in names) prefab.transform.Find(name);
 		}
 
 		// NGUI's root and camera, which every scene has.

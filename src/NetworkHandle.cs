@@ -2071,7 +2071,7 @@ public class NetworkHandle : GameBehaviour
         }
         else
         {
-            GameObject.Find("ShopPanel(Clone)").GetComponent<ShopPageControl>().ReceiveMessageSuccess(NET_MSG_NAME.BUY_SHOP_GOODS, packet);
+            GameObject.Find("ShopPanel(Clone)").GetComponent<ShopPageControl>().ReceiveMessageFail(NET_MSG_NAME.BUY_SHOP_GOODS, err);
         }
     }
     /// <summary>
@@ -2088,7 +2088,7 @@ public class NetworkHandle : GameBehaviour
         }
         else
         {
-            GameObject.Find("ShopPanel(Clone)").GetComponent<ShopPageControl>().ReceiveMessageSuccess(NET_MSG_NAME.BUY_ITEM_ANENA, packet);
+            GameObject.Find("ShopPanel(Clone)").GetComponent<ShopPageControl>().ReceiveMessageFail(NET_MSG_NAME.BUY_ITEM_ANENA, err);
         }
     }
     /// <summary>

@@ -4,7 +4,7 @@ using lolprotocol;
 using Common.Audio;
 
 /// <summary>
-/// 强化界面的按钮：强化、一键强化、出售、切换到锻造、关闭。请求发出后到回复前按钮不响应
+/// 强化界面的按钮：强化、一键强化、出售、切换到锻造、关闭。一键强化、出售发出后到回复前按钮不响应
 /// </summary>
 public class StrengtClickButEvent : GameBehaviour {
 	private string strengtForgeButPath = "StrengtPanel/StrengtTypeButs/StrengtForgeBut";
@@ -49,7 +49,7 @@ public class StrengtClickButEvent : GameBehaviour {
 			if (CanStrengt())
 			{
 				GameManager.Instance.AudioManager.PlaySoundEffect(AudioName.dianji1);
-				issendMessage = true;
+				// 强化成功的回复不放开 issendMessage (StrengtPageSetting), 所以单次强化不上锁
 				GameManager.Instance.NetworkManager.SendEquipOpReq(GameManager.Instance.UserInfo.equipOutStruct, MyStrengtSetting.equipstruct.itemid, CS_CMD.CS_REQ_CMD_EQUIP_STRONG);
 			}
 			else

@@ -1,7 +1,7 @@
 // Writes the .pbd tables and Version/LevelVersion.xml that the game reads from StreamingAssets.
 // Run from the checkout root: dotnet run --project data/MakeData [-- OUTDIR]
 // Ids agree across tables: heroes 10000xx, equipment 11110xx, skills 13000xx, items 14000xx,
-// hero souls 17000xx, monsters 9100xx (the scripted first battle) and 9200xx, stages 1010x.
+// hero souls 17000xx, monsters 9100xx (the scripted first battle) and 9200xx, stages 1110x (chapter 1, as the tutorial names them).
 using System.IO;
 using GameData;
 
@@ -44,7 +44,10 @@ static class Program
 		Write("PBVip", Vip());
 		Write("PBCamp", new PBCamp());
 		Write("PBSport", new PBSport());
-		Write("PBHonor", new PBHonor());
+		// Honor shop (arena): goods bought with honor, LimitNum a day, CD seconds between buys
+		Write("PBHonor", new PBHonor { HonorList = {
+			new PBHonorProperty { ID = 1, ItemID = 1400001, ItemNum = 5, ItemPrice = 100, LimitNum = 5, CD = 0, Speak = "经验药水" },
+			new PBHonorProperty { ID = 2, ItemID = 1400009, ItemNum = 2, ItemPrice = 300, LimitNum = 3, CD = 3600, Speak = "小将星石" } } });
 		Write("PBSportGift", new PBSportGift());
 		Write("PBSportLv", new PBSportLv());
 		// Rune land: the stones a plot offers; each yields ItemNum of ItemID after PickTime seconds
@@ -54,17 +57,38 @@ static class Program
 			new PBSignmineProperty { ID = 3, Name = "黄金符石", Quality = 3, Icon = 1400010, ItemID = 1400010, ItemNum = 5, PickTime = 300 } } });
 		Write("PBStarTree", new PBStarTree());
 		Write("PBSignChip", new PBSignChip());
-		Write("PBSign", new PBSign());
-		Write("PBBelongSkill", new PBBelongSkill());
-		Write("PBCoreEquip", new PBCoreEquip());
+		// Runes (符文, 18xxxxx): Type is the slot kind a rune fits; upgrade costs BaseSign × CostRide^lv smelt points; FuseNum runes fuse into one
+		Write("PBSign", new PBSign { SignList = {
+			new PBSignProperty { ID = 1821001, Name = "攻击符文", Quality = 1, Icon = 1821001, Type = 1, AddType = 2, AddValue = 10, UpAdd = 5, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Speak = "物攻+10" },
+			new PBSignProperty { ID = 1821002, Name = "生命符文", Quality = 1, Icon = 1821002, Type = 2, AddType = 1, AddValue = 50, UpAdd = 20, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Speak = "生命+50" },
+			new PBSignProperty { ID = 1821003, Name = "防御符文", Quality = 1, Icon = 1821003, Type = 3, AddType = 4, AddValue = 10, UpAdd = 5, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Speak = "物防+10" } } });
+		// Core equipment and bound skills that HERO_CHANGE_CORE / HERO_CHANGE_BELONG deal a hero: the bonus counts while the hero wears that equipment / skill
+		Write("PBBelongSkill", new PBBelongSkill { BelongSkillList = {
+			new PBBelongSkillProperty { ID = 1, SkillId = 1300002, AddType = 1, AddValue = 50 },
+			new PBBelongSkillProperty { ID = 2, SkillId = 1300003, AddType = 2, AddValue = 10 },
+			new PBBelongSkillProperty { ID = 3, SkillId = 1300004, AddType = 3, AddValue = 10 } } });
+		Write("PBCoreEquip", new PBCoreEquip { CoreEquipList = {
+			new PBCoreEquipProperty { ID = 1, EquipId = 1111001, AddType = 2, AddValue = 10 },
+			new PBCoreEquipProperty { ID = 2, EquipId = 1111002, AddType = 4, AddValue = 10 },
+			new PBCoreEquipProperty { ID = 3, EquipId = 1111003, AddType = 1, AddValue = 50 } } });
 		Write("PBEquip", Equip());
-		Write("PBUpStars", new PBUpStars());
+		// One row a hero quality (ID); AddStar (star chips a step) and StarExp (exp to the next star) by star grade
+		Write("PBUpStars", new PBUpStars { UpStarsList = {
+			new PBUpStarsProperty { ID = 1, AddExp = 10, AddStar = "0|10|20|40|80|160|", StarExp = "0|20|40|80|160|320|" },
+			new PBUpStarsProperty { ID = 2, AddExp = 10, AddStar = "0|20|40|80|160|320|", StarExp = "0|30|60|120|240|480|" },
+			new PBUpStarsProperty { ID = 3, AddExp = 10, AddStar = "0|30|60|120|240|480|", StarExp = "0|40|80|160|320|640|" } } });
 		Write("PBItem", Items());
 		Write("PBSkill", Skills());
 		Write("PBHero", Heroes());
-		Write("PBHelp", new PBHelp());
+		// Help pages by the id their page opens (1 main and chat, 10 arena); "|" breaks a line
+		Write("PBHelp", new PBHelp { HelpList = {
+			new PBHelpProperty { ID = 1, Name = "游戏帮助", HelpText = "点击建筑进入各个玩法|体力每5分钟恢复1点" },
+			new PBHelpProperty { ID = 10, Name = "竞技场", HelpText = "每天可挑战10次|胜利获得荣誉, 可在荣誉商城兑换道具" } } });
 		Write("PBFator", Factors());
-		Write("PBLuck", new PBLuck());
+		// Fates (bonds) every hero lists in its Fate field; Need "5|id:id" asks for those heroes in the team, "1|camp:n" for n heroes of one camp; Icon is that need type
+		Write("PBLuck", new PBLuck { luckList = {
+			new PBLuckProperty { ID = 1, Name = "桃园结义", Type = 2, Icon = 5, Need = "5|1000003:1000004", AddType = 2, AddRatio = 0.1f, Speak = "关羽、张飞同时上阵, 物攻+10%" },
+			new PBLuckProperty { ID = 2, Name = "同心", Type = 1, Icon = 1, Need = "1|2:3", AddType = 1, AddRatio = 0.1f, Speak = "三名同阵营英雄上阵, 生命+10%" } } });
 		Write("PBMap", Stages());
 		Write("PBDrop", new PBDrop());
 		Write("PBDrama", Drama());
@@ -156,11 +180,12 @@ static class Program
 			t.RewardList.Add(new PBRewardProperty { ID = i + 4, ScoreLen = 100 << i });
 		return t;
 	}
+	// MineCes: the rune land plots open (the third from VIP 2)
 	static PBVip Vip()
 	{
 		PBVip t = new PBVip();
 		for (int v = 0; v <= 3; v++)
-			t.VipList.Add(new PBVipProperty { ID = v, Limit = v * 100, Money = 2 + v, Physical = 2 + v, Map = 1 + v, Sweep = v, MineNum = 2, MineCes = 2, Rob = 3, Price = 100 * v, Price1 = 50 * v, Diamond = 100 * v, Reward = 1400002, Speak = "VIP" + v + "特权" });
+			t.VipList.Add(new PBVipProperty { ID = v, Limit = v * 100, Money = 2 + v, Physical = 2 + v, Map = 1 + v, Sweep = v, MineNum = 2, MineCes = v < 2 ? 2 : 3, Rob = 3, Price = 100 * v, Price1 = 50 * v, Diamond = 100 * v, Reward = 1400002, Speak = "VIP" + v + "特权" });
 		return t;
 	}
 
@@ -180,6 +205,11 @@ static class Program
 			new PBItemProperty { ID = 1400002, Name = "VIP礼包", Icon = 1400002, Quality = 3, Type = 2, Stacking = 99, Contain = "1400001:3|1400009:1|", Speak = "打开获得道具" },
 			new PBItemProperty { ID = 1400009, Name = "小将星石", Icon = 1400009, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
 			new PBItemProperty { ID = 1400010, Name = "大将星石", Icon = 1400010, Quality = 3, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
+			// 1400029-1400032: the four inherit (传承) items, one a slot of the inherit page
+			new PBItemProperty { ID = 1400029, Name = "初级传承丹", Icon = 1400029, Quality = 1, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
+			new PBItemProperty { ID = 1400030, Name = "中级传承丹", Icon = 1400030, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
+			new PBItemProperty { ID = 1400031, Name = "高级传承丹", Icon = 1400031, Quality = 3, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
+			new PBItemProperty { ID = 1400032, Name = "顶级传承丹", Icon = 1400032, Quality = 4, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
 		} };
 	}
 
@@ -213,7 +243,7 @@ static class Program
 		string[] names = { "赵云", "诸葛亮", "关羽", "张飞", "黄忠" };
 		PBHero t = new PBHero();
 		for (int i = 0; i < names.Length; i++)
-			t.heroList.Add(new PBHeroItem { ID = 1000001 + i, Name = names[i], Icon = (1000001 + i).ToString(), Model = "hero_" + (i + 1), Quality = 1 + i % 3, Camp = 1 + i % 3, Type = 1 + i % 3, Weapon = 1, Seat = 1 + i % 3, AckRange = 100, StartHp = 800, StartPhyack = 80, StartMagack = 60, StartPhydee = 40, StartMagdee = 40, StartAckspeed = 1, StartMovespeed = 100, GrowHp = 40, GrowPhyack = 4, GrowMagack = 3, GrowPhydee = 2, GrowMagdee = 2, Skill1 = 1300001, Skill2 = 1300002 + i, ExpA = 100, ExpB = 50, Starlimit = 5, SoulID = 1700001 + i, RageLimit = 100, Size = 1, SkillSize = 1, Txt = names[i] });
+			t.heroList.Add(new PBHeroItem { ID = 1000001 + i, Name = names[i], Icon = (1000001 + i).ToString(), Model = "hero_" + (i + 1), Quality = 1 + i % 3, Camp = 1 + i % 3, Type = 1 + i % 3, Weapon = 1, Seat = 1 + i % 3, AckRange = 100, StartHp = 800, StartPhyack = 80, StartMagack = 60, StartPhydee = 40, StartMagdee = 40, StartAckspeed = 1, StartMovespeed = 100, GrowHp = 40, GrowPhyack = 4, GrowMagack = 3, GrowPhydee = 2, GrowMagdee = 2, Skill1 = 1300001, Skill2 = 1300002 + i, ExpA = 100, ExpB = 50, Starlimit = 5, SoulID = 1700001 + i, RageLimit = 100, Size = 1, SkillSize = 1, Txt = names[i], Fate = "1|2" });
 		return t;
 	}
 
@@ -231,7 +261,7 @@ static class Program
 	{
 		PBMap t = new PBMap();
 		for (int i = 1; i <= 4; i++)
-			t.MapList.Add(new PBMapProperty { ID = 10100 + i, Name = "1-" + i, Icon = "1000001", Seat = 1, MapName = "黄巾之乱", Difficulty = 1, Bout = i, RecommendLv = "1",
+			t.MapList.Add(new PBMapProperty { ID = 11100 + i, Name = "1-" + i, Icon = "1000001", Seat = 1, MapName = "黄巾之乱", Difficulty = 1, Bout = i, RecommendLv = "1",
 				MonsterArr1 = i < 4 ? "920001|" : "920003|", MonsterArr2 = "920001|920002|", MonsterArr3 = "920002|920003|", Drop1 = "2|1111001", Drop2 = "4|1400001",
 				LimitNum = 5, ResetNum = 3, ResetCost = 20, ChaCost = 6, Speak = "第" + i + "关", FullStar = 9, Exp = 60, Money = 200, Diamond = 1, Boss = i >= 3 ? 1 : 0,
 				Scene = "scene01_01|scene01_02|scene01_03", OpenLv = 1, Fighting = 500 * i, MonsterType = 1, RewardBag = 1400002, Last = i == 3 ? 1 : 0, LvBoss = i == 4 ? 1 : 0 });
@@ -248,14 +278,16 @@ static class Program
 	}
 
 	// 910001-910005 fight for the player and 910006-910010 against him in the scripted first
-	// battle; 920001-920003 are the stage monsters. Skills are "skillid|level".
+	// battle; 920001-920003 are the stage monsters. Skills are "skillid|level". That battle ends
+	// as a loss at 42 s (Battle_Drama.node6_event), which needs 910010 and 910002 alive then.
+	// The stage monsters are weak enough for the one hero a new player starts with.
 	static PBMonster Monsters()
 	{
 		PBMonster t = new PBMonster();
 		for (int i = 1; i <= 13; i++)
 		{
 			int id = i <= 10 ? 910000 + i : 920000 + i - 10;
-			t.MonsterList.Add(new PBMonsterProperty { ID = id, Name = (i <= 5 ? "援军" : "黄巾兵") + i, Icon = "910001", Model = "monster_" + (1 + i % 3), Quality = 1, Camp = 1, Type = 1, Weapon = 1, LV = 1, Seat = 1 + i % 3, AckRange = 100, Hp = 300 + 20 * i, Phyack = 30, Magack = 20, Ackspeed = 1, Movespeed = 100, Skill1 = "1300001|1", RageLimit = 100, Size = 1, SkillSize = 1 });
+			t.MonsterList.Add(new PBMonsterProperty { ID = id, Name = (i <= 5 ? "援军" : "黄巾兵") + i, Icon = "910001", Model = "monster_" + (1 + i % 3), Quality = 1, Camp = 1, Type = 1, Weapon = 1, LV = 1, Seat = 1 + i % 3, AckRange = 100, Hp = id == 910010 ? 50000 : id == 910002 ? 5000 : i > 10 ? 150 : 300 + 20 * i, Phyack = 30, Magack = 20, Ackspeed = 1, Movespeed = 100, Skill1 = "1300001|1", RageLimit = 100, Size = 1, SkillSize = 1 });
 		}
 		return t;
 	}

@@ -28,6 +28,11 @@ namespace BattleSystem
 			GameManager gm = GameManager.Instance;
 			UnityNetwork.NetworkManager network = gm.NetworkManager;
 			int result = isWin ? 1 : 0;
+			//新手剧情战斗没有结算界面: 直接回主界面, 由新手引导(NewlbeLeadStruct)接着走
+			if (BattleManager.BattleType == BattleType.type7) {
+				JalbeRex.UI.SceneLoadingComponent.LoadScene (JalbeRex.UI.SceneName.UI);
+				return;
+			}
 			switch (gm.myBattleSourcePage) {
 			case GameManager.BattleSourcePage.DropPage:
 			case GameManager.BattleSourcePage.GradeBossPage:

@@ -230,7 +230,7 @@ namespace GameServer
 			return taken;
 		}
 
-		// 由状态组成的列表: 竞技场排行是本服的角色(自己在前), 地宫战是三队守关怪物(怪物表的最后三个); 聊天推给所有人
+		// 由状态组成的列表: 竞技场对手和排行是本服的角色(自己在前), 地宫战是三队守关怪物(怪物表的最后三个); 聊天推给所有人
 		private void Fill(Role self, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
 		{
 			switch (cmd)
@@ -243,6 +243,7 @@ namespace GameServer
 					pushes.Add(push);
 					break;
 				}
+				case CS_CMD.CS_REQ_CMD_SPORT_GET_PLAYER_LIST_REQ:
 				case CS_CMD.CS_REQ_CMD_SPORT_GET_RANK_REQ:
 					foreach (Role r in roles.Values)
 					{
@@ -308,6 +309,13 @@ namespace GameServer
 					}
 					break;
 				}
+				// 荣誉商城: 荣誉表的商品
+				case CS_CMD.CS_REQ_CMD_SPORT_HONOR_SHOP_REQ:
+					foreach (GameData.PBHonorProperty goods in Table<GameData.PBHonor>("PBHonor").HonorList)
+					{
+						reply.honorshopList.honoritem.Add(new OneHonorItem { id = goods.ID });
+					}
+					break;
 				case CS_CMD.CS_REQ_CMD_LAND_WAR_LIST:
 					List<GameData.PBMonsterProperty> monsters = Table<GameData.PBMonster>("PBMonster").MonsterList;
 					for (int i = 3; i >= 1 && monsters.Count >= i; i--)
@@ -342,6 +350,7 @@ namespace GameServer
 			actor.baseInfo.hp = 32;
 			actor.baseInfo.name = string.Empty;
 			actor.baseInfo.battle = new Battle();
+			actor.baseInfo.lvbossrecord = new SCLVBoss();
 			actor.itemInfo = new SCLogicItemInfo();
 			actor.equipInfo = new SCLogicEquipInfo();
 			actor.skillInfo = new SCLogicSkillInfo();
@@ -367,6 +376,11 @@ namespace GameServer
 				actor.baseInfo.signininfo.onedayinfo.Add(oneday);
 			}
 			actor.baseInfo.altar = new HeroAltar();
+			// 新角色带英雄表的第一个英雄, 在阵上第一位
+			Give(actor, Heroes.heroList[0].ID, 1, new SCActorList());
+			actor.baseInfo.position.Add(new OnePosition { id = actor.heroInfo.heroList[0].id, pos = 1 });
+			// 今日小游戏次数
+			actor.baseInfo.gamenum = 3;
 			for (int i = 0; i < 3; i++)
 			{
 				actor.baseInfo.altar.onealter.Add(new OneHeroAltar());
@@ -385,6 +399,8 @@ namespace GameServer
 		static readonly GameData.PBWishTree Wishes = Table<GameData.PBWishTree>("PBWishTree");
 		static readonly GameData.PBLv Levels = Table<GameData.PBLv>("PBLv");
 		static readonly GameData.PBFator Factors = Table<GameData.PBFator>("PBFator");
+
+		static readonly Dictionary<SCActorList, DateTime> Seen = new Dictionary<SCActorList, DateTime>();
 
 		// 花钻石: 钻石不足时不花; 花掉的钻石也记为许愿点
 		private static bool Pay(SCLogicUserBase b, int price)
@@ -416,6 +432,23 @@ namespace GameServer
 		private static int Buy(SCActorList actor, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
 		{
 			SCLogicUserBase b = actor.baseInfo;
+			// 祭坛冷却、许愿冷却按经过的秒数走
+			DateTime last;
+			int passed = 0;
+			lock (Seen)
+			{
+				if (Seen.TryGetValue(actor, out last))
+				{
+					passed = (int)(DateTime.Now - last).TotalSeconds;
+				}
+				else
+				{
+					last = DateTime.Now;
+				}
+				Seen[actor] = last.AddSeconds(passed);
+			}
+			b.altar.onealter.ForEach(a => a.cd = Math.Max(0, a.cd - passed));
+			b.wishlefttime = Math.Max(0, b.wishlefttime - passed);
 			switch (cmd)
 			{
 				case CS_CMD.CS_REQ_CMD_SHOP_BUY:
@@ -576,6 +609,19 @@ namespace GameServer
 					}
 					break;
 				}
+				// 小游戏: 还有次数才给捡到的金币钻石, 用掉一次
+				case CS_CMD.CS_REQ_CMD_GAME_ADD_MONEY_REQ:
+				{
+					CSGameAddMoney game = body.gameaddmoney;
+					if (b.gamenum <= 0)
+					{
+						return (int)ERRNO.EMRI_BATTLE_GET_COIN_INVALID;
+					}
+					b.coin += game.gold;
+					b.stone += game.diamond;
+					b.gamenum--;
+					break;
+				}
 				// 签到: 今天的第 pos 格(1-6)
 				case CS_CMD.CS_REQ_CMD_SIGN_IN_RECORD:
 				{
@@ -644,6 +690,14 @@ namespace GameServer
 				case CS_CMD.CS_REQ_CMD_GM_CMD_REQ:
 					Give(actor, body.gmcmd.itemid, body.gmcmd.num, new SCActorList());
 					break;
+				// 关卡: 开战和扫荡扣体力(关卡表的ChaCost); 胜利和扫荡记下该关的次数与最高星级
+				case CS_CMD.CS_REQ_CMD_HERO_START_COMBAT:
+					actor.baseInfo.hp -= Stages.MapList.Find(m => m.ID == body.combatReq.bid).ChaCost;
+					break;
+				case CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE:
+				case CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT:
+					Attack(actor, body.combatReq, cmd == CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE);
+					break;
 				case CS_CMD.CS_REQ_CMD_CHANGE_POSITION:
 					actor.baseInfo.position.Clear();
 					actor.baseInfo.position.AddRange(body.positionChangeReq.position);
@@ -663,14 +717,25 @@ namespace GameServer
 				case CS_CMD.CS_REQ_CMD_EQUIP_SELL:
 					actor.equipInfo.equipList.RemoveAll(e => e.id == body.equipOpReq.id);
 					break;
-				// 升星用掉的星石
+				// 升星 num 步: 每步用掉该星级的星辰碎片(AddStar)得 AddExp 点经验, 用小/大星石的一步得2/3倍; 经验满 StarExp 升一星
 				case CS_CMD.CS_REQ_CMD_HERO_UPGRADE_STAR:
 				{
 					OneHero hero = actor.heroInfo.heroList.Find(h => h.id == body.heroOpReq.id);
+					GameData.PBUpStarsProperty row = Stars.UpStarsList.Find(r => r.ID == Heroes.heroList.Find(x => x.ID == hero.itemid).Quality);
+					int steps = Math.Max(1, body.heroOpReq.num);
+					int exp = steps * row.AddExp;
 					foreach (OneItem stone in body.heroOpReq.item)
 					{
 						Take(actor, stone.id, stone.num);
-						hero.starexp += stone.num;
+						exp += stone.num * row.AddExp * (stone.id == 1400010 ? 2 : 1);
+					}
+					actor.baseInfo.starchip -= steps * int.Parse(row.AddStar.Split('|')[hero.starlv]);
+					hero.starexp += exp;
+					int need = int.Parse(row.StarExp.Split('|')[hero.starlv]);
+					if (hero.starexp >= need)
+					{
+						hero.starlv++;
+						hero.starexp -= need;
 					}
 					break;
 				}
@@ -690,7 +755,20 @@ namespace GameServer
 						actor.signInfo.signList.Find(g => g.id == body.signOpReq.sign.id).lv++;
 					}
 					break;
-				// 传承: 选中英雄的等级和经验传给要升级的英雄, 自己回到1级, 用掉一个传承道具
+				// 换核心装备 / 羁绊技能: 四格各从核心装备表 / 羁绊技能表里随机取一个, 用掉一个 1400001 / 1400002
+				case CS_CMD.CS_REQ_CMD_HERO_CHANGE_CORE:
+				case CS_CMD.CS_REQ_CMD_HERO_CHANGE_BELONG:
+				{
+					bool core = cmd == CS_CMD.CS_REQ_CMD_HERO_CHANGE_CORE;
+					OneHero hero = actor.heroInfo.heroList.Find(h => h.id == body.heroOpReq.id);
+					for (int i = 1; i <= 4; i++)
+					{
+						typeof(OneHero).GetProperty((core ? "core" : "belong") + i).SetValue(hero, core ? Cores.CoreEquipList[new Random().Next(Cores.CoreEquipList.Count)].ID : Belongs.BelongSkillList[new Random().Next(Belongs.BelongSkillList.Count)].ID);
+					}
+					Take(actor, core ? 1400001 : 1400002, 1);
+					break;
+				}
+				// 传承: 选中英雄的等级和经验传给要升级的英雄, 它和它穿着的装备、技能被吞噬, 用掉一个传承道具
 				case CS_CMD.CS_REQ_CMD_HERO_INHERIT:
 				{
 					OneHero to = actor.heroInfo.heroList.Find(h => h.id == body.heroInheritReq.id);
@@ -698,8 +776,9 @@ namespace GameServer
 					Take(actor, 1400028 + body.heroInheritReq.pos, 1);
 					to.lv = Math.Max(to.lv, from.lv);
 					to.exp = Math.Max(to.exp, from.exp);
-					from.lv = 1;
-					from.exp = 0;
+					actor.heroInfo.heroList.Remove(from);
+					actor.equipInfo.equipList.RemoveAll(e => e.flag == from.id);
+					actor.skillInfo.skillList.RemoveAll(k => k.flag == from.id);
 					break;
 				}
 			}
@@ -707,8 +786,13 @@ namespace GameServer
 
 		private static int nextPart = 1;
 		static readonly GameData.PBItem Items = Table<GameData.PBItem>("PBItem");
+		static readonly GameData.PBUpStars Stars = Table<GameData.PBUpStars>("PBUpStars");
+		static readonly GameData.PBHero Heroes = Table<GameData.PBHero>("PBHero");
+		static readonly GameData.PBMap Stages = Table<GameData.PBMap>("PBMap");
+		static readonly GameData.PBCoreEquip Cores = Table<GameData.PBCoreEquip>("PBCoreEquip");
+		static readonly GameData.PBBelongSkill Belongs = Table<GameData.PBBelongSkill>("PBBelongSkill");
 
-		// 给 itemid × num: 货币(1金币 2钻石 3星辰碎片 4熔炼值)、英雄(100xxxx)、装备(11xxxxx)、技能(13xxxxx)按件给,
+		// 给 itemid × num: 货币(1金币 2钻石 3星辰碎片 4熔炼值)、英雄(100xxxx)、装备(11xxxxx)、技能(13xxxxx)、符文(18xxxxx)按件给,
 		// 其余为道具; 给到的装备、技能、道具记进 gained
 		private static void Give(SCActorList actor, int itemid, int num, SCActorList gained)
 		{
@@ -719,11 +803,26 @@ namespace GameServer
 				case 3: actor.baseInfo.starchip += num; return;
 				case 4: actor.baseInfo.smeltnum += num; return;
 			}
+			if (itemid >= 1800000 && itemid < 1900000)
+			{
+				for (int n = 0; n < num; n++)
+				{
+					actor.signInfo.signList.Add(new OneSign { id = nextPart++, itemid = itemid, lv = 1 });
+				}
+				return;
+			}
 			for (int n = 0; n < num && itemid < 1400000; n++)
 			{
 				if (itemid < 1100000)
 				{
-					actor.heroInfo.heroList.Add(new OneHero { id = nextPart++, itemid = itemid, lv = 1, starlv = 1 });
+					// 三个天赋技能是英雄表的 Skill2..Skill4
+					OneHero hero = new OneHero { id = nextPart++, itemid = itemid, lv = 1, starlv = 1 };
+					GameData.PBHeroItem row = Heroes.heroList.Find(h => h.ID == itemid);
+					foreach (int gift in new[] { row.Skill2, row.Skill3, row.Skill4 })
+					{
+						hero.skill.Add(new OneSkill { id = nextPart++, itemid = gift, skilllv = 1 });
+					}
+					actor.heroInfo.heroList.Add(hero);
 				}
 				else if (itemid < 1300000)
 				{
@@ -783,6 +882,34 @@ namespace GameServer
 				}
 			}
 			p.SetValue(hero, id);
+		}
+
+		private static void Attack(SCActorList actor, CSCombatReq req, bool sweep)
+		{
+			GameData.PBMapProperty stage = Stages.MapList.Find(m => m.ID == req.bid);
+			Battle record = actor.baseInfo.battle;
+			OneBattle chapter = record.battle.Find(c => c.bid == stage.Seat);
+			if (chapter == null)
+			{
+				record.battle.Add(chapter = new OneBattle { bid = stage.Seat });
+			}
+			OneBattleType type = chapter.battleType.Find(t => t.type == stage.Difficulty);
+			if (type == null)
+			{
+				chapter.battleType.Add(type = new OneBattleType { type = stage.Difficulty });
+			}
+			OneAttack attack = type.attack.Find(a => a.bid == req.bid);
+			if (attack == null)
+			{
+				type.attack.Add(attack = new OneAttack { bid = req.bid });
+			}
+			attack.attacktimes++;
+			attack.starlv = Math.Max(attack.starlv, req.star);
+			if (sweep)
+			{
+				actor.baseInfo.hp -= stage.ChaCost;
+				record.cleartimes++;
+			}
 		}
 
 		// The reply of a request that answers with only what it changed: a used or opened item answers with what

@@ -33,6 +33,8 @@ namespace UnityEngine
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 		/// <summary>The scripts (type names) that the prefab asset at this Resources path holds: Resources.Load adds them to its placeholder.</summary>
 		public static void RegisterPrefab(string resourcePath, params string[] scriptTypeNames) { prefabs[resourcePath] = scriptTypeNames; }
+		// The game's base class of pages, set by the host: a placeholder's null references to pages stay null.
+		public static Type PageBase;
 
 		public static void SetPaths(string dataPath, string persistentDataPath)
 		{

@@ -113,8 +113,8 @@ namespace UnityEngine
 
 		// The missing asset would have pointed a script's serialized GameObject, Transform and component fields at its
 		// parts: each still null becomes a child named after the field (a component as GetComponent adds it), before
-		// Awake and after a loading scene or Instantiate has set its values. Not for the script's own types, nor deeper
-		// than three levels.
+		// Awake and after a loading scene or Instantiate has set its values. Not for the script's own types, nor pages
+		// (EngineHost.PageBase), nor deeper than three levels.
 		internal static readonly List<Component> unfilled = new List<Component>();
 		static int filling;
 		internal static void FillUnfilled()
@@ -134,7 +134,8 @@ namespace UnityEngine
 						Type ft = f.FieldType;
 						if (f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) || f.IsDefined(typeof(HideInInspector), false)
 							|| f.IsDefined(typeof(NonSerializedAttribute), false) || ft.IsAbstract || f.GetValue(c) != null
-							|| !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || ft.IsAssignableFrom(c.GetType()) || c.GetType().IsAssignableFrom(ft)) continue;
+							|| !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || ft.IsAssignableFrom(c.GetType()) || c.GetType().IsAssignableFrom(ft)
+							|| (EngineHost.PageBase != null && EngineHost.PageBase.IsAssignableFrom(ft))) continue;
 						Transform part = tr.Find(f.Name);
 						f.SetValue(c, ft == typeof(GameObject) ? part.gameObject : ft == typeof(Transform) ? (object)part : part.gameObject.GetComponent(ft));
 					}

@@ -46,7 +46,7 @@ namespace Game.Tests
 			Assert.NotNull(gm.LocalServerList);
 			Assert.Equal("赵云", GetExcelLocalStruct.GetPBHeroItem(1000001).Name);
 			Assert.Equal(5, GetExcelLocalStruct.GetSkillItem(GetExcelLocalStruct.GetPBHeroItem(1000001).Skill1).TigerType);
-			PBMapProperty stage = GetExcelLocalStruct.GetPBMapPropertyBy(10101);
+			PBMapProperty stage = GetExcelLocalStruct.GetPBMapPropertyBy(11101);
 			Assert.Equal(1, stage.Seat);
 			foreach (string wave in new[] { stage.MonsterArr1, stage.MonsterArr2, stage.MonsterArr3 })
 				foreach (string id in wave.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))

@@ -84,13 +84,15 @@ namespace Game.Tests
 			Assert.Equal(3, actor.itemInfo.itemList.Find(i => i.id == 1400001).num);
 		}
 
-		// Hero star up: HERO_UPGRADE_STAR takes the stone; the reply's first hero is the upgraded one, whose star exp the hero page keeps.
+		// Hero star up: HERO_UPGRADE_STAR takes the star chips and the stone for exp (10 a step, a small stone's step 20); the reply's first hero
+		// is the upgraded one, whose star exp the hero page keeps.
 		[Fact]
 		public void StarUpReplyCarriesTheUpgradedHero()
 		{
 			foreach (int itemid in new[] { 1000001, 1000002, 1400009 })
 				Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = itemid, num = 1 } });
-			OneHero hero = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 1 } }).body.actorList.heroInfo.heroList[1];
+			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 3, num = 20 } });
+			OneHero hero = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 1 } }).body.actorList.heroInfo.heroList.Find(h => h.itemid == 1000002);
 			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = hero.id, itemid = hero.itemid, heroStarGrade = 1 });
 			gm.UserInfo.HeroConOutHeroStruct = hero.id;
 			GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/Heroteam/HeroCommonPanel", "HeroCommonPanel");
@@ -100,8 +102,39 @@ namespace Game.Tests
 			gm.NetworkManager.SendCoreChangeReq(hero.id, hero.itemid, stones, CS_CMD.CS_REQ_CMD_HERO_UPGRADE_STAR, 1);
 			Run(() => gm.HeroInfoList.HeroListInfo[0].starexp != 0);
 
-			Assert.Equal(1, gm.HeroInfoList.HeroListInfo[0].starexp);
-			Assert.Empty(Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 16 } }).body.actorList.itemInfo.itemList);
+			Assert.Equal(20, gm.HeroInfoList.HeroListInfo[0].starexp);
+			SCActorList actor = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 256 + 16 } }).body.actorList;
+			Assert.Empty(actor.itemInfo.itemList);
+			Assert.Equal(0, actor.baseInfo.starchip);
+		}
+
+		// Hero advance: HERO_CHANGE_CORE deals the hero four core equipments from the table for a 1400001; the core page names them.
+		[Fact]
+		public void CoreChangeShowsTheDealtEquipment()
+		{
+			foreach (int itemid in new[] { 1000001, 1400001 })
+				Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = itemid, num = 1 } });
+			OneHero hero = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 1 } }).body.actorList.heroInfo.heroList[0];
+			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = hero.id, itemid = hero.itemid });
+			gm.UserInfo.HeroConOutHeroStruct = hero.id;
+			gm.PropInfo.PropList.Add(new PBUserPropList { ID = 1400001, Number = 1 });
+			gm.LocalCoreEquip = Table<PBCoreEquip>("PBCoreEquip");
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			gm.LocalBelongSkill = Table<PBBelongSkill>("PBBelongSkill");
+			gm.LocalSign = Table<PBSign>("PBSign");
+			gm.LocalProTypeList = Table<PBProType>("PBProType");
+			gm.LocalFator = Table<PBFator>("PBFator");
+			GameObject page = GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/HeroCoreEquipRes/HeroCoreEquipPanel", "HeroCoreEquipPanel");
+			page.GetComponent<HeroCoreEquipPageSetting>();
+			EngineHost.Frame();
+			UICamera.Notify(GameObject.Find("HeroCoreEquipPanel/HeroCoreContents/ContentBround/ChangeBut"), "OnClick", null);
+			Run(() => gm.HeroInfoList.HeroListInfo[0].core4 != 0);
+
+			string name = page.transform.Find("HeroCoreContents/ContentBround/itemBround/item4/iemName").GetComponent<UILabel>().text;
+			Assert.Equal(GetExcelLocalStruct.GetPBEquipItem(GetExcelLocalStruct.GetCoreEquipStructByitemID(gm.HeroInfoList.HeroListInfo[0].core4).EquipId).Name, name);
+			Assert.NotEmpty(name);
+			Assert.Equal(0, gm.PropInfo.PropList[0].Number);
 		}
 	}
 }

@@ -97,6 +97,23 @@ namespace Game.Tests
 			Assert.Equal(1, actor.baseInfo.shopbuyinfo.oneinfo[0].num);
 		}
 
+		// Shop: a purchase the server refuses (the gems were spent elsewhere) changes nothing on the client and shows the error.
+		[Fact]
+		public void ARefusedPurchaseChangesNothing()
+		{
+			Ask(CS_CMD.CS_REQ_CMD_SHOP_BUY, new CSPackageBody { shopbuyReq = new CSShopBuyReq { id = 2, num = 2 } });
+			GameTool.Tool.LoadPrefab("Prefabs/ShopSystem/ShopPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<ShopPageControl>().heroPage = new GameObject("HeroPanel(Clone)");
+			EngineHost.Frame();
+			Click("ShopPanel(Clone)/FramePanel/Frame/Scroll View(Clone)/ShopGroup/Goods1/Buy");
+			EngineHost.Frame();
+			Click("BuyShopGoodsPanel(Clone)/FramePanel/Frame/Ok");
+			Run(() => GameObject.Find("ErrorPrompt(Clone)") != null);
+
+			Assert.NotNull(GameObject.Find("ErrorPrompt(Clone)"));
+			Assert.Equal(100, gm.UserInfo.diamond);
+			Assert.Empty(gm.UserInfo.shopBuyInfo.oneGoods);
+		}
+
 		// Sign-in: SIGN_IN_RECORD answers the slot drawn; the page marks the day signed with the first streak bonus, and the client's bag matches the server's.
 		[Fact]
 		public void SigningInGivesTheDrawnSlotAndTheStreakBonus()

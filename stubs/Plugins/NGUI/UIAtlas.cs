@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UIAtlas : MonoBehaviour
 {
-	public Material spriteMaterial;
+	public Material spriteMaterial = new Material((Shader)null);
 	public List<UISpriteData> spriteList = new List<UISpriteData>();
 }
 
