@@ -133,7 +133,11 @@ namespace Host
 			new GameObject("EffectCamera").AddComponent<Camera>();
 			new GameObject("PlayerCamera").AddComponent<Camera>();
 			new GameObject("NGUI2Camera").AddComponent<Camera>();
-			Parts("Prefabs/DropPage/BoutItem", "Lock", "Photo", "Base", "Scenery", "Star1", "Star2", "Star3", "BoutNum", "BoutName", "Battle", "WipeOut");
+			// A tap on the stage tile selects it: its button message calls the tile's own handler.
+			var tile = (GameObject)Resources.Load("Prefabs/DropPage/BoutItem");
+			if (tile.transform.childCount == 0)
+				Script(Parts("Prefabs/DropPage/BoutItem", "Lock", "Photo", "Base", "Scenery", "Star1", "Star2", "Star3", "BoutNum", "BoutName", "Battle", "WipeOut"),
+					"UIButtonMessage", "target", tile, "functionName", "ClickButtonEffect");
 			Script(cam.transform.parent.gameObject, "SummonerSystemControl");
 		}
 
@@ -171,10 +175,11 @@ namespace Host
 		}
 
 		// A prefab whose script takes its parts by the children's names (the stage tile, a hero on the result panel).
-		static void Parts(string path, params string[] names)
+		static GameObject Parts(string path, params string[] names)
 		{
 			var prefab = (GameObject)Resources.Load(path);
 			foreach (string name in names) prefab.transform.Find(name);
+			return prefab;
 		}
 
 		// NGUI's root and camera, which every scene has.

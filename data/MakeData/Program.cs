@@ -220,6 +220,9 @@ static class Program
 		PBSkill t = new PBSkill();
 		for (int i = 0; i < names.Length; i++)
 			t.skillList.Add(new PBSkillItem { ID = 1300001 + i, Name = names[i], Type = 1, Icon = 1300001 + i, SkillType = 1, TigerType = i == 0 ? 5 : 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = i == 0 ? 20 : 60, UpEffVal = 5, AckTime = 0.3f, Speak = names[i], Fighting = 10, UpFig = 2 });
+		// 1300007-1300008: assist skills (SkillType 2) a hero wears in its four skill slots, within its Captain energy (Ability each)
+		t.skillList.Add(new PBSkillItem { ID = 1300007, Name = "鼓舞", Type = 1, Icon = 1300007, SkillType = 2, SkillType1 = 1, Ability = 4, TigerType = 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = 30, UpEffVal = 5, AckTime = 0.3f, Speak = "鼓舞", Fighting = 10, UpFig = 2 });
+		t.skillList.Add(new PBSkillItem { ID = 1300008, Name = "坚守", Type = 1, Icon = 1300008, SkillType = 2, SkillType1 = 2, Ability = 6, TigerType = 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = 30, UpEffVal = 5, AckTime = 0.3f, Speak = "坚守", Fighting = 10, UpFig = 2 });
 		return t;
 	}
 
@@ -243,7 +246,7 @@ static class Program
 		string[] names = { "赵云", "诸葛亮", "关羽", "张飞", "黄忠" };
 		PBHero t = new PBHero();
 		for (int i = 0; i < names.Length; i++)
-			t.heroList.Add(new PBHeroItem { ID = 1000001 + i, Name = names[i], Icon = (1000001 + i).ToString(), Model = "hero_" + (i + 1), Quality = 1 + i % 3, Camp = 1 + i % 3, Type = 1 + i % 3, Weapon = 1, Seat = 1 + i % 3, AckRange = 100, StartHp = 800, StartPhyack = 80, StartMagack = 60, StartPhydee = 40, StartMagdee = 40, StartAckspeed = 1, StartMovespeed = 100, GrowHp = 40, GrowPhyack = 4, GrowMagack = 3, GrowPhydee = 2, GrowMagdee = 2, Skill1 = 1300001, Skill2 = 1300002 + i, ExpA = 100, ExpB = 50, Starlimit = 5, SoulID = 1700001 + i, RageLimit = 100, Size = 1, SkillSize = 1, Txt = names[i], Fate = "1|2" });
+			t.heroList.Add(new PBHeroItem { ID = 1000001 + i, Name = names[i], Icon = (1000001 + i).ToString(), Model = "hero_" + (i + 1), Quality = 1 + i % 3, Camp = 1 + i % 3, Type = 1 + i % 3, Weapon = 1, Seat = 1 + i % 3, AckRange = 100, StartHp = 800, StartPhyack = 80, StartMagack = 60, StartPhydee = 40, StartMagdee = 40, StartAckspeed = 1, StartMovespeed = 100, GrowHp = 40, GrowPhyack = 4, GrowMagack = 3, GrowPhydee = 2, GrowMagdee = 2, Skill1 = 1300001, Skill2 = 1300002 + i, ExpA = 100, ExpB = 50, Starlimit = 5, SoulID = 1700001 + i, RageLimit = 100, Size = 1, SkillSize = 1, Txt = names[i], Fate = "1|2", Captain = 10, GrowCaptain = 1 });
 		return t;
 	}
 
@@ -287,7 +290,7 @@ static class Program
 		for (int i = 1; i <= 13; i++)
 		{
 			int id = i <= 10 ? 910000 + i : 920000 + i - 10;
-			t.MonsterList.Add(new PBMonsterProperty { ID = id, Name = (i <= 5 ? "援军" : "黄巾兵") + i, Icon = "910001", Model = "monster_" + (1 + i % 3), Quality = 1, Camp = 1, Type = 1, Weapon = 1, LV = 1, Seat = 1 + i % 3, AckRange = 100, Hp = id == 910010 ? 50000 : id == 910002 ? 5000 : i > 10 ? 150 : 300 + 20 * i, Phyack = 30, Magack = 20, Ackspeed = 1, Movespeed = 100, Skill1 = "1300001|1", RageLimit = 100, Size = 1, SkillSize = 1 });
+			t.MonsterList.Add(new PBMonsterProperty { ID = id, Name = (i <= 5 ? "援军" : "黄巾兵") + i, Icon = "910001", Model = "monster_" + (1 + i % 3), Quality = 1, Camp = 1, Type = 1, Weapon = 1, LV = 1, Seat = 1 + i % 3, AckRange = 100, Hp = id == 910010 ? 50000 : id == 910002 ? 20000 : i > 10 ? 150 : 300 + 20 * i, Phyack = 30, Magack = 20, Ackspeed = 1, Movespeed = 100, Skill1 = "1300001|1", RageLimit = 100, Size = 1, SkillSize = 1 });
 		}
 		return t;
 	}

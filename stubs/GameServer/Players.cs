@@ -696,7 +696,25 @@ namespace GameServer
 					break;
 				case CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE:
 				case CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT:
-					Attack(actor, body.combatReq, cmd == CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE);
+				{
+					OneAttack attack = Attack(actor, body.combatReq.bid);
+					attack.attacktimes++;
+					attack.starlv = Math.Max(attack.starlv, body.combatReq.star);
+					if (cmd == CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE)
+					{
+						actor.baseInfo.hp -= Stages.MapList.Find(m => m.ID == body.combatReq.bid).ChaCost;
+						actor.baseInfo.battle.cleartimes++;
+					}
+					break;
+				}
+				// 重置关卡的挑战次数, 花关卡表的ResetCost钻石
+				case CS_CMD.CS_REQ_CMD_RESET_ATTACK_TIMES:
+					if (Pay(actor.baseInfo, Stages.MapList.Find(m => m.ID == body.resetReq.bid).ResetCost))
+					{
+						OneAttack attack = Attack(actor, body.resetReq.bid);
+						attack.attacktimes = 0;
+						attack.resettimes++;
+					}
 					break;
 				case CS_CMD.CS_REQ_CMD_CHANGE_POSITION:
 					actor.baseInfo.position.Clear();
@@ -711,9 +729,23 @@ namespace GameServer
 					Wear(actor, actor.skillInfo.skillList, body.skillWearReq.id, "skill" + body.skillWearReq.pos, cmd == CS_CMD.CS_REQ_CMD_SKILL_WEAR ? body.skillWearReq.skillid : 0);
 					break;
 				case CS_CMD.CS_REQ_CMD_SIGN_WEAR:
-				case CS_CMD.CS_REQ_CMD_SIGN_TAKE_OFF:
-					Wear(actor, actor.signInfo.signList, body.signOpReq.id, "sign" + body.signOpReq.pos, cmd == CS_CMD.CS_REQ_CMD_SIGN_WEAR ? body.signOpReq.sign.id : 0);
+					Wear(actor, actor.signInfo.signList, body.signOpReq.id, "sign" + body.signOpReq.pos, body.signOpReq.sign.id);
 					break;
+				// 直接摘下(takeoff 1)的符文毁掉; 用镊子(2)摘下的留下, 用掉一个镊子 1400037
+				case CS_CMD.CS_REQ_CMD_SIGN_TAKE_OFF:
+				{
+					object worn = typeof(OneHero).GetProperty("sign" + body.signOpReq.pos).GetValue(actor.heroInfo.heroList.Find(h => h.id == body.signOpReq.id));
+					Wear(actor, actor.signInfo.signList, body.signOpReq.id, "sign" + body.signOpReq.pos, 0);
+					if (body.signOpReq.takeoff == 1)
+					{
+						actor.signInfo.signList.RemoveAll(g => g.id == (int)worn);
+					}
+					else
+					{
+						Take(actor, 1400037, 1);
+					}
+					break;
+				}
 				case CS_CMD.CS_REQ_CMD_EQUIP_SELL:
 					actor.equipInfo.equipList.RemoveAll(e => e.id == body.equipOpReq.id);
 					break;
@@ -752,7 +784,11 @@ namespace GameServer
 					}
 					else
 					{
-						actor.signInfo.signList.Find(g => g.id == body.signOpReq.sign.id).lv++;
+						// 用掉 BaseSign × CostRide^lv 熔炼值 (存为十倍)
+						OneSign sign = actor.signInfo.signList.Find(g => g.id == body.signOpReq.sign.id);
+						GameData.PBSignProperty row = Signs.SignList.Find(r => r.ID == sign.itemid);
+						actor.baseInfo.smeltnum -= (int)(row.BaseSign * Math.Pow(row.CostRide, sign.lv)) * 10;
+						sign.lv++;
 					}
 					break;
 				// 换核心装备 / 羁绊技能: 四格各从核心装备表 / 羁绊技能表里随机取一个, 用掉一个 1400001 / 1400002
@@ -791,6 +827,7 @@ namespace GameServer
 		static readonly GameData.PBMap Stages = Table<GameData.PBMap>("PBMap");
 		static readonly GameData.PBCoreEquip Cores = Table<GameData.PBCoreEquip>("PBCoreEquip");
 		static readonly GameData.PBBelongSkill Belongs = Table<GameData.PBBelongSkill>("PBBelongSkill");
+		static readonly GameData.PBSign Signs = Table<GameData.PBSign>("PBSign");
 
 		// 给 itemid × num: 货币(1金币 2钻石 3星辰碎片 4熔炼值)、英雄(100xxxx)、装备(11xxxxx)、技能(13xxxxx)、符文(18xxxxx)按件给,
 		// 其余为道具; 给到的装备、技能、道具记进 gained
@@ -884,32 +921,26 @@ namespace GameServer
 			p.SetValue(hero, id);
 		}
 
-		private static void Attack(SCActorList actor, CSCombatReq req, bool sweep)
+		// 该关的记录(章节 → 难度 → 关卡), 没有就加上
+		private static OneAttack Attack(SCActorList actor, int bid)
 		{
-			GameData.PBMapProperty stage = Stages.MapList.Find(m => m.ID == req.bid);
-			Battle record = actor.baseInfo.battle;
-			OneBattle chapter = record.battle.Find(c => c.bid == stage.Seat);
+			GameData.PBMapProperty stage = Stages.MapList.Find(m => m.ID == bid);
+			OneBattle chapter = actor.baseInfo.battle.battle.Find(c => c.bid == stage.Seat);
 			if (chapter == null)
 			{
-				record.battle.Add(chapter = new OneBattle { bid = stage.Seat });
+				actor.baseInfo.battle.battle.Add(chapter = new OneBattle { bid = stage.Seat });
 			}
 			OneBattleType type = chapter.battleType.Find(t => t.type == stage.Difficulty);
 			if (type == null)
 			{
 				chapter.battleType.Add(type = new OneBattleType { type = stage.Difficulty });
 			}
-			OneAttack attack = type.attack.Find(a => a.bid == req.bid);
+			OneAttack attack = type.attack.Find(a => a.bid == bid);
 			if (attack == null)
 			{
-				type.attack.Add(attack = new OneAttack { bid = req.bid });
+				type.attack.Add(attack = new OneAttack { bid = bid });
 			}
-			attack.attacktimes++;
-			attack.starlv = Math.Max(attack.starlv, req.star);
-			if (sweep)
-			{
-				actor.baseInfo.hp -= stage.ChaCost;
-				record.cleartimes++;
-			}
+			return attack;
 		}
 
 		// The reply of a request that answers with only what it changed: a used or opened item answers with what
