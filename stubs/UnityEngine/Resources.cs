@@ -13,10 +13,12 @@ namespace UnityEngine
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 		public static Object Load(string path, Type systemTypeInstance)
 		{
-			string key = systemTypeInstance.FullName + ":" + path;
+			// A prefab is one asset, whichever type it is asked for as.
+			bool prefab = systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject) || typeof(Component).IsAssignableFrom(systemTypeInstance);
+			string key = (prefab ? "prefab" : systemTypeInstance.FullName) + ":" + path;
 			Object o;
-			if (!cache.TryGetValue(key, out o) || !o) cache[key] = o = Placeholder(path, systemTypeInstance);
-			return o;
+			if (!cache.TryGetValue(key, out o) || !o) cache[key] = o = Placeholder(path, prefab ? typeof(GameObject) : systemTypeInstance);
+			return prefab && systemTypeInstance != typeof(Object) && systemTypeInstance != typeof(GameObject) ? ((GameObject)o).GetComponent(systemTypeInstance) : o;
 		}
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true, progress = 1 }; }
 		public static void UnloadAsset(Object assetToUnload) { }
