@@ -59,9 +59,9 @@ static class Program
 		Write("PBSignChip", new PBSignChip());
 		// Runes (符文, 18xxxxx): Type is the slot kind a rune fits; upgrade costs BaseSign × CostRide^lv smelt points; FuseNum runes fuse into one
 		Write("PBSign", new PBSign { SignList = {
-			new PBSignProperty { ID = 1821001, Name = "攻击符文", Quality = 1, Icon = 1821001, Type = 1, AddType = 2, AddValue = 10, UpAdd = 5, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Speak = "物攻+10" },
-			new PBSignProperty { ID = 1821002, Name = "生命符文", Quality = 1, Icon = 1821002, Type = 2, AddType = 1, AddValue = 50, UpAdd = 20, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Speak = "生命+50" },
-			new PBSignProperty { ID = 1821003, Name = "防御符文", Quality = 1, Icon = 1821003, Type = 3, AddType = 4, AddValue = 10, UpAdd = 5, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Speak = "物防+10" } } });
+			new PBSignProperty { ID = 1821001, Name = "攻击符文", Quality = 1, Icon = 1821001, Type = 1, AddType = 2, AddValue = 10, UpAdd = 5, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Exchange = 50, Speak = "物攻+10" },
+			new PBSignProperty { ID = 1821002, Name = "生命符文", Quality = 1, Icon = 1821002, Type = 2, AddType = 1, AddValue = 50, UpAdd = 20, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Exchange = 50, Speak = "生命+50" },
+			new PBSignProperty { ID = 1821003, Name = "防御符文", Quality = 1, Icon = 1821003, Type = 3, AddType = 4, AddValue = 10, UpAdd = 5, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Exchange = 50, Speak = "物防+10" } } });
 		// Core equipment and bound skills that HERO_CHANGE_CORE / HERO_CHANGE_BELONG deal a hero: the bonus counts while the hero wears that equipment / skill
 		Write("PBBelongSkill", new PBBelongSkill { BelongSkillList = {
 			new PBBelongSkillProperty { ID = 1, SkillId = 1300002, AddType = 1, AddValue = 50 },

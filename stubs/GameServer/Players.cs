@@ -962,6 +962,12 @@ namespace GameServer
 				}
 				foreach (OneSign used in body.signReq.sign)
 				{
+					// 熔炼得 Exchange × 等级 熔炼值 (存为十倍)
+					OneSign own = actor.signInfo.signList.Find(g => g.id == used.id);
+					if (cmd == CS_CMD.CS_REQ_CMD_SIGN_SMELT && own != null)
+					{
+						actor.baseInfo.smeltnum += Signs.SignList.Find(r => r.ID == own.itemid).Exchange * own.lv * 10;
+					}
 					actor.signInfo.signList.RemoveAll(g => g.id == used.id);
 				}
 				if (cmd == CS_CMD.CS_REQ_CMD_SIGN_FUSE && body.signReq.sign.Count > 0)

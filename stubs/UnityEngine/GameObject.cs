@@ -135,12 +135,68 @@ namespace UnityEngine
 						if (f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) || f.IsDefined(typeof(HideInInspector), false)
 							|| f.IsDefined(typeof(NonSerializedAttribute), false) || ft.IsAbstract || f.GetValue(c) != null
 							|| !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || ft.IsAssignableFrom(c.GetType()) || c.GetType().IsAssignableFrom(ft)
-							|| (EngineHost.PageBase != null && EngineHost.PageBase.IsAssignableFrom(ft))) continue;
+							|| (EngineHost.PageBase != null && EngineHost.PageBase.IsAssignableFrom(ft))
+							|| ((ft == typeof(GameObject) || ft == typeof(Transform)) && SetByOthers(f))) continue;
 						Transform part = tr.Find(f.Name);
 						f.SetValue(c, ft == typeof(GameObject) ? part.gameObject : ft == typeof(Transform) ? (object)part : part.gameObject.GetComponent(ft));
 					}
 			}
 			finally { filling--; }
+		}
+
+		// A GameObject field that other classes' code sets (a page's lastPage, mainObject...) points at the object that
+		// opened it, which its opener sets: found once per assembly by reading the methods' code for stores to fields.
+		static readonly Dictionary<Assembly, HashSet<int>> setByOthers = new Dictionary<Assembly, HashSet<int>>();
+		static bool SetByOthers(FieldInfo f)
+		{
+			Assembly a = f.DeclaringType.Assembly;
+			HashSet<int> set;
+			if (!setByOthers.TryGetValue(a, out set))
+			{
+				setByOthers[a] = set = new HashSet<int>();
+				var operand = new Dictionary<short, System.Reflection.Emit.OperandType>();
+				foreach (FieldInfo o in typeof(System.Reflection.Emit.OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static))
+				{
+					var op = (System.Reflection.Emit.OpCode)o.GetValue(null);
+					operand[op.Value] = op.OperandType;
+				}
+				foreach (Type t in a.GetTypes())
+					foreach (MethodBase m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.Cast<MethodBase>().Concat(t.GetConstructors(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
+					{
+						byte[] il = m.GetMethodBody() == null ? null : m.GetMethodBody().GetILAsByteArray();
+						for (int i = 0; il != null && i < il.Length; )
+						{
+							short code = il[i] == 0xFE && i + 1 < il.Length ? (short)(0xFE00 | il[i + 1]) : il[i];
+							i += code > 0xFF || code < 0 ? 2 : 1;
+							System.Reflection.Emit.OperandType kind;
+							if (!operand.TryGetValue(code, out kind)) break;
+							if (code == 0x7D)
+							{
+								try
+								{
+									FieldInfo stored = m.Module.ResolveField(BitConverter.ToInt32(il, i));
+									if (!stored.DeclaringType.IsAssignableFrom(t) && (t.DeclaringType == null || !stored.DeclaringType.IsAssignableFrom(t.DeclaringType)))
+										set.Add(stored.MetadataToken);
+								}
+								catch (Exception) { }
+							}
+							switch (kind)
+							{
+								case System.Reflection.Emit.OperandType.InlineNone: break;
+								case System.Reflection.Emit.OperandType.ShortInlineBrTarget:
+								case System.Reflection.Emit.OperandType.ShortInlineI:
+								case System.Reflection.Emit.OperandType.ShortInlineVar: i += 1; break;
+								case System.Reflection.Emit.OperandType.InlineVar: i += 2; break;
+								case System.Reflection.Emit.OperandType.InlineI8:
+								case System.Reflection.Emit.OperandType.InlineR: i += 8; break;
+								case System.Reflection.Emit.OperandType.InlineSwitch: i += 4 + 4 * BitConverter.ToInt32(il, i); break;
+								default: i += 4; break;
+							}
+						}
+					}
+			}
+			return set.Contains(f.MetadataToken);
 		}
 
 		// Messages, by reflection, to every script on this object (Broadcast: and on its active children).
