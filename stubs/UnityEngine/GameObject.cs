@@ -132,6 +132,13 @@ namespace UnityEngine
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
 						Type ft = f.FieldType;
+						// The serializer gives a saved list or array field an empty one.
+						if ((ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))) && !f.IsInitOnly && f.GetValue(c) == null
+							&& (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsDefined(typeof(NonSerializedAttribute), false))
+						{
+							f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
+							continue;
+						}
 						if (f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) || f.IsDefined(typeof(HideInInspector), false)
 							|| f.IsDefined(typeof(NonSerializedAttribute), false) || ft.IsAbstract || f.GetValue(c) != null
 							|| !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || ft.IsAssignableFrom(c.GetType()) || c.GetType().IsAssignableFrom(ft)
