@@ -311,13 +311,13 @@ namespace GameServer
 				}
 				// 荣誉商城: 荣誉表的商品
 				case CS_CMD.CS_REQ_CMD_SPORT_HONOR_SHOP_REQ:
-					foreach (GameData.PBHonorProperty goods in Table<GameData.PBHonor>("PBHonor").HonorList)
+					foreach (GameData.PBHonorProperty goods in Honors.HonorList)
 					{
 						reply.honorshopList.honoritem.Add(new OneHonorItem { id = goods.ID });
 					}
 					break;
 				case CS_CMD.CS_REQ_CMD_LAND_WAR_LIST:
-					List<GameData.PBMonsterProperty> monsters = Table<GameData.PBMonster>("PBMonster").MonsterList;
+					List<GameData.PBMonsterProperty> monsters = Monsters.MonsterList;
 					for (int i = 3; i >= 1 && monsters.Count >= i; i--)
 					{
 						LandWarOneMonsterInfo lineup = new LandWarOneMonsterInfo();
@@ -399,6 +399,15 @@ namespace GameServer
 		static readonly GameData.PBWishTree Wishes = Table<GameData.PBWishTree>("PBWishTree");
 		static readonly GameData.PBLv Levels = Table<GameData.PBLv>("PBLv");
 		static readonly GameData.PBFator Factors = Table<GameData.PBFator>("PBFator");
+		static readonly GameData.PBItem Items = Table<GameData.PBItem>("PBItem");
+		static readonly GameData.PBUpStars Stars = Table<GameData.PBUpStars>("PBUpStars");
+		static readonly GameData.PBHero Heroes = Table<GameData.PBHero>("PBHero");
+		static readonly GameData.PBMap Stages = Table<GameData.PBMap>("PBMap");
+		static readonly GameData.PBCoreEquip Cores = Table<GameData.PBCoreEquip>("PBCoreEquip");
+		static readonly GameData.PBBelongSkill Belongs = Table<GameData.PBBelongSkill>("PBBelongSkill");
+		static readonly GameData.PBSign Signs = Table<GameData.PBSign>("PBSign");
+		static readonly GameData.PBHonor Honors = Table<GameData.PBHonor>("PBHonor");
+		static readonly GameData.PBMonster Monsters = Table<GameData.PBMonster>("PBMonster");
 
 		static readonly Dictionary<SCActorList, DateTime> Seen = new Dictionary<SCActorList, DateTime>();
 
@@ -821,13 +830,6 @@ namespace GameServer
 		}
 
 		private static int nextPart = 1;
-		static readonly GameData.PBItem Items = Table<GameData.PBItem>("PBItem");
-		static readonly GameData.PBUpStars Stars = Table<GameData.PBUpStars>("PBUpStars");
-		static readonly GameData.PBHero Heroes = Table<GameData.PBHero>("PBHero");
-		static readonly GameData.PBMap Stages = Table<GameData.PBMap>("PBMap");
-		static readonly GameData.PBCoreEquip Cores = Table<GameData.PBCoreEquip>("PBCoreEquip");
-		static readonly GameData.PBBelongSkill Belongs = Table<GameData.PBBelongSkill>("PBBelongSkill");
-		static readonly GameData.PBSign Signs = Table<GameData.PBSign>("PBSign");
 
 		// 给 itemid × num: 货币(1金币 2钻石 3星辰碎片 4熔炼值)、英雄(100xxxx)、装备(11xxxxx)、技能(13xxxxx)、符文(18xxxxx)按件给,
 		// 其余为道具; 给到的装备、技能、道具记进 gained
