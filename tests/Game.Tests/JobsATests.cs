@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Threading;
 using GameData;
 using lolprotocol;
 using UnityEngine;
@@ -10,55 +8,12 @@ namespace Game.Tests
 {
 	/// <summary>Hero, equipment, skill, rune and bag jobs: a page's request to the game server stand-in, its reply through NetworkHandle, the page's update.</summary>
 	[Collection("Engine")]
-	public class JobsATests : IDisposable
+	public class JobsATests : StandInPlayerTests
 	{
-		GameServer.Server server = new GameServer.Server(0);
-		GameManager gm;
-
-		// A player on the stand-in (registered there) and the client connected to it.
 		public JobsATests()
 		{
-			EngineHost.Reset();
-			new GameObject("Camera").transform.parent = new GameObject("UI Root").transform;
-			new GameObject("ChannelManager").AddComponent<ChannelManager>();
-			gm = new GameObject("GameManager").AddComponent<GameManager>();
-			gm._gameMode = GameMode.TestDataMode;
-			EngineHost.Frame();
-			gm.LocalItem = Table<PBItem>("PBItem");
-			gm.LocalShoop = Table<PBShop>("PBShop");
 			gm.LocalHero = Table<PBHero>("PBHero");
-			server.Start();
-			gm.UserInfo.uid = Ask(CS_CMD.CS_REQ_CMD_REGISTE, new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "a", key = "b" } }).head.uid;
-			Host.Scenes.SetServer("127.0.0.1", server.Port);
-			gm.NetworkHandle = gm.gameObject.AddComponent<NetworkHandle>();
-			EngineHost.Frame();
-		}
-
-		public void Dispose()
-		{
-			gm.NetworkManager.disconnectNetwork();
-			server.Stop();
-			EngineHost.Reset();
-		}
-
-		SCPackage Ask(CS_CMD cmd, CSPackageBody body)
-		{
-			return server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = cmd, uid = gm.UserInfo.uid }, body = body });
-		}
-
-		static T Table<T>(string name)
-		{
-			using (Stream f = File.OpenRead(Application.streamingAssetsPath + "/PBData/" + name + ".pbd"))
-				return ProtoBuf.Serializer.Deserialize<T>(f);
-		}
-
-		void Run(Func<bool> done)
-		{
-			for (int i = 0; i < 300 && !done(); i++)
-			{
-				Thread.Sleep(5);
-				EngineHost.Frame();
-			}
+			Connect();
 		}
 
 		// Bag: using a gift (ITEM_USE) takes one from the server's bag and gives what the item table says it holds; the bag page counts both.

@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Threading;
 using GameData;
 using lolprotocol;
 using UnityEngine;
@@ -10,46 +8,20 @@ namespace Game.Tests
 {
 	/// <summary>Shop and sign-in jobs: the page's request to the game server stand-in, its reply through NetworkHandle, the page's update.</summary>
 	[Collection("Engine")]
-	public class JobsBTests : IDisposable
+	public class JobsBTests : StandInPlayerTests
 	{
-		GameServer.Server server = new GameServer.Server(0);
-		GameManager gm;
-
-		// A player on the stand-in, its state read as at login, and the client connected to it.
+		// The player's state read as at login, and the client connected to it.
 		public JobsBTests()
 		{
-			EngineHost.Reset();
-			new GameObject("Camera").transform.parent = new GameObject("UI Root").transform;
-			new GameObject("ChannelManager").AddComponent<ChannelManager>();
-			gm = new GameObject("GameManager").AddComponent<GameManager>();
-			gm._gameMode = GameMode.TestDataMode;
-			EngineHost.Frame();
-			gm.LocalItem = Table<PBItem>("PBItem");
-			gm.LocalShoop = Table<PBShop>("PBShop");
 			gm.LocalRecord = Table<PBRecord>("PBRecord");
 			gm.LocalLv = Table<PBLv>("PBLv");
 			gm.LocalNovice = Table<PBNovice>("PBNovice");
-			server.Start();
-			gm.UserInfo.uid = Ask(CS_CMD.CS_REQ_CMD_REGISTE, new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "a", key = "b" } }).head.uid;
 			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 2, num = 100 } });
 			PBUser user = gm.UserInfo;
 			GameTool.Tool.updateUserBaseInfo(Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = user.uid, flag = 256 } }), ref user);
-			Host.Scenes.SetServer("127.0.0.1", server.Port);
-			gm.NetworkHandle = gm.gameObject.AddComponent<NetworkHandle>();
+			Connect();
 			int frames = 0;
 			Run(() => ++frames > 20);
-		}
-
-		public void Dispose()
-		{
-			gm.NetworkManager.disconnectNetwork();
-			server.Stop();
-			EngineHost.Reset();
-		}
-
-		SCPackage Ask(CS_CMD cmd, CSPackageBody body)
-		{
-			return server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = cmd, uid = gm.UserInfo.uid }, body = body });
 		}
 
 		SCActorList Actor()
@@ -57,25 +29,10 @@ namespace Game.Tests
 			return Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 256 + 16 } }).body.actorList;
 		}
 
-		static T Table<T>(string name)
-		{
-			using (Stream f = File.OpenRead(Application.streamingAssetsPath + "/PBData/" + name + ".pbd"))
-				return ProtoBuf.Serializer.Deserialize<T>(f);
-		}
-
 		static void Click(string path)
 		{
 			UICamera.Notify(GameObject.Find(path), "OnClick", null);
 			EngineHost.Frame();
-		}
-
-		void Run(Func<bool> done)
-		{
-			for (int i = 0; i < 300 && !done(); i++)
-			{
-				Thread.Sleep(5);
-				EngineHost.Frame();
-			}
 		}
 
 		// Shop: Buy then Ok on the quantity dialog sends SHOP_BUY; the reply takes the table's price on both sides and the goods show one of today's five bought.

@@ -30,8 +30,8 @@ namespace Game.Tests
 			EngineHost.Frame();
 			CSPackage register = new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_REGISTE }, body = new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "c", key = "d" } } };
 			gm.UserInfo.uid = players.Answer(register).head.uid;
-			gm.LocalSportLv = Table<GameData.PBSportLv>("PBSportLv");
-			gm.LocalItem = Table<GameData.PBItem>("PBItem");
+			gm.LocalSportLv = StandInPlayerTests.Table<GameData.PBSportLv>("PBSportLv");
+			gm.LocalItem = StandInPlayerTests.Table<GameData.PBItem>("PBItem");
 			listener.Start();
 			new Thread(Serve) { IsBackground = true }.Start();
 			Host.Scenes.SetServer("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
@@ -44,12 +44,6 @@ namespace Game.Tests
 			gm.NetworkManager.disconnectNetwork();
 			listener.Stop();
 			EngineHost.Reset();
-		}
-
-		static T Table<T>(string name)
-		{
-			using (Stream f = File.OpenRead(Application.streamingAssetsPath + "/PBData/" + name + ".pbd"))
-				return ProtoBuf.Serializer.Deserialize<T>(f);
 		}
 
 		void Serve()

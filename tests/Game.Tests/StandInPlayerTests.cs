@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Threading;
+using GameData;
+using lolprotocol;
+using UnityEngine;
+
+namespace Game.Tests
+{
+	/// <summary>What the jobs tests share: a client of the test mode and a player registered on the game server stand-in.</summary>
+	public abstract class StandInPlayerTests : IDisposable
+	{
+		protected GameServer.Server server = new GameServer.Server(0);
+		protected GameManager gm;
+
+		protected StandInPlayerTests()
+		{
+			EngineHost.Reset();
+			new GameObject("Camera").transform.parent = new GameObject("UI Root").transform;
+			new GameObject("ChannelManager").AddComponent<ChannelManager>();
+			gm = new GameObject("GameManager").AddComponent<GameManager>();
+			gm._gameMode = GameMode.TestDataMode;
+			EngineHost.Frame();
+			gm.LocalItem = Table<PBItem>("PBItem");
+			gm.LocalShoop = Table<PBShop>("PBShop");
+			server.Start();
+			gm.UserInfo.uid = Ask(CS_CMD.CS_REQ_CMD_REGISTE, new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "a", key = "b" } }).head.uid;
+		}
+
+		// The client connected to the stand-in.
+		protected void Connect()
+		{
+			Host.Scenes.SetServer("127.0.0.1", server.Port);
+			gm.NetworkHandle = gm.gameObject.AddComponent<NetworkHandle>();
+			EngineHost.Frame();
+		}
+
+		public void Dispose()
+		{
+			gm.NetworkManager.disconnectNetwork();
+			server.Stop();
+			EngineHost.Reset();
+		}
+
+		protected SCPackage Ask(CS_CMD cmd, CSPackageBody body)
+		{
+			return server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = cmd, uid = gm.UserInfo.uid }, body = body });
+		}
+
+		internal static T Table<T>(string name)
+		{
+			using (Stream f = File.OpenRead(Application.streamingAssetsPath + "/PBData/" + name + ".pbd"))
+				return ProtoBuf.Serializer.Deserialize<T>(f);
+		}
+
+		protected void Run(Func<bool> done)
+		{
+			for (int i = 0; i < 300 && !done(); i++)
+			{
+				Thread.Sleep(5);
+				EngineHost.Frame();
+			}
+		}
+	}
+}
