@@ -72,12 +72,7 @@ namespace UnityEngine
 		// Under a placeholder, a child asked for by an index it doesn't reach yet is made (a placeholder too).
 		public Transform GetChild(int index)
 		{
-			while (gameObject.placeholder && index >= children.Count)
-			{
-				GameObject g = new GameObject("Child" + children.Count, gameObject.asset, true);
-				g.layer = gameObject.layer;
-				g.transform.SetParent(this, false);
-			}
+			while (gameObject.placeholder && index >= children.Count) Part("Child" + children.Count);
 			return children[index];
 		}
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
@@ -92,18 +87,20 @@ namespace UnityEngine
 				if (seg.Length == 0) continue;
 				Transform next = null;
 				foreach (Transform c in t.children) if (c.name == seg && !c.destroyed) { next = c; break; }
-				if (next == null && t.gameObject.placeholder && !seg.EndsWith("(Clone)"))
-				{
-					GameObject g = new GameObject(seg, t.gameObject.asset, true);
-					g.layer = t.gameObject.layer;
-					g.transform.SetParent(t, false);
-					next = g.transform;
-				}
+				if (next == null && t.gameObject.placeholder && !seg.EndsWith("(Clone)")) next = t.Part(seg);
 				if (next == null) return null;
 				t = next;
 			}
 			return t;
 		}
 		public Transform FindChild(string name) { return Find(name); }
+		// A placeholder's missing part: a placeholder child.
+		Transform Part(string name)
+		{
+			GameObject g = new GameObject(name, gameObject.asset, true);
+			g.layer = gameObject.layer;
+			g.transform.SetParent(this, false);
+			return g.transform;
+		}
 	}
 }
