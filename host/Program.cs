@@ -216,14 +216,17 @@ namespace Host
 		static object Ref(GameObject part, string path, string typeName)
 		{
 			GameObject g = part.transform.Find(path).gameObject;
-			Type t = typeName == null ? null : Game.GetType(typeName) ?? typeof(Object).Assembly.GetType("UnityEngine." + typeName);
+			Type t = typeName == null ? null : ScriptType(typeName);
 			return typeName == null ? g : t == null ? null : (object)g.GetComponent(t);
 		}
+
+		/// <summary>A script of the game, or a component of the engine, by name.</summary>
+		internal static Type ScriptType(string name) { return Game.GetType(name) ?? typeof(Object).Assembly.GetType("UnityEngine." + name); }
 
 		/// <summary>Adds the script named typeName and sets its inspector fields (name, value pairs).</summary>
 		static Component Script(GameObject go, string typeName, params object[] fields)
 		{
-			Type t = Game.GetType(typeName) ?? typeof(Object).Assembly.GetType("UnityEngine." + typeName);
+			Type t = ScriptType(typeName);
 			if (t == null)
 			{
 				Console.Error.WriteLine("host: " + Application.loadedLevelName + ": script " + typeName + " is not in the build; '" + go.name + "' goes without it");
@@ -333,7 +336,7 @@ namespace Host
 			}
 		}
 
-		static Type Type(string name) { return Assembly.Load("Game").GetType(name); }
+		static Type Type(string name) { return Scenes.ScriptType(name); }
 		static GameObject Find(string path)
 		{
 			GameObject go = GameObject.Find(path);
