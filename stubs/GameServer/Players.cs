@@ -423,14 +423,10 @@ namespace GameServer
 			return true;
 		}
 
+		// Read where the client reads them (the engine stand-in's StreamingAssets in the checkout).
 		static T Table<T>(string name)
 		{
-			string dir = AppContext.BaseDirectory;
-			while (!System.IO.File.Exists(System.IO.Path.Combine(dir, "Game.sln")))
-			{
-				dir = System.IO.Path.GetDirectoryName(dir);
-			}
-			using (System.IO.Stream f = System.IO.File.OpenRead(System.IO.Path.Combine(dir, "Assets/StreamingAssets/PBData/" + name + ".pbd")))
+			using (System.IO.Stream f = System.IO.File.OpenRead(UnityEngine.Application.streamingAssetsPath + "/PBData/" + name + ".pbd"))
 			{
 				return ProtoBuf.Serializer.Deserialize<T>(f);
 			}
