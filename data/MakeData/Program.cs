@@ -56,7 +56,7 @@ static class Program
 			new PBSignmineProperty { ID = 2, Name = "白银符石", Quality = 2, Icon = 1400009, ItemID = 1400009, ItemNum = 10, PickTime = 120 },
 			new PBSignmineProperty { ID = 3, Name = "黄金符石", Quality = 3, Icon = 1400010, ItemID = 1400010, ItemNum = 5, PickTime = 300 } } });
 		Write("PBStarTree", new PBStarTree());
-		Write("PBSignChip", new PBSignChip());
+		Write("PBSignChip", SignChips());
 		// Runes (符文, 18xxxxx): Type is the slot kind a rune fits; upgrade costs BaseSign × CostRide^lv smelt points; FuseNum runes fuse into one
 		Write("PBSign", new PBSign { SignList = {
 			new PBSignProperty { ID = 1821001, Name = "攻击符文", Quality = 1, Icon = 1821001, Type = 1, AddType = 2, AddValue = 10, UpAdd = 5, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Exchange = 50, Speak = "物攻+10" },
@@ -94,11 +94,11 @@ static class Program
 		Write("PBDrama", Drama());
 		Write("PBAltar", Altars());
 		Write("PBHeroSoul", Souls());
-		Write("PBEquipChip", new PBEquipChip());
+		Write("PBEquipChip", EquipChips());
 		Write("PBMonster", Monsters());
 		Write("PBHeres", new PBHeres());
 		Write("PBTimeReward", new PBTimeReward());
-		Write("PBSkillChip", new PBSkillChip());
+		Write("PBSkillChip", SkillChips());
 		Write("PBReward", Treasures());
 		Write("PBActivity", new PBActivity());
 		Write("PBRobot", new PBRobot());
@@ -114,9 +114,12 @@ static class Program
 			ProtoBuf.Serializer.Serialize(f, table);
 	}
 
+	// Both servers are the game server stand-in on this machine; the player picks one by its ID (CHOSE_SVR).
 	static PBServerName Servers()
 	{
-		return new PBServerName { PBServerNameList = { new PBServerNameProperty { ID = 1, Name = "本地服", State = 1, Ip = "127.0.0.1", Port = 12001 } } };
+		return new PBServerName { PBServerNameList = {
+			new PBServerNameProperty { ID = 1, Name = "本地服", State = 1, Ip = "127.0.0.1", Port = 12001 },
+			new PBServerNameProperty { ID = 2, Name = "本地二服", State = 3, Ip = "127.0.0.1", Port = 12001 } } };
 	}
 
 	// Exp is what a level needs, AddExp the total to reach the next one; the code expects 60 levels.
@@ -155,6 +158,9 @@ static class Program
 			new PBShopProperty { ID = 1, ItemID = 1400001, NowPce = 20, OriPce = 30, LimitBuy = 5, Sort = 1 },
 			new PBShopProperty { ID = 2, ItemID = 1400009, NowPce = 50, Sort = 2 },
 			new PBShopProperty { ID = 3, ItemID = 1400010, NowPce = 200, LimitVip = 1, Sort = 3 },
+			// where the forge and a locked chest send a player short of the stone or the key
+			new PBShopProperty { ID = 4, ItemID = 1400015, NowPce = 10, Sort = 4 },
+			new PBShopProperty { ID = 5, ItemID = 1400012, NowPce = 30, Sort = 5 },
 		} };
 	}
 
@@ -189,28 +195,70 @@ static class Program
 		return t;
 	}
 
+	// Type is the stat a piece gives (1 生命 Hp, 2 攻击 PhyAck, 3 法强 MagAck, 4 物防 PhyDee, 5 法抗 MagDee);
+	// GrowMin/GrowMax what each strengthen level adds.
 	static PBEquip Equip()
 	{
 		return new PBEquip { equipitem = {
-			new PBEquipItem { ID = 1111001, Name = "铁剑", Icon = 1111001, Quality = 1, Type = 1, partType = 1, PhyAckMin = 20, PhyAckMax = 30, Price = 100 },
-			new PBEquipItem { ID = 1111002, Name = "皮甲", Icon = 1111002, Quality = 1, Type = 2, partType = 2, PhyDeeMin = 10, PhyDeeMax = 15, Price = 100 },
-			new PBEquipItem { ID = 1111003, Name = "护身符", Icon = 1111003, Quality = 2, Type = 3, partType = 3, HpMin = 100, HpMax = 150, Price = 200 },
+			new PBEquipItem { ID = 1111001, Name = "铁剑", Icon = 1111001, Quality = 1, Type = 2, partType = 1, PhyAckMin = 20, PhyAckMax = 30, GrowMin = 3, GrowMax = 5, Price = 100 },
+			new PBEquipItem { ID = 1111002, Name = "皮甲", Icon = 1111002, Quality = 1, Type = 4, partType = 2, PhyDeeMin = 10, PhyDeeMax = 15, GrowMin = 2, GrowMax = 3, Price = 100 },
+			new PBEquipItem { ID = 1111003, Name = "护身符", Icon = 1111003, Quality = 2, Type = 1, partType = 3, HpMin = 100, HpMax = 150, GrowMin = 15, GrowMax = 25, Price = 200 },
+			new PBEquipItem { ID = 1111004, Name = "法杖", Icon = 1111004, Quality = 3, Type = 3, partType = 1, MagAckMin = 30, MagAckMax = 45, GrowMin = 4, GrowMax = 6, Price = 300 },
 		} };
 	}
 
 	static PBItem Items()
 	{
 		return new PBItem { itemProperty = {
+			// 1-3: the currencies a reward names (金币, 钻石, 星辰碎片), shown through this table
+			new PBItemProperty { ID = 1, Name = "金币", Icon = 1, Quality = 1, Type = 1, Speak = "金币" },
+			new PBItemProperty { ID = 2, Name = "钻石", Icon = 2, Quality = 3, Type = 1, Speak = "钻石" },
+			new PBItemProperty { ID = 3, Name = "星辰碎片", Icon = 3, Quality = 2, Type = 1, Speak = "用于英雄升星" },
 			new PBItemProperty { ID = 1400001, Name = "经验药水", Icon = 1400001, Quality = 1, Type = 1, Stacking = 99, Speak = "使用后英雄获得经验" },
 			new PBItemProperty { ID = 1400002, Name = "VIP礼包", Icon = 1400002, Quality = 3, Type = 2, Stacking = 99, Contain = "1400001:3|1400009:1|", Speak = "打开获得道具" },
 			new PBItemProperty { ID = 1400009, Name = "小将星石", Icon = 1400009, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
 			new PBItemProperty { ID = 1400010, Name = "大将星石", Icon = 1400010, Quality = 3, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
+			// Type 3 opens with the key its OpnNeed names, Type 4 by itself; both give what Contain lists
+			new PBItemProperty { ID = 1400011, Name = "铜宝箱", Icon = 1400011, Quality = 2, Type = 3, Stacking = 99, OpnNeed = 1400012, Contain = "1:500|1400001:2|", Speak = "用铜钥匙打开" },
+			new PBItemProperty { ID = 1400012, Name = "铜钥匙", Icon = 1400012, Quality = 1, Type = 1, Stacking = 99, Speak = "打开铜宝箱" },
+			new PBItemProperty { ID = 1400013, Name = "宝石袋", Icon = 1400013, Quality = 2, Type = 4, Stacking = 99, Contain = "2:20|1400009:1|", Speak = "打开获得钻石和星石" },
+			new PBItemProperty { ID = 1400015, Name = "锻造石", Icon = 1400015, Quality = 2, Type = 1, Stacking = 999, Speak = "装备锻造时消耗" },
 			// 1400029-1400032: the four inherit (传承) items, one a slot of the inherit page
 			new PBItemProperty { ID = 1400029, Name = "初级传承丹", Icon = 1400029, Quality = 1, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
 			new PBItemProperty { ID = 1400030, Name = "中级传承丹", Icon = 1400030, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
 			new PBItemProperty { ID = 1400031, Name = "高级传承丹", Icon = 1400031, Quality = 3, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
 			new PBItemProperty { ID = 1400032, Name = "顶级传承丹", Icon = 1400032, Quality = 4, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
 		} };
+	}
+
+	// Chips combine into what CngEquip / CngSkill names: a piece of quality q (a skill of Type q) takes the
+	// q + 1 chips of one set, each row naming the others in Chip1-Chip4.
+	static PBEquipChip EquipChips()
+	{
+		return new PBEquipChip { EquipChipList = {
+			new PBEquipChipProperty { ID = 1511001, Name = "铁剑碎片一", Icon = 1511001, Quality = 1, Explanation = "集齐两块合成铁剑", Chip1 = 1511002, CngEquip = 1111001 },
+			new PBEquipChipProperty { ID = 1511002, Name = "铁剑碎片二", Icon = 1511002, Quality = 1, Explanation = "集齐两块合成铁剑", Chip1 = 1511001, CngEquip = 1111001 },
+			new PBEquipChipProperty { ID = 1511003, Name = "护身符碎片一", Icon = 1511003, Quality = 2, Explanation = "集齐三块合成护身符", Chip1 = 1511004, Chip2 = 1511005, CngEquip = 1111003 },
+			new PBEquipChipProperty { ID = 1511004, Name = "护身符碎片二", Icon = 1511004, Quality = 2, Explanation = "集齐三块合成护身符", Chip1 = 1511003, Chip2 = 1511005, CngEquip = 1111003 },
+			new PBEquipChipProperty { ID = 1511005, Name = "护身符碎片三", Icon = 1511005, Quality = 2, Explanation = "集齐三块合成护身符", Chip1 = 1511003, Chip2 = 1511004, CngEquip = 1111003 } } };
+	}
+
+	static PBSkillChip SkillChips()
+	{
+		return new PBSkillChip { SkillChipList = {
+			new PBSkillChipProperty { ID = 1611001, Name = "鼓舞残页一", Icon = 1611001, Quality = 1, Explanation = "集齐两页合成鼓舞", Chip1 = 1611002, CngSkill = 1300007 },
+			new PBSkillChipProperty { ID = 1611002, Name = "鼓舞残页二", Icon = 1611002, Quality = 1, Explanation = "集齐两页合成鼓舞", Chip1 = 1611001, CngSkill = 1300007 },
+			new PBSkillChipProperty { ID = 1611003, Name = "坚守残页一", Icon = 1611003, Quality = 1, Explanation = "集齐两页合成坚守", Chip1 = 1611004, CngSkill = 1300008 },
+			new PBSkillChipProperty { ID = 1611004, Name = "坚守残页二", Icon = 1611004, Quality = 1, Explanation = "集齐两页合成坚守", Chip1 = 1611003, CngSkill = 1300008 } } };
+	}
+
+	// Rune chips: NeedNum of them make the rune Sign; Type is the rune's kind (the page's filter)
+	static PBSignChip SignChips()
+	{
+		return new PBSignChip { SignChipList = {
+			new PBSignChipProperty { ID = 1921001, Name = "攻击符文碎片", Quality = 1, Icon = 1921001, Type = 1, Sign = 1821001, NeedNum = 10, Exchange = 5, Speak = "十块合成攻击符文" },
+			new PBSignChipProperty { ID = 1921002, Name = "生命符文碎片", Quality = 1, Icon = 1921002, Type = 2, Sign = 1821002, NeedNum = 10, Exchange = 5, Speak = "十块合成生命符文" },
+			new PBSignChipProperty { ID = 1921003, Name = "防御符文碎片", Quality = 1, Icon = 1921003, Type = 3, Sign = 1821003, NeedNum = 10, Exchange = 5, Speak = "十块合成防御符文" } } };
 	}
 
 	// 1300001 is everyone's normal attack (TigerType 5); 1300002-1300006 are the heroes' own skills.
@@ -226,17 +274,23 @@ static class Program
 		return t;
 	}
 
-	// Index i of the list is read as fatoritem[i] (ID i + 1): 41-42 defence, 90-93 the fire gauge,
-	// 94-99 rage gains; the named factors are looked up by RatioName.
+	// Index i of the list is read as fatoritem[i] (ID i + 1); ids 8-11 and 33 price a skill upgrade, 36-37 the
+	// gold bought, 38-41 a chip's plunder points by quality; 42-43 defence, 91-94 the fire gauge, 95-100 rage
+	// gains; 101-104 the rage scale of battle types 2, 4, 5 and 6. The named factors are looked up by RatioName.
 	static PBFator Factors()
 	{
 		string[] names = { "生命系数", "攻击力系数", "法强系数", "物防系数", "法防系数", "命中系数", "闪避系数", "暴击系数", "抗暴系数", "复生系数", "真实伤害系数", "物理穿透系数", "法术穿透系数", "物理抵抗系数", "法术抵抗系数", "生命偷取系数", "法术吸血系数", "强化系数A", "强化系数B", "强化系数C", "保底等级系数", "卖出金钱系数", "白色装备品级系数", "绿色装备品级系数", "蓝色装备品级系数", "紫色装备品级系数" };
-		float[] vals = new float[100];
-		for (int i = 0; i < 100; i++) vals[i] = 1;
+		float[] vals = new float[104];
+		for (int i = 0; i < vals.Length; i++) vals[i] = 1;
+		vals[7] = vals[8] = vals[9] = vals[10] = 10; vals[32] = 100; vals[35] = 100; vals[36] = 1000;
+		vals[37] = 1; vals[38] = 2; vals[39] = 3; vals[40] = 4;
 		vals[41] = 10; vals[42] = 100; vals[90] = 100; vals[91] = 10; vals[93] = 5;
 		vals[94] = vals[97] = 10; vals[95] = vals[98] = 20; vals[96] = vals[99] = 5;
+		// 强化: (lv^(A/10) + lv·B + C) × quality / 10 coins; selling adds what lies above 保底等级 × 卖出金钱系数
+		vals[67] = 20; vals[68] = 10; vals[69] = 50; vals[70] = 5; vals[71] = 0.5f;
+		vals[72] = 10; vals[73] = 12; vals[74] = 15; vals[75] = 20;
 		PBFator t = new PBFator();
-		for (int i = 0; i < 100; i++)
+		for (int i = 0; i < vals.Length; i++)
 			t.fatoritem.Add(new PBFatorItem { ID = i + 1, RatioVal = vals[i], RatioName = i >= 50 && i - 50 < names.Length ? names[i - 50] : "" });
 		return t;
 	}
