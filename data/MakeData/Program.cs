@@ -23,39 +23,39 @@ static class Program
 		Write("PBDoingallsever", new PBDoingallsever());
 		Write("PBDoingsale", new PBDoingsale());
 		Write("PBGuide", new PBGuide());
-		Write("PBDoinj", new PBDoinj());
+		Write("PBDoinj", Events());
 		Write("PBPlayOpen", PlayOpen());
 		Write("PBPush", new PBPush());
 		Write("PBWishTree", new PBWishTree { PBWishTreeList = { new PBWishTreeProperty { ID = 1, Number = 5, CD = 600, Point = "10|20|40|80" } } });
 		Write("PBSounds", new PBSounds());
 		Write("PBShield", new PBShield());
 		Write("PBTips", new PBTips { PBTipsList = { new PBTipsProperty { text = "体力每5分钟恢复1点" } } });
-		Write("PBUpLv", new PBUpLv());
-		Write("PBCargo", new PBCargo());
+		Write("PBUpLv", LevelGifts());
+		Write("PBCargo", Cargo());
 		Write("PBBusiness", new PBBusiness { BusinessList = { new PBBusinessProperty { GoodsType = "粮食|布匹|铁器", TreasureType = "青铜|白银|黄金|", Diamond = 10, ShareRatio = 10, ParA = 1, ParB = 1, GiveNum = 2, GiveTime = 3600 } } });
-		Write("PBAchievement", new PBAchievement());
+		Write("PBAchievement", Achievements());
 		Write("PBRecord", SignIn());
 		Write("PBNovice", new PBNovice { NoviceList = { new PBNoviceProperty { ID = 1, Restart = 1 } } });
 		Write("PBProType", new PBProType());
-		Write("PBLevyReward", new PBLevyReward());
+		Write("PBLevyReward", LevyRewards());
 		// Land war: three challenges a day, 120 s a fight, the fight's background drawn from Map (never its last two)
 		Write("PBLevy", new PBLevy { LevyList = { new PBLevyProperty { ID = 1, ChallengeNum = 3, Money = 1000, Map = "scene01_01|scene01_02|scene01_03", LimitTime = 120000 } } });
 		Write("PBShop", Shop());
 		Write("PBVip", Vip());
 		Write("PBCamp", new PBCamp());
-		Write("PBSport", new PBSport());
+		Write("PBSport", new PBSport { SportList = { new PBSportProperty { ID = 1, DayNum = 10, CD = 600, CDPrice = 10, AddNum = 5, WinExp = 20, LostExp = 5 } } });
 		// Honor shop (arena): goods bought with honor, LimitNum a day, CD seconds between buys
 		Write("PBHonor", new PBHonor { HonorList = {
 			new PBHonorProperty { ID = 1, ItemID = 1400001, ItemNum = 5, ItemPrice = 100, LimitNum = 5, CD = 0, Speak = "经验药水" },
 			new PBHonorProperty { ID = 2, ItemID = 1400009, ItemNum = 2, ItemPrice = 300, LimitNum = 3, CD = 3600, Speak = "小将星石" } } });
-		Write("PBSportGift", new PBSportGift());
-		Write("PBSportLv", new PBSportLv());
+		Write("PBSportGift", SportGifts());
+		Write("PBSportLv", SportLevels());
 		// Rune land: the stones a plot offers; each yields ItemNum of ItemID after PickTime seconds
 		Write("PBSignmine", new PBSignmine { SignmineList = {
 			new PBSignmineProperty { ID = 1, Name = "青铜符石", Quality = 1, Icon = 1400009, ItemID = 1400009, ItemNum = 5, PickTime = 60 },
 			new PBSignmineProperty { ID = 2, Name = "白银符石", Quality = 2, Icon = 1400009, ItemID = 1400009, ItemNum = 10, PickTime = 120 },
 			new PBSignmineProperty { ID = 3, Name = "黄金符石", Quality = 3, Icon = 1400010, ItemID = 1400010, ItemNum = 5, PickTime = 300 } } });
-		Write("PBStarTree", new PBStarTree());
+		Write("PBStarTree", StarTree());
 		Write("PBSignChip", SignChips());
 		// Runes (符文, 18xxxxx): Type is the slot kind a rune fits; upgrade costs BaseSign × CostRide^lv smelt points; FuseNum runes fuse into one
 		Write("PBSign", new PBSign { SignList = {
@@ -80,10 +80,19 @@ static class Program
 		Write("PBItem", Items());
 		Write("PBSkill", Skills());
 		Write("PBHero", Heroes());
-		// Help pages by the id their page opens (1 main and chat, 10 arena); "|" breaks a line
+		// Help pages by the id their page opens; "|" breaks a line
 		Write("PBHelp", new PBHelp { HelpList = {
 			new PBHelpProperty { ID = 1, Name = "游戏帮助", HelpText = "点击建筑进入各个玩法|体力每5分钟恢复1点" },
-			new PBHelpProperty { ID = 10, Name = "竞技场", HelpText = "每天可挑战10次|胜利获得荣誉, 可在荣誉商城兑换道具" } } });
+			new PBHelpProperty { ID = 2, Name = "布阵", HelpText = "把英雄拖到阵上的位置|前排承受伤害, 后排输出" },
+			new PBHelpProperty { ID = 3, Name = "技能", HelpText = "每个英雄可装备四个辅助技能|技能升级会消耗别的技能" },
+			new PBHelpProperty { ID = 4, Name = "装备", HelpText = "强化提升装备属性, 消耗金币|锻造重新决定品质, 消耗锻造石" },
+			new PBHelpProperty { ID = 5, Name = "符文", HelpText = "符文镶嵌在英雄身上|相同符文可以融合, 多余的可以熔炼" },
+			new PBHelpProperty { ID = 6, Name = "祭坛", HelpText = "祭坛可以召唤英雄|已有的英雄会变成英魂, 英魂可兑换英雄" },
+			new PBHelpProperty { ID = 8, Name = "商店", HelpText = "神秘商店出售各种道具|时光酒馆可以领取英雄的经验和道具" },
+			new PBHelpProperty { ID = 9, Name = "符文之地", HelpText = "开采符石获得符文材料|也可以掠夺别人的符石" },
+			new PBHelpProperty { ID = 10, Name = "竞技场", HelpText = "每天可挑战10次|胜利获得荣誉, 可在荣誉商城兑换道具" },
+			new PBHelpProperty { ID = 12, Name = "碎片合成", HelpText = "集齐碎片合成装备、技能和符文|缺少的碎片可以去掠夺" },
+			new PBHelpProperty { ID = 13, Name = "贸易市场", HelpText = "低价买入货物, 高价卖出|每天免费领取资金" } } });
 		Write("PBFator", Factors());
 		// Fates (bonds) every hero lists in its Fate field; Need "5|id:id" asks for those heroes in the team, "1|camp:n" for n heroes of one camp; Icon is that need type
 		Write("PBLuck", new PBLuck { luckList = {
@@ -97,11 +106,15 @@ static class Program
 		Write("PBEquipChip", EquipChips());
 		Write("PBMonster", Monsters());
 		Write("PBHeres", new PBHeres());
-		Write("PBTimeReward", new PBTimeReward());
+		Write("PBTimeReward", new PBTimeReward { TimeRewardList = {
+			new PBTimeRewardProperty { ID = 1, Goods = 1400009, Num = 2, Price = 30 },
+			new PBTimeRewardProperty { ID = 2, Goods = 1111002, Num = 1, Price = 80 },
+			new PBTimeRewardProperty { ID = 3, Goods = 1300007, Num = 1, Price = 100 } } });
 		Write("PBSkillChip", SkillChips());
 		Write("PBReward", Treasures());
-		Write("PBActivity", new PBActivity());
-		Write("PBRobot", new PBRobot());
+		Write("PBActivity", Activities());
+		// Chip rob: the fight's time limit (ms) and background
+		Write("PBRobot", new PBRobot { RobotList = { new PBRobotProperty { ID = 1, Map = "scene01_02|scene01_03", LimitTime = 120000 } } });
 		Write("PBPayReward", new PBPayReward());
 		Write("PBBuff", new PBBuff());
 		Write("PBAckLimit", new PBAckLimit());
@@ -134,12 +147,16 @@ static class Program
 		return t;
 	}
 
+	// One row a function, by the ID the pages check: 1 活动 (and the honor shop), 2 练功房 (chips), 3 星力巨树,
+	// 4 等级BOSS, 5 部落战, 6 符文之地, 7 许愿树. All open from level 1; crossing GuideLv on a level-up shows the
+	// unlock notice and starts the guide of moduleID (FunctionGuideControl's 1-5, 6 the activities).
 	static PBPlayOpen PlayOpen()
 	{
-		string[] names = { "竞技场", "模拟战场", "星力巨树", "等级BOSS", "部落战", "符文之地", "许愿树" };
+		string[] names = { "活动", "练功房", "星力巨树", "等级BOSS", "部落战", "符文之地", "许愿树" };
+		int[] guideLv = { 1, 5, 1, 1, 1, 6, 4 }, module = { 6, 1, 2, 6, 3, 4, 5 };
 		PBPlayOpen t = new PBPlayOpen();
 		for (int i = 0; i < names.Length; i++)
-			t.PlayOpenList.Add(new PBPlayOpenProperty { ID = i + 1, Name = names[i], OpenLv = 1 });
+			t.PlayOpenList.Add(new PBPlayOpenProperty { ID = i + 1, Name = names[i], OpenLv = 1, GuideLv = guideLv[i], Txt = "playopen_" + (i + 1), moduleID = module[i] });
 		return t;
 	}
 
@@ -191,8 +208,102 @@ static class Program
 	{
 		PBVip t = new PBVip();
 		for (int v = 0; v <= 3; v++)
-			t.VipList.Add(new PBVipProperty { ID = v, Limit = v * 100, Money = 2 + v, Physical = 2 + v, Map = 1 + v, Sweep = v, MineNum = 2, MineCes = v < 2 ? 2 : 3, Rob = 3, Price = 100 * v, Price1 = 50 * v, Diamond = 100 * v, Reward = 1400002, Speak = "VIP" + v + "特权" });
+			t.VipList.Add(new PBVipProperty { ID = v, Limit = v * 100, Money = 2 + v, Physical = 2 + v, Map = 1 + v, Sweep = v, MineNum = 2, MineCes = v < 2 ? 2 : 3, Rob = 3, Price = 100 * v, Price1 = 50 * v, Diamond = 100 * v, Reward = 1400002,
+				// the page drops each line's first two characters, the line's number
+				Speak = "1.每日可购买体力" + (2 + v) + "次|2.每日可购买金币" + (2 + v) + "次|3.每日可扫荡" + v + "次|4.符文之地开放" + (v < 2 ? 2 : 3) + "块地" });
 		return t;
+	}
+
+	// The activity panel's entries, by the IDs its code checks; Name picks the entry's page, Num orders them
+	static PBActivity Activities()
+	{
+		string[] names = { "等级BOSS", "星力巨树", "征战之地", "签到领奖", "休闲饮品", "升级赠礼", "英雄进阶" };
+		PBActivity t = new PBActivity();
+		for (int i = 0; i < names.Length; i++)
+			t.ActivityList.Add(new PBActivityProperty { ID = i + 1, Name = names[i], Icon = 1500 + i + 1, Num = names.Length - i });
+		return t;
+	}
+
+	// Level gifts: Reward is "kind:amount" (1 金币, 2 钻石, 7 VIP经验), claimable from level Lv
+	static PBUpLv LevelGifts()
+	{
+		return new PBUpLv { UpLvList = {
+			new PBUpLvProperty { ID = 1, Lv = 1, Reward = "2:50", Txt = "钻石×50" },
+			new PBUpLvProperty { ID = 2, Lv = 2, Reward = "1:2000", Txt = "金币×2000" },
+			new PBUpLvProperty { ID = 3, Lv = 5, Reward = "2:100", Txt = "钻石×100" } } };
+	}
+
+	// Achievements (Type 1 daily, 2 lasting): Need "kind|0|count", one group a kind shown one at a time;
+	// Sort is the page the row's button opens (1 altar, 2 stages, 7 strengthen); Reward "id:count", 5 is player exp
+	static PBAchievement Achievements()
+	{
+		return new PBAchievement { AchievementList = {
+			new PBAchievementProperty { ID = 1, Type = 1, Name = "每日膜拜", Icon = 1, Need = "1|0|1", Reward = "2:20", Txt = "在祭坛召唤一次英雄", Sort = 1 },
+			new PBAchievementProperty { ID = 2, Type = 1, Name = "每日征战", Icon = 2, Need = "2|0|3", Reward = "1:1000", Txt = "挑战关卡三次", Sort = 2 },
+			new PBAchievementProperty { ID = 101, Type = 2, Name = "初试锋芒", Icon = 3, Need = "7|0|1", Reward = "5:600", Txt = "强化一次装备", Sort = 7 },
+			new PBAchievementProperty { ID = 102, Type = 2, Name = "精益求精", Icon = 3, Need = "7|0|5", Reward = "2:50", Txt = "强化装备五次", Sort = 7 } } };
+	}
+
+	// Star tree levels 0-10: ReachExp is the total to pass the level (the sum of UpExp); PickTime (ms) between
+	// picks of Fruits fruits, each BaseNum star chips raised by AddRatio %; TimeVal the wait (ms) before each task
+	static PBStarTree StarTree()
+	{
+		PBStarTree t = new PBStarTree();
+		for (int lv = 0, sum = 0; lv <= 10; lv++)
+		{
+			sum += 100 * (lv + 1);
+			t.StarTreeList.Add(new PBStarTreeProperty { ID = lv + 1, LV = lv, Fruits = 3 + lv / 4, AddRatio = 5 * lv, BaseNum = 10, UpTxt = "下一级果实更多", TimeVal = "600000|600000|1200000|1200000|1800000|1800000|3600000|3600000|3600000|3600000", PickTime = 600000, PickNum = 3, UpExp = 100 * (lv + 1), ReachExp = sum, TaskExp = 50 });
+		}
+		return t;
+	}
+
+	// Events: the server's quests of an event are ID × 1000 + tier; tier i needs Need's i-th value and gives Reward(i+1)
+	// ("id:count|"); NeedText's "#" part is replaced by that value; Go names the page the button opens
+	static PBDoinj Events()
+	{
+		return new PBDoinj { PBDoinjList = {
+			new PBDoinjProperty { ID = 1, Name = "英雄集结", Type = 5, Content = "活动期间在祭坛召唤英雄|达到次数即可领取奖励", Need = "1|3|", NeedText = "召唤#0#次英雄", Go = "神秘商店", Reward1 = "2:50|", Reward2 = "1400002:1|1:2000|" },
+			new PBDoinjProperty { ID = 2, Name = "金币大放送", Type = 4, Content = "每天登录即可领取金币", Need = "1|", NeedText = "登录游戏", Reward1 = "1:5000|" } } };
+	}
+
+	// Land war treasure: the bronze, gold and diamond chests (IDs the server's box list gives), twelve grids each
+	static PBLevyReward LevyRewards()
+	{
+		PBLevyReward t = new PBLevyReward();
+		for (int i = 1; i <= 3; i++)
+			t.LevyRewardList.Add(new PBLevyRewardProperty { ID = i, Grid1 = "1:" + 1000 * i, Grid2 = "2:" + 10 * i, Grid3 = "1400001:" + i, Grid4 = "1400009:" + i, Grid5 = "3:" + 20 * i, Grid6 = "1:" + 500 * i,
+				Grid7 = "1111001:1", Grid8 = "1400012:" + i, Grid9 = "2:" + 5 * i, Grid10 = "1400010:1", Grid11 = "1300007:1", Grid12 = "1400015:" + 2 * i, Txt = "宝箱" + i });
+		return t;
+	}
+
+	// Arena: section tiers (Exp to pass a tier, AddExp the total) and the gift packs a tier reaches (Condition)
+	static PBSportLv SportLevels()
+	{
+		string[] names = { "青铜", "白银", "黄金", "钻石" };
+		PBSportLv t = new PBSportLv();
+		for (int i = 0, sum = 0; i < names.Length; i++)
+		{
+			sum += 100 << i;
+			t.SportLvList.Add(new PBSportLvProperty { ID = i + 1, Name = names[i], Section = i + 1, SectionName = i + 1, Exp = i < 3 ? 100 << i : 100000, Icon = 1600 + i + 1, AddExp = i < 3 ? sum : 100000 });
+		}
+		return t;
+	}
+
+	static PBSportGift SportGifts()
+	{
+		return new PBSportGift { SportGiftList = {
+			new PBSportGiftProperty { ID = 1, ItemID = 1400040, Condition = 1 },
+			new PBSportGiftProperty { ID = 2, ItemID = 1400041, Condition = 2 } } };
+	}
+
+	// Trade market goods by the item IDs the server trades; Type is the tab (the business row's TreasureType)
+	static PBCargo Cargo()
+	{
+		return new PBCargo { CargoList = {
+			new PBCargoProperty { ID = 2000001, Name = "粮食", Type = 1, Icon = "2000001" },
+			new PBCargoProperty { ID = 2000002, Name = "布匹", Type = 1, Icon = "2000002" },
+			new PBCargoProperty { ID = 2000003, Name = "铁器", Type = 2, Icon = "2000003" },
+			new PBCargoProperty { ID = 2000004, Name = "玉器", Type = 3, Icon = "2000004" } } };
 	}
 
 	// Type is the stat a piece gives (1 生命 Hp, 2 攻击 PhyAck, 3 法强 MagAck, 4 物防 PhyDee, 5 法抗 MagDee);
@@ -223,6 +334,14 @@ static class Program
 			new PBItemProperty { ID = 1400012, Name = "铜钥匙", Icon = 1400012, Quality = 1, Type = 1, Stacking = 99, Speak = "打开铜宝箱" },
 			new PBItemProperty { ID = 1400013, Name = "宝石袋", Icon = 1400013, Quality = 2, Type = 4, Stacking = 99, Contain = "2:20|1400009:1|", Speak = "打开获得钻石和星石" },
 			new PBItemProperty { ID = 1400015, Name = "锻造石", Icon = 1400015, Quality = 2, Type = 1, Stacking = 999, Speak = "装备锻造时消耗" },
+			// 1400033 doubles a time tavern reward; 1400034-1400036 the land war's bronze, gold and diamond badges
+			new PBItemProperty { ID = 1400033, Name = "时光精华", Icon = 1400033, Quality = 2, Type = 1, Stacking = 999, Speak = "时光酒馆双倍领取时消耗" },
+			new PBItemProperty { ID = 1400034, Name = "铜军徽", Icon = 1400034, Quality = 1, Type = 1, Stacking = 999, Speak = "打开铜宝箱" },
+			new PBItemProperty { ID = 1400035, Name = "金军徽", Icon = 1400035, Quality = 3, Type = 1, Stacking = 999, Speak = "打开金宝箱" },
+			new PBItemProperty { ID = 1400036, Name = "钻石军徽", Icon = 1400036, Quality = 4, Type = 1, Stacking = 999, Speak = "打开钻石宝箱" },
+			// 1400040-1400041: the arena's gift packs
+			new PBItemProperty { ID = 1400040, Name = "青铜竞技礼包", Icon = 1400040, Quality = 2, Type = 2, Stacking = 99, Contain = "1:1000|1400001:1|", Speak = "青铜段位的竞技礼包" },
+			new PBItemProperty { ID = 1400041, Name = "白银竞技礼包", Icon = 1400041, Quality = 3, Type = 2, Stacking = 99, Contain = "2:20|1400009:1|", Speak = "白银段位的竞技礼包" },
 			// 1400029-1400032: the four inherit (传承) items, one a slot of the inherit page
 			new PBItemProperty { ID = 1400029, Name = "初级传承丹", Icon = 1400029, Quality = 1, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
 			new PBItemProperty { ID = 1400030, Name = "中级传承丹", Icon = 1400030, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
@@ -274,7 +393,7 @@ static class Program
 		return t;
 	}
 
-	// Index i of the list is read as fatoritem[i] (ID i + 1); ids 8-11 and 33 price a skill upgrade, 36-37 the
+	// Index i of the list is read as fatoritem[i] (ID i + 1); ids 8-11 and 33 price a skill upgrade, 35 a doubled tavern reward, 36-37 the
 	// gold bought, 38-41 a chip's plunder points by quality; 42-43 defence, 91-94 the fire gauge, 95-100 rage
 	// gains; 101-104 the rage scale of battle types 2, 4, 5 and 6. The named factors are looked up by RatioName.
 	static PBFator Factors()
@@ -282,7 +401,7 @@ static class Program
 		string[] names = { "生命系数", "攻击力系数", "法强系数", "物防系数", "法防系数", "命中系数", "闪避系数", "暴击系数", "抗暴系数", "复生系数", "真实伤害系数", "物理穿透系数", "法术穿透系数", "物理抵抗系数", "法术抵抗系数", "生命偷取系数", "法术吸血系数", "强化系数A", "强化系数B", "强化系数C", "保底等级系数", "卖出金钱系数", "白色装备品级系数", "绿色装备品级系数", "蓝色装备品级系数", "紫色装备品级系数" };
 		float[] vals = new float[104];
 		for (int i = 0; i < vals.Length; i++) vals[i] = 1;
-		vals[7] = vals[8] = vals[9] = vals[10] = 10; vals[32] = 100; vals[35] = 100; vals[36] = 1000;
+		vals[7] = vals[8] = vals[9] = vals[10] = 10; vals[32] = 100; vals[34] = 100; vals[35] = 100; vals[36] = 1000;
 		vals[37] = 1; vals[38] = 2; vals[39] = 3; vals[40] = 4;
 		vals[41] = 10; vals[42] = 100; vals[90] = 100; vals[91] = 10; vals[93] = 5;
 		vals[94] = vals[97] = 10; vals[95] = vals[98] = 20; vals[96] = vals[99] = 5;
@@ -304,11 +423,13 @@ static class Program
 		return t;
 	}
 
+	// A hero's soul: the same quality, camp, class (Type) and look as the hero it turns into
 	static PBHeroSoul Souls()
 	{
+		string[] names = { "赵云", "诸葛亮", "关羽", "张飞", "黄忠" };
 		PBHeroSoul t = new PBHeroSoul();
 		for (int i = 0; i < 5; i++)
-			t.HeroSoulList.Add(new PBHeroSoulProperty { ID = 1700001 + i, Name = "英魂" + (i + 1), Icon = "1000001", Model = "hero_" + (i + 1), Quality = 1, AddNum = 10, UpNum = 10, HeroID = 1000001 + i });
+			t.HeroSoulList.Add(new PBHeroSoulProperty { ID = 1700001 + i, Name = names[i] + "之魂", Icon = (1000001 + i).ToString(), Model = "hero_" + (i + 1), Quality = 1 + i % 3, Camp = 1 + i % 3, Type = 1 + i % 3, Weapon = 1, AddNum = 10, UpNum = 10, HeroID = 1000001 + i });
 		return t;
 	}
 
@@ -322,6 +443,9 @@ static class Program
 				MonsterArr1 = i < 4 ? "920001|" : "920003|", MonsterArr2 = "920001|920002|", MonsterArr3 = "920002|920003|", Drop1 = "2|1111001", Drop2 = "4|1400001",
 				LimitNum = 5, ResetNum = 3, ResetCost = 20, ChaCost = 6, Speak = "第" + i + "关", FullStar = 9, Exp = 60, Money = 200, Diamond = 1, Boss = i >= 3 ? 1 : 0,
 				Scene = "scene01_01|scene01_02|scene01_03", OpenLv = 1, Fighting = 500 * i, MonsterType = 1, RewardBag = 1400002, Last = i == 3 ? 1 : 0, LvBoss = i == 4 ? 1 : 0 });
+		// The activity panel's level boss (Seat 100), one wave
+		t.MapList.Add(new PBMapProperty { ID = 19001, Name = "黄巾力士", Icon = "1000001", Seat = 100, MapName = "等级BOSS", Difficulty = 1, Bout = 1, RecommendLv = "1", MonsterArr1 = "920003|",
+			LimitNum = 3, ChaCost = 10, Speak = "击败黄巾力士获得礼包", Exp = 100, Money = 500, Scene = "scene01_03", OpenLv = 1, Fighting = 800, MonsterType = 2, RewardBag = 1400002, Last = 1 });
 		return t;
 	}
 
