@@ -114,7 +114,7 @@ namespace UnityEngine
 		// The missing asset would have pointed a script's serialized GameObject, Transform and component fields at its
 		// parts: each still null becomes a child named after the field (a component as GetComponent adds it), before
 		// Awake and after a loading scene or Instantiate has set its values. Not for the script's own types, nor pages
-		// (EngineHost.PageBase), nor deeper than three levels.
+		// (EngineHost.PageBase), nor a field that other classes' code sets, nor deeper than three levels.
 		internal static readonly List<Component> unfilled = new List<Component>();
 		static int filling;
 		internal static void FillUnfilled()
@@ -143,7 +143,7 @@ namespace UnityEngine
 							|| f.IsDefined(typeof(NonSerializedAttribute), false) || ft.IsAbstract || f.GetValue(c) != null
 							|| !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || ft.IsAssignableFrom(c.GetType()) || c.GetType().IsAssignableFrom(ft)
 							|| (EngineHost.PageBase != null && EngineHost.PageBase.IsAssignableFrom(ft))
-							|| ((ft == typeof(GameObject) || ft == typeof(Transform)) && SetByOthers(f))) continue;
+							|| SetByOthers(f)) continue;
 						Transform part = tr.Find(f.Name);
 						f.SetValue(c, ft == typeof(GameObject) ? part.gameObject : ft == typeof(Transform) ? (object)part : part.gameObject.GetComponent(ft));
 					}
@@ -151,8 +151,8 @@ namespace UnityEngine
 			finally { filling--; }
 		}
 
-		// A GameObject field that other classes' code sets (a page's lastPage, mainObject...) points at the object that
-		// opened it, which its opener sets: found once per assembly by reading the methods' code for stores to fields.
+		// A field that other classes' code sets (a page's lastPage, mainObject, a slot's storage...) points at what made or
+		// opened it, which that code sets: found once per assembly by reading the methods' code for stores to fields.
 		static readonly Dictionary<Assembly, HashSet<int>> setByOthers = new Dictionary<Assembly, HashSet<int>>();
 		static bool SetByOthers(FieldInfo f)
 		{

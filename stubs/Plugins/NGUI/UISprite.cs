@@ -14,11 +14,12 @@ public abstract class UIBasicSprite : UIWidget
 
 public class UISprite : UIBasicSprite
 {
-	public UIAtlas atlas;
+	[SerializeField] UIAtlas mAtlas;
 	public string spriteName;
 
+	public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; } }
 	public override Texture mainTexture
 	{
-		get { return atlas != null && atlas.spriteMaterial != null ? atlas.spriteMaterial.mainTexture : null; }
+		get { return mAtlas != null && mAtlas.spriteMaterial != null ? mAtlas.spriteMaterial.mainTexture : null; }
 	}
 }
