@@ -147,13 +147,14 @@ static class Program
 		return t;
 	}
 
-	// One row a function, by the ID the pages check: 1 活动 (and the honor shop), 2 练功房 (chips), 3 星力巨树,
+	// One row a function, by the ID the pages check: 1 竞技场 (and its honor shop), 2 练功房 (chips), 3 星力巨树,
 	// 4 等级BOSS, 5 部落战, 6 符文之地, 7 许愿树. All open from level 1; crossing GuideLv on a level-up shows the
-	// unlock notice and starts the guide of moduleID (FunctionGuideControl's 1-5, 6 the activities).
+	// unlock notice and starts the guide of moduleID (FunctionGuideControl's 1-5, 6 the activities). The tutorial
+	// leads to the arena at level 3 itself, so no other notice comes before level 4.
 	static PBPlayOpen PlayOpen()
 	{
-		string[] names = { "活动", "练功房", "星力巨树", "等级BOSS", "部落战", "符文之地", "许愿树" };
-		int[] guideLv = { 1, 5, 1, 1, 1, 6, 4 }, module = { 6, 1, 2, 6, 3, 4, 5 };
+		string[] names = { "竞技场", "练功房", "星力巨树", "等级BOSS", "部落战", "符文之地", "许愿树" };
+		int[] guideLv = { 3, 5, 1, 1, 1, 6, 4 }, module = { 0, 1, 2, 6, 3, 4, 5 };
 		PBPlayOpen t = new PBPlayOpen();
 		for (int i = 0; i < names.Length; i++)
 			t.PlayOpenList.Add(new PBPlayOpenProperty { ID = i + 1, Name = names[i], OpenLv = 1, GuideLv = guideLv[i], Txt = "playopen_" + (i + 1), moduleID = module[i] });
