@@ -138,7 +138,21 @@ namespace Host
 			if (tile.transform.childCount == 0)
 				Script(Parts("Prefabs/DropPage/BoutItem", "Lock", "Photo", "Base", "Scenery", "Star1", "Star2", "Star3", "BoutNum", "BoutName", "Battle", "WipeOut"),
 					"UIButtonMessage", "target", tile, "functionName", "ClickButtonEffect");
+			// The GM window that testers give items with: GMBtn opens it, a tap on an item's toggle picks it, btnOK gives the
+			// count typed in Input. Its buttons are named as its click handler's switch.
+			GameObject gm = Make("GM", cam), window = Make("Window", gm);
+			Script(gm, "GMSystem.GMManager", "input", Script(Make("Input", window), "UIInput"), "grid", Script(Make("Grid", window), "UIGrid"),
+				"itemPrefab", GMItem(), "windowPanel", window, "btnOk", Make("btnOK", window), "btnClose", Make("btnReturn", window),
+				"btnStart", Make("GMBtn", gm), "btnClear", Make("btnClear", window));
 			Script(cam.transform.parent.gameObject, "SummonerSystemControl");
+		}
+
+		// The GM window's item row: its script's references to its parts, its toggle one of a group (one item is picked).
+		static GameObject GMItem()
+		{
+			var item = (GameObject)Resources.Load("GMItem");
+			if (item.transform.childCount == 0) Script(item, "GMSystem.ItemMgr", "toggle", Script(Make("toggle", item), "UIToggle", "group", 1));
+			return item;
 		}
 
 		// The battle's panels are not here: a placeholder, with the parts that the code finds by a path from the top, the

@@ -1,3 +1,5 @@
+using System;
+using lolprotocol;
 using UnityEngine;
 using Xunit;
 
@@ -24,6 +26,24 @@ namespace Game.Tests
 			Assert.Equal(9, team.GetComponentsInChildren<UIHeroStorageSlot>(true).Length);
 			Assert.Equal(9, storage.StorageList.Count);
 			Assert.All(storage.StorageList, s => Assert.Same(storage, s.storage));
+		}
+
+		// GM window (UI scene): GMBtn lists the item table; a picked item and a typed count go out as GM_CMD_REQ; the
+		// server's bag holds what was given.
+		[Fact]
+		public void GMWindowGivesThePickedItemsCount()
+		{
+			Application.LoadLevel("UI");
+			EngineHost.Frame();
+			string window = "UI Root/Camera/GM/Window/";
+			Host.Program.Command("click UI Root/Camera/GM/GMBtn");
+			Host.Program.Command("click " + window + "Grid/1400009/toggle");
+			Host.Program.Command("type \"" + window + "Input\" 5");
+			Host.Program.Command("click " + window + "btnOK");
+			Func<SCActorList> actor = () => Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 16 } }).body.actorList;
+			Run(() => actor().itemInfo.itemList.Count > 0);
+
+			Assert.Equal(5, Assert.Single(actor().itemInfo.itemList, i => i.id == 1400009).num);
 		}
 	}
 }
