@@ -35,7 +35,59 @@ static class Program
 		Write("PBBusiness", new PBBusiness { BusinessList = { new PBBusinessProperty { GoodsType = "粮食|布匹|铁器", TreasureType = "青铜|白银|黄金|", Diamond = 10, ShareRatio = 10, ParA = 1, ParB = 1, GiveNum = 2, GiveTime = 3600 } } });
 		Write("PBAchievement", new PBAchievement());
 		Write("PBRecord", SignIn());
-		Write("PBNovice", new PBNovice { NoviceList = { new PBNoviceProperty { ID = 1, Restart = 1 } } });
+		// Newbie guide, one row a NewLead step: TXT is the hint by the button the step points at, placed at txt_x, txt_y
+		// (turn 1 mirrors it for a button on the right); Restart is where a player whose saved step is that ID comes back
+		// (1 plays the first battle again; the others are SummonerSystemControl.StartNewlead's cases)
+		Write("PBNovice", new PBNovice { NoviceList = {
+			new PBNoviceProperty { ID = 1, Restart = 1 },
+			new PBNoviceProperty { ID = 2, TXT = "你得到了第一位英雄！点击查看，进入主城", txt_y = -150, Restart = 3 },
+			new PBNoviceProperty { ID = 3, TXT = "点击祭坛，召唤更多英雄", txt_x = -120, txt_y = 60, Restart = 3 },
+			new PBNoviceProperty { ID = 4, TXT = "点击卓越召唤，召唤一位英雄", txt_x = -180, txt_y = -120, Restart = 6 },
+			new PBNoviceProperty { ID = 5, TXT = "召唤成功！点击返回", txt_x = 250, txt_y = -150, turn = 1, Restart = 6 },
+			new PBNoviceProperty { ID = 6, TXT = "再点击史诗召唤，召唤一位更强的英雄", txt_x = 180, txt_y = -120, turn = 1, Restart = 9 },
+			new PBNoviceProperty { ID = 7, TXT = "召唤成功！点击返回", txt_x = 250, txt_y = -150, turn = 1, Restart = 9 },
+			new PBNoviceProperty { ID = 8, TXT = "点击返回主城", txt_x = 250, txt_y = 130, turn = 1, Restart = 9 },
+			new PBNoviceProperty { ID = 9, TXT = "点击布阵，安排出战的英雄", txt_x = -100, txt_y = -120, Restart = 9 },
+			new PBNoviceProperty { ID = 10, TXT = "按住英雄，把它拖到这个位置上阵", txt_x = 120, txt_y = 60, turn = 1, Restart = 11 },
+			new PBNoviceProperty { ID = 11, TXT = "点击快速布阵，英雄自动上阵", txt_x = -150, txt_y = -150, Restart = 13 },
+			new PBNoviceProperty { ID = 12, TXT = "布阵完成，点击出战", txt_x = 250, txt_y = -150, turn = 1, Restart = 13 },
+			new PBNoviceProperty { ID = 13, TXT = "点击第一章，开始征战", txt_y = 150, Restart = 13 },
+			new PBNoviceProperty { ID = 14, TXT = "点击战斗，挑战第一关", txt_x = -150, txt_y = -100, Restart = 13 },
+			new PBNoviceProperty { ID = 16, TXT = "战斗胜利！点击继续", txt_y = -120, Restart = 20 },
+			new PBNoviceProperty { ID = 17, TXT = "点击返回章节", txt_x = 250, txt_y = 130, turn = 1, Restart = 20 },
+			new PBNoviceProperty { ID = 18, TXT = "点击返回主城", txt_x = -250, txt_y = 130, Restart = 20 },
+			new PBNoviceProperty { ID = 20, TXT = "点击确定，去背包打开礼包", txt_y = -150, Restart = 21 },
+			new PBNoviceProperty { ID = 21, TXT = "点击背包", txt_x = -100, txt_y = -120, Restart = 21 },
+			new PBNoviceProperty { ID = 22, TXT = "点击使用，打开新手大礼包", txt_x = 150, txt_y = -100, turn = 1, Restart = 24 },
+			new PBNoviceProperty { ID = 23, TXT = "点击确定，收下礼包里的奖励", txt_y = -150, Restart = 24 },
+			new PBNoviceProperty { ID = 24, TXT = "点击主城，查看你的英雄", txt_x = -120, txt_y = 60, Restart = 24 },
+			new PBNoviceProperty { ID = 25, TXT = "点击这位英雄，查看详情", txt_x = -150, txt_y = 100, Restart = 24 },
+			new PBNoviceProperty { ID = 26, TXT = "点击装备栏，给英雄穿上装备", txt_x = -150, txt_y = 60, Restart = 24 },
+			new PBNoviceProperty { ID = 27, TXT = "点击这件装备，给英雄穿上", txt_x = -150, txt_y = 100, Restart = 29 },
+			new PBNoviceProperty { ID = 28, TXT = "点击技能，给英雄装上技能", txt_x = 250, txt_y = 60, turn = 1, Restart = 29 },
+			new PBNoviceProperty { ID = 29, TXT = "点击技能栏", txt_x = -150, txt_y = 60, Restart = 29 },
+			new PBNoviceProperty { ID = 30, TXT = "点击佩戴这个技能", txt_x = 150, txt_y = 60, turn = 1, Restart = 29 },
+			new PBNoviceProperty { ID = 31, TXT = "点击关闭，回到主城", txt_x = 250, txt_y = 130, turn = 1, Restart = -1 },
+			new PBNoviceProperty { ID = -1, TXT = "点击装备，去强化装备", txt_x = -100, txt_y = -120, Restart = -1 },
+			new PBNoviceProperty { ID = -2, TXT = "点击这件装备", txt_x = -150, txt_y = 100, Restart = -1 },
+			new PBNoviceProperty { ID = -3, TXT = "点击强化，提升装备属性", txt_x = 150, txt_y = -100, turn = 1, Restart = -1 },
+			new PBNoviceProperty { ID = 32, TXT = "点击征战，继续闯关", txt_x = 120, txt_y = 60, turn = 1, Restart = 32 },
+			new PBNoviceProperty { ID = 33, TXT = "点击第一章", txt_y = 150, Restart = 32 },
+			new PBNoviceProperty { ID = 34, TXT = "点击战斗，挑战第二关", txt_x = -150, txt_y = -100, Restart = 32 },
+			new PBNoviceProperty { ID = 35, TXT = "恭喜升级！点击返回", txt_y = -150, Restart = 36 },
+			new PBNoviceProperty { ID = 36, Restart = 36 },
+			new PBNoviceProperty { ID = 40, TXT = "点击宝藏，开启宝箱", txt_x = -120, txt_y = 60, Restart = 40 },
+			new PBNoviceProperty { ID = 41, TXT = "点击黄金宝藏", txt_x = 180, txt_y = -120, turn = 1, Restart = 40 },
+			new PBNoviceProperty { ID = 42, TXT = "点击开启一次", txt_y = -150, Restart = 45 },
+			new PBNoviceProperty { ID = 43, TXT = "点击确定，收下宝箱里的东西", txt_y = -150, Restart = 45 },
+			new PBNoviceProperty { ID = 44, TXT = "点击返回主城", txt_x = 250, txt_y = 130, turn = 1, Restart = 45 },
+			new PBNoviceProperty { ID = 45, TXT = "点击主城，再看看你的英雄", txt_x = -120, txt_y = 60, Restart = 45 },
+			new PBNoviceProperty { ID = 46, TXT = "点击这位英雄", txt_x = -150, txt_y = 100, Restart = 45 },
+			new PBNoviceProperty { ID = 47, TXT = "点击一键装备，穿上最好的装备", txt_x = -150, txt_y = -100, Restart = 49 },
+			new PBNoviceProperty { ID = 48, TXT = "点击关闭，回到主城", txt_x = 250, txt_y = 130, turn = 1, Restart = 49 },
+			new PBNoviceProperty { ID = 49, TXT = "点击竞技场，和其他玩家比试", txt_x = 120, txt_y = 60, turn = 1, Restart = 49 },
+			new PBNoviceProperty { ID = 50, TXT = "点击领取每日奖励", txt_x = -150, txt_y = -100, Restart = 51 },
+			new PBNoviceProperty { ID = 51, TXT = "点击这里，新手引导就完成了", txt_x = 150, txt_y = 60, turn = 1, Restart = 51 } } });
 		Write("PBProType", new PBProType());
 		Write("PBLevyReward", new PBLevyReward());
 		// Land war: three challenges a day, 120 s a fight, the fight's background drawn from Map (never its last two)
