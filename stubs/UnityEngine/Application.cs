@@ -19,7 +19,8 @@ namespace UnityEngine
 		public static string dataPath { get { return EngineHost.DataPath; } }
 		public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
 		public static string persistentDataPath { get { return EngineHost.PersistentPath; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
+		/// <summary>The editor's play mode, as dataPath (the project's Assets folder) is: the game's persistent files go under persistentDataPath.</summary>
+		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsEditor; } }
 		public static bool isMobilePlatform { get { return false; } }
 		public static string version { get { return "1.0"; } }
 		public static int targetFrameRate { get; set; } = -1;

@@ -73,9 +73,8 @@ namespace Game.Tests
 		public void HotUpdateFetchesChangedFilesThenEntersTheGame()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "faults-" + Guid.NewGuid().ToString("N"));
-			string cwd = Directory.GetCurrentDirectory();
 			string level = "<level name=\"{0}\" sizeKB=\"1\" md5=\"{1}\">1</level>";
-			string local = Path.Combine(dir, "c:", "lol"), server = Path.Combine(dir, "server");
+			string local = Path.Combine(dir, "lol"), server = Path.Combine(dir, "server");
 			Directory.CreateDirectory(Path.Combine(local, "Version"));
 			Directory.CreateDirectory(Path.Combine(local, "android"));
 			Directory.CreateDirectory(Path.Combine(server, "1.0", "android", "Version"));
@@ -89,7 +88,7 @@ namespace Game.Tests
 			}
 			try
 			{
-				Directory.SetCurrentDirectory(dir);
+				EngineHost.SetPaths(null, dir);
 				EngineHost.Reset();
 				new GameObject("HotUpdataManager").AddComponent<HotUpdataManager>().resourcesIP = "file://" + server;
 				HotUpdataTool.isAddHotUpdata = true;
@@ -107,7 +106,7 @@ namespace Game.Tests
 			finally
 			{
 				HotUpdataTool.isAddHotUpdata = false;
-				Directory.SetCurrentDirectory(cwd);
+				EngineHost.SetPaths(null, null);
 				EngineHost.Reset();
 				Directory.Delete(dir, true);
 			}
