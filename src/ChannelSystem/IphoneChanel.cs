@@ -24,11 +24,11 @@ namespace ChannelSystem
         }
 
         /// <summary>
-        /// 快速登录用设备号作账号
+        /// 快速登录用设备号作账号；经 ChannelManager 登录，它记下账号密码，回复到了再用
         /// </summary>
         public override void QuitlyLogin(string accout, string passwd)
         {
-            Login(accout, passwd);
+            ChannelManager.Instance.Login(accout, passwd);
         }
 
         /// <summary>

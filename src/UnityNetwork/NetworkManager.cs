@@ -1192,7 +1192,7 @@ namespace UnityNetwork
 
         public void SendRegisterUserByIphone(string user, string passwd,int platform)
         {
-            CSPackage package = getBasePackageWithCMD(CS_CMD.CS_REQ_CMD_ACCOUNT_REG_REQ, CS_MSGID.CS_REQ_MSGID_ACCOUNT);
+            CSPackage package = getBasePackageWithCMD(CS_CMD.CS_REQ_CMD_ACCOUNT_REGISTER_REQ, CS_MSGID.CS_REQ_MSGID_ACCOUNT);
             package.body = new CSPackageBody();
             package.body.userSvrListReq = new CSUserGetSvrListReq();
             package.body.userSvrListReq.channel = string.Empty;

@@ -93,6 +93,52 @@ namespace GameServer
 				case CS_CMD.CS_REQ_CMD_HEATBEAT:
 				case CS_CMD.CS_REQ_CMD_ONLINE_NUM_REQ:
 					break;
+				// The account server's own accounts (the iPhone channel). Register makes the account; log in checks the
+				// password and makes an unknown account (a device's quick login); both answer with its last server. Bind gives
+				// the account logged in a second name with its own password.
+				case CS_CMD.CS_REQ_CMD_ACCOUNT_REGISTER_REQ:
+				case CS_CMD.CS_REQ_CMD_ACCOUNT_REG_REQ:
+				case CS_CMD.CS_REQ_CMD_ACCOUNT_LOGIN_REQ:
+				{
+					CSUserGetSvrListReq req = body.userSvrListReq;
+					Account account;
+					if (!accounts.TryGetValue(req.user ?? "", out account))
+					{
+						account = new Account { password = req.token };
+						accounts[req.user ?? ""] = account;
+					}
+					else if (request.head.cmd != CS_CMD.CS_REQ_CMD_ACCOUNT_LOGIN_REQ)
+					{
+						errno = (int)ERRNO.EMRI_ACCOUNT_REPEAT;
+						break;
+					}
+					else if (account.password != req.token)
+					{
+						errno = (int)ERRNO.EMRI_ACCOUNT_CODE_ERROR;
+						break;
+					}
+					reply.body.beforechoosesvr = new SCBeforeChooseSvr();
+					reply.body.beforechoosesvr.svr = LastSvr(account);
+					break;
+				}
+				case CS_CMD.CS_REQ_CMD_ACCOUNT_BIND_REQ:
+				{
+					CSUserGetSvrListReq req = body.userSvrListReq;
+					Account account;
+					if (!accounts.TryGetValue(req.user ?? "", out account))
+					{
+						errno = (int)ERRNO.EMRI_USER_NOT_REGISTER;
+					}
+					else if (accounts.ContainsKey(req.userbind ?? ""))
+					{
+						errno = (int)ERRNO.EMRI_ACCOUNT_REPEAT;
+					}
+					else
+					{
+						accounts[req.userbind] = new Account { password = req.token, lastsvr = account.lastsvr, chosen = account.chosen, roles = account.roles };
+					}
+					break;
+				}
 				case CS_CMD.CS_REQ_CMD_BEFORE_CHOSE_SVR:
 				{
 					Account account;
