@@ -67,12 +67,20 @@ namespace Host
 			EngineHost.PageBase = Game.GetType("GameBehaviour");
 		}
 
-		// The first scene: channel and hot-update settings, and the logos before the login scene.
+		/// <summary>The inspector values that pick another start (the host's options): the channel, the resource address
+		/// that turns hot update on (null: off), the game mode.</summary>
+		public static string Channel = "Internal", ChannelID = "iphone", ResourcesIP, GameMode = "OfficialNetworkMode";
+
+		// The first scene: channel and hot-update settings, and the logos before the login scene. The channel's object
+		// also takes the HuaWei SDK's messages (HuaWeiMain), in every scene.
 		static void Launch()
 		{
-			Script(new GameObject("ChannelManager"), "ChannelManager", "channelType", "Internal", "channelID", "iphone",
+			GameObject channel = new GameObject("ChannelManager");
+			Script(channel, "HuaWeiMain");
+			Script(channel, "ChannelManager", "channelType", Channel, "channelID", ChannelID,
 				"platform", 1, "versionBigCode", 1, "versionSmallCode", 0, "networkIP", "ExternalIP");
-			Script(new GameObject("HotUpdataManager"), "HotUpdata.HotUpdataManager", "openHotUpdata", false, "enableDebugLog", false);
+			Component hot = Script(new GameObject("HotUpdataManager"), "HotUpdata.HotUpdataManager", "openHotUpdata", ResourcesIP != null, "enableDebugLog", false);
+			if (ResourcesIP != null) Set(hot, "resourcesIP", ResourcesIP);
 			Script(Make("LogoPanel/Logo", UiRoot()), "UITexture");
 			var logos = new List<Texture2D> { new Texture2D(2, 2) { name = "logo1" }, new Texture2D(2, 2) { name = "logo2" } };
 			Script(new GameObject("LaunchManager"), "LaunchManager", "logoList", logos);
@@ -107,7 +115,14 @@ namespace Host
 			Switch(register.transform.Find("BottomPanel/RegisterButton").gameObject, false, register, area);
 			foreach (GameObject panel in new[] { login, area, register, bind }) panel.SetActive(false);
 			Script(cam.transform.parent.gameObject, "LogInPanelMgr", "LogInPanel", login, "ChangeAreaPanel", area, "registerPanel", register, "bindUserPanel", bind);
-			Script(new GameObject("GameManager"), "GameManager", "_gameMode", "OfficialNetworkMode");
+			// The debug build's camera, under which the debug mode opens its panel; the panel's parts that its script
+			// finds from the top.
+			if (GameMode == "DebugMode")
+			{
+				new GameObject("DebugCamera").AddComponent<Camera>();
+				Parts("Prefabs/Debug/DebugPanel", "ChangeLabelContainer");
+			}
+			Script(new GameObject("GameManager"), "GameManager", "_gameMode", GameMode);
 		}
 
 		static void Switch(GameObject button, bool onClick, GameObject leave, GameObject next)
@@ -265,7 +280,16 @@ namespace Host
 		public static int Main(string[] args)
 		{
 			string server = "127.0.0.1:12001";
-			for (int i = 0; i + 1 < args.Length; i++) if (args[i] == "--server") server = args[i + 1];
+			for (int i = 0; i + 1 < args.Length; i++)
+				switch (args[i])
+				{
+					case "--server": server = args[i + 1]; break;
+					case "--channel": Scenes.Channel = args[i + 1]; break;
+					case "--channel-id": Scenes.ChannelID = args[i + 1]; break;
+					case "--mode": Scenes.GameMode = args[i + 1]; break;
+					// A folder on this machine (read over file://) or a URL.
+					case "--hot-update": Scenes.ResourcesIP = args[i + 1].Contains("://") ? args[i + 1] : "file://" + System.IO.Path.GetFullPath(args[i + 1]); break;
+				}
 			int colon = server.LastIndexOf(':');
 			Scenes.Register();
 			Application.LoadLevel("Launch");

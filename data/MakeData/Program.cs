@@ -14,7 +14,6 @@ static class Program
 		dir = args.Length > 0 ? args[0] : "Assets/StreamingAssets";
 		Directory.CreateDirectory(dir + "/PBData");
 		Directory.CreateDirectory(dir + "/Version");
-		File.WriteAllText(dir + "/Version/LevelVersion.xml", "<Version>\n  <appversion name=\"appversion\" md5=\"\">1.0.0</appversion>\n</Version>\n");
 		// ChannelManager picks one of the two by its networkIP; both name the local game server.
 		Write("PBServerName1", Servers());
 		Write("PBServerName2", Servers());
@@ -106,6 +105,7 @@ static class Program
 		Write("PBBuff", new PBBuff());
 		Write("PBAckLimit", new PBAckLimit());
 		Write("PBServerList", new PBServerList());
+		HotUpdate.Write(dir, "data/resource");
 	}
 
 	static void Write<T>(string name, T table)
