@@ -89,8 +89,11 @@ static class Program
 			new PBNoviceProperty { ID = 51, TXT = "点击这里，新手引导就完成了", txt_x = 150, txt_y = 60, turn = 1, Restart = 51 } } });
 		Write("PBProType", new PBProType());
 		Write("PBLevyReward", LevyRewards());
-		// Land war: three challenges a day, 120 s a fight, the fight's background drawn from Map (never its last two)
-		Write("PBLevy", new PBLevy { LevyList = { new PBLevyProperty { ID = 1, ChallengeNum = 3, Money = 1000, Map = "scene01_01|scene01_02|scene01_03", LimitTime = 120000 } } });
+		// Land war: three challenges a day, 120 s a fight, the fight's background drawn from Map (never its last two);
+		// a won stage whose number is a multiple of GoldNum / CopperNum / GoldenNum / DiamondNum pays GoldVal diamonds /
+		// a bronze / gold / diamond badge; GoldenNeed bronze badges make a gold one, DiamondNeed gold ones a diamond one
+		Write("PBLevy", new PBLevy { LevyList = { new PBLevyProperty { ID = 1, ChallengeNum = 3, Money = 1000, Map = "scene01_01|scene01_02|scene01_03", LimitTime = 120000,
+			GoldNum = 1, GoldVal = 10, CopperNum = 1, GoldenNum = 3, DiamondNum = 5, GoldenNeed = 5, DiamondNeed = 5 } } });
 		Write("PBShop", Shop());
 		Write("PBVip", Vip());
 		Write("PBCamp", new PBCamp());
@@ -383,7 +386,7 @@ static class Program
 			new PBItemProperty { ID = 1400009, Name = "小将星石", Icon = 1400009, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
 			new PBItemProperty { ID = 1400010, Name = "大将星石", Icon = 1400010, Quality = 3, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
 			// Type 3 opens with the key its OpnNeed names, Type 4 by itself; both give what Contain lists
-			new PBItemProperty { ID = 1400011, Name = "铜宝箱", Icon = 1400011, Quality = 2, Type = 3, Stacking = 99, OpnNeed = 1400012, Contain = "1:500|1400001:2|", Speak = "用铜钥匙打开" },
+			new PBItemProperty { ID = 1400011, Name = "铜宝箱", Icon = 1400011, Quality = 2, Type = 3, Stacking = 99, OpnNeed = 1400012, Contain = "1111001:1|1111003:1|1:500|", Speak = "用铜钥匙打开, 得到装备" },
 			new PBItemProperty { ID = 1400012, Name = "铜钥匙", Icon = 1400012, Quality = 1, Type = 1, Stacking = 99, Speak = "打开铜宝箱" },
 			new PBItemProperty { ID = 1400013, Name = "宝石袋", Icon = 1400013, Quality = 2, Type = 4, Stacking = 99, Contain = "2:20|1400009:1|", Speak = "打开获得钻石和星石" },
 			new PBItemProperty { ID = 1400015, Name = "锻造石", Icon = 1400015, Quality = 2, Type = 1, Stacking = 999, Speak = "装备锻造时消耗" },
