@@ -137,5 +137,60 @@ namespace Game.Tests
 			Assert.Equal(new[] { 1511004, 1511003, 1511005 }, list[0].chipList.ConvertAll(c => c.chipID));
 			Assert.Equal(new[] { true, false, false }, list[0].chipList.ConvertAll(c => c.isHave));
 		}
+
+		// Server choice: the server page lists both servers of the table; picking the second one asks the login
+		// server for it (CHOSE_SVR), and the game starts there: the account's role is on server 2.
+		[Fact]
+		public void ChoosingTheSecondServerRegistersThere()
+		{
+			GameServer.Server server = new GameServer.Server(0);
+			System.IO.StringWriter log = new System.IO.StringWriter();
+			server.Log = System.IO.TextWriter.Synchronized(log);
+			server.Start();
+			try
+			{
+				EngineHost.Reset();
+				Host.Scenes.Register();
+				Application.LoadLevel("Launch");
+				EngineHost.Frame();
+				Host.Scenes.SetServer("127.0.0.1", server.Port);
+				string frame = "UI Root/Camera/LogInPanel(Clone)/FramePanel/Frame1/", area = "UI Root/Camera/ChangeAreaPanel(Clone)/";
+				Assert.True(Run(() => GameObject.Find(frame + "LogInButton") != null));
+				GameManager.Instance.LocalServer.PBServerNameList.ForEach(s => s.Port = server.Port);
+				Host.Program.Command("type \"" + frame + "IdInput\" account2");
+				Host.Program.Command("type \"" + frame + "CodeInput\" password2");
+				Host.Program.Command("click " + frame + "LogInButton");
+				Assert.True(Run(() => GameObject.Find(area + "BottomPanel/ServerName") != null && Label(area + "BottomPanel/ServerName") != ""));
+				Host.Program.Command("click " + area + "BottomPanel/SelectArea");
+				Transform rows = GameObject.Find(area + "SelectAreaPanel/ScrollView/Grid").transform;
+				Assert.Equal(2, rows.childCount);
+				UICamera.Notify(rows.GetChild(1).gameObject, "OnClick", null);
+				Assert.True(Run(() => GameManager.Instance.UserInfo.serverID == 2));
+				Assert.Equal("[12ff00]本地二服[-]", Label(area + "BottomPanel/ServerName"));
+				Host.Program.Command("click " + area + "StartButton");
+				Assert.True(Run(() => log.ToString().Contains("CS_REQ_CMD_REGISTE"), 3000));
+				lock (server.Log) Assert.Contains("CS_REQ_CMD_CHOSE_SVR", log.ToString());
+				lolprotocol.SCSvrList servers = server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_SVRLIST },
+					body = new lolprotocol.CSPackageBody { userSvrListReq = new lolprotocol.CSUserGetSvrListReq { user = GameManager.Instance.UserInfo.account, ver = GameManager.Instance.UserInfo.password } } }).body.getSvrList;
+				Assert.Equal(2, servers.svr[0].svrid);
+			}
+			finally
+			{
+				if (GameManager.Instance != null && GameManager.Instance.NetworkManager != null)
+					GameManager.Instance.NetworkManager.disconnectNetwork();
+				server.Stop();
+				EngineHost.Reset();
+			}
+		}
+
+		static bool Run(System.Func<bool> done, int frames = 400)
+		{
+			for (int i = 0; i < frames && !done(); i++)
+			{
+				EngineHost.Frame();
+				System.Threading.Thread.Sleep(2);
+			}
+			return done();
+		}
 	}
 }
