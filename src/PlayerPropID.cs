@@ -3,7 +3,7 @@
 /// </summary>
 public enum PlayerPropID
 {
-	ROB_POINT = 1,		//基础信息(夺宝点)
+	ROB_POINT = 256 | 16,	//基础信息(夺宝点)和道具(碎片)
 	SKILL_ID = 2,		//技能
 	DIAMOND_ID = 4,		//装备(合成装备后刷新)
 	RUNE_ID = 8,		//符文

@@ -11,7 +11,7 @@ namespace GameServer
 	/// role's SCActorList for the game servers. Every answer carries the request's cmd, seq and uid;
 	/// errno is 0 unless the request is plainly wrong (unknown role, wrong password).
 	/// </summary>
-	public class Players
+	public partial class Players
 	{
 		class Account
 		{
@@ -27,6 +27,20 @@ namespace GameServer
 			public int svrid;
 			public SCActorList actor;
 			public SCOpSignMine mines;
+			// 客户端上报的战力, 竞技场的挑战和胜利次数、战报、段位礼包、荣誉商城记录, 征战所得的累计
+			public int power, alltimes, wintimes;
+			public List<OneSportReport> reports = new List<OneSportReport>();
+			public List<OneSportGift> gifts = new List<OneSportGift>();
+			public List<OneHonorItem> honors = new List<OneHonorItem>();
+			public List<OneItem> landwarGot = new List<OneItem>();
+			public List<OneTavernReward> tavern = new List<OneTavernReward>();
+			// 交易所、邮件、符石掠夺次数和被掠夺的战报, 做过的事的次数 (种类 → 次数), 领过的成就和活动档
+			public SCTradeInfo trade;
+			public List<OneMail> mails = new List<OneMail>();
+			public int robtimes;
+			public List<OneWarReport> mineReports = new List<OneWarReport>();
+			public Dictionary<int, int> counts = new Dictionary<int, int>();
+			public List<int> claimed = new List<int>();
 		}
 
 		// The reply part that the client's handler reads for each command that asks for a list or a battle's drop.
@@ -56,7 +70,7 @@ namespace GameServer
 			{ CS_CMD.CS_REQ_CMD_TAVERN_GET_LIST, "opTavern" },
 			{ CS_CMD.CS_REQ_CMD_CHIP_ROB_LIST, "chipRobList" },
 			{ CS_CMD.CS_REQ_CMD_SYNC_SER_ACT_REQ, "actsyncval" },
-			// 战斗的掉落: 替身不掉落
+			// 战斗的结果 (掉落、首次三星、竞技场掉落)
 			{ CS_CMD.CS_REQ_CMD_HERO_START_COMBAT, "battle" },
 			{ CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT, "battle" },
 			{ CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE, "battle" },
@@ -157,6 +171,7 @@ namespace GameServer
 					else
 					{
 						role = new Role { account = account, svrid = account.chosen, actor = NewActor(nextUid++) };
+						SportGifts.SportGiftList.ForEach(g => role.gifts.Add(new OneSportGift { num = 1 }));
 						roles[role.actor.uid] = role;
 						account.roles[role.svrid] = role.actor.uid;
 						account.lastsvr = role.svrid;
@@ -195,9 +210,18 @@ namespace GameServer
 						errno = (int)ERRNO.EMRI_ROLE_NOT_EXIST;
 						break;
 					}
+					Tick(role);
 					errno = Buy(role.actor, request.head.cmd, body, reply.body);
 					try
 					{
+						if (errno == 0)
+						{
+							errno = Play(role, request.head.cmd, body, reply.body);
+						}
+						if (errno != 0)
+						{
+							break;
+						}
 						Change(role.actor, request.head.cmd, body);
 						reply.body.actorList = Part(role.actor, request.head.cmd, body, reply.body) ?? reply.body.actorList ?? role.actor;
 					}
@@ -209,9 +233,12 @@ namespace GameServer
 					string list;
 					if (Lists.TryGetValue(request.head.cmd, out list))
 					{
-						// 这些列表(邮件、排行、竞技场对手...)替身不保存, 回答为空
+						// 这一部分还没有内容时, 回答空的
 						PropertyInfo part = typeof(SCPackageBody).GetProperty(list);
-						part.SetValue(reply.body, Activator.CreateInstance(part.PropertyType));
+						if (part.GetValue(reply.body) == null)
+						{
+							part.SetValue(reply.body, Activator.CreateInstance(part.PropertyType));
+						}
 					}
 					Fill(role, request.head.cmd, body, reply.body);
 					break;
@@ -230,7 +257,7 @@ namespace GameServer
 			return taken;
 		}
 
-		// 由状态组成的列表: 竞技场对手和排行是本服的角色(自己在前), 地宫战是三队守关怪物(怪物表的最后三个); 聊天推给所有人
+		// 由状态组成的列表; 聊天推给所有人
 		private void Fill(Role self, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
 		{
 			switch (cmd)
@@ -243,21 +270,38 @@ namespace GameServer
 					pushes.Add(push);
 					break;
 				}
+				// 竞技场: 自己在前; 对手是名次最近的三个, 排行是全部 (竞技经验高的名次在前)
 				case CS_CMD.CS_REQ_CMD_SPORT_GET_PLAYER_LIST_REQ:
 				case CS_CMD.CS_REQ_CMD_SPORT_GET_RANK_REQ:
-					foreach (Role r in roles.Values)
+				{
+					List<Role> ranked = Ranked(self);
+					int mine = ranked.IndexOf(self);
+					List<Role> others = ranked.FindAll(r => r != self);
+					others.Sort((x, y) => Math.Abs(ranked.IndexOf(x) - mine) - Math.Abs(ranked.IndexOf(y) - mine));
+					others = cmd == CS_CMD.CS_REQ_CMD_SPORT_GET_RANK_REQ ? ranked.FindAll(r => r != self) : others.GetRange(0, Math.Min(3, others.Count));
+					others.Insert(0, self);
+					others.ForEach(r => reply.sportplayerlist.sportplayer.Add(SportPlayer(r, ranked.IndexOf(r) + 1)));
+					break;
+				}
+				case CS_CMD.CS_REQ_CMD_SPORT_GET_GIFT_LIST_REQ:
+					reply.sportgiftList.gift.AddRange(self.gifts);
+					break;
+				case CS_CMD.CS_REQ_CMD_SPORT_REPORT_REQ:
+					reply.reportlist.onereport.AddRange(self.reports);
+					break;
+				// 排行: 1 为等级榜 (值为经验), 2 为战力榜; 本服的角色
+				case CS_CMD.CS_REQ_CMD_RANK_LIST_REQ:
+				{
+					List<Role> same = new List<Role>(roles.Values).FindAll(r => r.svrid == self.svrid);
+					Func<Role, int> value = r => body.ranklistreq.type == 2 ? Power(r) : r.actor.baseInfo.exp;
+					same.Sort((x, y) => value(y) - value(x));
+					for (int i = 0; i < same.Count; i++)
 					{
-						if (r.svrid == self.svrid)
-						{
-							SCLogicUserBase b = r.actor.baseInfo;
-							reply.sportplayerlist.sportplayer.Insert(r == self ? 0 : reply.sportplayerlist.sportplayer.Count, new OneSportPlayer { uin = r.actor.uid, playername = b.name, resid = b.resid, viplv = b.vip });
-						}
-					}
-					for (int i = 0; i < reply.sportplayerlist.sportplayer.Count; i++)
-					{
-						reply.sportplayerlist.sportplayer[i].rank = i + 1;
+						SCLogicUserBase b = same[i].actor.baseInfo;
+						reply.ranklist.onerank.Add(new OneRank { uid = same[i].actor.uid, name = b.name, lv = Level(b), viplv = b.vip, heroid = b.resid, nowrank = i + 1, lastrank = i + 1, val = value(same[i]) });
 					}
 					break;
+				}
 				// 符文之地: 三块地各三块符石(符石表的行); 开采为状态1(开采时间), 领取为状态2(给产出), 刷新换成未开采的
 				case CS_CMD.CS_REQ_CMD_SIGN_MINE_GET_INFO_REG:
 				case CS_CMD.CS_REQ_CMD_SIGN_MINE_START_REG:
@@ -313,10 +357,15 @@ namespace GameServer
 				case CS_CMD.CS_REQ_CMD_SPORT_HONOR_SHOP_REQ:
 					foreach (GameData.PBHonorProperty goods in Honors.HonorList)
 					{
-						reply.honorshopList.honoritem.Add(new OneHonorItem { id = goods.ID });
+						reply.honorshopList.honoritem.Add(Honor(self, goods.ID));
 					}
 					break;
+				// 征战: 三队守关怪物(怪物表的最后三个)和累计所得
+				default:
+					Show(self, cmd, body, reply);
+					break;
 				case CS_CMD.CS_REQ_CMD_LAND_WAR_LIST:
+					reply.landwarlist.iteninfo.AddRange(self.landwarGot);
 					List<GameData.PBMonsterProperty> monsters = Monsters.MonsterList;
 					for (int i = 3; i >= 1 && monsters.Count >= i; i--)
 					{
@@ -348,7 +397,11 @@ namespace GameServer
 			actor.baseInfo = new SCLogicUserBase();
 			// 等级1的体力上限 (30 + lv * 2)
 			actor.baseInfo.hp = 32;
-			actor.baseInfo.name = string.Empty;
+			// 新角色的名字, 改名前在排行和竞技场里显示
+			actor.baseInfo.name = "玩家" + uid;
+			actor.baseInfo.sportbase = new SportBase();
+			actor.baseInfo.landwarinfo = new LandWarInfo { nowplannum = 1 };
+			actor.baseInfo.chiprobinfo = new ChipRobInfo { nowrobcount = Vips.VipList[0].ChipRob };
 			actor.baseInfo.battle = new Battle();
 			actor.baseInfo.lvbossrecord = new SCLVBoss();
 			actor.itemInfo = new SCLogicItemInfo();
@@ -437,23 +490,6 @@ namespace GameServer
 		private static int Buy(SCActorList actor, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
 		{
 			SCLogicUserBase b = actor.baseInfo;
-			// 祭坛冷却、许愿冷却按经过的秒数走
-			DateTime last;
-			int passed = 0;
-			lock (Seen)
-			{
-				if (Seen.TryGetValue(actor, out last))
-				{
-					passed = (int)(DateTime.Now - last).TotalSeconds;
-				}
-				else
-				{
-					last = DateTime.Now;
-				}
-				Seen[actor] = last.AddSeconds(passed);
-			}
-			b.altar.onealter.ForEach(a => a.cd = Math.Max(0, a.cd - passed));
-			b.wishlefttime = Math.Max(0, b.wishlefttime - passed);
 			switch (cmd)
 			{
 				case CS_CMD.CS_REQ_CMD_SHOP_BUY:
@@ -536,12 +572,7 @@ namespace GameServer
 					GameData.PBHeroSoulProperty same = Souls.HeroSoulList.Find(h => h.HeroID == heroid);
 					if (cmd != CS_CMD.CS_REQ_CMD_HERO_CHIPS_TO_HERO && same != null && actor.heroInfo.heroList.Exists(h => h.itemid == heroid))
 					{
-						OneItem souls = actor.itemInfo.itemList.Find(i => i.id == same.ID && i.flag == 4);
-						if (souls == null)
-						{
-							actor.itemInfo.itemList.Add(souls = new OneItem { id = same.ID, itemid = same.ID, flag = 4 });
-						}
-						souls.num += same.AddNum;
+						Give(actor, same.ID, same.AddNum, new SCActorList());
 						reply.altarGetHero.ishero = 1;
 						reply.altarGetHero.hero = new OneHero { itemid = same.ID };
 						break;
@@ -570,8 +601,7 @@ namespace GameServer
 						b.buyhpnum++;
 						break;
 					}
-					int lv = Levels.lvList.FindIndex(l => b.exp < l.AddExp) + 1;
-					b.coin += (int)(Factors.fatoritem.Find(f => f.ID == 36).RatioVal * (lv == 0 ? Levels.lvList.Count : lv) + Factors.fatoritem.Find(f => f.ID == 37).RatioVal);
+					b.coin += (int)(Factors.fatoritem.Find(f => f.ID == 36).RatioVal * Level(b) + Factors.fatoritem.Find(f => f.ID == 37).RatioVal);
 					b.buymoneynum++;
 					break;
 				}
@@ -695,23 +725,6 @@ namespace GameServer
 				case CS_CMD.CS_REQ_CMD_GM_CMD_REQ:
 					Give(actor, body.gmcmd.itemid, body.gmcmd.num, new SCActorList());
 					break;
-				// 关卡: 开战和扫荡扣体力(关卡表的ChaCost); 胜利和扫荡记下该关的次数与最高星级
-				case CS_CMD.CS_REQ_CMD_HERO_START_COMBAT:
-					actor.baseInfo.hp -= Stages.MapList.Find(m => m.ID == body.combatReq.bid).ChaCost;
-					break;
-				case CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE:
-				case CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT:
-				{
-					OneAttack attack = Attack(actor, body.combatReq.bid);
-					attack.attacktimes++;
-					attack.starlv = Math.Max(attack.starlv, body.combatReq.star);
-					if (cmd == CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE)
-					{
-						actor.baseInfo.hp -= Stages.MapList.Find(m => m.ID == body.combatReq.bid).ChaCost;
-						actor.baseInfo.battle.cleartimes++;
-					}
-					break;
-				}
 				// 重置关卡的挑战次数, 花关卡表的ResetCost钻石
 				case CS_CMD.CS_REQ_CMD_RESET_ATTACK_TIMES:
 					if (Pay(actor.baseInfo, Stages.MapList.Find(m => m.ID == body.resetReq.bid).ResetCost))
@@ -776,11 +789,6 @@ namespace GameServer
 					}
 					break;
 				}
-				// 强化一级 (一键强化也一次一级), 不收金币
-				case CS_CMD.CS_REQ_CMD_EQUIP_STRONG:
-				case CS_CMD.CS_REQ_CMD_EQUIP_KEY_STRONG:
-					actor.equipInfo.equipList.Find(e => e.id == body.equipOpReq.id).stronglv++;
-					break;
 				// 符文升级: 1 为英雄的天赋符文, 2 为所选符文
 				case CS_CMD.CS_REQ_CMD_SIGN_UPGRADE:
 					if (body.signOpReq.type == 1)
@@ -827,8 +835,8 @@ namespace GameServer
 
 		private static int nextPart = 1;
 
-		// 给 itemid × num: 货币(1金币 2钻石 3星辰碎片 4熔炼值)、英雄(100xxxx)、装备(11xxxxx)、技能(13xxxxx)、符文(18xxxxx)按件给,
-		// 其余为道具; 给到的装备、技能、道具记进 gained
+		// 给 itemid × num: 货币(1金币 2钻石 3星辰碎片 4熔炼值 5经验 6体力 7VIP经验 8荣誉 9掠夺点 10竞技经验)、英雄(100xxxx)、装备(11xxxxx, 品质随机)、技能(13xxxxx)、符文(18xxxxx)按件给,
+		// 其余按堆叠: 道具(14xxxxx, flag 1)、装备碎片(15xxxxx, 2)、技能碎片(16xxxxx, 3)、英魂(17xxxxx, 4)、符文碎片(19xxxxx, 5); 给到的装备、技能、道具记进 gained
 		private static void Give(SCActorList actor, int itemid, int num, SCActorList gained)
 		{
 			switch (itemid)
@@ -837,6 +845,12 @@ namespace GameServer
 				case 2: actor.baseInfo.stone += num; return;
 				case 3: actor.baseInfo.starchip += num; return;
 				case 4: actor.baseInfo.smeltnum += num; return;
+				case 5: AddExp(actor.baseInfo, num); return;
+				case 6: actor.baseInfo.hp += num; return;
+				case 7: actor.baseInfo.vipexp += num; return;
+				case 8: actor.baseInfo.sportbase.honor += num; return;
+				case 9: actor.baseInfo.chiprobinfo.robpoint += num; return;
+				case 10: actor.baseInfo.sportbase.sportexp += num; return;
 			}
 			if (itemid >= 1800000 && itemid < 1900000)
 			{
@@ -861,7 +875,7 @@ namespace GameServer
 				}
 				else if (itemid < 1300000)
 				{
-					OneEquip equip = new OneEquip { id = nextPart++, itemid = itemid, iplanx = 100 };
+					OneEquip equip = new OneEquip { id = nextPart++, itemid = itemid, iplanx = new Random().Next(101) };
 					actor.equipInfo.equipList.Add(equip);
 					(gained.equipInfo = gained.equipInfo ?? new SCLogicEquipInfo()).equipList.Add(equip);
 				}
@@ -876,14 +890,15 @@ namespace GameServer
 			{
 				return;
 			}
-			OneItem item = actor.itemInfo.itemList.Find(i => i.id == itemid && i.flag == 1);
+			int flag = itemid < 1500000 ? 1 : itemid < 1600000 ? 2 : itemid < 1700000 ? 3 : itemid < 1800000 ? 4 : 5;
+			OneItem item = actor.itemInfo.itemList.Find(i => i.id == itemid);
 			if (item == null)
 			{
-				item = new OneItem { id = itemid, itemid = itemid, flag = 1 };
+				item = new OneItem { id = itemid, itemid = itemid, flag = flag };
 				actor.itemInfo.itemList.Add(item);
 			}
 			item.num += num;
-			(gained.itemInfo = gained.itemInfo ?? new SCLogicItemInfo()).itemList.Add(new OneItem { id = itemid, itemid = itemid, num = num, flag = 1 });
+			(gained.itemInfo = gained.itemInfo ?? new SCLogicItemInfo()).itemList.Add(new OneItem { id = itemid, itemid = itemid, num = num, flag = flag });
 		}
 
 		// 用掉道具; 没有这个道具时 item 为 null, 请求作废 (见 Answer)
@@ -945,12 +960,6 @@ namespace GameServer
 		// it held ("id:num|" in the item table), a hero operation with that hero (the client reads heroList[0]).
 		private static SCActorList Part(SCActorList actor, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
 		{
-			if (cmd == CS_CMD.CS_REQ_CMD_EQUIP_KEY_STRONG)
-			{
-				reply.equipKeyStrong = new SCEquipKeyStrong();
-				reply.equipKeyStrong.strong.Add(new KeyStrong { lv = actor.equipInfo.equipList.Find(e => e.id == body.equipOpReq.id).stronglv });
-				return null;
-			}
 			// 融合、熔炼用掉所选符文和碎片; 融合得一个同类的新符文
 			if (cmd == CS_CMD.CS_REQ_CMD_SIGN_FUSE || cmd == CS_CMD.CS_REQ_CMD_SIGN_SMELT)
 			{

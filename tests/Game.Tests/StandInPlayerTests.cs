@@ -23,6 +23,7 @@ namespace Game.Tests
 			EngineHost.Frame();
 			gm.LocalItem = Table<PBItem>("PBItem");
 			gm.LocalShoop = Table<PBShop>("PBShop");
+			gm.LocalSportLv = Table<PBSportLv>("PBSportLv");
 			server.Start();
 			gm.UserInfo.uid = Ask(CS_CMD.CS_REQ_CMD_REGISTE, new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "a", key = "b" } }).head.uid;
 		}

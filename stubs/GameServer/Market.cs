@@ -1,0 +1,554 @@
+// Stands in for the game servers' trades: equipment, the wish tree, the time tavern, the trade market, mail, rune land plunder and chips.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using lolprotocol;
+
+namespace GameServer
+{
+	public partial class Players
+	{
+		static readonly GameData.PBEquip Equips = Table<GameData.PBEquip>("PBEquip");
+		static readonly GameData.PBTimeReward TimeRewards = Table<GameData.PBTimeReward>("PBTimeReward");
+		static readonly GameData.PBCargo Cargos = Table<GameData.PBCargo>("PBCargo");
+		static readonly GameData.PBBusiness Business = Table<GameData.PBBusiness>("PBBusiness");
+		static readonly GameData.PBEquipChip EquipChips = Table<GameData.PBEquipChip>("PBEquipChip");
+		static readonly GameData.PBSkillChip SkillChips = Table<GameData.PBSkillChip>("PBSkillChip");
+		static readonly GameData.PBSignChip SignChips = Table<GameData.PBSignChip>("PBSignChip");
+		static readonly GameData.PBSkill Skills = Table<GameData.PBSkill>("PBSkill");
+		static readonly GameData.PBAchievement Achieves = Table<GameData.PBAchievement>("PBAchievement");
+		static readonly GameData.PBDoinj Doinjs = Table<GameData.PBDoinj>("PBDoinj");
+
+		// 纪念墙: 每个成就第一个领到的人和他的留言
+		private Dictionary<int, OneAnniversary> wall = new Dictionary<int, OneAnniversary>();
+
+		private int nextMail = 1;
+
+		// 系数表里该名字的值 (同名取最后一个, 同客户端)
+		private static float Factor(string name)
+		{
+			GameData.PBFatorItem row = Factors.fatoritem.FindLast(f => f.RatioName == name);
+			return row == null ? 0 : row.RatioVal;
+		}
+
+		// 强化 lv 级到 lv+1 级的金币, 同客户端: (lv^(A/10) + lv*B + C) × 品级系数 / 10
+		private static int StrongCost(OneEquip equip)
+		{
+			int quality = Equips.equipitem.Find(e => e.ID == equip.itemid).Quality;
+			float ratio = Factor(new[] { "", "白色装备品级系数", "绿色装备品级系数", "蓝色装备品级系数", "紫色装备品级系数" }[Math.Min(quality, 4)]);
+			return (int)((Math.Pow(equip.stronglv, Factor("强化系数A") / 10) + equip.stronglv * Factor("强化系数B") + Factor("强化系数C")) * ratio / 10);
+		}
+
+		// 交易所: 没有就开一个, 货物按价格表定价
+		private static SCTradeInfo Trade(Role self)
+		{
+			if (self.trade == null)
+			{
+				self.trade = new SCTradeInfo();
+				Reprice(self.trade);
+			}
+			return self.trade;
+		}
+
+		// 货物换价: 每件在 1 到两倍免费资金之间随机, 上次的价格留作 lastprice; GiveTime 秒后再换
+		private static void Reprice(SCTradeInfo trade)
+		{
+			GameData.PBBusinessProperty business = Business.BusinessList[0];
+			foreach (GameData.PBCargoProperty cargo in Cargos.CargoList)
+			{
+				GameData.OneTrade goods = trade.onetrade.Find(t => t.itemid == cargo.ID);
+				if (goods == null)
+				{
+					trade.onetrade.Add(goods = new GameData.OneTrade { itemid = cargo.ID });
+				}
+				goods.lastprice = goods.nowprice;
+				goods.nowprice = new Random().Next(1, 2 * business.GiveNum + 1);
+			}
+			trade.lefttime = business.GiveTime;
+		}
+
+		// 装备、许愿、时光酒馆、交易所、邮件、符文掠夺、碎片的花费与所得; 花不起时回 errno, 什么也不变
+		private int Spend(Role self, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
+		{
+			SCActorList actor = self.actor;
+			SCLogicUserBase b = actor.baseInfo;
+			switch (cmd)
+			{
+				// 强化: 付一级的金币升一级, 不超过玩家等级的三倍; 一键强化一直强化到金币不够或到顶, 每级记下等级和金币
+				case CS_CMD.CS_REQ_CMD_EQUIP_STRONG:
+				case CS_CMD.CS_REQ_CMD_EQUIP_KEY_STRONG:
+				{
+					OneEquip equip = actor.equipInfo.equipList.Find(e => e.id == body.equipOpReq.id);
+					reply.equipKeyStrong = new SCEquipKeyStrong();
+					while (equip.stronglv < 3 * Level(b) && b.coin >= StrongCost(equip) && (reply.equipKeyStrong.strong.Count == 0 || cmd == CS_CMD.CS_REQ_CMD_EQUIP_KEY_STRONG))
+					{
+						int cost = StrongCost(equip);
+						b.coin -= cost;
+						equip.stronglv++;
+						reply.equipKeyStrong.strong.Add(new KeyStrong { lv = equip.stronglv, coin = cost });
+						Count(self, 7, 1);
+					}
+					if (reply.equipKeyStrong.strong.Count == 0)
+					{
+						return (int)(equip.stronglv < 3 * Level(b) ? ERRNO.EMRI_LACK_COIN : ERRNO.EMRI_EQUIP_LEVEL_NOT_ADMIT);
+					}
+					break;
+				}
+				// 锻造: 用掉一个锻造石 1400015, 品质 (iplanx, 0-100) 重新随机
+				case CS_CMD.CS_REQ_CMD_EQUIP_FORGE:
+				{
+					OneEquip equip = actor.equipInfo.equipList.Find(e => e.id == body.equipOpReq.id);
+					Take(actor, 1400015, 1);
+					equip.iplanx = new Random().Next(101);
+					break;
+				}
+				// 许愿树冷却: 50 钻石清掉
+				case CS_CMD.CS_REQ_CMD_WISH_TREE_CD_TIME_REQ:
+					if (!Pay(b, 50))
+					{
+						return (int)ERRNO.EMRI_LACK_GEM;
+					}
+					b.wishlefttime = 0;
+					break;
+				// 时光酒馆领奖 (第 pos 个): 经验奖励 exptype 1 照领, 2 用时光之泉 1400033 (1 + 奖励/系数35 个) 翻倍; 道具奖励 (0) 付 Price 钻石
+				case CS_CMD.CS_REQ_CMD_TAVERN_GET_REWARD:
+				{
+					CSTavernOpReq op = body.tavernOpReq;
+					OneTavernReward offer = op.pos >= 0 && op.pos < self.tavern.Count ? self.tavern[op.pos] : null;
+					if (offer == null)
+					{
+						return (int)ERRNO.EMRI_TAVERN_REWARD_NOT_EXIST;
+					}
+					if (offer.type == 2)
+					{
+						GameData.PBTimeRewardProperty goods = TimeRewards.TimeRewardList.Find(t => t.ID == offer.reward);
+						if (!Pay(b, goods.Price))
+						{
+							return (int)ERRNO.EMRI_LACK_GEM;
+						}
+						Give(actor, goods.Goods, goods.Num, new SCActorList());
+					}
+					else
+					{
+						int cream = op.exptype == 2 ? 1 + (int)(offer.reward / Factors.fatoritem.Find(f => f.ID == 35).RatioVal) : 0;
+						OneItem owned = actor.itemInfo.itemList.Find(i => i.id == 1400033);
+						if (cream > (owned == null ? 0 : owned.num))
+						{
+							return (int)ERRNO.EMRI_TAVERN_ITEM_NOT_ENOUGH;
+						}
+						OneHero hero = actor.heroInfo.heroList.Find(h => h.itemid == offer.itemid);
+						if (cream > 0)
+						{
+							Take(actor, 1400033, cream);
+						}
+						if (hero != null)
+						{
+							HeroExp(actor, hero, offer.reward * (cream > 0 ? 2 : 1));
+						}
+					}
+					self.tavern.Remove(offer);
+					break;
+				}
+				// 交易所: 刷新付 Diamond 钻石; 买货付现价的现金, 每件一单; 卖货按现价收现金 (同客户端, 卖掉的一单由最后一单补位);
+				// 免费资金 GiveNum, 之后等 GiveTime 秒; 现金换金币: 每 10000 金币 ShareRatio 现金, 累计不超过 ParA × 等级 + ParB
+				case CS_CMD.CS_REQ_CMD_TRADE_FLUSH_REQ:
+					if (!Pay(b, Business.BusinessList[0].Diamond))
+					{
+						return (int)ERRNO.EMRI_LACK_GEM;
+					}
+					Reprice(Trade(self));
+					break;
+				case CS_CMD.CS_REQ_CMD_TRADE_BUY_REQ:
+				{
+					SCTradeInfo trade = Trade(self);
+					GameData.OneTrade goods = trade.onetrade.Find(t => t.itemid == body.tradeitem.id);
+					if (goods == null || goods.nowprice * body.tradeitem.num > trade.cash)
+					{
+						return (int)ERRNO.EMRI_TRADE_CASH_NO_ENOUGH;
+					}
+					trade.cash -= goods.nowprice * body.tradeitem.num;
+					for (int n = 0; n < body.tradeitem.num; n++)
+					{
+						trade.onebuytrade.Add(new GameData.OneBuyTradeItem { id = trade.onebuytrade.Count + 1, itemid = goods.itemid, buyprice = goods.nowprice, flag = trade.onebuytrade.Count + 10 });
+					}
+					break;
+				}
+				case CS_CMD.CS_REQ_CMD_TRADE_SELL_REQ:
+				{
+					SCTradeInfo trade = Trade(self);
+					int at = trade.onebuytrade.FindIndex(t => t.flag == body.tradeitem.id);
+					if (at < 0)
+					{
+						return (int)ERRNO.EMRI_TRADE_SELL_ITEM_NO_EXIST;
+					}
+					GameData.OneBuyTradeItem sold = trade.onebuytrade[at];
+					trade.cash += trade.onetrade.Find(t => t.itemid == sold.itemid).nowprice;
+					trade.onebuytrade[at] = trade.onebuytrade[trade.onebuytrade.Count - 1];
+					trade.onebuytrade.RemoveAt(trade.onebuytrade.Count - 1);
+					break;
+				}
+				case CS_CMD.CS_REQ_CMD_TRADE_FREETIME_REQ:
+					if (Trade(self).freelefttime > 0)
+					{
+						return (int)ERRNO.EMRI_TRADE_FREE_CASH_NUM_LIMIT;
+					}
+					self.trade.cash += Business.BusinessList[0].GiveNum;
+					self.trade.freelefttime = Business.BusinessList[0].GiveTime;
+					break;
+				case CS_CMD.CS_REQ_CMD_TRADE_EXCHANGE_REQ:
+				{
+					SCTradeInfo trade = Trade(self);
+					GameData.PBBusinessProperty business = Business.BusinessList[0];
+					int coins = body.tradeexchange.num / 10000 * 10000, cost = coins / 10000 * business.ShareRatio;
+					if (cost > trade.cash)
+					{
+						return (int)ERRNO.EMRI_TRADE_CASH_NO_ENOUGH;
+					}
+					if (trade.exchangemoney + coins > business.ParA * Level(b) + business.ParB)
+					{
+						return (int)ERRNO.EMRI_TRADE_EX_TOTAL_LIMIT;
+					}
+					trade.cash -= cost;
+					trade.exchangemoney += coins;
+					b.coin += coins;
+					break;
+				}
+				// 邮件: 读过为 1, 领过附件为 2 (附件清空); 没有附件的领取不行
+				case CS_CMD.CS_REQ_CMD_MAIL_READ_REQ:
+				case CS_CMD.CS_REQ_CMD_MAIL_COLLECT_REQ:
+				case CS_CMD.CS_REQ_CMD_MAIL_DELETE_REQ:
+				{
+					OneMail mail = self.mails.Find(m => m.id == body.mailOpReq.id);
+					if (mail == null || (cmd == CS_CMD.CS_REQ_CMD_MAIL_COLLECT_REQ && mail.mailitem.Count == 0))
+					{
+						return (int)ERRNO.EMRI_ITEM_NO_FIND_ERROR;
+					}
+					if (cmd == CS_CMD.CS_REQ_CMD_MAIL_DELETE_REQ)
+					{
+						self.mails.Remove(mail);
+						break;
+					}
+					mail.mailitem.ForEach(i => Give(actor, i.itemid, i.num, new SCActorList()));
+					mail.status = cmd == CS_CMD.CS_REQ_CMD_MAIL_READ_REQ ? Math.Max(mail.status, 1) : 2;
+					if (cmd == CS_CMD.CS_REQ_CMD_MAIL_COLLECT_REQ)
+					{
+						mail.mailitem.Clear();
+					}
+					break;
+				}
+				// 符石开采立即完成: 100 钻石
+				case CS_CMD.CS_REQ_CMD_SIGN_MINE_CLEAR_TIME_REQ:
+				{
+					OneMine mine = self.mines.mineinfo.Find(l => l.page == body.signmineOpReq.page).minelist[body.signmineOpReq.pos];
+					if (!Pay(b, 100))
+					{
+						return (int)ERRNO.EMRI_LACK_GEM;
+					}
+					mine.cd = 0;
+					break;
+				}
+				// 掠夺符石: 刷新对手 10000 金币; 每日次数按 VIP 表的 Rob; 胜了 (对手没有上阵英雄时不打也算胜) 得该符石产出的 40%,
+				// 对手等级低时按 (对手等级+10)/(自己等级+10) 减少 (同客户端), 对手记一条战报
+				case CS_CMD.CS_REQ_CMD_SIGN_MINE_FRESH_PLAYER_LIST_REQ:
+					if (b.coin < 10000)
+					{
+						return (int)ERRNO.EMRI_LACK_COIN;
+					}
+					b.coin -= 10000;
+					break;
+				case CS_CMD.CS_REQ_CMD_SIGN_MINE_START_ROB_REQ:
+					if (self.robtimes >= Vips.VipList.Find(v => v.ID == b.vip).Rob)
+					{
+						return (int)ERRNO.EMRI_MINE_ROB_MINE_TIMES_NOT_ENOUGH;
+					}
+					break;
+				case CS_CMD.CS_REQ_CMD_SIGN_MINE_FINISH_ROB_REQ:
+				{
+					Role enemy;
+					roles.TryGetValue(body.minerobOpReq.uin, out enemy);
+					GameData.PBSignmineProperty row = Mines.SignmineList.Find(m => m.ID == body.minerobOpReq.mineid);
+					self.robtimes++;
+					if (enemy == null || row == null || (body.minerobOpReq.type != 1 && Team(enemy.actor).Count > 0))
+					{
+						break;
+					}
+					int num = (int)(row.ItemNum * 0.4f * Math.Min((Level(enemy.actor.baseInfo) + 10f) / (Level(b) + 10f), 1f));
+					Give(actor, row.ItemID, num, new SCActorList());
+					enemy.mineReports.Insert(0, new OneWarReport { mineid = row.ID, itemid = row.ItemID, num = num, wartime = (int)DateTimeOffset.Now.ToUnixTimeSeconds(), playername = b.name, uidber = actor.uid });
+					break;
+				}
+				// 碎片: 冷却查询回答该物品的合成记录; 合成 (type 1) 要一套碎片齐全, 直接拼合 (type 2) 缺几块付几块 × 系数(38-41, 按品质)的掠夺点,
+				// 用掉一次合成次数; 符文碎片 NeedNum 块换一个符文
+				case CS_CMD.CS_REQ_CMD_CHIP_ROB_COMITEM_INFO:
+				{
+					ChipRobItemInfo record = b.chiprobinfo.robiteminfo.Find(r => r.id == body.chiprobcomOpReq.id);
+					reply.actorList = new SCActorList { uid = actor.uid, baseInfo = new SCLogicUserBase { chiprobinfo = new ChipRobInfo { comitemid = body.chiprobcomOpReq.id,
+						leftcount = record == null ? 0 : record.comnum, lefttime = record == null ? 0 : record.lastcleantime } } };
+					break;
+				}
+				case CS_CMD.CS_REQ_CMD_CHIP_ROB_COMPOUND:
+				{
+					CSChipRobComReq op = body.chiprobcomOpReq;
+					GameData.PBSignChipProperty sign = SignChips.SignChipList.Find(c => c.Sign == op.id);
+					if (sign != null)
+					{
+						OneItem owned = actor.itemInfo.itemList.Find(i => i.id == sign.ID);
+						if (op.num <= 0 || owned == null || owned.num < sign.NeedNum * op.num)
+						{
+							return (int)ERRNO.EMRI_CHIP_ROB_COM_ITEM_NUM_NO_ENOUGH;
+						}
+						Take(actor, sign.ID, sign.NeedNum * op.num);
+						Give(actor, op.id, op.num, new SCActorList());
+						break;
+					}
+					List<int> set = EquipChips.EquipChipList.FindAll(c => c.CngEquip == op.id).ConvertAll(c => c.ID);
+					set.AddRange(SkillChips.SkillChipList.FindAll(c => c.CngSkill == op.id).ConvertAll(c => c.ID));
+					List<int> missing = set.FindAll(id => !actor.itemInfo.itemList.Exists(i => i.id == id));
+					GameData.PBEquipItem equip = Equips.equipitem.Find(e => e.ID == op.id);
+					int quality = equip != null ? equip.Quality : Skills.skillList.Find(k => k.ID == op.id).Type;
+					int points = (int)Math.Round(missing.Count * Factors.fatoritem.FindLast(f => f.ID == 37 + Math.Min(quality, 4)).RatioVal, MidpointRounding.AwayFromZero);
+					ChipRobItemInfo record = b.chiprobinfo.robiteminfo.Find(r => r.id == op.id);
+					if (set.Count == 0 || (missing.Count > 0 && (op.type != 2 || record == null || record.comnum <= 0 || b.chiprobinfo.robpoint < points)))
+					{
+						return (int)(missing.Count > 0 && op.type == 2 && record != null && record.comnum > 0 ? ERRNO.EMRI_CHIP_ROB_POINT_NO_ENOUGH : ERRNO.EMRI_CHIP_ROB_COMPOUND_NO_ENOUGH);
+					}
+					if (missing.Count > 0)
+					{
+						b.chiprobinfo.robpoint -= points;
+					}
+					set.FindAll(id => !missing.Contains(id)).ForEach(id => Take(actor, id, 1));
+					if (record != null && --record.comnum <= 0)
+					{
+						b.chiprobinfo.robiteminfo.Remove(record);
+					}
+					Give(actor, op.id, 1, new SCActorList());
+					break;
+				}
+				// 碎片掠夺: 次数按 VIP 表的 ChipRob, 50 钻石买 30 次; 胜了一半机会得到该碎片, 否则得 等级/10+8 掠夺点 (同客户端)
+				case CS_CMD.CS_REQ_CMD_CHIP_ROB_BUY:
+					if (!Pay(b, 50))
+					{
+						return (int)ERRNO.EMRI_LACK_GEM;
+					}
+					b.chiprobinfo.nowrobcount += 30;
+					break;
+				case CS_CMD.CS_REQ_CMD_COMBAT_START:
+					if (b.chiprobinfo.nowrobcount <= 0)
+					{
+						return (int)ERRNO.EMRI_CHIP_ROB_COUNT_NO_ENOUGH;
+					}
+					b.chiprobinfo.nowrobcount--;
+					break;
+				case CS_CMD.CS_REQ_CMD_COMBAT_FINISH:
+					if (body.combatfinishReq.result != 1)
+					{
+						break;
+					}
+					if (new Random().Next(2) == 0)
+					{
+						Give(actor, body.combatfinishReq.chipid, 1, new SCActorList());
+					}
+					else
+					{
+						b.chiprobinfo.robpoint += Level(b) / 10 + 8;
+					}
+					break;
+				// 成就和活动领奖: 成就达到 Need 的目标数, 给 Reward ("id:数量"), 第一个领到的写上纪念墙; 活动第 id%1000 档达到
+				// Need 的该档数, 给 Reward(档+1) ("id:数量|..."); 各领一次
+				case CS_CMD.CS_REQ_CMD_QUEST_REWARD_REQ:
+				{
+					int id = body.questOpReq.id;
+					GameData.PBAchievementProperty achieve = Achieves.AchievementList.Find(a => a.ID == id);
+					GameData.PBDoinjProperty act = Doinjs.PBDoinjList.Find(d => d.ID == id / 1000);
+					if (self.claimed.Contains(id))
+					{
+						return (int)ERRNO.EMRI_QUEST_GET_REWARD_FINISH;
+					}
+					if (achieve == null && act == null || Progress(self, id) < Need(id))
+					{
+						return (int)ERRNO.EMRI_QUEST_START_NO_FINISH;
+					}
+					string reward = achieve != null ? achieve.Reward : (string)typeof(GameData.PBDoinjProperty).GetProperty("Reward" + (id % 1000 + 1)).GetValue(act);
+					foreach (string one in reward.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+					{
+						Give(actor, int.Parse(one.Split(':')[0]), int.Parse(one.Split(':')[1]), new SCActorList());
+					}
+					self.claimed.Add(id);
+					if (achieve != null && !wall.ContainsKey(id))
+					{
+						wall[id] = new OneAnniversary { questid = id, name = b.name, uinid = actor.uid, txt = string.Empty };
+					}
+					break;
+				}
+				// 纪念墙留言: 只有墙上那一条的主人能改, 每条改三次
+				case CS_CMD.CS_REQ_CMD_QUEST_ANNIVERSARY_SET_REQ:
+				{
+					OneAnniversary entry;
+					wall.TryGetValue(body.setAnniversaryReq.questid, out entry);
+					if (entry == null || entry.uinid != actor.uid)
+					{
+						return (int)ERRNO.EMRI_ANN_SET_ERROR;
+					}
+					AnnSetNum times = b.annsetnum.Find(n => n.questid == entry.questid);
+					if (times == null)
+					{
+						b.annsetnum.Add(times = new AnnSetNum { questid = entry.questid });
+					}
+					if (times.annsetnum >= 3)
+					{
+						return (int)ERRNO.EMRI_ANN_SET_LIMIT;
+					}
+					times.annsetnum++;
+					entry.txt = body.setAnniversaryReq.txt;
+					break;
+				}
+			}
+			return 0;
+		}
+
+		// 由状态组成的列表: 时光酒馆、交易所和它的排行、邮件、符石掠夺对手和战报、碎片掠夺对手、成就、活动、纪念墙
+		private void Show(Role self, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
+		{
+			SCLogicUserBase b = self.actor.baseInfo;
+			List<Role> same = new List<Role>(roles.Values).FindAll(r => r.svrid == self.svrid);
+			int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+			switch (cmd)
+			{
+				case CS_CMD.CS_REQ_CMD_TAVERN_GET_LIST:
+					reply.opTavern.tavernreward.AddRange(self.tavern);
+					break;
+				// 交易所排行按资产 (现金加持有货物的现价)
+				case CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ:
+				case CS_CMD.CS_REQ_CMD_TRADE_FLUSH_REQ:
+				case CS_CMD.CS_REQ_CMD_TRADE_RANK_REQ:
+				{
+					Func<Role, int> total = r => Trade(r).cash + Trade(r).onebuytrade.ConvertAll(t => r.trade.onetrade.Find(g => g.itemid == t.itemid).nowprice).Sum();
+					same.Sort((x, y) => total(y) - total(x));
+					if (cmd == CS_CMD.CS_REQ_CMD_TRADE_RANK_REQ)
+					{
+						for (int i = 0; i < same.Count; i++)
+						{
+							reply.traderank.onerank.Add(new OneTradeRank { rank = i + 1, uin = same[i].actor.uid, name = same[i].actor.baseInfo.name, totalcash = total(same[i]), graderank = i + 1 });
+						}
+						break;
+					}
+					reply.tradeinfo = Trade(self);
+					for (int k = 0; k < self.trade.onebuytrade.Count; k++)
+					{
+						self.trade.onebuytrade[k].flag = k + 10;
+					}
+					self.trade.rank = self.trade.lastrank = same.IndexOf(self) + 1;
+					break;
+				}
+				case CS_CMD.CS_REQ_CMD_MAIL_LIST_REQ:
+					reply.maillist.mail.AddRange(self.mails);
+					reply.maillist.nowtime = now;
+					break;
+				// 正在开采 (状态1) 的别的玩家, 各取一块符石
+				case CS_CMD.CS_REQ_CMD_SIGN_MINE_GET_ROB_LIST_REG:
+				case CS_CMD.CS_REQ_CMD_SIGN_MINE_FRESH_PLAYER_LIST_REQ:
+					foreach (Role r in same)
+					{
+						OneMine mine = r == self || r.mines == null ? null : r.mines.mineinfo.ConvertAll(l => l.minelist.Find(m => m.status == 1)).Find(m => m != null);
+						if (mine != null && reply.minePlayerList.mineplayer.Count < 4)
+						{
+							reply.minePlayerList.mineplayer.Add(new OneMinePlayer { uin = r.actor.uid, playername = r.actor.baseInfo.name, lv = Level(r.actor.baseInfo), mineid = mine.id, cav = Power(r) });
+						}
+					}
+					reply.minePlayerList.robtimes = self.robtimes;
+					break;
+				case CS_CMD.CS_REQ_CMD_SIGN_MINE_BATTLE_INFO_REG:
+					reply.warReport.onereport.AddRange(self.mineReports);
+					break;
+				// 碎片掠夺的三个对手: 守关怪物 (怪物表的最后三个) 组成, 第 i 个有 i 个, 与玩家同级
+				case CS_CMD.CS_REQ_CMD_CHIP_ROB_LIST:
+				{
+					List<GameData.PBMonsterProperty> monsters = Monsters.MonsterList;
+					for (int i = 1; i <= 3 && monsters.Count >= 3; i++)
+					{
+						OneChipList robot = new OneChipList { lv = Level(b), num = i };
+						for (int pos = 1; pos <= i; pos++)
+						{
+							robot.info.Add(new ChipRobMonsterInfo { monsrtid = monsters[monsters.Count - pos].ID, monsterlv = Level(b), pos = pos });
+						}
+						reply.chipRobList.onechiplist.Add(robot);
+					}
+					break;
+				}
+				// 没领过的成就, 达到目标的 flag 为 1
+				case CS_CMD.CS_REQ_CMD_QUEST_ACHIEVEMENT_LIST_REQ:
+					foreach (GameData.PBAchievementProperty achieve in Achieves.AchievementList)
+					{
+						if (!self.claimed.Contains(achieve.ID))
+						{
+							reply.achievementlist.oneinfo.Add(new OneActivityInfo { id = achieve.ID, val = Progress(self, achieve.ID), flag = Progress(self, achieve.ID) >= Need(achieve.ID) ? 1 : 0 });
+						}
+					}
+					break;
+				// 每个活动的每一档 (Need 里不空的), flag 为 1 是领过的
+				case CS_CMD.CS_REQ_CMD_QUEST_ACTIVITY_LIST_REQ:
+					foreach (GameData.PBDoinjProperty act in Doinjs.PBDoinjList)
+					{
+						string[] need = act.Need.Split('|');
+						for (int tier = 0; tier < need.Length; tier++)
+						{
+							int id = act.ID * 1000 + tier;
+							if (need[tier] != string.Empty)
+							{
+								reply.activitylist.oneinfo.Add(new OneActivityInfo { id = id, val = Progress(self, id), flag = self.claimed.Contains(id) ? 1 : 0 });
+							}
+						}
+					}
+					reply.activitylist.nowtime = now;
+					break;
+				case CS_CMD.CS_REQ_CMD_QUEST_ANNIVERSARY_LIST_REQ:
+					reply.anniversaryList.oneinfo.AddRange(wall.Values);
+					break;
+			}
+		}
+
+		// 成就 (Need "种类|0|目标数") 与活动档 (id = 活动 ID × 1000 + 档, Need 的第 档 个数) 的目标数
+		private static int Need(int id)
+		{
+			GameData.PBAchievementProperty achieve = Achieves.AchievementList.Find(a => a.ID == id);
+			string[] need = (achieve != null ? achieve.Need : Doinjs.PBDoinjList.Find(d => d.ID == id / 1000).Need).Split('|');
+			return int.Parse(achieve != null ? need[2] : need[id % 1000]);
+		}
+
+		// 进度: 成就按 Need 的种类数; 活动按类型: 5 召唤英雄 (种类 1), 4 登录 (登录过为 1)
+		private static int Progress(Role self, int id)
+		{
+			GameData.PBAchievementProperty achieve = Achieves.AchievementList.Find(a => a.ID == id);
+			int type = achieve != null ? 0 : Doinjs.PBDoinjList.Find(d => d.ID == id / 1000).Type;
+			int kind = achieve != null ? int.Parse(achieve.Need.Split('|')[0]) : type == 5 ? 1 : 0, done;
+			self.counts.TryGetValue(kind, out done);
+			return type == 4 ? 1 : done;
+		}
+
+		// 做过的事的次数 (成就和活动的进度): 1 祭坛召唤, 2 关卡挑战, 7 强化装备
+		private static void Count(Role self, int kind, int n)
+		{
+			int done;
+			self.counts.TryGetValue(kind, out done);
+			self.counts[kind] = done + n;
+		}
+
+		// The operator's line on the server's standard input: "mail UID ITEMID NUM TITLE" puts a mail with
+		// ITEMID × NUM attached into that player's box and pushes MAIL_PUSH to him. Answers what it did.
+		public string Command(string line)
+		{
+			string[] words = line.Split(new[] { ' ' }, 5, StringSplitOptions.RemoveEmptyEntries);
+			Role role = null;
+			int uid, itemid, num;
+			if (words.Length < 5 || words[0] != "mail" || !int.TryParse(words[1], out uid) || !roles.TryGetValue(uid, out role) || !int.TryParse(words[2], out itemid) || !int.TryParse(words[3], out num))
+			{
+				return "usage: mail UID ITEMID NUM TITLE (a registered player's uid)";
+			}
+			OneMail mail = new OneMail { id = nextMail++, type = 1, title = words[4], content = words[4], sendtime = (int)DateTimeOffset.Now.ToUnixTimeSeconds() };
+			mail.mailitem.Add(new OneMailItem { itemid = itemid, num = num });
+			role.mails.Insert(0, mail);
+			pushes.Add(new SCPackage { head = new SCPackageHead { cmd = CS_CMD.CS_REQ_CMD_MAIL_PUSH_REQ, uid = uid }, body = new SCPackageBody() });
+			return "mail " + mail.id + " to " + uid;
+		}
+	}
+}
