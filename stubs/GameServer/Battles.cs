@@ -83,16 +83,19 @@ namespace GameServer
 			return actor.heroInfo.heroList.FindAll(h => actor.baseInfo.position.Exists(p => p.id == h.id));
 		}
 
-		// 战力: 客户端上报的 (COMBAT_SYNC), 没有时按阵上英雄的基础攻防血 × 等级估算
+		// 战力: 客户端上报的 (COMBAT_SYNC); 没有时按客户端的公式只算阵上英雄该等级的基础属性 (不算装备、星级等):
+		// (生命 × 生命系数 + (攻击、法强、物防、法防 × 各自系数) × 攻速) / 100
 		private static int Power(Role r)
 		{
-			int power = r.power;
+			float power = r.power;
 			foreach (OneHero hero in r.power > 0 ? new List<OneHero>() : Team(r.actor))
 			{
 				GameData.PBHeroItem row = Heroes.heroList.Find(h => h.ID == hero.itemid);
-				power += (row.StartHp + row.StartPhyack + row.StartMagack + row.StartPhydee + row.StartMagdee) * hero.lv;
+				int up = hero.lv - 1;
+				power += ((row.StartHp + row.GrowHp * up) * Factor("生命系数") + ((row.StartPhyack + row.GrowPhyack * up) * Factor("攻击力系数") + (row.StartMagack + row.GrowMagack * up) * Factor("法强系数")
+					+ (row.StartPhydee + row.GrowPhydee * up) * Factor("物防系数") + (row.StartMagdee + row.GrowMagdee * up) * Factor("法防系数")) * row.StartAckspeed) / 100;
 			}
-			return power;
+			return (int)power;
 		}
 
 		// 竞技场段位: 竞技经验不到该段 AddExp 的第一段, 同客户端

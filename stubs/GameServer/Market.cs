@@ -228,10 +228,10 @@ namespace GameServer
 						self.mails.Remove(mail);
 						break;
 					}
-					mail.mailitem.ForEach(i => Give(actor, i.itemid, i.num, new SCActorList()));
 					mail.status = cmd == CS_CMD.CS_REQ_CMD_MAIL_READ_REQ ? Math.Max(mail.status, 1) : 2;
 					if (cmd == CS_CMD.CS_REQ_CMD_MAIL_COLLECT_REQ)
 					{
+						mail.mailitem.ForEach(i => Give(actor, i.itemid, i.num, new SCActorList()));
 						mail.mailitem.Clear();
 					}
 					break;

@@ -20,6 +20,15 @@ namespace GameServer
 			server.Log = Console.Out;
 			server.Start();
 			Console.WriteLine("game server stand-in listening on 127.0.0.1:" + server.Port);
+			// The operator's lines (README); at the end of the input it goes on serving.
+			string line;
+			while ((line = Console.ReadLine()) != null)
+			{
+				if (line.Trim().Length > 0)
+				{
+					Console.WriteLine(server.Command(line));
+				}
+			}
 			Thread.Sleep(Timeout.Infinite);
 		}
 	}

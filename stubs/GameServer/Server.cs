@@ -18,8 +18,8 @@ namespace GameServer
 		public readonly Players Players = new Players();
 		public TextWriter Log;
 		private TcpListener listener;
-		// The open connections, which get the pushes (chat).
-		private List<Stream> streams = new List<Stream>();
+		// The open connections and the player each one last spoke for, which get the pushes (chat to all, mail to its player).
+		private Dictionary<Stream, int> streams = new Dictionary<Stream, int>();
 
 		public Server(int port)
 		{
@@ -70,7 +70,7 @@ namespace GameServer
 					stream = client.GetStream();
 					lock (streams)
 					{
-						streams.Add(stream);
+						streams[stream] = 0;
 					}
 					byte[] head = new byte[2];
 					while (Read(stream, head))
@@ -94,12 +94,10 @@ namespace GameServer
 						}
 						lock (streams)
 						{
+							streams[stream] = reply.head.uid;
 							Send(stream, reply);
-							foreach (SCPackage push in pushes)
-							{
-								streams.ForEach(s => Send(s, push));
-							}
 						}
+						Push(pushes);
 					}
 				}
 				catch (Exception e)
@@ -115,6 +113,42 @@ namespace GameServer
 					lock (streams)
 					{
 						streams.Remove(stream);
+					}
+				}
+			}
+		}
+
+		// The operator's line (Players.Command), then the pushes it made.
+		public string Command(string line)
+		{
+			string done;
+			List<SCPackage> pushes;
+			lock (Players)
+			{
+				done = Players.Command(line);
+				pushes = Players.TakePushes();
+			}
+			Push(pushes);
+			return done;
+		}
+
+		// A push with a uid goes to that player's connections, one without to every connection.
+		private void Push(List<SCPackage> pushes)
+		{
+			lock (streams)
+			{
+				foreach (SCPackage push in pushes)
+				{
+					if (Log != null)
+					{
+						Log.WriteLine("push {0} uid:{1}", push.head.cmd, push.head.uid);
+					}
+					foreach (KeyValuePair<Stream, int> s in streams)
+					{
+						if (push.head.uid == 0 || push.head.uid == s.Value)
+						{
+							Send(s.Key, push);
+						}
 					}
 				}
 			}

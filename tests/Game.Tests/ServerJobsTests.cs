@@ -50,5 +50,44 @@ namespace Game.Tests
 				Ask(CS_CMD.CS_REQ_CMD_HERO_START_COMBAT, new CSPackageBody { combatReq = new CSCombatReq { bid = 11102 + i / 3 } });
 			Assert.Equal((int)ERRNO.EMRI_LACK_LIFE, Ask(CS_CMD.CS_REQ_CMD_HERO_START_COMBAT, new CSPackageBody { combatReq = new CSCombatReq { bid = 11103 } }).head.errno);
 		}
+
+		// Mail: the operator's line puts a mail with an attachment in the player's box and pushes it; the pushed client
+		// asks for the list, the mail page shows it, and taking the attachment pays it on both sides, once.
+		[Fact]
+		public void AnOperatorsMailIsPushedListedAndTakenOnce()
+		{
+			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/MailPage/MailPanel", GameObject.Find("UI Root/Camera").transform);
+			page.GetComponent<MailSystem.MailUIControl>().mainObject = new GameObject("HeroPanel");
+			Run(() => false);
+			Assert.StartsWith("mail 1 to", server.Command("mail " + gm.UserInfo.uid + " 2 50 开服礼包"));
+			Run(() => GameObject.Find("MailPanel(Clone)/FramePanel/Frame/Content/Title").GetComponent<UILabel>().text == "开服礼包");
+			UICamera.Notify(GameObject.Find("MailPanel(Clone)/FramePanel/Frame/Content/GetBtn"), "OnClick", null);
+			Run(() => gm.UserInfo.diamond == 50);
+
+			Assert.Equal(50, gm.UserInfo.diamond);
+			Assert.Equal(50, Actor().baseInfo.stone);
+			Assert.Equal((int)ERRNO.EMRI_ITEM_NO_FIND_ERROR, Ask(CS_CMD.CS_REQ_CMD_MAIL_COLLECT_REQ, new CSPackageBody { mailOpReq = new CSMailOpReq { id = 1 } }).head.errno);
+			Assert.StartsWith("usage", server.Command("mail 99999 2 50 x"));
+		}
+
+		// Rank: the power rank lists the server's players by the power their clients sent (COMBAT_SYNC), with names; the
+		// reply reaches the open rank page, which shows the player's own place.
+		[Fact]
+		public void ThePowerRankListsTheServersPlayers()
+		{
+			int other = server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_REGISTE }, body = new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "o", key = "p" } } }).head.uid;
+			server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_COMBAT_SYNC_REQ, uid = other }, body = new CSPackageBody { combatsync = new CSCombatSync { num = 900 } } });
+			gm.NetworkManager.SendUpdateBattlePowerReq(500);
+			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/RankSystem/RankPanel", GameObject.Find("UI Root/Camera").transform);
+			page.GetComponent<RankPageControl>().WallPage = new GameObject("HeroPanel");
+			Run(() => false);
+			gm.NetworkManager.SendRankListReq(2);
+			Run(() => CommonFunctionControl.rankList_power.oneRank.Count == 2);
+
+			Assert.Equal(new[] { other, gm.UserInfo.uid }, CommonFunctionControl.rankList_power.oneRank.ConvertAll(r => r.Uid));
+			Assert.Equal(new[] { 900, 500 }, CommonFunctionControl.rankList_power.oneRank.ConvertAll(r => r.Val));
+			Assert.Equal("玩家" + other, CommonFunctionControl.rankList_power.oneRank[0].Name);
+			Assert.Equal("2", GameObject.Find("RankPanel(Clone)/FramePanel/Frame/MyRank").GetComponent<UILabel>().text);
+		}
 	}
 }
