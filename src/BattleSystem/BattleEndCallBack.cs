@@ -60,6 +60,11 @@ namespace BattleSystem
 				LoadNetWork ();
 				network.SendLandWarFinith (CS_CMD.CS_REQ_CMD_LAND_WAR_COMBAT_FINISH, result);
 				return;
+			case GameManager.BattleSourcePage.RuneLandPage:
+				//符石掠夺: 对手和符石在开战前记在 GameManager 上
+				LoadNetWork ();
+				network.SendStartOrEndPlunderSignMineReq (CS_CMD.CS_REQ_CMD_SIGN_MINE_FINISH_ROB_REQ, gm.uid_PlunderMine, gm.mineId_PlunderMine, result);
+				return;
 			}
 			showResult (null);
 		}

@@ -39,18 +39,18 @@ namespace GameServer
 			return (int)((Math.Pow(equip.stronglv, Factor("强化系数A") / 10) + equip.stronglv * Factor("强化系数B") + Factor("强化系数C")) * ratio / 10);
 		}
 
-		// 交易所: 没有就开一个, 货物按价格表定价
+		// 交易所: 没有就开一个 (第一笔免费资金一秒后就能领), 货物定价
 		private static SCTradeInfo Trade(Role self)
 		{
 			if (self.trade == null)
 			{
-				self.trade = new SCTradeInfo();
+				self.trade = new SCTradeInfo { freelefttime = 1 };
 				Reprice(self.trade);
 			}
 			return self.trade;
 		}
 
-		// 货物换价: 每件在 1 到两倍免费资金之间随机, 上次的价格留作 lastprice; GiveTime 秒后再换
+		// 货物换价: 每件在免费资金的十分之一到一半之间随机 (至少1), 上次的价格留作 lastprice; GiveTime 秒后再换
 		private static void Reprice(SCTradeInfo trade)
 		{
 			GameData.PBBusinessProperty business = Business.BusinessList[0];
@@ -62,7 +62,7 @@ namespace GameServer
 					trade.onetrade.Add(goods = new GameData.OneTrade { itemid = cargo.ID });
 				}
 				goods.lastprice = goods.nowprice;
-				goods.nowprice = new Random().Next(1, 2 * business.GiveNum + 1);
+				goods.nowprice = new Random().Next(Math.Max(1, business.GiveNum / 10), Math.Max(1, business.GiveNum / 2) + 1);
 			}
 			trade.lefttime = business.GiveTime;
 		}

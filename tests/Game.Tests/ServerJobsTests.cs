@@ -89,5 +89,39 @@ namespace Game.Tests
 			Assert.Equal("玩家" + other, CommonFunctionControl.rankList_power.oneRank[0].Name);
 			Assert.Equal("2", GameObject.Find("RankPanel(Clone)/FramePanel/Frame/MyRank").GetComponent<UILabel>().text);
 		}
+
+		int Register(string user)
+		{
+			return server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_REGISTE }, body = new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = user, key = "p" } } }).head.uid;
+		}
+
+		// Arena: a won fight pays honour (the section) and WinExp sports exp, which ranks the player above the opponent;
+		// the arena page's opponents then list him first and the opponent's card with his lead hero and power; ten starts a day.
+		[Fact]
+		public void AnArenaWinPaysAndRanksThePlayerAboveTheOpponent()
+		{
+			int other = Register("o");
+			gm.LocalSport = Table<PBSport>("PBSport");
+			gm.LocalSportGift = Table<PBSportGift>("PBSportGift");
+			Ask(CS_CMD.CS_REQ_CMD_SPORT_START_COMBAT_REQ, new CSPackageBody { sportbattleReq = new CSSportBattleReq { fuid = other } });
+			gm.NetworkManager.SendStartOrEndArenaBattleReq(CS_CMD.CS_REQ_CMD_SPORT_FINISH_COMBAT_REQ, other, 1);
+			Run(() => Actor().baseInfo.sportbase.sportexp > 0);
+			GameObject arena = GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaPagePanel", GameObject.Find("UI Root/Camera").transform);
+			arena.GetComponent<ArenaPageMessageControl>().HeroPage = new GameObject("HeroPanel");
+			EngineHost.Frame();
+			arena.GetComponent<ArenaPageMessageControl>().SendChangeArenaEnemy();
+			Run(() => gm.ArenaInfo.oneEnemy.Count == 2);
+
+			SportBase sport = Actor().baseInfo.sportbase;
+			Assert.Equal(1, sport.honor);
+			Assert.Equal(20, sport.sportexp);
+			Assert.Equal(new[] { gm.UserInfo.uid, other }, gm.ArenaInfo.oneEnemy.ConvertAll(e => e.uid));
+			Assert.Equal(new[] { 1, 2 }, gm.ArenaInfo.oneEnemy.ConvertAll(e => e.rank));
+			Assert.Equal(1000001, gm.ArenaInfo.oneEnemy[1].heroId);
+			Assert.True(gm.ArenaInfo.oneEnemy[1].battlePower > 0);
+			for (int i = 1; i < 10; i++)
+				Ask(CS_CMD.CS_REQ_CMD_SPORT_START_COMBAT_REQ, new CSPackageBody { sportbattleReq = new CSSportBattleReq { fuid = other } });
+			Assert.Equal((int)ERRNO.EMRI_SPORT_BATTLE_TIMES_NOT_ENOUGH, Ask(CS_CMD.CS_REQ_CMD_SPORT_START_COMBAT_REQ, new CSPackageBody { sportbattleReq = new CSSportBattleReq { fuid = other } }).head.errno);
+		}
 	}
 }
