@@ -149,7 +149,7 @@ public class SkillPageControl : GameBehaviour
 
         if (myGameManager.NewlbeLeadStruct.isNewlbeLead != 0)
         {
-            if (myGameManager.SkillInfo.SkillList.Count < 0)
+            if (myGameManager.SkillInfo.SkillList.Count <= 0)
             {
                 GetExcelLocalStruct.newleaedObject = GameObject.Find(return_btn_path);
                 HeroCommonFunctions.CreatNewLeadPanel(GetExcelLocalStruct.newleaedObject, LayerMask.NameToLayer("Player"), GetExcelLocalStruct.GetNoviceItem(51));

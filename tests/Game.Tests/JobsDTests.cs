@@ -8,7 +8,7 @@ namespace Game.Tests
 {
 	/// <summary>A new player's way from login to the hub, through the client as the host runs it and the game server stand-in.</summary>
 	[Collection("Engine")]
-	public class JobsDTests : IDisposable
+	public partial class JobsDTests : IDisposable
 	{
 		GameServer.Server server = new GameServer.Server(0);
 		StringWriter log = new StringWriter();

@@ -1,0 +1,86 @@
+using System;
+using GameData;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>The newbie guide: a returning player's restart, through the login the host plays.</summary>
+	public partial class JobsDTests
+	{
+		// A player who quit at step 9 (formation) with step 8 saved logs in again: the UI scene opens the hub and points the
+		// guide at the formation button with that step's hint, as the guide table's restart row for 8 says.
+		[Fact]
+		public void ReturningPlayerResumesTheGuideAtTheSavedStepsRestartPoint()
+		{
+			int uid = server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_REGISTE },
+				body = new lolprotocol.CSPackageBody { userRegisterReq = new lolprotocol.CSUserRegisterReq { user = "newplayer", key = "password1" } } }).head.uid;
+			PlayerPrefs.SetInt("NewLead" + uid, 8);
+			LogIn(server.Port);
+			Assert.True(Run(() => GameObject.Find("NewLeadPanel/father/BuzhenBtn") != null, 3000));
+
+			Assert.Equal("UI", Application.loadedLevelName);
+			Assert.Equal(9, GameManager.Instance.NewlbeLeadStruct.currentID);
+			Assert.Equal(GetExcelLocalStruct.GetNoviceItem(9).TXT, GameObject.Find("NewLeadPanel/father/newlbeTxt/Label").GetComponent<UILabel>().text);
+			Assert.NotEmpty(GetExcelLocalStruct.GetNoviceItem(9).TXT);
+			// The tap on the hint's copy goes on to the formation page at step 10.
+			Tap("UI Root/NewLeadPanel/father/BuzhenBtn");
+			Assert.True(Run(() => GameObject.Find("TeamPanel(Clone)") != null, 100));
+			Assert.Equal(10, GameManager.Instance.NewlbeLeadStruct.currentID);
+			Assert.Equal(9, PlayerPrefs.GetInt("NewLead" + uid));
+		}
+	}
+
+	/// <summary>The rules the guide's start rests on: GameTool.Tool.GetNewLeadMess reads the saved step and the guide table.</summary>
+	[Collection("Engine")]
+	public class TutorialTests : StandInPlayerTests, IDisposable
+	{
+		public TutorialTests()
+		{
+			gm.LocalNovice = Table<PBNovice>("PBNovice");
+			Connect();
+		}
+
+		// The guide's statics outlive the scene, as on the game's own restart (GameManager.reloadGame).
+		public new void Dispose()
+		{
+			GetExcelLocalStruct.InitLocalStaticValue();
+			PlayerOpenFucHelp.InitLocalStaticValue();
+			base.Dispose();
+		}
+
+		// Only the first step's row replays the scripted first battle; a later step restarts in the UI scene; 51 ends the guide.
+		[Fact]
+		public void SavedStepDecidesTheFirstBattleTheRestartAndTheEnd()
+		{
+			string key = "NewLead" + gm.UserInfo.uid;
+			foreach (int saved in new[] { 1, 8, 51 })
+			{
+				PlayerPrefs.SetInt(key, saved);
+				GetExcelLocalStruct.isnewleadRestart = false;
+				GameTool.Tool.GetNewLeadMess();
+
+				Assert.Equal(saved == 1, Config.IsOpenBattleLead);
+				Assert.Equal(saved == 8, GetExcelLocalStruct.isnewleadRestart);
+				Assert.Equal(saved == 51 ? 0 : 1, gm.NewlbeLeadStruct.isNewlbeLead);
+			}
+		}
+
+		// Step 30 points at a skill to wear; a player with no skills is pointed at Return instead, whose tap ends the guide.
+		[Fact]
+		public void SkillPageWithNoSkillsLetsTheGuideEndAtReturn()
+		{
+			PlayerPrefs.SetInt("NewLead" + gm.UserInfo.uid, 29);
+			GameTool.Tool.GetNewLeadMess();
+			gm.NewlbeLeadStruct.currentID = 30;
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			GameTool.Tool.LoadPrefab("Prefabs/SkillSystem/SkillPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<SkillPageControl>().mainObject = new GameObject("HeroPanel");
+			EngineHost.Frame();
+
+			Assert.Equal(GetExcelLocalStruct.GetNoviceItem(51).TXT, GameObject.Find("NewLeadPanel/father/newlbeTxt/Label").GetComponent<UILabel>().text);
+			UICamera.Notify(GameObject.Find("NewLeadPanel/father/Return"), "OnClick", null);
+			Assert.Equal(51, PlayerPrefs.GetInt("NewLead" + gm.UserInfo.uid));
+			Assert.Equal(0, gm.NewlbeLeadStruct.isNewlbeLead);
+		}
+	}
+}
