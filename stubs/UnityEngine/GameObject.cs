@@ -52,12 +52,15 @@ namespace UnityEngine
 		public Collider collider { get { return GetComponent<Collider>(); } }
 
 		// Components. A placeholder answers GetComponent (and GetComponentInChildren) with a new component, since the
-		// missing asset would have held it.
+		// missing asset would have held it; but a page in the scene that holds a page script (EngineHost.PageBase) gets no
+		// other: code that asks it for another tests which page it is. (A prefab asset may hold several, which code switches.)
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in comps) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-			if (placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(Transform)) return AddComponent(type);
+			if (placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(Transform)
+				&& !(!asset && EngineHost.PageBase != null && EngineHost.PageBase.IsAssignableFrom(type) && comps.Any(c => EngineHost.PageBase.IsInstanceOfType(c) && !c.destroyed)))
+				return AddComponent(type);
 			return null;
 		}
 		public T[] GetComponents<T>() { return comps.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }

@@ -45,5 +45,38 @@ namespace Game.Tests
 
 			Assert.Equal(5, Assert.Single(actor().itemInfo.itemList, i => i.id == 1400009).num);
 		}
+
+		// Rank page's power tab: the reply reaches the rank page, which stays the one page and still answers taps.
+		[Fact]
+		public void RankPowerTabReplyReachesTheRankPage()
+		{
+			CommonFunctionControl.rankList_power = new GameData.PBRankList();
+			GameObject hub = new GameObject("HeroPanel(Clone)");
+			GameObject panel = GameTool.Tool.LoadPrefab("Prefabs/RankSystem/RankPanel", GameObject.Find("UI Root/Camera").transform);
+			panel.GetComponent<RankPageControl>().WallPage = hub;
+			hub.SetActive(false);
+			EngineHost.Frame();
+			Host.Program.Command("click UI Root/Camera/RankPanel(Clone)/FramePanel/Frame/PowerRank");
+			Run(() => gm.NetworkHandle._gameBehaviour == null);
+
+			Assert.Null(gm.NetworkHandle._gameBehaviour);
+			Assert.Empty(panel.GetComponents<HeroPageControl>());
+			Host.Program.Command("click UI Root/Camera/RankPanel(Clone)/FramePanel/Frame/Return");
+			Assert.True(hub.activeSelf);
+			Assert.Null(GameObject.Find("RankPanel(Clone)"));
+		}
+
+		// Message box: its centre button runs the callback and closes the box it sits in.
+		[Fact]
+		public void MessageBoxCentreButtonClosesTheBox()
+		{
+			bool called = false;
+			GameTool.Tool.CreateWarnView("title", "OK", "text", () => called = true);
+			EngineHost.Frame();
+			Host.Program.Command("click UI Root/Camera/MessageBox(Clone)/btnCenter");
+
+			Assert.True(called);
+			Assert.Null(GameObject.Find("MessageBox(Clone)"));
+		}
 	}
 }

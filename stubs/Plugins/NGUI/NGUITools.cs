@@ -53,12 +53,13 @@ public static class NGUITools
 	public static T FindInParents<T>(GameObject go) where T : Component
 	{
 		if (go == null) return null;
+		// What the parents hold; only if none does, the asked object answers (a placeholder's asset would have held it).
 		for (Transform t = go.transform; t != null; t = t.parent)
 		{
-			T comp = t.GetComponent<T>();
-			if (comp != null) return comp;
+			T[] comps = t.GetComponents<T>();
+			if (comps.Length > 0) return comps[0];
 		}
-		return null;
+		return go.GetComponent<T>();
 	}
 
 	/// <summary>A destroyed GameObject leaves its parent at once.</summary>
