@@ -98,9 +98,9 @@ namespace Game.Tests
 			gm.LocalFator = Table<PBFator>("PBFator");
 			gm.EquipInfoList.EquipInfoList.Add(new PBEquipListStruct { id = 9, itemid = 1111001, equipQuality = 0.5f });
 			gm.UserInfo.equipOutStruct = 9;
-			GameObject page = GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/StrengtForgePanel", "StrengtForgePanel");
-			page.GetComponent<ForgePageSetting>();
-			page.GetComponent<ForgeClickButEvent>();
+			// The page's prefab holds both its scripts, as the host says.
+			Host.Scenes.Register();
+			GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/StrengtForgePanel", "StrengtForgePanel");
 			EngineHost.RunFrames(2);
 			Click("StrengtForgePanel/StrengtForgeBottomPanel/StrengtForgeBottomButs/StrengtForgeBut");
 			Assert.Contains("锻造石[9EFFFD]不足", Label("UI Root/Camera/PropWindowPanel3(Clone)/FramePanel/Frame/Base/Label"));
