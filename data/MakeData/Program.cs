@@ -296,7 +296,7 @@ static class Program
 		return new PBAchievement { AchievementList = {
 			new PBAchievementProperty { ID = 1, Type = 1, Name = "每日膜拜", Icon = 1, Need = "1|0|1", Reward = "2:20", Txt = "在祭坛召唤一次英雄", Sort = 1 },
 			new PBAchievementProperty { ID = 2, Type = 1, Name = "每日征战", Icon = 2, Need = "2|0|3", Reward = "1:1000", Txt = "挑战关卡三次", Sort = 2 },
-			new PBAchievementProperty { ID = 101, Type = 2, Name = "初试锋芒", Icon = 3, Need = "7|0|1", Reward = "5:600", Txt = "强化一次装备", Sort = 7 },
+			new PBAchievementProperty { ID = 101, Type = 2, Name = "初试锋芒", Icon = 3, Need = "7|0|1", Reward = "5:800", Txt = "强化一次装备", Sort = 7 },
 			new PBAchievementProperty { ID = 102, Type = 2, Name = "精益求精", Icon = 3, Need = "7|0|5", Reward = "2:50", Txt = "强化装备五次", Sort = 7 } } };
 	}
 
