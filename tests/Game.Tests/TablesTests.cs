@@ -138,6 +138,94 @@ namespace Game.Tests
 			Assert.Equal(new[] { true, false, false }, list[0].chipList.ConvertAll(c => c.isHave));
 		}
 
+		// Arena gifts: each pack the server lists shows its item, claimable once the section reaches its tier.
+		[Fact]
+		public void ArenaGiftsShowTheirPacksByTier()
+		{
+			GameManager gm = Game();
+			gm.LocalSportGift = Table<PBSportGift>("PBSportGift");
+			gm.LocalSportLv = Table<PBSportLv>("PBSportLv");
+			gm.UserInfo.section = 1;
+			foreach (int id in new[] { 1, 2 })
+				gm.ArenaInfo.oneGift.Add(new PBUserSectionGift { id = id, num = 1 });
+			GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaGiftPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<ArenaSportGiftPageControl>().arenaPage = new GameObject("ArenaPagePanel(Clone)");
+			EngineHost.Frame();
+			string gifts = "ArenaGiftPanel(Clone)/FramePanel/Frame2/Scroll View/";
+			Assert.Equal("青铜竞技礼包", Label(gifts + "Gift1/Name"));
+			Assert.Equal("可领取", Label(gifts + "Gift1/Operate1"));
+			Assert.Equal("白银竞技礼包", Label(gifts + "Gift2/Name"));
+			Assert.Equal("未达成", Label(gifts + "Gift2/Operate2"));
+		}
+
+		// Land war treasure: the bronze chest the server names shows its twelve grids.
+		[Fact]
+		public void LandWarChestShowsItsGrids()
+		{
+			GameManager gm = Game();
+			gm.LocalLevyReward = Table<PBLevyReward>("PBLevyReward");
+			gm.LocalLevy = Table<PBLevy>("PBLevy");
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			gm.InLandStruct.bronzeID = 1;
+			GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/LandTeaturePanel", "LandTeaturePanel").GetComponent<TeatureOpenUIControl>();
+			EngineHost.Frame();
+			Assert.Equal("X1000", Label("LandTeaturePanel/FramePanel/Frame/Center/teaItem1/num"));
+			Assert.Equal("X2", Label("LandTeaturePanel/FramePanel/Frame/Center/teaItem12/num"));
+		}
+
+		// Activity panel: one entry a row of the activity table, named from it.
+		[Fact]
+		public void ActivityPanelListsItsActivities()
+		{
+			GameManager gm = Game();
+			gm.LocalActivity = Table<PBActivity>("PBActivity");
+			gm.LocalPlayFucOpen = Table<PBPlayOpen>("PBPlayOpen");
+			gm.LocalUpLv = Table<PBUpLv>("PBUpLv");
+			gm.LocalLevy = Table<PBLevy>("PBLevy");
+			gm.UserInfo.lv = 1;
+			GameTool.Tool.LoadPrefab("Prefabs/ActivitySystem/ActivityPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<ActivityPageControl>().HeroPage = new GameObject("HeroPanel");
+			EngineHost.Frame();
+			string list = "ActivityPanel(Clone)/FramePanel/Frame/Scroll View/";
+			Assert.Equal("升级赠礼", Label(list + "ActivityItem6/Name"));
+			Assert.Equal("等级BOSS", Label(list + "ActivityItem1/Name"));
+			Assert.Equal("英雄进阶", Label(list + "ActivityItem7/Name"));
+		}
+
+		// Achievements: the server's list shows each group's first achievement with its need and reward.
+		[Fact]
+		public void AchievementsShowTheirRows()
+		{
+			GameManager gm = Game();
+			gm.LocalAchieve = Table<PBAchievement>("PBAchievement");
+			lolprotocol.SCPackage reply = new lolprotocol.SCPackage { body = new lolprotocol.SCPackageBody { achievementlist = new lolprotocol.SCAchievementList() } };
+			foreach (int id in new[] { 1, 2, 101, 102 })
+				reply.body.achievementlist.oneinfo.Add(new lolprotocol.OneActivityInfo { id = id, val = id == 101 ? 1 : 0, flag = id == 101 ? 1 : 0 });
+			DoinjPageHelp.GetAchieveList(reply);
+			Assert.Equal(3, gm.AchieveList.achievelist.Count);
+			GetExcelLocalStruct.LoadPage("Prefabs/Achieve/AchievePage", "AchievePage").GetComponent<AchievePageControl>();
+			EngineHost.Frame();
+			Click("AchievePage/FramePanel/Frame2/AchieveBtn");
+			Assert.Equal("初试锋芒", Label("AchievePage/FramePanel/Frame2/Scroll View/taskitem(Clone)/Name"));
+			Assert.Equal("领取奖励", Label("AchievePage/FramePanel/Frame2/Scroll View/taskitem(Clone)/Operate/Label"));
+		}
+
+		// Time tavern: a goods reward shows the tavern table's goods and its price in gems.
+		[Fact]
+		public void TavernGoodsShowTheirPrice()
+		{
+			GameManager gm = Game();
+			gm.LocalReward = Table<PBTimeReward>("PBTimeReward");
+			gm.LocalPlayFucOpen = Table<PBPlayOpen>("PBPlayOpen");
+			gm.LocalFator = Table<PBFator>("PBFator");
+			gm.LocalHero = Table<PBHero>("PBHero");
+			gm.RewardInfo.oneReward.Add(new PBUserOneReward { rewardType = 2, reward = 1, cdTime = 3600 });
+			GameTool.Tool.LoadPrefab("Prefabs/TimeTavernSystem/TimeTavernPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<TimeTavernPageControl>().HeroPage = new GameObject("ShopPanel(Clone)");
+			EngineHost.Frame();
+			Assert.Contains("小将星石", Label("TimeTavernPanel(Clone)/FramePanel/Frame/Frame1/AwardContent"));
+			Assert.Equal("X2", Label("TimeTavernPanel(Clone)/FramePanel/Frame/Frame1/Case/Num"));
+			Assert.Equal("30", Label("TimeTavernPanel(Clone)/FramePanel/Frame/Frame1/ExpendGemNum"));
+		}
+
 		// Server choice: the server page lists both servers of the table; picking the second one asks the login
 		// server for it (CHOSE_SVR), and the game starts there: the account's role is on server 2.
 		[Fact]
