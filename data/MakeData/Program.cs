@@ -31,7 +31,7 @@ static class Program
 		Write("PBTips", new PBTips { PBTipsList = { new PBTipsProperty { text = "体力每5分钟恢复1点" } } });
 		Write("PBUpLv", LevelGifts());
 		Write("PBCargo", Cargo());
-		Write("PBBusiness", new PBBusiness { BusinessList = { new PBBusinessProperty { GoodsType = "粮食|布匹|铁器", TreasureType = "青铜|白银|黄金|", Diamond = 10, ShareRatio = 10, ParA = 1, ParB = 1, GiveNum = 2, GiveTime = 3600 } } });
+		Write("PBBusiness", new PBBusiness { BusinessList = { new PBBusinessProperty { GoodsType = "粮食|布匹|铁器|", TreasureType = "青铜|白银|黄金|", Diamond = 10, ShareRatio = 10, ParA = 1, ParB = 1, GiveNum = 2, GiveTime = 3600 } } });
 		Write("PBAchievement", Achievements());
 		Write("PBRecord", SignIn());
 		// Newbie guide, one row a NewLead step: TXT is the hint by the button the step points at, placed at txt_x, txt_y
@@ -352,14 +352,14 @@ static class Program
 			new PBSportGiftProperty { ID = 2, ItemID = 1400041, Condition = 2 } } };
 	}
 
-	// Trade market goods by the item IDs the server trades; Type is the tab (the business row's TreasureType)
+	// Trade market goods by the item IDs the server trades; Type is the buy page's tab, the business row's GoodsType
 	static PBCargo Cargo()
 	{
 		return new PBCargo { CargoList = {
-			new PBCargoProperty { ID = 2000001, Name = "粮食", Type = 1, Icon = "2000001" },
-			new PBCargoProperty { ID = 2000002, Name = "布匹", Type = 1, Icon = "2000002" },
-			new PBCargoProperty { ID = 2000003, Name = "铁器", Type = 2, Icon = "2000003" },
-			new PBCargoProperty { ID = 2000004, Name = "玉器", Type = 3, Icon = "2000004" } } };
+			new PBCargoProperty { ID = 2000001, Name = "稻米", Type = 1, Icon = "2000001" },
+			new PBCargoProperty { ID = 2000002, Name = "小麦", Type = 1, Icon = "2000002" },
+			new PBCargoProperty { ID = 2000003, Name = "丝绸", Type = 2, Icon = "2000003" },
+			new PBCargoProperty { ID = 2000004, Name = "铁锅", Type = 3, Icon = "2000004" } } };
 	}
 
 	// Type is the stat a piece gives (1 生命 Hp, 2 攻击 PhyAck, 3 法强 MagAck, 4 物防 PhyDee, 5 法抗 MagDee);

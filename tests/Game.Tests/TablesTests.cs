@@ -226,6 +226,61 @@ namespace Game.Tests
 			Assert.Equal("30", Label("TimeTavernPanel(Clone)/FramePanel/Frame/Frame1/ExpendGemNum"));
 		}
 
+		// Star tree: the tree's experience gives its level and the progress to the next one.
+		[Fact]
+		public void StarTreeShowsItsLevelAndProgress()
+		{
+			GameManager gm = Game();
+			gm.LocalStarTree = Table<PBStarTree>("PBStarTree");
+			gm.StarTreeStruct.currentExp = 250;
+			GameObject land = GameTool.Tool.LoadPrefab("Prefabs/RuneLandSystem/RuneLandPanel", GameObject.Find("UI Root/Camera").transform);
+			GameObject sky = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/Sky/SkyPanel", "SkyPanel");
+			sky.transform.parent = land.transform.Find("FramePanel");
+			sky.GetComponent<SkyPageSeting>();
+			EngineHost.RunFrames(2);
+			string bar = "RuneLandPanel(Clone)/FramePanel/SkyPanel/NumShow/Progress Bar/";
+			Assert.Equal("1", Label(bar + "grade"));
+			Assert.Equal("150/200", Label(bar + "value"));
+		}
+
+		// Events: each event the server lists by its quests (event ID × 1000 + tier) shows, with its tiers' needs.
+		[Fact]
+		public void EventsShowTheirTiers()
+		{
+			GameManager gm = Game();
+			gm.LocalDoinj = Table<PBDoinj>("PBDoinj");
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			new GameObject("PlayerCamera").AddComponent<UIViewport>();
+			gm.DoinjList.nowTime = 1800000000;
+			foreach (int id in new[] { 1000, 1001, 2000 })
+				gm.DoinjList.doinjList.Add(new DoinjStruct { id = id, val = id == 1000 ? 1 : 0 });
+			GetExcelLocalStruct.LoadPage("Prefabs/Doinj/DoinjPage", "DoinjPage").GetComponent<DoinjPageControl>();
+			EngineHost.Frame();
+			string center = "DoinjPage/FramePanel/Frame/Frame1/";
+			Assert.Equal("英雄集结", Label(center + "CurrAcName"));
+			Assert.Equal("召唤1次英雄(1/1)", Label(center + "Scroll View/0/rewardName"));
+			Assert.Equal("召唤3次英雄(0/3)", Label(center + "Scroll View/1/rewardName"));
+		}
+
+		// Trade market: the goods the server trades are sorted into the business row's goods tabs and named from the cargo table.
+		[Fact]
+		public void TradeGoodsShowInTheirTabs()
+		{
+			GameManager gm = Game();
+			gm.LocalCargo = Table<PBCargo>("PBCargo");
+			gm.LocalBusiness = Table<PBBusiness>("PBBusiness");
+			foreach (int itemid in new[] { 2000003, 2000001 })
+				gm.SellInfo.onetrade.Add(new OneTrade { itemid = itemid, nowprice = 10, lastprice = 10 });
+			GameTool.Tool.LoadPrefab("Prefabs/SellSystem/BuyFrame", GameObject.Find("UI Root/Camera").transform).GetComponent<BuyFrameControl>();
+			EngineHost.RunFrames(2);
+			Assert.Equal("布匹", Label("BuyFrame(Clone)/Frame2/Class2"));
+			Assert.Equal("稻米", Label("BuyFrame(Clone)/Frame1/BuyScroll View/BuyItem(Clone)/Name"));
+			Click("BuyFrame(Clone)/Frame2/Class2");
+			EngineHost.RunFrames(2);
+			Assert.Equal("丝绸", Label("BuyFrame(Clone)/Frame1/BuyScroll View/BuyItem(Clone)/Name"));
+		}
+
 		// Server choice: the server page lists both servers of the table; picking the second one asks the login
 		// server for it (CHOSE_SVR), and the game starts there: the account's role is on server 2.
 		[Fact]
