@@ -281,6 +281,28 @@ namespace Game.Tests
 			Assert.Equal("丝绸", Label("BuyFrame(Clone)/Frame1/BuyScroll View/BuyItem(Clone)/Name"));
 		}
 
+		// Bag: with two keys a keyed chest opens as many (Type 3), and so does a gem bag (Type 4).
+		[Fact]
+		public void ChestsOpenManyWithTheirKeys()
+		{
+			GameManager gm = Game();
+			foreach (int id in new[] { 1400011, 1400012, 1400013 })
+				gm.PropInfo.PropList.Add(new PBUserPropList { ID = id, Number = 2 });
+			// The cell prefab's parts, which its script walks.
+			foreach (string part in new[] { "PropName", "PropNum", "Use" })
+				((GameObject)Resources.Load("Prefabs/PropPage/Prop")).transform.Find(part);
+			GameTool.Tool.LoadPrefab("Prefabs/PropPage/PropPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<PropPageControl>().mainObject = new GameObject("HeroPanel");
+			EngineHost.RunSeconds(1);
+			foreach (int id in new[] { 1400011, 1400013 })
+			{
+				UICamera.Notify(GameObject.Find(id + "").transform.Find("Use").gameObject, "OnClick", null);
+				OpenManyPropPageControl many = GameObject.Find("OpenManyPropPanel(Clone)").GetComponent<OpenManyPropPageControl>();
+				Assert.Equal(2, many.canOpenNum);
+				Assert.Equal(id == 1400013, many.isStone);
+				Object.DestroyImmediate(many.gameObject);
+			}
+		}
+
 		// Server choice: the server page lists both servers of the table; picking the second one asks the login
 		// server for it (CHOSE_SVR), and the game starts there: the account's role is on server 2.
 		[Fact]
