@@ -303,6 +303,28 @@ namespace Game.Tests
 			}
 		}
 
+		// Battles: an arena fight (type 4) takes its rage scale from the factor table's row 102.
+		[Fact]
+		public void ArenaFightReadsItsRageFactor()
+		{
+			GameManager gm = Game();
+			gm.LocalFator = Table<PBFator>("PBFator");
+			gm.LocalFator.fatoritem.Find(f => f.ID == 102).RatioVal = 2;
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			gm.LocalHero = Table<PBHero>("PBHero");
+			gm.LocalMonster = Table<PBMonster>("PBMonster");
+			gm.LocalMap = Table<PBMap>("PBMap");
+			gm.LocalBuff = new PBBuff();
+			gm.UserInfo.lv = 1;
+			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = 501, itemid = 1000001, lv = 1, herolifeValue = 1000, heroPhyAck = 200, heroAckSpeed = 2 });
+			gm.BattleHeroInfo.BattleHeroList.Add(new PBBattleHeroList { ID = 501, Position = 1 });
+			Host.Scenes.Register();
+			gm.gameObject.AddComponent<BattleSystem.BattleManager>().InitBattle(new BattleSystem.BattleData_2 { levelID = 11101, levelNumber = 3, battleType = BattleSystem.BattleType.type4 });
+			for (int i = 0; i < 300 && (GameObject.Find("UI Root") == null || GameObject.Find("UI Root").GetComponent<BattleSystem.Battle>() == null || BattleSystem.ActorHelper.AddMp_once_Scale != 2); i++)
+				EngineHost.Frame();
+			Assert.Equal(2, BattleSystem.ActorHelper.AddMp_once_Scale);
+		}
+
 		// Server choice: the server page lists both servers of the table; picking the second one asks the login
 		// server for it (CHOSE_SVR), and the game starts there: the account's role is on server 2.
 		[Fact]
