@@ -525,12 +525,30 @@ namespace GameServer
 			return type == 4 ? 1 : done;
 		}
 
-		// 做过的事的次数 (成就和活动的进度): 1 祭坛召唤, 2 关卡挑战, 7 强化装备
-		private static void Count(Role self, int kind, int n)
+		// 做过的事的次数 (成就和活动的进度): 1 祭坛召唤, 2 关卡挑战, 7 强化装备; 进度变了的成就和活动档推给该玩家
+		private void Count(Role self, int kind, int n)
 		{
 			int done;
 			self.counts.TryGetValue(kind, out done);
 			self.counts[kind] = done + n;
+			List<int> ids = Achieves.AchievementList.FindAll(a => a.Need.Split('|')[0] == kind.ToString()).ConvertAll(a => a.ID);
+			foreach (GameData.PBDoinjProperty act in Doinjs.PBDoinjList.FindAll(d => d.Type == 5 && kind == 1))
+			{
+				string[] need = act.Need.Split('|');
+				for (int tier = 0; tier < need.Length; tier++)
+				{
+					if (need[tier] != string.Empty)
+					{
+						ids.Add(act.ID * 1000 + tier);
+					}
+				}
+			}
+			foreach (int id in ids.FindAll(i => !self.claimed.Contains(i)))
+			{
+				SCPackage push = new SCPackage { head = new SCPackageHead { cmd = CS_CMD.CS_REQ_CMD_QUEST_ACHIEVEMENT_PUSH_REQ, uid = self.actor.uid }, body = new SCPackageBody() };
+				push.body.achpush = new SCAchievementPush { id = id, val = Progress(self, id) };
+				pushes.Add(push);
+			}
 		}
 
 		// The operator's line on the server's standard input: "mail UID ITEMID NUM TITLE" puts a mail with

@@ -123,5 +123,25 @@ namespace Game.Tests
 				Ask(CS_CMD.CS_REQ_CMD_SPORT_START_COMBAT_REQ, new CSPackageBody { sportbattleReq = new CSSportBattleReq { fuid = other } });
 			Assert.Equal((int)ERRNO.EMRI_SPORT_BATTLE_TIMES_NOT_ENOUGH, Ask(CS_CMD.CS_REQ_CMD_SPORT_START_COMBAT_REQ, new CSPackageBody { sportbattleReq = new CSSportBattleReq { fuid = other } }).head.errno);
 		}
+
+		// Achievements: a summon at the altar pushes the progress of the achievements of that kind, which makes the
+		// client's row claimable; the claim pays the table's reward once and writes the player on the anniversary wall.
+		[Fact]
+		public void AchievementProgressIsPushedAndItsRewardPaidOnce()
+		{
+			gm.LocalAchieve = Table<PBAchievement>("PBAchievement");
+			DoinjPageHelp.GetAchieveList(Ask(CS_CMD.CS_REQ_CMD_QUEST_ACHIEVEMENT_LIST_REQ, new CSPackageBody()));
+			Ask(CS_CMD.CS_REQ_CMD_HERO_ALTAR_GET_FREE_HERO, new CSPackageBody { altarReq = new CSAltarReq { id = 3 } });
+			gm.NetworkManager.SendAchieveOp(CS_CMD.CS_REQ_CMD_QUEST_REWARD_REQ, 1, CS_MSGID.CS_REQ_MSGID_SG);
+			oneAchieveStruct summon = gm.AchieveList.achievelist.Find(g => g.achieve[0].id == 1).achieve[0];
+			Run(() => summon.canGet == 1);
+
+			Assert.Equal(1, summon.val);
+			Assert.Equal(20, Actor().baseInfo.stone);
+			Assert.Equal((int)ERRNO.EMRI_QUEST_GET_REWARD_FINISH, Ask(CS_CMD.CS_REQ_CMD_QUEST_REWARD_REQ, new CSPackageBody { questOpReq = new CSQuestOpReq { id = 1 } }).head.errno);
+			Assert.Equal((int)ERRNO.EMRI_QUEST_START_NO_FINISH, Ask(CS_CMD.CS_REQ_CMD_QUEST_REWARD_REQ, new CSPackageBody { questOpReq = new CSQuestOpReq { id = 2 } }).head.errno);
+			OneAnniversary wall = Ask(CS_CMD.CS_REQ_CMD_QUEST_ANNIVERSARY_LIST_REQ, new CSPackageBody()).body.anniversaryList.oneinfo[0];
+			Assert.Equal(new object[] { 1, "玩家" + gm.UserInfo.uid }, new object[] { wall.questid, wall.name });
+		}
 	}
 }
