@@ -42,7 +42,7 @@ namespace GameServer
 			{
 				Reprice(self.trade);
 			}
-			self.trade.freelefttime = Math.Max(0, self.trade.freelefttime - passed);
+			self.trade.freelefttime = Math.Max(1, self.trade.freelefttime - passed);
 		}
 
 		// 玩家等级: 经验不到该级 AddExp 的第一级, 满级为表的最后一级

@@ -39,7 +39,7 @@ namespace GameServer
 			return (int)((Math.Pow(equip.stronglv, Factor("强化系数A") / 10) + equip.stronglv * Factor("强化系数B") + Factor("强化系数C")) * ratio / 10);
 		}
 
-		// 交易所: 没有就开一个 (第一笔免费资金一秒后就能领), 货物定价
+		// 交易所: 没有就开一个, 货物定价; 免费资金的倒计时到 1 秒时可领 (客户端数到 0 时来领), 第一笔开了就能领
 		private static SCTradeInfo Trade(Role self)
 		{
 			if (self.trade == null)
@@ -188,7 +188,7 @@ namespace GameServer
 					break;
 				}
 				case CS_CMD.CS_REQ_CMD_TRADE_FREETIME_REQ:
-					if (Trade(self).freelefttime > 0)
+					if (Trade(self).freelefttime > 1)
 					{
 						return (int)ERRNO.EMRI_TRADE_FREE_CASH_NUM_LIMIT;
 					}

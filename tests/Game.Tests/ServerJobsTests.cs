@@ -143,5 +143,28 @@ namespace Game.Tests
 			OneAnniversary wall = Ask(CS_CMD.CS_REQ_CMD_QUEST_ANNIVERSARY_LIST_REQ, new CSPackageBody()).body.anniversaryList.oneinfo[0];
 			Assert.Equal(new object[] { 1, "玩家" + gm.UserInfo.uid }, new object[] { wall.questid, wall.name });
 		}
+
+		// Trade market: the market lists the cargo table's goods with prices; the free cash, due when the market opens, reaches
+		// the client's cash and the server's, once an hour; goods bought for cash sell back at the price.
+		[Fact]
+		public void TheFreeCashBuysGoodsThatSellBack()
+		{
+			gm.LocalCargo = Table<PBCargo>("PBCargo");
+			gm.LocalBusiness = Table<PBBusiness>("PBBusiness");
+			int give = gm.LocalBusiness.BusinessList[0].GiveNum;
+			gm.NetworkManager.SendDragSellSystemReq(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ);
+			Run(() => gm.SellInfo.onetrade.Count > 0);
+			gm.NetworkManager.SendDragSellSystemReq(CS_CMD.CS_REQ_CMD_TRADE_FREETIME_REQ);
+			Run(() => gm.SellInfo.cash == give);
+
+			Assert.Equal(gm.LocalCargo.CargoList.ConvertAll(c => c.ID), gm.SellInfo.onetrade.ConvertAll(t => t.itemid));
+			Assert.Equal(give, gm.SellInfo.cash);
+			Assert.Equal((int)ERRNO.EMRI_TRADE_FREE_CASH_NUM_LIMIT, Ask(CS_CMD.CS_REQ_CMD_TRADE_FREETIME_REQ, new CSPackageBody()).head.errno);
+			GameData.OneTrade goods = gm.SellInfo.onetrade[0];
+			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_TRADE_BUY_REQ, new CSPackageBody { tradeitem = new CSTradeItem { id = goods.itemid, num = 1 } }).head.errno);
+			Assert.Equal((int)ERRNO.EMRI_TRADE_CASH_NO_ENOUGH, Ask(CS_CMD.CS_REQ_CMD_TRADE_BUY_REQ, new CSPackageBody { tradeitem = new CSTradeItem { id = goods.itemid, num = give + 1 } }).head.errno);
+			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_TRADE_SELL_REQ, new CSPackageBody { tradeitem = new CSTradeItem { id = 10, num = 1 } }).head.errno);
+			Assert.Equal(give, Ask(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ, new CSPackageBody()).body.tradeinfo.cash);
+		}
 	}
 }
