@@ -166,5 +166,34 @@ namespace Game.Tests
 			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_TRADE_SELL_REQ, new CSPackageBody { tradeitem = new CSTradeItem { id = 10, num = 1 } }).head.errno);
 			Assert.Equal(give, Ask(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ, new CSPackageBody()).body.tradeinfo.cash);
 		}
+
+		// Equipment: the strengthen page's button sends EQUIP_STRONG, which charges the table's cost for one level on the
+		// server and raises the level the page shows; a forge takes a forge stone, and without one it is refused.
+		[Fact]
+		public void StrengthenChargesItsCostAndForgeTakesAStone()
+		{
+			Give(1111001, 1);
+			Give(1, 150);
+			SCPackage state = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 4 } });
+			PBEquipInfoList equips = gm.EquipInfoList;
+			GameTool.Tool.updateEquipInfo(state, ref equips);
+			int id = state.body.actorList.equipInfo.equipList[0].id;
+			gm.UserInfo.equipOutStruct = id;
+			gm.UserInfo.gold = 150;
+			gm.UserInfo.lv = 1;
+			StrengtPageSetting page = GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/StrengtPanel", "StrengtPanel").GetComponent<StrengtPageSetting>();
+			Run(() => false);
+			UICamera.Notify(page.strentFunButPath, "OnClick", null);
+			Run(() => GetExcelLocalStruct.GetPBEquipListStructByID(id).equiplv == 1);
+
+			Assert.Equal(1, GetExcelLocalStruct.GetPBEquipListStructByID(id).equiplv);
+			Assert.Equal(150 - 50, Actor().baseInfo.coin);
+			Assert.Equal(1, Actor().equipInfo.equipList[0].stronglv);
+			CSPackageBody forge = new CSPackageBody { equipOpReq = new CSEquipOpReq { id = id, itemid = 1111001 } };
+			Assert.Equal((int)ERRNO.EMRI_ITEM_NO_FIND_ERROR, Ask(CS_CMD.CS_REQ_CMD_EQUIP_FORGE, forge).head.errno);
+			Give(1400015, 1);
+			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_EQUIP_FORGE, forge).head.errno);
+			Assert.DoesNotContain(Actor().itemInfo.itemList, i => i.id == 1400015);
+		}
 	}
 }
