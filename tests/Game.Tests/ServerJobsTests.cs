@@ -1,0 +1,127 @@
+using System;
+using GameData;
+using lolprotocol;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>The game server stand-in's answers that the jobs read: a request sent by the client's code, its reply through NetworkHandle, the state on both sides.</summary>
+	[Collection("Engine")]
+	public class ServerJobsTests : StandInPlayerTests
+	{
+		public ServerJobsTests()
+		{
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			gm.LocalFator = Table<PBFator>("PBFator");
+			gm.LocalHero = Table<PBHero>("PBHero");
+			Connect();
+		}
+
+		SCActorList Actor()
+		{
+			return Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 256 + 16 + 4 + 1 } }).body.actorList;
+		}
+
+		void Give(int itemid, int num)
+		{
+			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = itemid, num = num } });
+		}
+
+		// Stage: a won fight pays the stage table's coins and exp (doubled on the first three stars, ten stamina a level gained),
+		// and its drop (one of Drop1/Drop2) reaches the client's bag; a start with less stamina than the stage costs is refused.
+		[Fact]
+		public void AWonStagePaysItsTableAndDrops()
+		{
+			gm.NetworkManager.SendStartOrEndOrWipeOutBattleReq(CS_CMD.CS_REQ_CMD_HERO_START_COMBAT, 11101, 0, 0);
+			gm.NetworkManager.SendStartOrEndOrWipeOutBattleReq(CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT, 11101, 0, 3);
+			Run(() => gm.EquipInfoList.EquipInfoList.Count + gm.PropInfo.PropList.Count > 0);
+			gm.NetworkManager.SendStartOrEndOrWipeOutBattleReq(CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT, 11101, 0, 3);
+			Run(() => gm.EquipInfoList.EquipInfoList.Count + gm.PropInfo.PropList.Count > 1);
+
+			SCActorList actor = Actor();
+			Assert.Equal(200 * 2 + 200, actor.baseInfo.coin);
+			Assert.Equal(60 * 2 + 60, actor.baseInfo.exp);
+			Assert.Equal(32 - 6 + 10, actor.baseInfo.hp);
+			Assert.True(actor.heroInfo.heroList[0].lv > 1);
+			Assert.Equal(2, actor.equipInfo.equipList.Count + (actor.itemInfo.itemList.Find(i => i.id == 1400001) ?? new OneItem()).num);
+			Assert.Equal(2, gm.EquipInfoList.EquipInfoList.Count + (gm.PropInfo.PropList.Find(p => p.ID == 1400001) ?? new PBUserPropList()).Number);
+			for (int i = 0; i < 6; i++)
+				Ask(CS_CMD.CS_REQ_CMD_HERO_START_COMBAT, new CSPackageBody { combatReq = new CSCombatReq { bid = 11102 + i / 3 } });
+			Assert.Equal((int)ERRNO.EMRI_LACK_LIFE, Ask(CS_CMD.CS_REQ_CMD_HERO_START_COMBAT, new CSPackageBody { combatReq = new CSCombatReq { bid = 11103 } }).head.errno);
+		}
+
+		// Mail: the operator's line puts a mail with an attachment in the player's box and pushes it; the pushed client
+		// asks for the list, the mail page shows it, and taking the attachment pays it on both sides, once.
+		[Fact]
+		public void AnOperatorsMailIsPushedListedAndTakenOnce()
+		{
+			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/MailPage/MailPanel", GameObject.Find("UI Root/Camera").transform);
+			page.GetComponent<MailSystem.MailUIControl>().mainObject = new GameObject("HeroPanel");
+			Run(() => false);
+			Assert.StartsWith("mail 1 to", server.Command("mail " + gm.UserInfo.uid + " 2 50 开服礼包"));
+			Run(() => GameObject.Find("MailPanel(Clone)/FramePanel/Frame/Content/Title").GetComponent<UILabel>().text == "开服礼包");
+			UICamera.Notify(GameObject.Find("MailPanel(Clone)/FramePanel/Frame/Content/GetBtn"), "OnClick", null);
+			Run(() => gm.UserInfo.diamond == 50);
+
+			Assert.Equal(50, gm.UserInfo.diamond);
+			Assert.Equal(50, Actor().baseInfo.stone);
+			Assert.Equal((int)ERRNO.EMRI_ITEM_NO_FIND_ERROR, Ask(CS_CMD.CS_REQ_CMD_MAIL_COLLECT_REQ, new CSPackageBody { mailOpReq = new CSMailOpReq { id = 1 } }).head.errno);
+			Assert.StartsWith("usage", server.Command("mail 99999 2 50 x"));
+		}
+
+		// Rank: the power rank lists the server's players by the power their clients sent (COMBAT_SYNC), with names; the
+		// reply reaches the open rank page, which shows the player's own place.
+		[Fact]
+		public void ThePowerRankListsTheServersPlayers()
+		{
+			int other = server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_REGISTE }, body = new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "o", key = "p" } } }).head.uid;
+			server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_COMBAT_SYNC_REQ, uid = other }, body = new CSPackageBody { combatsync = new CSCombatSync { num = 900 } } });
+			gm.NetworkManager.SendUpdateBattlePowerReq(500);
+			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/RankSystem/RankPanel", GameObject.Find("UI Root/Camera").transform);
+			page.GetComponent<RankPageControl>().WallPage = new GameObject("HeroPanel");
+			Run(() => false);
+			gm.NetworkManager.SendRankListReq(2);
+			Run(() => CommonFunctionControl.rankList_power.oneRank.Count == 2);
+
+			Assert.Equal(new[] { other, gm.UserInfo.uid }, CommonFunctionControl.rankList_power.oneRank.ConvertAll(r => r.Uid));
+			Assert.Equal(new[] { 900, 500 }, CommonFunctionControl.rankList_power.oneRank.ConvertAll(r => r.Val));
+			Assert.Equal("玩家" + other, CommonFunctionControl.rankList_power.oneRank[0].Name);
+			Assert.Equal("2", GameObject.Find("RankPanel(Clone)/FramePanel/Frame/MyRank").GetComponent<UILabel>().text);
+		}
+
+		int Register(string user)
+		{
+			return server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_REGISTE }, body = new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = user, key = "p" } } }).head.uid;
+		}
+
+		// Arena: a won fight pays honour (the section) and WinExp sports exp, which ranks the player above the opponent;
+		// the arena page's opponents then list him first and the opponent's card with his lead hero and power; ten starts a day.
+		[Fact]
+		public void AnArenaWinPaysAndRanksThePlayerAboveTheOpponent()
+		{
+			int other = Register("o");
+			gm.LocalSport = Table<PBSport>("PBSport");
+			gm.LocalSportGift = Table<PBSportGift>("PBSportGift");
+			Ask(CS_CMD.CS_REQ_CMD_SPORT_START_COMBAT_REQ, new CSPackageBody { sportbattleReq = new CSSportBattleReq { fuid = other } });
+			gm.NetworkManager.SendStartOrEndArenaBattleReq(CS_CMD.CS_REQ_CMD_SPORT_FINISH_COMBAT_REQ, other, 1);
+			Run(() => Actor().baseInfo.sportbase.sportexp > 0);
+			GameObject arena = GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaPagePanel", GameObject.Find("UI Root/Camera").transform);
+			arena.GetComponent<ArenaPageMessageControl>().HeroPage = new GameObject("HeroPanel");
+			EngineHost.Frame();
+			arena.GetComponent<ArenaPageMessageControl>().SendChangeArenaEnemy();
+			Run(() => gm.ArenaInfo.oneEnemy.Count == 2);
+
+			SportBase sport = Actor().baseInfo.sportbase;
+			Assert.Equal(1, sport.honor);
+			Assert.Equal(20, sport.sportexp);
+			Assert.Equal(new[] { gm.UserInfo.uid, other }, gm.ArenaInfo.oneEnemy.ConvertAll(e => e.uid));
+			Assert.Equal(new[] { 1, 2 }, gm.ArenaInfo.oneEnemy.ConvertAll(e => e.rank));
+			Assert.Equal(1000001, gm.ArenaInfo.oneEnemy[1].heroId);
+			Assert.True(gm.ArenaInfo.oneEnemy[1].battlePower > 0);
+			for (int i = 1; i < 10; i++)
+				Ask(CS_CMD.CS_REQ_CMD_SPORT_START_COMBAT_REQ, new CSPackageBody { sportbattleReq = new CSSportBattleReq { fuid = other } });
+			Assert.Equal((int)ERRNO.EMRI_SPORT_BATTLE_TIMES_NOT_ENOUGH, Ask(CS_CMD.CS_REQ_CMD_SPORT_START_COMBAT_REQ, new CSPackageBody { sportbattleReq = new CSSportBattleReq { fuid = other } }).head.errno);
+		}
+	}
+}
