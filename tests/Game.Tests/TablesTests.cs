@@ -14,6 +14,7 @@ namespace Game.Tests
 		static GameManager Game()
 		{
 			EngineHost.Reset();
+			Host.Scenes.Register();
 			new GameObject("Camera").transform.parent = new GameObject("UI Root").transform;
 			new GameObject("ChannelManager").AddComponent<ChannelManager>();
 			GameManager gm = new GameObject("GameManager").AddComponent<GameManager>();
