@@ -99,8 +99,6 @@ namespace Game.Tests
 			gm.LocalFator = Table<PBFator>("PBFator");
 			gm.EquipInfoList.EquipInfoList.Add(new PBEquipListStruct { id = 9, itemid = 1111001, equipQuality = 0.5f });
 			gm.UserInfo.equipOutStruct = 9;
-			// The page's prefab holds both its scripts, as the host says.
-			Host.Scenes.Register();
 			GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/StrengtForgePanel", "StrengtForgePanel");
 			EngineHost.RunFrames(2);
 			Click("StrengtForgePanel/StrengtForgeBottomPanel/StrengtForgeBottomButs/StrengtForgeBut");
