@@ -62,11 +62,11 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Destroys every object and forgets scenes, prefabs, time, invokes, coroutines and the PlayerPrefs cache.</summary>
+		/// <summary>Destroys every object and forgets scenes, prefabs, the page type, time, invokes, coroutines and the PlayerPrefs cache.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject g in roots.ToArray()) DestroyNow(g);
-			roots.Clear(); routines.Clear(); invokes.Clear(); scenes.Clear(); prefabs.Clear(); doomed.Clear(); deferred.Clear(); GameObject.unfilled.Clear();
+			roots.Clear(); routines.Clear(); invokes.Clear(); scenes.Clear(); prefabs.Clear(); PageBase = null; doomed.Clear(); deferred.Clear(); GameObject.unfilled.Clear();
 			Resources.cache.Clear();
 			loading = 0; endPhase = false; nextLevel = null; nextLevelOp = null; QuitRequested = false;
 			Time.time = Time.deltaTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0; Time.frameCount = 0;

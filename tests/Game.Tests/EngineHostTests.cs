@@ -11,7 +11,6 @@ namespace Game.Tests
 	{
 		public EngineHostTests()
 		{
-			Host.Scenes.Register();
 			Connect();
 		}
 

@@ -16,6 +16,7 @@ namespace Game.Tests
 		protected StandInPlayerTests()
 		{
 			EngineHost.Reset();
+			Host.Scenes.Register();
 			new GameObject("Camera").transform.parent = new GameObject("UI Root").transform;
 			new GameObject("ChannelManager").AddComponent<ChannelManager>();
 			gm = new GameObject("GameManager").AddComponent<GameManager>();
