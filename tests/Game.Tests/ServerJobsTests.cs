@@ -181,6 +181,7 @@ namespace Game.Tests
 			gm.UserInfo.equipOutStruct = id;
 			gm.UserInfo.gold = 150;
 			gm.UserInfo.lv = 1;
+			Host.Scenes.Register();
 			StrengtPageSetting page = GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/StrengtPanel", "StrengtPanel").GetComponent<StrengtPageSetting>();
 			Run(() => false);
 			UICamera.Notify(page.strentFunButPath, "OnClick", null);
