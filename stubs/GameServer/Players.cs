@@ -30,7 +30,7 @@ namespace GameServer
 			// 客户端上报的战力, 竞技场的挑战和胜利次数、战报、段位礼包、荣誉商城记录, 征战所得的累计
 			public int power, alltimes, wintimes;
 			public List<OneSportReport> reports = new List<OneSportReport>();
-			public List<OneSportGift> gifts = new List<OneSportGift>();
+			public List<OneSportGift> gifts = SportGifts.SportGiftList.ConvertAll(g => new OneSportGift { num = 1 });
 			public List<OneHonorItem> honors = new List<OneHonorItem>();
 			public List<OneItem> landwarGot = new List<OneItem>();
 			public List<OneTavernReward> tavern = new List<OneTavernReward>();
@@ -217,7 +217,6 @@ namespace GameServer
 					else
 					{
 						role = new Role { account = account, svrid = account.chosen, actor = NewActor(nextUid++) };
-						SportGifts.SportGiftList.ForEach(g => role.gifts.Add(new OneSportGift { num = 1 }));
 						roles[role.actor.uid] = role;
 						account.roles[role.svrid] = role.actor.uid;
 						account.lastsvr = role.svrid;
