@@ -58,13 +58,49 @@ namespace Host
 				new[] { "Prefabs/NewlbeLead/NewbleGetHero", "newlbeGetHero" },
 				new[] { "Prefabs/CheckPointPage/CheckPointPanel", "CheckPointPageControl" },
 				new[] { "Prefabs/DropPage/DropPanel", "DropPageControl" },
-				new[] { "Prefabs/DoubtfulPage/TeamPanel", "UIHeroPartyView" },
 				new[] { "Prefabs/ActivitySystem/GradeBoss/GradeBossFrame", "GradeBossFrameControl" },
 				new[] { "Prefabs/ArenaSystem/EverydayGiftPromptBox", "EverydayGiftPageControl" },
-				new[] { "Prefabs/HeroPage/ChangeHeadPage", "ChangeHeadPageControl" } })
+				new[] { "Prefabs/HeroPage/ChangeHeadPage", "ChangeHeadPageControl" },
+				new[] { "Prefabs/AltarSystem/AltarPanel", "AltarPageControl" } })
 				EngineHost.RegisterPrefab(p[0], p.Skip(1).ToArray());
 			// Pages live on their own prefabs: a prefab holds no reference to another page, which its opener sets.
 			EngineHost.PageBase = Game.GetType("GameBehaviour");
+			// Prefab parts that the code walks by their names (a bag cell, a hero soul), finds from the top (the pause
+			// panel's buttons, the page's BGPanel that an error prompt goes on, effects' parts), or reads as the prefab's values.
+			foreach (string[] p in new[] {
+				new[] { "Prefabs/PropPage/Prop", "PropName", "Icon/Picture", "Icon/PropGrade", "Icon/Base", "PropDescribe", "PropNum", "Use" },
+				new[] { "Prefabs/AltarSystem/heroSoulItem", "SoulSp", "SoulName", "HeroQualityColor", "Describe", "Num", "Advance", "Lock" },
+				new[] { "Prefabs/BattleScene/UI/PausePanel", "PauseContainer/BtnContainer/resumeButton", "PauseContainer/BtnContainer/exitButton" },
+				new[] { "Prefabs/ShopSystem/ShopPanel", "BGPanel" },
+				new[] { "Prefabs/SellSystem/SellPagePanel", "BGPanel" },
+				new[] { "Prefabs/RuneLandSystem/RuneLandPanel", "BGPanel" },
+				new[] { "Prefabs/Treasure/t_baoxiangkaiqi_01", "t_baoxiangkaiqi_01/kaiqi1" },
+				new[] { "Prefabs/WishSystem/t_xuyuanshu_05_02", "qqqq" },
+				new[] { "Prefabs/WishSystem/t_xuyuanshu_05_03", "qqqq" },
+				new[] { "Prefabs/WishSystem/t_xuyuanshu_05_04", "qqqq" },
+				new[] { "Prefabs/WishSystem/t_xuyuanshu_05_05", "qqqq" },
+				new[] { "Prefabs/HeroPage/HeroPanel", "CenterPanel/CenterScrollView/Ground1", "BGPanel/MiddleBG/Point" },
+				new[] { "Prefabs/CheckPointPage/CheckPointPanel", "BG" },
+				new[] { "Prefabs/HeroPage/PromptBox", "FramePanel/Frame/Content", "FramePanel/Frame/Return", "FramePanel/Frame/Ok" } })
+				Parts(p[0], p.Skip(1).ToArray());
+			// The formation page's inspector references: its buttons carry the names that its control's click switch tests.
+			EngineHost.RegisterPrefab("Prefabs/DoubtfulPage/TeamPanel", team =>
+			{
+				string frame = "FramePanel/Frame/";
+				Script(team, "UIHeroPartyView", "tgFront", Ref(team, frame + "FrontHero", "UISprite"), "tgMiddle", Ref(team, frame + "MiddleHero", "UISprite"),
+					"tgBehind", Ref(team, frame + "BehindHero", "UISprite"), "btnQuick", Ref(team, frame + "Quick", null),
+					"btnBattle", Ref(team, frame + "GoToBattleButton", null), "btnHelp", Ref(team, frame + "Help", null), "btnClose", Ref(team, frame + "Return", null));
+			});
+			Value("Prefabs/ChatSystem/ChatPanel", "Container/FramePanel/Frame/Send/Label", "UILabel", "text", "发送");
+			Value("Prefabs/ShopSystem/ShopGoods", "Buy/Background", "UISprite", "spriteName", "landing_btn_slv");
+		}
+
+		// A prefab part's value that the code reads: a label's text, a sprite's name.
+		static void Value(string path, string part, string typeName, string member, object value)
+		{
+			object c = Ref(Parts(path, part), part, typeName);
+			PropertyInfo p = c.GetType().GetProperty(member);
+			if (p != null) p.SetValue(c, value); else Set(c, member, value);
 		}
 
 		/// <summary>The inspector values that pick another start (the host's options): the channel, the resource address
@@ -377,9 +413,28 @@ namespace Host
 		static Type Type(string name) { return Scenes.ScriptType(name); }
 		static GameObject Find(string path)
 		{
-			GameObject go = GameObject.Find(path);
+			GameObject go = path.Contains('#') ? Walk(Object.FindObjectsOfType<Transform>().OrderBy(t => t.parent != null), path.Split('/'), 0) : GameObject.Find(path);
 			if (go == null) Console.WriteLine("no active object " + path);
 			return go;
+		}
+		// A path whose segments may pick the n-th active object of a name, from 1: "Grid/Head(Clone)#2". The first segment is
+		// looked for as GameObject.Find does (top-level objects first); a segment without a number takes the first match.
+		static GameObject Walk(IEnumerable<Transform> candidates, string[] path, int i)
+		{
+			string name = path[i];
+			int hash = name.LastIndexOf('#'), n;
+			if (hash < 0 || !int.TryParse(name.Substring(hash + 1), out n)) n = 0;
+			else name = name.Substring(0, hash);
+			List<Transform> named = candidates.Where(t => t != null && t.name == name && t.gameObject.activeInHierarchy).ToList();
+			if (n > 0) named = named.Skip(n - 1).Take(1).ToList();
+			foreach (Transform t in named)
+			{
+				if (i == path.Length - 1) return t.gameObject;
+				// A plain name is looked up as Transform.Find does (a placeholder makes its part), a numbered one among the children.
+				GameObject found = Walk(path[i + 1].Contains('#') ? t.Cast<Transform>() : new[] { t.Find(path[i + 1]) }, path, i + 1);
+				if (found != null) return found;
+			}
+			return null;
 		}
 		static IEnumerable<Component> Labels(GameObject go)
 		{

@@ -267,9 +267,7 @@ public class ChatPageMessageControl : GameBehaviour
 		}
 		else
 		{
-			// CancelInvoke() with no argument also stops a running CountCd, and the send label
-			// would then never return to its idle text.
-			CancelInvoke();
+			CancelInvoke("ControlScrollBarnum");
 		}
 	}
 

@@ -33,6 +33,10 @@ namespace UnityEngine
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 		/// <summary>The scripts (type names) that the prefab asset at this Resources path holds: Resources.Load adds them to its placeholder.</summary>
 		public static void RegisterPrefab(string resourcePath, params string[] scriptTypeNames) { prefabs[resourcePath] = scriptTypeNames; }
+		/// <summary>What else the prefab asset at this Resources path holds (parts, scripts and their values), made when it is
+		/// first loaded; as in a scene, scripts' missing references are filled after it.</summary>
+		public static void RegisterPrefab(string resourcePath, Action<GameObject> build) { prefabBuilds[resourcePath] = build; }
+		internal static readonly Dictionary<string, Action<GameObject>> prefabBuilds = new Dictionary<string, Action<GameObject>>();
 		// The game's base class of pages, set by the host: a placeholder's null references to pages stay null.
 		public static Type PageBase;
 
@@ -66,7 +70,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject g in roots.ToArray()) DestroyNow(g);
-			roots.Clear(); routines.Clear(); invokes.Clear(); scenes.Clear(); prefabs.Clear(); doomed.Clear(); deferred.Clear(); GameObject.unfilled.Clear();
+			roots.Clear(); routines.Clear(); invokes.Clear(); scenes.Clear(); prefabs.Clear(); prefabBuilds.Clear(); doomed.Clear(); deferred.Clear(); GameObject.unfilled.Clear();
 			Resources.cache.Clear();
 			loading = 0; endPhase = false; nextLevel = null; nextLevelOp = null; QuitRequested = false;
 			Time.time = Time.deltaTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0; Time.frameCount = 0;

@@ -230,7 +230,8 @@ namespace UnityEngine
 		}
 
 		// Finding: active objects only. A path ("A/B/C") starts at an object named A, a top-level one first
-		// ("/A/B" only there); a placeholder on the way makes the missing children. Never creates A itself.
+		// ("/A/B" only there); where no A holds the rest, a placeholder on the way makes the missing children.
+		// Never creates A itself.
 		public static GameObject Find(string name)
 		{
 			if (name == null) return null;
@@ -240,13 +241,14 @@ namespace UnityEngine
 			string first = cut < 0 ? path : path.Substring(0, cut);
 			var starts = EngineHost.roots.Where(g => !g.destroyed && g.selfActive).ToList();
 			if (!anchored) starts.AddRange(EngineHost.SceneObjects(false).Where(g => g.tr.parent != null));
-			foreach (GameObject go in starts)
-			{
-				if (go.name != first) continue;
-				if (cut < 0) return go;
-				Transform t = go.tr.Find(path.Substring(cut + 1));
-				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-			}
+			foreach (bool make in new[] { false, true })
+				foreach (GameObject go in starts)
+				{
+					if (go.name != first) continue;
+					if (cut < 0) return go;
+					Transform t = go.tr.Find(path.Substring(cut + 1), make);
+					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+				}
 			return null;
 		}
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return EngineHost.SceneObjects(false).Where(g => g.tag == tag).ToArray(); }

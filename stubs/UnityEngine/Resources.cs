@@ -33,6 +33,12 @@ namespace UnityEngine
 				var go = new GameObject(name, true, true);
 				string[] scripts;
 				if (EngineHost.prefabs.TryGetValue(path, out scripts)) foreach (string s in scripts) go.AddComponent(s);
+				Action<GameObject> build;
+				if (EngineHost.prefabBuilds.TryGetValue(path, out build))
+				{
+					EngineHost.BeginLoad();
+					try { build(go); } finally { EngineHost.EndLoad(); }
+				}
 				return type == typeof(Object) || type == typeof(GameObject) ? (Object)go : go.GetComponent(type);
 			}
 			if (type.IsAbstract) return null;

@@ -79,7 +79,8 @@ namespace UnityEngine
 
 		// A path of child names. Under a placeholder a missing child is made (a placeholder too), except a "(Clone)",
 		// which only Instantiate makes.
-		public Transform Find(string path)
+		public Transform Find(string path) { return Find(path, true); }
+		internal Transform Find(string path, bool make)
 		{
 			Transform t = this;
 			foreach (string seg in path.Split('/'))
@@ -87,7 +88,7 @@ namespace UnityEngine
 				if (seg.Length == 0) continue;
 				Transform next = null;
 				foreach (Transform c in t.children) if (c.name == seg && !c.destroyed) { next = c; break; }
-				if (next == null && t.gameObject.placeholder && !seg.EndsWith("(Clone)")) next = t.Part(seg);
+				if (next == null && make && t.gameObject.placeholder && !seg.EndsWith("(Clone)")) next = t.Part(seg);
 				if (next == null) return null;
 				t = next;
 			}
