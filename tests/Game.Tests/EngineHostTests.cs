@@ -12,7 +12,6 @@ namespace Game.Tests
 	{
 		public EngineHostTests()
 		{
-			Host.Scenes.Register();
 			Connect();
 		}
 
