@@ -145,9 +145,10 @@ namespace Host
 			Script(bind, "BindUserPage");
 			// The panels change by the buttons' UIPlayAnimation components: one hides the panel it leaves, one shows the
 			// next. The login and register buttons' are off (the channel plays them once the account is in);
-			// the register link's play on its click.
+			// the register and quick login links' play on their click (quick login always goes on, with a new account).
 			Switch(login.transform.Find("FramePanel/Frame1/LogInButton").gameObject, false, login, area);
 			Switch(login.transform.Find("FramePanel/Frame1/RegisterButton").gameObject, true, login, register);
+			Switch(login.transform.Find("FramePanel/Frame1/QuickLogInButton").gameObject, true, login, area);
 			Switch(register.transform.Find("BottomPanel/RegisterButton").gameObject, false, register, area);
 			foreach (GameObject panel in new[] { login, area, register, bind }) panel.SetActive(false);
 			Script(cam.transform.parent.gameObject, "LogInPanelMgr", "LogInPanel", login, "ChangeAreaPanel", area, "registerPanel", register, "bindUserPanel", bind);
@@ -182,7 +183,10 @@ namespace Host
 			GameObject cam = UiRoot();
 			Script(Make("Anchor/UIPanel", cam), "UIPanel");
 			new GameObject("EffectCamera").AddComponent<Camera>();
-			new GameObject("PlayerCamera").AddComponent<Camera>();
+			// The camera that draws heroes into a page's frame: its viewport is fitted between two corners the page names.
+			GameObject player = new GameObject("PlayerCamera");
+			player.AddComponent<Camera>();
+			Script(player, "UIViewport");
 			new GameObject("NGUI2Camera").AddComponent<Camera>();
 			// A tap on the stage tile selects it: its button message calls the tile's own handler.
 			var tile = (GameObject)Resources.Load("Prefabs/DropPage/BoutItem");

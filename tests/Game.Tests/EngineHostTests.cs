@@ -312,5 +312,35 @@ namespace Game.Tests
 			Run(() => Application.loadedLevelName == "UI");
 			Assert.Equal("UI", Application.loadedLevelName);
 		}
+
+		// Activity page (UI scene): the player camera's viewport is fitted between the page's two corners.
+		[Fact]
+		public void ActivityPageFitsThePlayerCamera()
+		{
+			Application.LoadLevel("UI");
+			EngineHost.Frame();
+			GetExcelLocalStruct.LoadPage("Prefabs/Doinj/DoinjPage", "DoinjPage").GetComponent<DoinjPageControl>();
+			EngineHost.Frame();
+
+			Assert.Equal("GameObject1", GameObject.Find("PlayerCamera").GetComponent<UIViewport>().topLeft.name);
+		}
+
+		// Quick login (login scene): the button switches to the server page, whose server the SVRLIST reply names.
+		[Fact]
+		public void QuickLoginGoesOnToTheServerPage()
+		{
+			EngineHost.Reset();
+			Host.Scenes.Register();
+			Application.LoadLevel("Launch");
+			EngineHost.Frame();
+			Host.Scenes.SetServer("127.0.0.1", server.Port);
+			Run(() => GameObject.Find("UI Root/Camera/LogInPanel(Clone)/FramePanel/Frame1/QuickLogInButton") != null);
+			EngineHost.RunFrames(2);
+			Click("UI Root/Camera/LogInPanel(Clone)/FramePanel/Frame1/QuickLogInButton");
+			Run(() => GameObject.Find("UI Root/Camera/ChangeAreaPanel(Clone)/BottomPanel/ServerName").GetComponent<UILabel>().text != "");
+
+			Assert.NotEqual("", GameObject.Find("UI Root/Camera/ChangeAreaPanel(Clone)/BottomPanel/ServerName").GetComponent<UILabel>().text);
+			Assert.Null(GameObject.Find("UI Root/Camera/LogInPanel(Clone)"));
+		}
 	}
 }
