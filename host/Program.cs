@@ -91,6 +91,18 @@ namespace Host
 					"tgBehind", Ref(team, frame + "BehindHero", "UISprite"), "btnQuick", Ref(team, frame + "Quick", null),
 					"btnBattle", Ref(team, frame + "GoToBattleButton", null), "btnHelp", Ref(team, frame + "Help", null), "btnClose", Ref(team, frame + "Return", null));
 			});
+			// The coin and gem mini-game: the falling coins and gems and the hero that catches them carry boxes that meet
+			// (their trigger colliders), in the UI's pixels; the hero stands at the bottom.
+			foreach (string item in new[] { "Coin", "Gem" })
+				EngineHost.RegisterPrefab("Prefabs/GetCoinsAndGems/" + item, go => go.AddComponent<BoxCollider>().size = new Vector3(60, 60, 1));
+			EngineHost.RegisterPrefab("Prefabs/GetCoinsAndGems/FindCoinsAndGemsPagePanel", page =>
+			{
+				Transform hero = page.transform.Find("FramePanel/Frame/p1004");
+				hero.localPosition = new Vector3(0, -250, 0);
+				hero.localScale = new Vector3(20, 20, 20);
+				hero.gameObject.AddComponent<BoxCollider>().size = new Vector3(4, 6, 1);
+				page.transform.Find("FramePanel/Frame/Empty").localPosition = hero.localPosition;
+			});
 			Value("Prefabs/ChatSystem/ChatPanel", "Container/FramePanel/Frame/Send/Label", "UILabel", "text", "发送");
 			Value("Prefabs/ShopSystem/ShopGoods", "Buy/Background", "UISprite", "spriteName", "landing_btn_slv");
 		}
@@ -406,11 +418,21 @@ namespace Host
 					else if (go != null) Console.WriteLine("no UIInput on " + path);
 					EngineHost.Frame();
 					return true;
+				case "hold":
+					// hold X Y: the pointer held down at that screen point (pixels from the bottom left) until release.
+					float[] at = rest.Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+					EngineHost.Hold(at[0], at[1]);
+					EngineHost.Frame();
+					return true;
+				case "release":
+					EngineHost.Release();
+					EngineHost.Frame();
+					return true;
 				case "show":
 					if ((go = Find(rest)) != null)
 						foreach (Component label in Labels(go)) Console.WriteLine(label.name + ": " + Text(label));
 					return true;
-				default: Console.WriteLine("commands: click PATH | type PATH TEXT | wait SECONDS | show PATH | tree | quit"); return true;
+				default: Console.WriteLine("commands: click PATH | type PATH TEXT | hold X Y | release | wait SECONDS | show PATH | tree | quit"); return true;
 			}
 		}
 

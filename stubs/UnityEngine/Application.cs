@@ -68,14 +68,18 @@ namespace UnityEngine
 		public int tapCount;
 	}
 
-	/// <summary>No touches, keys or mouse buttons: the host feeds taps as messages instead.</summary>
+	/// <summary>The pointer (the left mouse button), which the host holds at a screen point and lets go (EngineHost.Hold,
+	/// Release); no touches or keys. Taps the host feeds as messages instead.</summary>
 	public static class Input
 	{
+		internal static bool held;
+		internal static int downFrame;
+		internal static Vector3 pointer;
 		public static int touchCount { get { return 0; } }
 		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
-		public static bool GetMouseButton(int button) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
+		public static Vector3 mousePosition { get { return pointer; } }
+		public static bool GetMouseButton(int button) { return button == 0 && held; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && held && downFrame == Time.frameCount; }
 		public static bool GetKeyUp(KeyCode key) { return false; }
 	}
 

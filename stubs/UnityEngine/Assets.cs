@@ -70,6 +70,18 @@ namespace UnityEngine
 	public class BoxCollider : Collider
 	{
 		public Vector3 size { get; set; } = Vector3.one;
+		/// <summary>The box in world space, as an axis-aligned min and max.</summary>
+		internal Vector3[] WorldBounds()
+		{
+			Vector3 min = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue), max = -min;
+			for (int i = 0; i < 8; i++)
+			{
+				Vector3 c = transform.TransformPoint(new Vector3((i & 1) == 0 ? -size.x / 2 : size.x / 2, (i & 2) == 0 ? -size.y / 2 : size.y / 2, (i & 4) == 0 ? -size.z / 2 : size.z / 2));
+				min = Vector3.Min(min, c);
+				max = Vector3.Max(max, c);
+			}
+			return new[] { min, max };
+		}
 	}
 
 	public class Camera : Behaviour
@@ -78,11 +90,11 @@ namespace UnityEngine
 		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
-		/// <summary>Orthographic projection of a screen point (pixels) onto the camera's plane.</summary>
+		/// <summary>Orthographic projection of a screen point (pixels) onto the camera's plane; the camera's scale plays no part.</summary>
 		public Vector3 ScreenToWorldPoint(Vector3 p)
 		{
 			float h = orthographicSize, w = h * Screen.width / Screen.height;
-			return transform.TransformPoint(new Vector3((p.x / Screen.width * 2 - 1) * w, (p.y / Screen.height * 2 - 1) * h, p.z));
+			return transform.position + transform.rotation * new Vector3((p.x / Screen.width * 2 - 1) * w, (p.y / Screen.height * 2 - 1) * h, p.z);
 		}
 	}
 

@@ -72,12 +72,21 @@ namespace UnityEngine
 			foreach (GameObject g in roots.ToArray()) DestroyNow(g);
 			roots.Clear(); routines.Clear(); invokes.Clear(); scenes.Clear(); prefabs.Clear(); prefabBuilds.Clear(); PageBase = null; doomed.Clear(); deferred.Clear(); GameObject.unfilled.Clear();
 			Resources.cache.Clear();
-			loading = 0; endPhase = false; nextLevel = null; nextLevelOp = null; QuitRequested = false;
+			loading = 0; endPhase = false; nextLevel = null; nextLevelOp = null; QuitRequested = false; Input.held = false; touching.Clear();
 			Time.time = Time.deltaTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0; Time.frameCount = 0;
 			Time.timeScale = 1;
 			Application.loadedLevelName = "";
 			PlayerPrefs.cache = null;
 		}
+
+		/// <summary>Holds the pointer down at a screen point (pixels, from the bottom left) from the next frame on.</summary>
+		public static void Hold(float x, float y)
+		{
+			if (!Input.held) Input.downFrame = Time.frameCount + 1;
+			Input.held = true;
+			Input.pointer = new Vector3(x, y, 0);
+		}
+		public static void Release() { Input.held = false; }
 
 		public static void RunFrames(int n) { for (int i = 0; i < n && !QuitRequested; i++) Frame(); }
 		public static void RunSeconds(float s) { RunFrames(Mathf.CeilToInt(s / FrameStep - 0.001f)); }
@@ -98,8 +107,9 @@ namespace UnityEngine
 					IEnumerator e = Call(b, "Start") as IEnumerator;
 					if (e != null) StartRoutine(b, e, "Start");
 				}
-			foreach (string msg in new[] { "FixedUpdate", "Update" })
-				foreach (MonoBehaviour b in live) if (b.on && b.started) Call(b, msg);
+			foreach (MonoBehaviour b in live) if (b.on && b.started) Call(b, "FixedUpdate");
+			RunTriggers();
+			foreach (MonoBehaviour b in live) if (b.on && b.started) Call(b, "Update");
 			RunInvokes();
 			RunRoutines();
 			foreach (MonoBehaviour b in live) if (b.on && b.started) Call(b, "LateUpdate");
@@ -243,6 +253,30 @@ namespace UnityEngine
 				if (t != null) return types[name] = t;
 			}
 			return null;
+		}
+
+		// ---- triggers: a box collider whose object's scripts take OnTriggerEnter gets it with the other collider when
+		// their bounds first meet.
+		static HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
+		static void RunTriggers()
+		{
+			var boxes = SceneObjects(false).SelectMany(g => g.comps.OfType<BoxCollider>()).Where(c => c.enabled && !c.destroyed).ToList();
+			var now = new HashSet<KeyValuePair<Collider, Collider>>();
+			foreach (BoxCollider a in boxes)
+			{
+				if (!a.go.comps.OfType<MonoBehaviour>().Any(b => Methods(b.GetType()).Any(m => m.Name == "OnTriggerEnter"))) continue;
+				Vector3[] ab = a.WorldBounds();
+				foreach (BoxCollider b in boxes)
+				{
+					if (b.go == a.go) continue;
+					Vector3[] bb = b.WorldBounds();
+					if (ab[0].x > bb[1].x || bb[0].x > ab[1].x || ab[0].y > bb[1].y || bb[0].y > ab[1].y || ab[0].z > bb[1].z || bb[0].z > ab[1].z) continue;
+					var pair = new KeyValuePair<Collider, Collider>(a, b);
+					now.Add(pair);
+					if (!touching.Contains(pair)) a.go.SendMessage("OnTriggerEnter", b, SendMessageOptions.DontRequireReceiver);
+				}
+			}
+			touching = now;
 		}
 
 		// ---- coroutines

@@ -342,5 +342,26 @@ namespace Game.Tests
 			Assert.NotEqual("", GameObject.Find("UI Root/Camera/ChangeAreaPanel(Clone)/BottomPanel/ServerName").GetComponent<UILabel>().text);
 			Assert.Null(GameObject.Find("UI Root/Camera/LogInPanel(Clone)"));
 		}
+
+		// Coin and gem mini-game: the pointer held over a falling coin's column walks the hero under it, their boxes meet and the
+		// coin counts; Return sends the take (GAME_ADD_MONEY_REQ), which the server adds to the player's coins and gems.
+		[Fact]
+		public void MiniGameHeroCatchesWhatFallsOnIt()
+		{
+			GameObject page = Page("Prefabs/GetCoinsAndGems/FindCoinsAndGemsPagePanel");
+			GetGemAndCoinsControl game = page.GetComponent<GetGemAndCoinsControl>();
+			game.lastPage = new GameObject("CheckPointPanel(Clone)");
+			EngineHost.Frame();
+			Transform first = page.transform.Find("FramePanel/Frame").GetChild(page.transform.Find("FramePanel/Frame").childCount - 1);
+			EngineHost.Hold(Screen.width / 2 + first.localPosition.x, 100);
+			EngineHost.RunSeconds(7);
+			EngineHost.Release();
+			Assert.True(game.coinsNum + game.gemNum > 0);
+
+			Click("FindCoinsAndGemsPagePanel(Clone)/FramePanel/Frame/Return");
+			Run(() => Actor(256).baseInfo.coin > 0 || Actor(256).baseInfo.stone > 0);
+			Assert.Equal(game.coinsNum, Actor(256).baseInfo.coin);
+			Assert.Equal(game.gemNum, Actor(256).baseInfo.stone);
+		}
 	}
 }
