@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays the one-tap upgrade effect: the gain label appears after 2 s, then after 3 s the detail
-/// dialog replaces this object.
+/// Plays the one-tap upgrade effect: the gain label appears after 2 s, then after 3 s the strengthen page shows
+/// the new level and the detail dialog replaces this object.
 /// </summary>
 public class keyStrongEffectControl : MonoBehaviour {
 
@@ -37,6 +37,21 @@ public class keyStrongEffectControl : MonoBehaviour {
 		lable = null;
 		effct = null;
 	}
+	// The strengthen page takes the steps' result: the last step's level and the coins of all steps; its buttons answer again.
+	void KeyStrongResult()
+	{
+		GameData.PBKeyStrong keyStrong = GameManager.Instance.KeyStrong;
+		StrengtPageSetting page = GameObject.Find("StrengtPanel").GetComponent<StrengtPageSetting>();
+		GetExcelLocalStruct.GetPBEquipListStructByID(GameManager.Instance.UserInfo.equipOutStruct).equiplv = keyStrong.keystrong[keyStrong.keystrong.Count - 1].lv;
+		page.strengtPreCost = 0;
+		foreach (GameData.PBKeyStrongStruct strong in keyStrong.keystrong) {
+			page.strengtPreCost += strong.coin;
+		}
+		page.StrengtResult();
+		page.ChangeStrengtInfo();
+		page.GetComponent<StrengtClickButEvent>().issendMessage = false;
+	}
+
 	// Update is called once per frame
 	void Update () {
 		nowtime += Time.deltaTime;
@@ -47,6 +62,7 @@ public class keyStrongEffectControl : MonoBehaviour {
 			}
 			lable.SetActive(true);
 			if(nowtime > 3.0f){
+				KeyStrongResult();
 				GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/KeyStrongtShowMess","KeyStrongtShowMess");
 				Destroy(gameObject);
 			}

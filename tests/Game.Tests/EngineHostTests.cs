@@ -363,5 +363,36 @@ namespace Game.Tests
 			Assert.Equal(game.coinsNum, Actor(256).baseInfo.coin);
 			Assert.Equal(game.gemNum, Actor(256).baseInfo.stone);
 		}
+
+		// One-key strengthen: Ok sends EQUIP_KEY_STRONG; after the effect the strengthen page shows the level the steps reached and
+		// the coins left, as the server holds them, and its buttons answer again.
+		[Fact]
+		public void OneKeyStrengthenShowsTheNewLevelAndUnlocksThePage()
+		{
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			gm.LocalFator = Table<PBFator>("PBFator");
+			Give(1111001, 1);
+			Give(1, 500);
+			SCPackage state = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 4 } });
+			PBEquipInfoList equips = gm.EquipInfoList;
+			GameTool.Tool.updateEquipInfo(state, ref equips);
+			int id = state.body.actorList.equipInfo.equipList[0].id;
+			gm.UserInfo.equipOutStruct = id;
+			gm.UserInfo.gold = 500;
+			gm.UserInfo.lv = 1;
+			GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/StrengtPanel", "StrengtPanel").GetComponent<StrengtPageSetting>();
+			EngineHost.Frame();
+			Click("StrengtPanel/StrengtBottomPanel/StrengtBottomButs/OneKeyStrengtBut");
+			EngineHost.Frame();
+			Click("KeyStrongtBox/FramePanel/Frame/Ok");
+			Run(() => GameObject.Find("KeyStrongtEffect") != null);
+			EngineHost.RunSeconds(3.5f);
+
+			SCActorList actor = Actor(256 + 4);
+			Assert.True(actor.equipInfo.equipList[0].stronglv > 1);
+			Assert.Equal(actor.equipInfo.equipList[0].stronglv, GetExcelLocalStruct.GetPBEquipListStructByID(id).equiplv);
+			Assert.Equal(actor.baseInfo.coin, gm.UserInfo.gold);
+			Assert.False(GameObject.Find("StrengtPanel").GetComponent<StrengtClickButEvent>().issendMessage);
+		}
 	}
 }
