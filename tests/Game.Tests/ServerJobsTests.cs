@@ -123,5 +123,78 @@ namespace Game.Tests
 				Ask(CS_CMD.CS_REQ_CMD_SPORT_START_COMBAT_REQ, new CSPackageBody { sportbattleReq = new CSSportBattleReq { fuid = other } });
 			Assert.Equal((int)ERRNO.EMRI_SPORT_BATTLE_TIMES_NOT_ENOUGH, Ask(CS_CMD.CS_REQ_CMD_SPORT_START_COMBAT_REQ, new CSPackageBody { sportbattleReq = new CSSportBattleReq { fuid = other } }).head.errno);
 		}
+
+		// Achievements: a summon at the altar pushes the progress of the achievements of that kind, which makes the
+		// client's row claimable; the claim pays the table's reward once and writes the player on the anniversary wall.
+		[Fact]
+		public void AchievementProgressIsPushedAndItsRewardPaidOnce()
+		{
+			gm.LocalAchieve = Table<PBAchievement>("PBAchievement");
+			DoinjPageHelp.GetAchieveList(Ask(CS_CMD.CS_REQ_CMD_QUEST_ACHIEVEMENT_LIST_REQ, new CSPackageBody()));
+			Ask(CS_CMD.CS_REQ_CMD_HERO_ALTAR_GET_FREE_HERO, new CSPackageBody { altarReq = new CSAltarReq { id = 3 } });
+			gm.NetworkManager.SendAchieveOp(CS_CMD.CS_REQ_CMD_QUEST_REWARD_REQ, 1, CS_MSGID.CS_REQ_MSGID_SG);
+			oneAchieveStruct summon = gm.AchieveList.achievelist.Find(g => g.achieve[0].id == 1).achieve[0];
+			Run(() => summon.canGet == 1);
+
+			Assert.Equal(1, summon.val);
+			Assert.Equal(20, Actor().baseInfo.stone);
+			Assert.Equal((int)ERRNO.EMRI_QUEST_GET_REWARD_FINISH, Ask(CS_CMD.CS_REQ_CMD_QUEST_REWARD_REQ, new CSPackageBody { questOpReq = new CSQuestOpReq { id = 1 } }).head.errno);
+			Assert.Equal((int)ERRNO.EMRI_QUEST_START_NO_FINISH, Ask(CS_CMD.CS_REQ_CMD_QUEST_REWARD_REQ, new CSPackageBody { questOpReq = new CSQuestOpReq { id = 2 } }).head.errno);
+			OneAnniversary wall = Ask(CS_CMD.CS_REQ_CMD_QUEST_ANNIVERSARY_LIST_REQ, new CSPackageBody()).body.anniversaryList.oneinfo[0];
+			Assert.Equal(new object[] { 1, "玩家" + gm.UserInfo.uid }, new object[] { wall.questid, wall.name });
+		}
+
+		// Trade market: the market lists the cargo table's goods with prices; the free cash, due when the market opens, reaches
+		// the client's cash and the server's, once an hour; goods bought for cash sell back at the price.
+		[Fact]
+		public void TheFreeCashBuysGoodsThatSellBack()
+		{
+			gm.LocalCargo = Table<PBCargo>("PBCargo");
+			gm.LocalBusiness = Table<PBBusiness>("PBBusiness");
+			int give = gm.LocalBusiness.BusinessList[0].GiveNum;
+			gm.NetworkManager.SendDragSellSystemReq(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ);
+			Run(() => gm.SellInfo.onetrade.Count > 0);
+			gm.NetworkManager.SendDragSellSystemReq(CS_CMD.CS_REQ_CMD_TRADE_FREETIME_REQ);
+			Run(() => gm.SellInfo.cash == give);
+
+			Assert.Equal(gm.LocalCargo.CargoList.ConvertAll(c => c.ID), gm.SellInfo.onetrade.ConvertAll(t => t.itemid));
+			Assert.Equal(give, gm.SellInfo.cash);
+			Assert.Equal((int)ERRNO.EMRI_TRADE_FREE_CASH_NUM_LIMIT, Ask(CS_CMD.CS_REQ_CMD_TRADE_FREETIME_REQ, new CSPackageBody()).head.errno);
+			GameData.OneTrade goods = gm.SellInfo.onetrade[0];
+			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_TRADE_BUY_REQ, new CSPackageBody { tradeitem = new CSTradeItem { id = goods.itemid, num = 1 } }).head.errno);
+			Assert.Equal((int)ERRNO.EMRI_TRADE_CASH_NO_ENOUGH, Ask(CS_CMD.CS_REQ_CMD_TRADE_BUY_REQ, new CSPackageBody { tradeitem = new CSTradeItem { id = goods.itemid, num = give + 1 } }).head.errno);
+			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_TRADE_SELL_REQ, new CSPackageBody { tradeitem = new CSTradeItem { id = 10, num = 1 } }).head.errno);
+			Assert.Equal(give, Ask(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ, new CSPackageBody()).body.tradeinfo.cash);
+		}
+
+		// Equipment: the strengthen page's button sends EQUIP_STRONG, which charges the table's cost for one level on the
+		// server and raises the level the page shows; a forge takes a forge stone, and without one it is refused.
+		[Fact]
+		public void StrengthenChargesItsCostAndForgeTakesAStone()
+		{
+			Give(1111001, 1);
+			Give(1, 150);
+			SCPackage state = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 4 } });
+			PBEquipInfoList equips = gm.EquipInfoList;
+			GameTool.Tool.updateEquipInfo(state, ref equips);
+			int id = state.body.actorList.equipInfo.equipList[0].id;
+			gm.UserInfo.equipOutStruct = id;
+			gm.UserInfo.gold = 150;
+			gm.UserInfo.lv = 1;
+			Host.Scenes.Register();
+			StrengtPageSetting page = GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/StrengtPanel", "StrengtPanel").GetComponent<StrengtPageSetting>();
+			Run(() => false);
+			UICamera.Notify(page.strentFunButPath, "OnClick", null);
+			Run(() => GetExcelLocalStruct.GetPBEquipListStructByID(id).equiplv == 1);
+
+			Assert.Equal(1, GetExcelLocalStruct.GetPBEquipListStructByID(id).equiplv);
+			Assert.Equal(150 - 50, Actor().baseInfo.coin);
+			Assert.Equal(1, Actor().equipInfo.equipList[0].stronglv);
+			CSPackageBody forge = new CSPackageBody { equipOpReq = new CSEquipOpReq { id = id, itemid = 1111001 } };
+			Assert.Equal((int)ERRNO.EMRI_ITEM_NO_FIND_ERROR, Ask(CS_CMD.CS_REQ_CMD_EQUIP_FORGE, forge).head.errno);
+			Give(1400015, 1);
+			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_EQUIP_FORGE, forge).head.errno);
+			Assert.DoesNotContain(Actor().itemInfo.itemList, i => i.id == 1400015);
+		}
 	}
 }

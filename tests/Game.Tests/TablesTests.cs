@@ -14,6 +14,7 @@ namespace Game.Tests
 		static GameManager Game()
 		{
 			EngineHost.Reset();
+			Host.Scenes.Register();
 			new GameObject("Camera").transform.parent = new GameObject("UI Root").transform;
 			new GameObject("ChannelManager").AddComponent<ChannelManager>();
 			GameManager gm = new GameObject("GameManager").AddComponent<GameManager>();
@@ -98,8 +99,6 @@ namespace Game.Tests
 			gm.LocalFator = Table<PBFator>("PBFator");
 			gm.EquipInfoList.EquipInfoList.Add(new PBEquipListStruct { id = 9, itemid = 1111001, equipQuality = 0.5f });
 			gm.UserInfo.equipOutStruct = 9;
-			// The page's prefab holds both its scripts, as the host says.
-			Host.Scenes.Register();
 			GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/StrengtForgePanel", "StrengtForgePanel");
 			EngineHost.RunFrames(2);
 			Click("StrengtForgePanel/StrengtForgeBottomPanel/StrengtForgeBottomButs/StrengtForgeBut");
