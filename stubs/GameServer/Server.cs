@@ -58,6 +58,10 @@ namespace GameServer
 			catch (ObjectDisposedException)
 			{
 			}
+			catch (InvalidOperationException)
+			{
+				// stopped before this thread first listened
+			}
 		}
 
 		private void Serve(TcpClient client)
