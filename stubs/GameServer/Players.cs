@@ -498,6 +498,8 @@ namespace GameServer
 		static readonly GameData.PBLv Levels = Table<GameData.PBLv>("PBLv");
 		static readonly GameData.PBFator Factors = Table<GameData.PBFator>("PBFator");
 		static readonly GameData.PBItem Items = Table<GameData.PBItem>("PBItem");
+		// 道具表里的道具 (货币行之外), 宝藏和许愿从中随机
+		static readonly List<GameData.PBItemProperty> BoxItems = Items.itemProperty.FindAll(i => i.ID > 10);
 		static readonly GameData.PBUpStars Stars = Table<GameData.PBUpStars>("PBUpStars");
 		static readonly GameData.PBHero Heroes = Table<GameData.PBHero>("PBHero");
 		static readonly GameData.PBMap Stages = Table<GameData.PBMap>("PBMap");
@@ -650,7 +652,7 @@ namespace GameServer
 					b.buymoneynum++;
 					break;
 				}
-				// 宝藏: 钻石开1次/10次(价格、积分取自宝藏表), 或积分宝箱(第 boxType 个里程碑); 每次得道具表里随机一件;
+				// 宝藏: 钻石开1次/10次(价格、积分取自宝藏表), 或积分宝箱(第 boxType 个里程碑); 每次得道具表里随机一件道具;
 				// 许愿: 用许愿点(许愿表的第 num 档)得一件, 之后冷却
 				case CS_CMD.CS_REQ_CMD_OPEN_BOX_REQ:
 				case CS_CMD.CS_REQ_CMD_WISH_TREE_REQ:
@@ -685,7 +687,7 @@ namespace GameServer
 					reply.actorList = new SCActorList { uid = actor.uid };
 					for (int n = 0; n < draws; n++)
 					{
-						Give(actor, Items.itemProperty[new Random().Next(Items.itemProperty.Count)].ID, 1, reply.actorList);
+						Give(actor, BoxItems[new Random().Next(BoxItems.Count)].ID, 1, reply.actorList);
 					}
 					break;
 				}
@@ -881,21 +883,27 @@ namespace GameServer
 		private static int nextPart = 1;
 
 		// 给 itemid × num: 货币(1金币 2钻石 3星辰碎片 4熔炼值 5经验 6体力 7VIP经验 8荣誉 9掠夺点 10竞技经验)、英雄(100xxxx)、装备(11xxxxx, 品质随机)、技能(13xxxxx)、符文(18xxxxx)按件给,
-		// 其余按堆叠: 道具(14xxxxx, flag 1)、装备碎片(15xxxxx, 2)、技能碎片(16xxxxx, 3)、英魂(17xxxxx, 4)、符文碎片(19xxxxx, 5); 给到的装备、技能、道具记进 gained
+		// 其余按堆叠: 道具(14xxxxx, flag 1)、装备碎片(15xxxxx, 2)、技能碎片(16xxxxx, 3)、英魂(17xxxxx, 4)、符文碎片(19xxxxx, 5); 给到的货币、装备、技能、道具记进 gained
 		private static void Give(SCActorList actor, int itemid, int num, SCActorList gained)
 		{
 			switch (itemid)
 			{
-				case 1: actor.baseInfo.coin += num; return;
-				case 2: actor.baseInfo.stone += num; return;
-				case 3: actor.baseInfo.starchip += num; return;
-				case 4: actor.baseInfo.smeltnum += num; return;
-				case 5: AddExp(actor.baseInfo, num); return;
-				case 6: actor.baseInfo.hp += num; return;
-				case 7: actor.baseInfo.vipexp += num; return;
-				case 8: actor.baseInfo.sportbase.honor += num; return;
-				case 9: actor.baseInfo.chiprobinfo.robpoint += num; return;
-				case 10: actor.baseInfo.sportbase.sportexp += num; return;
+				case 1: actor.baseInfo.coin += num; break;
+				case 2: actor.baseInfo.stone += num; break;
+				case 3: actor.baseInfo.starchip += num; break;
+				case 4: actor.baseInfo.smeltnum += num; break;
+				case 5: AddExp(actor.baseInfo, num); break;
+				case 6: actor.baseInfo.hp += num; break;
+				case 7: actor.baseInfo.vipexp += num; break;
+				case 8: actor.baseInfo.sportbase.honor += num; break;
+				case 9: actor.baseInfo.chiprobinfo.robpoint += num; break;
+				case 10: actor.baseInfo.sportbase.sportexp += num; break;
+			}
+			if (itemid <= 10)
+			{
+				// 回复里货币也列在道具里: 开箱子、宝藏、许愿的页面按 id (1 金币、2 钻石…) 加到玩家的数上
+				(gained.itemInfo = gained.itemInfo ?? new SCLogicItemInfo()).itemList.Add(new OneItem { id = itemid, itemid = itemid, num = num });
+				return;
 			}
 			if (itemid >= 1800000 && itemid < 1900000)
 			{
