@@ -61,7 +61,8 @@ namespace Host
 				new[] { "Prefabs/ActivitySystem/GradeBoss/GradeBossFrame", "GradeBossFrameControl" },
 				new[] { "Prefabs/ArenaSystem/EverydayGiftPromptBox", "EverydayGiftPageControl" },
 				new[] { "Prefabs/HeroPage/ChangeHeadPage", "ChangeHeadPageControl" },
-				new[] { "Prefabs/AltarSystem/AltarPanel", "AltarPageControl" } })
+				new[] { "Prefabs/AltarSystem/AltarPanel", "AltarPageControl" },
+				new[] { "Prefabs/NewlbeLead/PlayOpenFucPanel", "PlayerOpenStartPageControl" } })
 				EngineHost.RegisterPrefab(p[0], p.Skip(1).ToArray());
 			// Pages live on their own prefabs: a prefab holds no reference to another page, which its opener sets.
 			EngineHost.PageBase = Game.GetType("GameBehaviour");
@@ -74,6 +75,7 @@ namespace Host
 				new[] { "Prefabs/ShopSystem/ShopPanel", "BGPanel" },
 				new[] { "Prefabs/SellSystem/SellPagePanel", "BGPanel" },
 				new[] { "Prefabs/RuneLandSystem/RuneLandPanel", "BGPanel" },
+				new[] { "Prefabs/PropPage/OpenGainItemShowPage", "FramePanel/Frame/Waiting" },
 				new[] { "Prefabs/Treasure/t_baoxiangkaiqi_01", "t_baoxiangkaiqi_01/kaiqi1" },
 				new[] { "Prefabs/WishSystem/t_xuyuanshu_05_02", "qqqq" },
 				new[] { "Prefabs/WishSystem/t_xuyuanshu_05_03", "qqqq" },
