@@ -158,12 +158,13 @@ namespace Host
 			Script(register, "RegiaterPageControl");
 			Script(bind, "BindUserPage");
 			// The panels change by the buttons' UIPlayAnimation components: one hides the panel it leaves, one shows the
-			// next. The login and register buttons' are off (the channel plays them once the account is in);
+			// next. The login, register and bind buttons' are off (the channel plays them once the account is in);
 			// the register and quick login links' play on their click (quick login always goes on, with a new account).
 			Switch(login.transform.Find("FramePanel/Frame1/LogInButton").gameObject, false, login, area);
 			Switch(login.transform.Find("FramePanel/Frame1/RegisterButton").gameObject, true, login, register);
 			Switch(login.transform.Find("FramePanel/Frame1/QuickLogInButton").gameObject, true, login, area);
 			Switch(register.transform.Find("BottomPanel/RegisterButton").gameObject, false, register, area);
+			Switch(bind.transform.Find("BottomPanel/RegisterButton").gameObject, false, bind, area);
 			foreach (GameObject panel in new[] { login, area, register, bind }) panel.SetActive(false);
 			Script(cam.transform.parent.gameObject, "LogInPanelMgr", "LogInPanel", login, "ChangeAreaPanel", area, "registerPanel", register, "bindUserPanel", bind);
 			// The debug build's camera, under which the debug mode opens its panel; the panel's parts that its script

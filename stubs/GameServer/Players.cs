@@ -16,6 +16,8 @@ namespace GameServer
 		class Account
 		{
 			public string password;
+			// 绑定过 (ACCOUNT_BIND_REQ): 原账号和绑定的名字都是
+			public bool bound;
 			public int lastsvr;
 			public int chosen;
 			public Dictionary<int, int> roles = new Dictionary<int, int>();
@@ -109,7 +111,7 @@ namespace GameServer
 					break;
 				// The account server's own accounts (the iPhone channel). Register makes the account; log in checks the
 				// password and makes an unknown account (a device's quick login); both answer with its last server. Bind gives
-				// the account logged in a second name with its own password.
+				// the account logged in a second name with its own password; both are then bound, as BEFORE_CHOSE_SVR's isbind says.
 				case CS_CMD.CS_REQ_CMD_ACCOUNT_REGISTER_REQ:
 				case CS_CMD.CS_REQ_CMD_ACCOUNT_REG_REQ:
 				case CS_CMD.CS_REQ_CMD_ACCOUNT_LOGIN_REQ:
@@ -149,7 +151,8 @@ namespace GameServer
 					}
 					else
 					{
-						accounts[req.userbind] = new Account { password = req.token, lastsvr = account.lastsvr, chosen = account.chosen, roles = account.roles };
+						account.bound = true;
+						accounts[req.userbind] = new Account { password = req.token, bound = true, lastsvr = account.lastsvr, chosen = account.chosen, roles = account.roles };
 					}
 					break;
 				}
@@ -159,6 +162,7 @@ namespace GameServer
 					accounts.TryGetValue(body.userSvrListReq.user ?? "", out account);
 					reply.body.beforechoosesvr = new SCBeforeChooseSvr();
 					reply.body.beforechoosesvr.svr = LastSvr(account);
+					reply.body.beforechoosesvr.isbind = account != null && account.bound ? 1 : 0;
 					break;
 				}
 				case CS_CMD.CS_REQ_CMD_SVRLIST:
