@@ -37,6 +37,40 @@ namespace Game.Tests
 			EngineHost.Frame();
 		}
 
+		// Launch built with the settings, then LogIn, whose GameManager starts the channel's login setup; the host's
+		// defaults come back once the scenes are built.
+		protected void Start(string channel, string channelID, string mode, string resources)
+		{
+			string[] saved = { Host.Scenes.Channel, Host.Scenes.ChannelID, Host.Scenes.GameMode, Host.Scenes.ResourcesIP };
+			try
+			{
+				Host.Scenes.Channel = channel;
+				Host.Scenes.ChannelID = channelID;
+				Host.Scenes.GameMode = mode;
+				Host.Scenes.ResourcesIP = resources;
+				EngineHost.Reset();
+				Host.Scenes.Register();
+				Application.LoadLevel("Launch");
+				EngineHost.Frame();
+				Host.Scenes.SetServer("127.0.0.1", server.Port);
+				Run(() => Application.loadedLevelName == "LogIn" && GameManager.Instance != null);
+			}
+			finally
+			{
+				Host.Scenes.Channel = saved[0];
+				Host.Scenes.ChannelID = saved[1];
+				Host.Scenes.GameMode = saved[2];
+				Host.Scenes.ResourcesIP = saved[3];
+			}
+			gm = GameManager.Instance;
+			EngineHost.RunSeconds(1);
+		}
+
+		protected static string ServerName()
+		{
+			return LogInPanelMgr.mInstance.ChangeAreaPanel.GetComponent<ChangeAreaPageControl>()._ServerLabel.text;
+		}
+
 		public void Dispose()
 		{
 			gm.NetworkManager.disconnectNetwork();

@@ -9,40 +9,6 @@ namespace Game.Tests
 	[Collection("Engine")]
 	public class StartSettingsTests : StandInPlayerTests
 	{
-		// Launch built with the settings, then LogIn, whose GameManager starts the channel's login setup; the host's
-		// defaults come back once the scenes are built.
-		void Start(string channel, string channelID, string mode, string resources)
-		{
-			string[] saved = { Host.Scenes.Channel, Host.Scenes.ChannelID, Host.Scenes.GameMode, Host.Scenes.ResourcesIP };
-			try
-			{
-				Host.Scenes.Channel = channel;
-				Host.Scenes.ChannelID = channelID;
-				Host.Scenes.GameMode = mode;
-				Host.Scenes.ResourcesIP = resources;
-				EngineHost.Reset();
-				Host.Scenes.Register();
-				Application.LoadLevel("Launch");
-				EngineHost.Frame();
-				Host.Scenes.SetServer("127.0.0.1", server.Port);
-				Run(() => Application.loadedLevelName == "LogIn" && GameManager.Instance != null);
-			}
-			finally
-			{
-				Host.Scenes.Channel = saved[0];
-				Host.Scenes.ChannelID = saved[1];
-				Host.Scenes.GameMode = saved[2];
-				Host.Scenes.ResourcesIP = saved[3];
-			}
-			gm = GameManager.Instance;
-			EngineHost.RunSeconds(1);
-		}
-
-		static string ServerName()
-		{
-			return LogInPanelMgr.mInstance.ChangeAreaPanel.GetComponent<ChangeAreaPageControl>()._ServerLabel.text;
-		}
-
 		// Hot update: the first start copies the shipped tables, fetches the changed ones named by the resource
 		// folder's LevelVersion.xml and reloads; the next start fetches nothing and the game reads the changed row.
 		[Fact]
@@ -77,7 +43,7 @@ namespace Game.Tests
 		}
 
 		// The iPhone channel registers with the account server (ACCOUNT_REGISTER_REQ, which its handlers take), then
-		// logs in to the login server; the stand-in never says an account is bound, so the bind page is offered.
+		// logs in to the login server; the new account is not bound, so the bind page is offered.
 		[Fact]
 		public void IphoneChannelRegistersAndLogsIn()
 		{
