@@ -61,7 +61,8 @@ namespace Host
 				new[] { "Prefabs/ActivitySystem/GradeBoss/GradeBossFrame", "GradeBossFrameControl" },
 				new[] { "Prefabs/ArenaSystem/EverydayGiftPromptBox", "EverydayGiftPageControl" },
 				new[] { "Prefabs/HeroPage/ChangeHeadPage", "ChangeHeadPageControl" },
-				new[] { "Prefabs/AltarSystem/AltarPanel", "AltarPageControl" } })
+				new[] { "Prefabs/AltarSystem/AltarPanel", "AltarPageControl" },
+				new[] { "Prefabs/RuneLandSystem/RuneLandPanel", "RuneLandPageControl" } })
 				EngineHost.RegisterPrefab(p[0], p.Skip(1).ToArray());
 			// Pages live on their own prefabs: a prefab holds no reference to another page, which its opener sets.
 			EngineHost.PageBase = Game.GetType("GameBehaviour");

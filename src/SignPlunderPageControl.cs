@@ -168,10 +168,9 @@ public class SignPlunderPageControl : GameBehaviour
 		switch (name) {
 		case NET_MSG_NAME.START_PLUNDER_SIGNMINE:
 			myGameManager.myBattleSourcePage = GameManager.BattleSourcePage.RuneLandPage;
-			// Decremented when the start succeeds and incremented again in END_PLUNDER_SIGNMINE,
-			// so a skipped fight leaves plunderNum where it was and only the finish step changes
-			// robtimes and inventory.
-			myGameManager.SignPlunderInfo.plunderNum--;
+			// Raised when the start succeeds; END_PLUNDER_SIGNMINE raises it too, so the skipped
+			// fight, which gets both replies, counts twice.
+			myGameManager.SignPlunderInfo.plunderNum++;
 			// An opponent with no battle heroes skips the fight entirely: the finish request is
 			// sent at once and the END_PLUNDER_SIGNMINE branch settles the raid as a win.
 			if (battleHero.BattleHeroList.Count > 0) {

@@ -105,11 +105,11 @@ static class Program
 			new PBHonorProperty { ID = 2, ItemID = 1400009, ItemNum = 2, ItemPrice = 300, LimitNum = 3, CD = 3600, Speak = "小将星石" } } });
 		Write("PBSportGift", SportGifts());
 		Write("PBSportLv", SportLevels());
-		// Rune land: the stones a plot offers; each yields ItemNum of ItemID after PickTime seconds
+		// Rune land: the stones a plot offers; each yields ItemNum of ItemID after PickTime ms; Icon is the stone's kind (1-3, the plunder list's icon)
 		Write("PBSignmine", new PBSignmine { SignmineList = {
-			new PBSignmineProperty { ID = 1, Name = "青铜符石", Quality = 1, Icon = 1400009, ItemID = 1400009, ItemNum = 5, PickTime = 60 },
-			new PBSignmineProperty { ID = 2, Name = "白银符石", Quality = 2, Icon = 1400009, ItemID = 1400009, ItemNum = 10, PickTime = 120 },
-			new PBSignmineProperty { ID = 3, Name = "黄金符石", Quality = 3, Icon = 1400010, ItemID = 1400010, ItemNum = 5, PickTime = 300 } } });
+			new PBSignmineProperty { ID = 1, Name = "青铜符石", Quality = 1, Icon = 1, ItemID = 1400009, ItemNum = 5, PickTime = 60000 },
+			new PBSignmineProperty { ID = 2, Name = "白银符石", Quality = 2, Icon = 2, ItemID = 1400009, ItemNum = 10, PickTime = 120000 },
+			new PBSignmineProperty { ID = 3, Name = "黄金符石", Quality = 3, Icon = 3, ItemID = 1400010, ItemNum = 5, PickTime = 300000 } } });
 		Write("PBStarTree", StarTree());
 		Write("PBSignChip", SignChips());
 		// Runes (符文, 18xxxxx): Type is the slot kind a rune fits; upgrade costs BaseSign × CostRide^lv smelt points; FuseNum runes fuse into one

@@ -384,7 +384,7 @@ namespace GameServer
 					if (row != null && cmd == CS_CMD.CS_REQ_CMD_SIGN_MINE_START_REG)
 					{
 						mine.status = 1;
-						mine.cd = row.PickTime;
+						mine.cd = row.PickTime / 1000;
 					}
 					else if (row != null && cmd == CS_CMD.CS_REQ_CMD_SIGN_MINE_GAIN_REG)
 					{

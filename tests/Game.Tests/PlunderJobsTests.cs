@@ -1,0 +1,66 @@
+using System.Linq;
+using GameData;
+using lolprotocol;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>Rune land plunder, chips, land war and arena: the pages as the program opens them, their requests to the game server stand-in and the replies.</summary>
+	[Collection("Engine")]
+	public class PlunderJobsTests : StandInPlayerTests
+	{
+		public PlunderJobsTests()
+		{
+			gm.LocalVip = Table<PBVip>("PBVip");
+			gm.LocalNovice = Table<PBNovice>("PBNovice");
+			gm.LocalHero = Table<PBHero>("PBHero");
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			gm.LocalFator = Table<PBFator>("PBFator");
+			gm.LocalCoreEquip = Table<PBCoreEquip>("PBCoreEquip");
+			gm.LocalBelongSkill = Table<PBBelongSkill>("PBBelongSkill");
+			gm.LocalSign = Table<PBSign>("PBSign");
+			gm.LocalProTypeList = Table<PBProType>("PBProType");
+			Connect();
+		}
+
+		// Another player's request, by his uid.
+		SCPackage AskAs(int uid, CS_CMD cmd, CSPackageBody body)
+		{
+			return server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = cmd, uid = uid }, body = body });
+		}
+
+		static void Click(string path) { Host.Program.Command("click " + path); }
+
+		// Rune land plunder: another player's mine in progress is listed with its stone's kind; the page, opened as the UI scene
+		// opens it after a raid, holds its script; the raid's start counts a try used.
+		[Fact]
+		public void APlunderListsAnotherPlayersMineAndARaidUsesATry()
+		{
+			gm.LocalSignMine = Table<PBSignmine>("PBSignmine");
+			gm.BattleHeroInfo.BattleHeroList.Add(new PBBattleHeroList { ID = 1, Position = 1 });
+			int miner = AskAs(0, CS_CMD.CS_REQ_CMD_REGISTE, new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "miner", key = "b" } }).head.uid;
+			AskAs(miner, CS_CMD.CS_REQ_CMD_SIGN_MINE_START_REG, new CSPackageBody { signmineOpReq = new CSSignMineOpReq() });
+			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/RuneLandSystem/RuneLandPanel", GameObject.Find("UI Root/Camera").transform);
+			Assert.Single(page.GetComponents<RuneLandPageControl>());
+			page.GetComponent<RuneLandPageControl>().HeroPage = new GameObject("HeroPanel(Clone)");
+			page.GetComponent<RuneLandPageControl>().HeroPage.SetActive(false);
+			EngineHost.Frame();
+			Click("RuneLandPanel(Clone)/FramePanel/Frame/Plunder");
+			Run(() => gm.SignPlunderInfo.onePlunder.Count > 0);
+			EngineHost.Frame();
+
+			Transform item = page.transform.Find("FramePanel/Frame/PlunderFrame/Item1");
+			Assert.Equal("玩家" + miner, item.Find("Name").GetComponent<UILabel>().text);
+			Assert.Equal("land rob_icon_fu", item.Find("Type").GetComponent<UISprite>().spriteName);
+			Click("RuneLandPanel(Clone)/FramePanel/Frame/PlunderFrame/Item1");
+			Run(() => GameObject.Find("PlunderPagePanel(Clone)") != null);
+			EngineHost.Frame();
+			Click("PlunderPagePanel(Clone)/FramePanel/Frame/Plunder");
+			Run(() => gm.SignPlunderInfo.plunderNum != 0);
+
+			Assert.Equal(1, gm.SignPlunderInfo.plunderNum);
+		}
+	}
+}
