@@ -291,14 +291,15 @@ static class Program
 	}
 
 	// Achievements (Type 1 daily, 2 lasting): Need "kind|0|count", one group a kind shown one at a time;
-	// Sort is the page the row's button opens (1 altar, 2 stages, 7 strengthen); Reward "id:count", 5 is player exp
+	// Sort is the page the row's button opens (1 altar, 2 stages, 7 strengthen); Reward "id:count", 5 is player exp;
+	// the anniversary wall shows only lasting ones, from ID 500 (HeroPageControl)
 	static PBAchievement Achievements()
 	{
 		return new PBAchievement { AchievementList = {
 			new PBAchievementProperty { ID = 1, Type = 1, Name = "每日膜拜", Icon = 1, Need = "1|0|1", Reward = "2:20", Txt = "在祭坛召唤一次英雄", Sort = 1 },
 			new PBAchievementProperty { ID = 2, Type = 1, Name = "每日征战", Icon = 2, Need = "2|0|3", Reward = "1:1000", Txt = "挑战关卡三次", Sort = 2 },
-			new PBAchievementProperty { ID = 101, Type = 2, Name = "初试锋芒", Icon = 3, Need = "7|0|1", Reward = "5:800", Txt = "强化一次装备", Sort = 7 },
-			new PBAchievementProperty { ID = 102, Type = 2, Name = "精益求精", Icon = 3, Need = "7|0|5", Reward = "2:50", Txt = "强化装备五次", Sort = 7 } } };
+			new PBAchievementProperty { ID = 501, Type = 2, Name = "初试锋芒", Icon = 3, Need = "7|0|1", Reward = "5:800", Txt = "强化一次装备", Sort = 7 },
+			new PBAchievementProperty { ID = 502, Type = 2, Name = "精益求精", Icon = 3, Need = "7|0|5", Reward = "2:50", Txt = "强化装备五次", Sort = 7 } } };
 	}
 
 	// Star tree levels 0-10: ReachExp is the total to pass the level (the sum of UpExp); PickTime (ms) between

@@ -117,7 +117,8 @@ namespace UnityEngine
 		// The missing asset would have pointed a script's serialized GameObject, Transform and component fields at its
 		// parts: each still null becomes a child named after the field (a component as GetComponent adds it), before
 		// Awake and after a loading scene or Instantiate has set its values. Not for the script's own types, nor pages
-		// (EngineHost.PageBase), nor a field that other classes' code sets, nor deeper than three levels.
+		// (EngineHost.PageBase), nor a field that other classes' code sets, nor deeper than three levels, nor a part's field of
+		// its own name (an atlas's sprite would make atlases without end).
 		internal static readonly List<Component> unfilled = new List<Component>();
 		static int filling;
 		internal static void FillUnfilled()
@@ -146,7 +147,7 @@ namespace UnityEngine
 							|| f.IsDefined(typeof(NonSerializedAttribute), false) || ft.IsAbstract || f.GetValue(c) != null
 							|| !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || ft.IsAssignableFrom(c.GetType()) || c.GetType().IsAssignableFrom(ft)
 							|| (EngineHost.PageBase != null && EngineHost.PageBase.IsAssignableFrom(ft))
-							|| SetByOthers(f)) continue;
+							|| SetByOthers(f) || name == f.Name) continue;
 						Transform part = tr.Find(f.Name);
 						f.SetValue(c, ft == typeof(GameObject) ? part.gameObject : ft == typeof(Transform) ? (object)part : part.gameObject.GetComponent(ft));
 					}

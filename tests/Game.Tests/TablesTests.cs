@@ -197,8 +197,8 @@ namespace Game.Tests
 			GameManager gm = Game();
 			gm.LocalAchieve = Table<PBAchievement>("PBAchievement");
 			lolprotocol.SCPackage reply = new lolprotocol.SCPackage { body = new lolprotocol.SCPackageBody { achievementlist = new lolprotocol.SCAchievementList() } };
-			foreach (int id in new[] { 1, 2, 101, 102 })
-				reply.body.achievementlist.oneinfo.Add(new lolprotocol.OneActivityInfo { id = id, val = id == 101 ? 1 : 0, flag = id == 101 ? 1 : 0 });
+			foreach (int id in new[] { 1, 2, 501, 502 })
+				reply.body.achievementlist.oneinfo.Add(new lolprotocol.OneActivityInfo { id = id, val = id == 501 ? 1 : 0, flag = id == 501 ? 1 : 0 });
 			DoinjPageHelp.GetAchieveList(reply);
 			Assert.Equal(3, gm.AchieveList.achievelist.Count);
 			GetExcelLocalStruct.LoadPage("Prefabs/Achieve/AchievePage", "AchievePage").GetComponent<AchievePageControl>();
