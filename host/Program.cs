@@ -69,6 +69,7 @@ namespace Host
 			// panel's buttons, the page's BGPanel that an error prompt goes on, effects' parts), or reads as the prefab's values.
 			foreach (string[] p in new[] {
 				new[] { "Prefabs/PropPage/Prop", "PropName", "Icon/Picture", "Icon/PropGrade", "Icon/Base", "PropDescribe", "PropNum", "Use" },
+				new[] { "Prefabs/SkillSystem/Skill", "PropName", "SkillGrade", "Icon/Picture", "Icon/PropGrade", "Icon/Base", "AbilityNum", "BattleNum", "Adorn", "Upgrade" },
 				new[] { "Prefabs/AltarSystem/heroSoulItem", "SoulSp", "SoulName", "HeroQualityColor", "Describe", "Num", "Advance", "Lock" },
 				new[] { "Prefabs/BattleScene/UI/PausePanel", "PauseContainer/BtnContainer/resumeButton", "PauseContainer/BtnContainer/exitButton" },
 				new[] { "Prefabs/ShopSystem/ShopPanel", "BGPanel" },

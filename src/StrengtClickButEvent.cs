@@ -51,6 +51,19 @@ public class StrengtClickButEvent : GameBehaviour {
 				GameManager.Instance.AudioManager.PlaySoundEffect(AudioName.dianji1);
 				// 强化成功的回复不放开 issendMessage (StrengtPageSetting), 所以单次强化不上锁
 				GameManager.Instance.NetworkManager.SendEquipOpReq(GameManager.Instance.UserInfo.equipOutStruct, MyStrengtSetting.equipstruct.itemid, CS_CMD.CS_REQ_CMD_EQUIP_STRONG);
+				// 新手引导: 强化之后指向关闭按钮 (下一步)
+				if (but == PlayerOpenFucHelp.newCopyBtn && GameManager.Instance.NewlbeLeadStruct.isNewlbeLead != 0)
+				{
+					PlayerOpenFucHelp.newLeadBtn.transform.parent = PlayerOpenFucHelp.newLeadFather.transform;
+					Destroy(but);
+					MyStrengtSetting.strentFunButPath.SetActive(true);
+					PlayerPrefs.SetInt("NewLead" + GetExcelLocalStruct.uidString, GameManager.Instance.NewlbeLeadStruct.currentID);
+					GameManager.Instance.NewlbeLeadStruct.currentID--;
+					GetExcelLocalStruct.newleaedObject = GameObject.Find(strengtCloseButPath);
+					HeroCommonFunctions.CreatNewLeadPanel(GetExcelLocalStruct.newleaedObject, LayerMask.NameToLayer("Player"), GetExcelLocalStruct.GetNoviceItem(GameManager.Instance.NewlbeLeadStruct.currentID));
+					UIEventListener.Get(PlayerOpenFucHelp.newCopyBtn).onClick = LIstenerButEvent;
+					GetExcelLocalStruct.newleaedObject.SetActive(false);
+				}
 			}
 			else
 			{
@@ -108,6 +121,22 @@ public class StrengtClickButEvent : GameBehaviour {
 			break;
 		case "StrengtCloseBut":
 			GameManager.Instance.AudioManager.PlaySoundEffect(AudioName.dianji1);
+			// 新手引导: 回到主城, 指向征战 (第32步, 同重新登录时)
+			if (GameManager.Instance.NewlbeLeadStruct.isNewlbeLead != 0 && but == PlayerOpenFucHelp.newCopyBtn)
+			{
+				PlayerOpenFucHelp.newLeadBtn.transform.parent = PlayerOpenFucHelp.newLeadFather.transform;
+				Destroy(but);
+				GetExcelLocalStruct.newleaedObject.SetActive(true);
+				PlayerPrefs.SetInt("NewLead" + GetExcelLocalStruct.uidString, GameManager.Instance.NewlbeLeadStruct.currentID);
+				GameManager.Instance.NewlbeLeadStruct.currentID = 32;
+				GetExcelLocalStruct.currrentMainObject.SetActive(true);
+				HeroPageControl hero = GetExcelLocalStruct.currrentMainObject.GetComponent<HeroPageControl>();
+				GetExcelLocalStruct.newleaedObject = GameObject.Find(hero.playbtn_btn_path);
+				hero.SetNewlbeLeadNews(GetExcelLocalStruct.newleaedObject, GetExcelLocalStruct.GetNoviceItem(32));
+				PlayerOpenFucHelp.newCopyBtn.transform.localPosition = new Vector3(359f, -160f, 0);
+				Destroy(gameObject);
+				break;
+			}
 			// 从英雄界面的装备进入的，回到英雄界面对应的分页
 			string contents = GetExcelLocalStruct.isClosingEquip ? "Heroteam/TeamContents" : GetExcelLocalStruct.skillClothEquip ? "HeroSkill/SkillContents"
 				: GetExcelLocalStruct.starClothEquip ? "HeroStar/StarContents" : GetExcelLocalStruct.signClothEquip ? "HeroSign/SignContents" : null;

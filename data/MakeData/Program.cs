@@ -70,7 +70,8 @@ static class Program
 			new PBNoviceProperty { ID = 31, TXT = "点击关闭，回到主城", txt_x = 250, txt_y = 130, turn = 1, Restart = -1 },
 			new PBNoviceProperty { ID = -1, TXT = "点击装备，去强化装备", txt_x = -100, txt_y = -120, Restart = -1 },
 			new PBNoviceProperty { ID = -2, TXT = "点击这件装备", txt_x = -150, txt_y = 100, Restart = -1 },
-			new PBNoviceProperty { ID = -3, TXT = "点击强化，提升装备属性", txt_x = 150, txt_y = -100, turn = 1, Restart = -1 },
+			new PBNoviceProperty { ID = -3, TXT = "点击强化，提升装备属性", txt_x = 150, txt_y = -100, turn = 1, Restart = 32 },
+			new PBNoviceProperty { ID = -4, TXT = "点击关闭，回到主城", txt_x = 250, txt_y = 130, turn = 1, Restart = 32 },
 			new PBNoviceProperty { ID = 32, TXT = "点击征战，继续闯关", txt_x = 120, txt_y = 60, turn = 1, Restart = 32 },
 			new PBNoviceProperty { ID = 33, TXT = "点击第一章", txt_y = 150, Restart = 32 },
 			new PBNoviceProperty { ID = 34, TXT = "点击战斗，挑战第二关", txt_x = -150, txt_y = -100, Restart = 32 },
@@ -399,6 +400,9 @@ static class Program
 			// 1400040-1400041: the arena's gift packs
 			new PBItemProperty { ID = 1400040, Name = "青铜竞技礼包", Icon = 1400040, Quality = 2, Type = 2, Stacking = 99, Contain = "1:1000|1400001:1|", Speak = "青铜段位的竞技礼包" },
 			new PBItemProperty { ID = 1400041, Name = "白银竞技礼包", Icon = 1400041, Quality = 3, Type = 2, Stacking = 99, Contain = "2:20|1400009:1|", Speak = "白银段位的竞技礼包" },
+			// 1400078: the newbie gift the guide opens in the bag (step 22): a life piece for the first equipment slot and a skill to wear (steps 27, 30),
+			// and gems for the gold treasure (step 42)
+			new PBItemProperty { ID = 1400078, Name = "新手大礼包", Icon = 1400078, Quality = 3, Type = 2, Stacking = 99, Contain = "1111003:1|1300007:1|2:100|", Speak = "打开获得装备、技能和钻石" },
 			// 1400029-1400032: the four inherit (传承) items, one a slot of the inherit page
 			new PBItemProperty { ID = 1400029, Name = "初级传承丹", Icon = 1400029, Quality = 1, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
 			new PBItemProperty { ID = 1400030, Name = "中级传承丹", Icon = 1400030, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
@@ -491,14 +495,15 @@ static class Program
 	}
 
 	// Chapter 1, normal difficulty: stages 1-3 of three waves each ("id|id|" a wave; the last one
-	// has Last 1), then the chapter boss (LvBoss 1, one wave), which the code expects right after.
+	// has Last 1), then the chapter boss (LvBoss 1, one wave), which the code expects right after. Exp grows a stage: the
+	// first two stages' doubled first-win exp takes a new player to level 3, where the guide's level-up step (35) waits.
 	static PBMap Stages()
 	{
 		PBMap t = new PBMap();
 		for (int i = 1; i <= 4; i++)
 			t.MapList.Add(new PBMapProperty { ID = 11100 + i, Name = "1-" + i, Icon = "1000001", Seat = 1, MapName = "黄巾之乱", Difficulty = 1, Bout = i, RecommendLv = "1",
 				MonsterArr1 = i < 4 ? "920001|" : "920003|", MonsterArr2 = "920001|920002|", MonsterArr3 = "920002|920003|", Drop1 = "2|1111001", Drop2 = "4|1400001",
-				LimitNum = 5, ResetNum = 3, ResetCost = 20, ChaCost = 6, Speak = "第" + i + "关", FullStar = 9, Exp = 60, Money = 200, Diamond = 1, Boss = i >= 3 ? 1 : 0,
+				LimitNum = 5, ResetNum = 3, ResetCost = 20, ChaCost = 6, Speak = "第" + i + "关", FullStar = 9, Exp = 60 * i, Money = 200, Diamond = 1, Boss = i >= 3 ? 1 : 0,
 				Scene = "scene01_01|scene01_02|scene01_03", OpenLv = 1, Fighting = 500 * i, MonsterType = 1, RewardBag = 1400002, Last = i == 3 ? 1 : 0, LvBoss = i == 4 ? 1 : 0 });
 		// The activity panel's level boss (Seat 100), one wave
 		t.MapList.Add(new PBMapProperty { ID = 19001, Name = "黄巾力士", Icon = "1000001", Seat = 100, MapName = "等级BOSS", Difficulty = 1, Bout = 1, RecommendLv = "1", MonsterArr1 = "920003|",

@@ -477,6 +477,8 @@ namespace GameServer
 			// 新角色带英雄表的第一个英雄, 在阵上第一位
 			Give(actor, Heroes.heroList[0].ID, 1, new SCActorList());
 			actor.baseInfo.position.Add(new OnePosition { id = actor.heroInfo.heroList[0].id, pos = 1 });
+			// 新手大礼包: 新手引导在背包里打开它
+			Give(actor, 1400078, 1, new SCActorList());
 			// 今日小游戏次数
 			actor.baseInfo.gamenum = 3;
 			for (int i = 0; i < 3; i++)
