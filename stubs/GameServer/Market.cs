@@ -552,15 +552,22 @@ namespace GameServer
 		}
 
 		// The operator's line on the server's standard input: "mail UID ITEMID NUM TITLE" puts a mail with
-		// ITEMID × NUM attached into that player's box and pushes MAIL_PUSH to him. Answers what it did.
+		// ITEMID × NUM attached into that player's box and pushes MAIL_PUSH to him; "player NAME KEY" registers a
+		// player as a client's REGISTE does (another player for the arena, ranks and plunder). Answers what it did.
 		public string Command(string line)
 		{
 			string[] words = line.Split(new[] { ' ' }, 5, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 3 && words[0] == "player")
+			{
+				SCPackage registered = Answer(new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_REGISTE },
+					body = new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = words[1], key = words[2] } } });
+				return "player " + words[1] + " uid " + registered.head.uid + " errno " + registered.head.errno;
+			}
 			Role role = null;
 			int uid, itemid, num;
 			if (words.Length < 5 || words[0] != "mail" || !int.TryParse(words[1], out uid) || !roles.TryGetValue(uid, out role) || !int.TryParse(words[2], out itemid) || !int.TryParse(words[3], out num))
 			{
-				return "usage: mail UID ITEMID NUM TITLE (a registered player's uid)";
+				return "usage: mail UID ITEMID NUM TITLE (a registered player's uid) | player NAME KEY";
 			}
 			OneMail mail = new OneMail { id = nextMail++, type = 1, title = words[4], content = words[4], sendtime = (int)DateTimeOffset.Now.ToUnixTimeSeconds() };
 			mail.mailitem.Add(new OneMailItem { itemid = itemid, num = num });

@@ -29,6 +29,38 @@ namespace Game.Tests
 			Assert.Equal(10, GameManager.Instance.NewlbeLeadStruct.currentID);
 			Assert.Equal(9, PlayerPrefs.GetInt("NewLead" + uid));
 		}
+
+		// Strengthen steps: a player who quit after choosing the equipment (-2 saved) comes back at the equipment button;
+		// the strengthen step's tap sends EQUIP_STRONG and moves the guide to Close (row -4), whose tap goes back to the hub at
+		// the campaign (step 32), the restart point that both steps save.
+		[Fact]
+		public void GuideGoesFromTheStrengthenToCloseAndTheCampaign()
+		{
+			int uid = server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_REGISTE },
+				body = new lolprotocol.CSPackageBody { userRegisterReq = new lolprotocol.CSUserRegisterReq { user = "newplayer", key = "password1" } } }).head.uid;
+			foreach (int[] gift in new[] { new[] { 1111001, 1 }, new[] { 1, 1000 } })
+				server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_GM_CMD_REQ, uid = uid },
+					body = new lolprotocol.CSPackageBody { gmcmd = new lolprotocol.CSGMCMD { itemid = gift[0], num = gift[1] } } });
+			PlayerPrefs.SetInt("NewLead" + uid, -2);
+			LogIn(server.Port);
+			Assert.True(Run(() => GameObject.Find("NewLeadPanel/father/EquipBtn") != null, 3000));
+			Tap("UI Root/NewLeadPanel/father/EquipBtn");
+			Assert.True(Run(() => GameObject.Find("NewLeadPanel/father/CompoundBut") != null, 100));
+			Tap("UI Root/NewLeadPanel/father/CompoundBut");
+			Assert.True(Run(() => GameObject.Find("NewLeadPanel/father/strentFunButPath") != null, 100));
+
+			Tap("UI Root/NewLeadPanel/father/strentFunButPath");
+			Assert.True(Run(() => Logged("CS_REQ_CMD_EQUIP_STRONG"), 400));
+			Assert.Equal(GetExcelLocalStruct.GetNoviceItem(-4).TXT, GameObject.Find("NewLeadPanel/father/newlbeTxt/Label").GetComponent<UILabel>().text);
+			Assert.Equal(-3, PlayerPrefs.GetInt("NewLead" + uid));
+			Assert.Equal(32, GetExcelLocalStruct.GetNoviceItem(-3).Restart);
+			Tap("UI Root/NewLeadPanel/father/StrengtCloseBut");
+			Assert.True(Run(() => GameObject.Find("NewLeadPanel/father/Chip") != null, 100));
+			Assert.Equal(32, GameManager.Instance.NewlbeLeadStruct.currentID);
+			Assert.Equal(GetExcelLocalStruct.GetNoviceItem(32).TXT, GameObject.Find("NewLeadPanel/father/newlbeTxt/Label").GetComponent<UILabel>().text);
+			Assert.Null(GameObject.Find("StrengtPanel"));
+			Assert.Equal(32, GetExcelLocalStruct.GetNoviceItem(PlayerPrefs.GetInt("NewLead" + uid)).Restart);
+		}
 	}
 
 	/// <summary>The rules the guide's start rests on: GameTool.Tool.GetNewLeadMess reads the saved step and the guide table.</summary>
@@ -64,6 +96,18 @@ namespace Game.Tests
 				Assert.Equal(saved == 8, GetExcelLocalStruct.isnewleadRestart);
 				Assert.Equal(saved == 51 ? 0 : 1, gm.NewlbeLeadStruct.isNewlbeLead);
 			}
+		}
+
+		// The level-up step (35) waits for a player who reaches level 3 in the second stage, as the first two stages' first wins
+		// (doubled exp) take a new player there and no sooner.
+		[Fact]
+		public void FirstTwoStagesTakeANewPlayerToLevelThree()
+		{
+			PBMap stages = Table<PBMap>("PBMap");
+			PBLv levels = Table<PBLv>("PBLv");
+			int first = 2 * stages.MapList.Find(m => m.ID == 11101).Exp, second = first + 2 * stages.MapList.Find(m => m.ID == 11102).Exp;
+			Assert.InRange(first, levels.lvList.Find(l => l.ID == 1).AddExp, levels.lvList.Find(l => l.ID == 2).AddExp - 1);
+			Assert.InRange(second, levels.lvList.Find(l => l.ID == 2).AddExp, levels.lvList.Find(l => l.ID == 3).AddExp - 1);
 		}
 
 		// Step 30 points at a skill to wear; a player with no skills is pointed at Return instead, whose tap ends the guide.
