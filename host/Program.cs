@@ -60,6 +60,7 @@ namespace Host
 				new[] { "Prefabs/DropPage/DropPanel", "DropPageControl" },
 				new[] { "Prefabs/ActivitySystem/GradeBoss/GradeBossFrame", "GradeBossFrameControl" },
 				new[] { "Prefabs/ArenaSystem/EverydayGiftPromptBox", "EverydayGiftPageControl" },
+				new[] { "Prefabs/ArenaSystem/ArenaPagePanel", "ArenaPageMessageControl" },
 				new[] { "Prefabs/HeroPage/ChangeHeadPage", "ChangeHeadPageControl" },
 				new[] { "Prefabs/AltarSystem/AltarPanel", "AltarPageControl" },
 				new[] { "Prefabs/NewlbeLead/PlayOpenFucPanel", "PlayerOpenStartPageControl" },

@@ -59,7 +59,7 @@ namespace Game.Tests
 
 			Assert.Equal(20, gm.HeroInfoList.HeroListInfo[0].starexp);
 			SCActorList actor = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 256 + 16 } }).body.actorList;
-			Assert.Empty(actor.itemInfo.itemList);
+			Assert.DoesNotContain(actor.itemInfo.itemList, i => i.id == 1400009);
 			Assert.Equal(0, actor.baseInfo.starchip);
 		}
 

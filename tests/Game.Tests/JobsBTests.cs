@@ -86,7 +86,8 @@ namespace Game.Tests
 			Assert.Equal(1, actor.baseInfo.signininfo.nowsignnum);
 			int client = 0, server = 0;
 			gm.PropInfo.PropList.ForEach(p => client += p.Number);
-			actor.itemInfo.itemList.ForEach(i => server += i.num);
+			// the new player's newbie gift aside, which this client never asked for
+			actor.itemInfo.itemList.FindAll(i => i.id != 1400078).ForEach(i => server += i.num);
 			Assert.Equal(server, client);
 		}
 	}

@@ -61,6 +61,29 @@ namespace Game.Tests
 			Assert.Null(GameObject.Find("StrengtPanel"));
 			Assert.Equal(32, GetExcelLocalStruct.GetNoviceItem(PlayerPrefs.GetInt("NewLead" + uid)).Restart);
 		}
+
+		// The last step: a player who quit after the daily reward (50 saved) comes back at the arena page, which the opponent list's
+		// reply opens; its hint points at the first opponent, another player of the server, whose tap ends the guide (51 saved and sent).
+		[Fact]
+		public void ReturningPlayerEndsTheGuideAtTheArenasFirstOpponent()
+		{
+			Assert.StartsWith("player rival01 uid", server.Command("player rival01 secret02"));
+			int uid = server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_REGISTE },
+				body = new lolprotocol.CSPackageBody { userRegisterReq = new lolprotocol.CSUserRegisterReq { user = "newplayer", key = "password1" } } }).head.uid;
+			PlayerPrefs.SetInt("NewLead" + uid, 50);
+			LogIn(server.Port);
+			Assert.True(Run(() => GameObject.Find("NewLeadPanel/father/Enemy2") != null, 3000));
+			Assert.Equal(GetExcelLocalStruct.GetNoviceItem(51).TXT, GameObject.Find("NewLeadPanel/father/newlbeTxt/Label").GetComponent<UILabel>().text);
+
+			Tap("UI Root/NewLeadPanel/father/Enemy2");
+			Assert.True(Run(() => Logged("CS_REQ_CMD_NEW_GUIDE_REQ"), 400));
+			Assert.Equal(51, PlayerPrefs.GetInt("NewLead" + uid));
+			Assert.Equal(0, GameManager.Instance.NewlbeLeadStruct.isNewlbeLead);
+			Assert.Null(GameObject.Find("NewLeadPanel"));
+			// The guide's end is kept in statics that outlive the scene, as on the game's own restart.
+			GetExcelLocalStruct.InitLocalStaticValue();
+			PlayerOpenFucHelp.InitLocalStaticValue();
+		}
 	}
 
 	/// <summary>The rules the guide's start rests on: GameTool.Tool.GetNewLeadMess reads the saved step and the guide table.</summary>
