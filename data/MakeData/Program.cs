@@ -387,10 +387,10 @@ static class Program
 			new PBItemProperty { ID = 1400002, Name = "VIP礼包", Icon = 1400002, Quality = 3, Type = 2, Stacking = 99, Contain = "1400001:3|1400009:1|", Speak = "打开获得道具" },
 			new PBItemProperty { ID = 1400009, Name = "小将星石", Icon = 1400009, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
 			new PBItemProperty { ID = 1400010, Name = "大将星石", Icon = 1400010, Quality = 3, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
-			// Type 3 opens with the key its OpnNeed names, Type 4 by itself; both give what Contain lists
+			// Type 3 opens with the key its OpnNeed names and gives what Contain lists; Type 4 opens by itself into the rune chips it lists
 			new PBItemProperty { ID = 1400011, Name = "铜宝箱", Icon = 1400011, Quality = 2, Type = 3, Stacking = 99, OpnNeed = 1400012, Contain = "1111001:1|1111003:1|1:500|", Speak = "用铜钥匙打开, 得到装备" },
 			new PBItemProperty { ID = 1400012, Name = "铜钥匙", Icon = 1400012, Quality = 1, Type = 1, Stacking = 99, Speak = "打开铜宝箱" },
-			new PBItemProperty { ID = 1400013, Name = "宝石袋", Icon = 1400013, Quality = 2, Type = 4, Stacking = 99, Contain = "2:20|1400009:1|", Speak = "打开获得钻石和星石" },
+			new PBItemProperty { ID = 1400013, Name = "宝石袋", Icon = 1400013, Quality = 2, Type = 4, Stacking = 99, Contain = "1921001:2|1921002:1|", Speak = "打开获得符文碎片" },
 			new PBItemProperty { ID = 1400015, Name = "锻造石", Icon = 1400015, Quality = 2, Type = 1, Stacking = 999, Speak = "装备锻造时消耗" },
 			// 1400033 doubles a time tavern reward; 1400034-1400036 the land war's bronze, gold and diamond badges
 			new PBItemProperty { ID = 1400033, Name = "时光精华", Icon = 1400033, Quality = 2, Type = 1, Stacking = 999, Speak = "时光酒馆双倍领取时消耗" },

@@ -1072,8 +1072,13 @@ namespace GameServer
 			{
 				SCActorList gained = new SCActorList { uid = actor.uid };
 				int num = Math.Max(1, body.itemOpReq.num);
-				Take(actor, body.itemOpReq.id, num);
 				GameData.PBItemProperty row = Items.itemProperty.Find(i => i.ID == body.itemOpReq.id);
+				// 要钥匙的宝箱 (Type 3) 每开一个用掉一把
+				if (row != null && row.Type == 3)
+				{
+					Take(actor, row.OpnNeed, num);
+				}
+				Take(actor, body.itemOpReq.id, num);
 				foreach (string one in (row == null ? "" : row.Contain ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
 				{
 					string[] pair = one.Split(':');

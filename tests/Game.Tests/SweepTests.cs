@@ -1,0 +1,34 @@
+using GameData;
+using lolprotocol;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>The bag's chests and the hub's functions, as a player past the tutorial opens them.</summary>
+	[Collection("Engine")]
+	public class SweepTests : StandInPlayerTests
+	{
+		static void Click(string path) { Host.Program.Command("click " + path); }
+
+		// Bag: a keyed chest with no key asks to buy the key; the prompt's Ok, which its script finds from the top, opens the shop at the key.
+		[Fact]
+		public void AChestWithoutItsKeyOffersTheKeyInTheShop()
+		{
+			Connect();
+			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 1400011, num = 1 } });
+			gm.PropInfo.PropList.Add(new PBUserPropList { ID = 1400011, Number = 1 });
+			GameObject anchor = new GameObject("Anchor");
+			anchor.transform.parent = GameObject.Find("UI Root/Camera").transform;
+			new GameObject("UIPanel").transform.parent = anchor.transform;
+			GameTool.Tool.LoadPrefab("Prefabs/PropPage/PropPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<PropPageControl>().mainObject = new GameObject("HeroPanel");
+			EngineHost.RunSeconds(1);
+			Click("1400011/Use");
+			EngineHost.Frame();
+			Click("BotttomPanel/Ok");
+			EngineHost.Frame();
+
+			Assert.Equal(1400012, GameObject.Find("ShopPanel(Clone)").GetComponent<ShopPageControl>().buyPropid);
+		}
+	}
+}
