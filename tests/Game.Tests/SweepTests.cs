@@ -30,5 +30,18 @@ namespace Game.Tests
 
 			Assert.Equal(1400012, GameObject.Find("ShopPanel(Clone)").GetComponent<ShopPageControl>().buyPropid);
 		}
+
+		// Skills: the base tab of a player with no base skill shows its prompt on the page's BGPanel, which it finds from the top.
+		[Fact]
+		public void NoBaseSkillIsPromptedOnTheSkillPage()
+		{
+			Connect();
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			GameTool.Tool.LoadPrefab("Prefabs/SkillSystem/SkillPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<SkillPageControl>().mainObject = new GameObject("HeroPanel(Clone)");
+			EngineHost.Frame();
+			Click("SkillPanel(Clone)/FramePanel/Frame/BaseSkill");
+
+			Assert.Equal("SkillPanel(Clone)", GameObject.Find("ErrorPrompt(Clone)").transform.parent.parent.name);
+		}
 	}
 }
