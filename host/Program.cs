@@ -86,7 +86,8 @@ namespace Host
 				new[] { "Prefabs/CheckPointPage/CheckPointPanel", "BG" },
 				new[] { "Prefabs/HeroPage/PromptBox", "FramePanel/Frame/Content", "FramePanel/Frame/Return", "FramePanel/Frame/Ok" },
 				new[] { "Prefabs/PropPage/PropWindowPanel3", "BotttomPanel/Ok" },
-				new[] { "Prefabs/SkillSystem/SkillPanel", "BGPanel" } })
+				new[] { "Prefabs/SkillSystem/SkillPanel", "BGPanel" },
+				new[] { "Prefabs/HeroContersPage/AdvanceFramePanel", "BGPanel" } })
 				Parts(p[0], p.Skip(1).ToArray());
 			// The formation page's inspector references: its buttons carry the names that its control's click switch tests.
 			EngineHost.RegisterPrefab("Prefabs/DoubtfulPage/TeamPanel", team =>

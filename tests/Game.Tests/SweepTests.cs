@@ -43,5 +43,17 @@ namespace Game.Tests
 
 			Assert.Equal("SkillPanel(Clone)", GameObject.Find("ErrorPrompt(Clone)").transform.parent.parent.name);
 		}
+
+		// Heroes: the advance frame, not open yet, says so on its BGPanel, which it finds from the top.
+		[Fact]
+		public void AdvanceNotOpenIsPromptedOnItsFrame()
+		{
+			Connect();
+			GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/AdvanceFramePanel", "AdvanceFramePanel");
+			EngineHost.Frame();
+			Click("AdvanceFramePanel/FramePanel/AdvanceFrame/Advance");
+
+			Assert.Equal("AdvanceFramePanel", GameObject.Find("ErrorPrompt(Clone)").transform.parent.parent.name);
+		}
 	}
 }
