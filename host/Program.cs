@@ -61,7 +61,11 @@ namespace Host
 				new[] { "Prefabs/ActivitySystem/GradeBoss/GradeBossFrame", "GradeBossFrameControl" },
 				new[] { "Prefabs/ArenaSystem/EverydayGiftPromptBox", "EverydayGiftPageControl" },
 				new[] { "Prefabs/HeroPage/ChangeHeadPage", "ChangeHeadPageControl" },
-				new[] { "Prefabs/AltarSystem/AltarPanel", "AltarPageControl" } })
+				new[] { "Prefabs/AltarSystem/AltarPanel", "AltarPageControl" },
+				new[] { "Prefabs/SellSystem/BuyFrame", "BuyFrameControl" },
+				new[] { "Prefabs/SellSystem/SellFrame", "SellFrameMessageControl" },
+				new[] { "Prefabs/SellSystem/RankFrame", "RankFrameControl" },
+				new[] { "Prefabs/SellSystem/SellWindow1", "ExchangeCoinsPageControl" } })
 				EngineHost.RegisterPrefab(p[0], p.Skip(1).ToArray());
 			// Pages live on their own prefabs: a prefab holds no reference to another page, which its opener sets.
 			EngineHost.PageBase = Game.GetType("GameBehaviour");
@@ -81,7 +85,8 @@ namespace Host
 				new[] { "Prefabs/WishSystem/t_xuyuanshu_05_05", "qqqq" },
 				new[] { "Prefabs/HeroPage/HeroPanel", "CenterPanel/CenterScrollView/Ground1", "BGPanel/MiddleBG/Point" },
 				new[] { "Prefabs/CheckPointPage/CheckPointPanel", "BG" },
-				new[] { "Prefabs/HeroPage/PromptBox", "FramePanel/Frame/Content", "FramePanel/Frame/Return", "FramePanel/Frame/Ok" } })
+				new[] { "Prefabs/HeroPage/PromptBox", "FramePanel/Frame/Content", "FramePanel/Frame/Return", "FramePanel/Frame/Ok" },
+				new[] { "Prefabs/PropPage/PropWindowPanel3", "FramePanel/Frame/ReturnProp", "FramePanel/Frame/Base/Label", "BotttomPanel/Ok" } })
 				Parts(p[0], p.Skip(1).ToArray());
 			// The formation page's inspector references: its buttons carry the names that its control's click switch tests.
 			EngineHost.RegisterPrefab("Prefabs/DoubtfulPage/TeamPanel", team =>
@@ -102,6 +107,12 @@ namespace Host
 				hero.localScale = new Vector3(20, 20, 20);
 				hero.gameObject.AddComponent<BoxCollider>().size = new Vector3(4, 6, 1);
 				page.transform.Find("FramePanel/Frame/Empty").localPosition = hero.localPosition;
+			});
+			// The time tavern's reward row: its script walks its parts by name, and a tap on the row selects it (its button message).
+			EngineHost.RegisterPrefab("Prefabs/TimeTavernSystem/HeroItem", row =>
+			{
+				foreach (string part in new[] { "Icon", "IconFrame", "QualityBase", "HeroName", "Base" }) row.transform.Find(part);
+				Script(row, "UIButtonMessage", "target", row, "functionName", "ClickButtonEffect");
 			});
 			Value("Prefabs/ChatSystem/ChatPanel", "Container/FramePanel/Frame/Send/Label", "UILabel", "text", "发送");
 			Value("Prefabs/ShopSystem/ShopGoods", "Buy/Background", "UISprite", "spriteName", "landing_btn_slv");

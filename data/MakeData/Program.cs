@@ -32,7 +32,10 @@ static class Program
 		Write("PBTips", new PBTips { PBTipsList = { new PBTipsProperty { text = "体力每5分钟恢复1点" } } });
 		Write("PBUpLv", LevelGifts());
 		Write("PBCargo", Cargo());
-		Write("PBBusiness", new PBBusiness { BusinessList = { new PBBusinessProperty { GoodsType = "粮食|布匹|铁器|", TreasureType = "青铜|白银|黄金|", Diamond = 10, ShareRatio = 10, ParA = 1, ParB = 1, GiveNum = 2, GiveTime = 3600 } } });
+		// Trade market: cash counts in 万 as its pages show it; GiveNum free cash (claimed while the assets are under 1000) every
+		// GiveTime seconds; ShareRatio cash (1亿, the least the exchange takes) buys 10000 coins, up to ParA × level + ParB coins
+		// in all; Diamond gems reprice the goods
+		Write("PBBusiness", new PBBusiness { BusinessList = { new PBBusinessProperty { GoodsType = "粮食|布匹|铁器|", TreasureType = "青铜|白银|黄金|", Diamond = 10, ShareRatio = 10000, ParA = 1000, ParB = 50000, GiveNum = 20000, GiveTime = 3600 } } });
 		Write("PBAchievement", Achievements());
 		Write("PBRecord", SignIn());
 		// Newbie guide, one row a NewLead step: TXT is the hint by the button the step points at, placed at txt_x, txt_y

@@ -35,6 +35,8 @@ namespace GameServer
 			}
 			b.altar.onealter.ForEach(a => a.cd = Math.Max(0, a.cd - passed));
 			b.wishlefttime = Math.Max(0, b.wishlefttime - passed);
+			b.startree.pickcd = Math.Max(0, b.startree.pickcd - passed);
+			b.startree.questcd = Math.Max(0, b.startree.questcd - passed);
 			self.honors.ForEach(h => h.cd = Math.Max(0, h.cd - passed));
 			self.tavern.ForEach(t => t.cdtime -= passed);
 			self.tavern.RemoveAll(t => t.cdtime <= 0);
@@ -220,14 +222,14 @@ namespace GameServer
 					{
 						b.lvbossrecord.oneboss.Add(new OneBoss { id = stage.ID });
 					}
-					// 时光酒馆: 一小时内可领的, 阵上第一个英雄的同样经验, 和时光酒馆表里随机一件 (最多六个)
+					// 时光酒馆: 一小时内可领的, 阵上第一个英雄的同样经验, 和他遇到的时光酒馆表里随机一件 (最多六个)
 					foreach (OneHero hero in Team(actor).GetRange(0, Math.Min(1, Team(actor).Count)))
 					{
 						self.tavern.Add(new OneTavernReward { id = hero.id, itemid = hero.itemid, type = 1, reward = stage.Exp * times, cdtime = 3600 });
-					}
-					if (TimeRewards.TimeRewardList.Count > 0)
-					{
-						self.tavern.Add(new OneTavernReward { type = 2, reward = TimeRewards.TimeRewardList[new Random().Next(TimeRewards.TimeRewardList.Count)].ID, cdtime = 3600 });
+						if (TimeRewards.TimeRewardList.Count > 0)
+						{
+							self.tavern.Add(new OneTavernReward { id = hero.id, itemid = hero.itemid, type = 2, reward = TimeRewards.TimeRewardList[new Random().Next(TimeRewards.TimeRewardList.Count)].ID, cdtime = 3600 });
+						}
 					}
 					self.tavern.RemoveRange(0, Math.Max(0, self.tavern.Count - 6));
 					reply.battle.itemid = cmd == CS_CMD.CS_REQ_CMD_LV_BOSS_FINISH_COMBIT ? stage.RewardBag : Pick(stage.Drop1, stage.Drop2);

@@ -18,6 +18,7 @@ namespace GameServer
 		static readonly GameData.PBSkill Skills = Table<GameData.PBSkill>("PBSkill");
 		static readonly GameData.PBAchievement Achieves = Table<GameData.PBAchievement>("PBAchievement");
 		static readonly GameData.PBDoinj Doinjs = Table<GameData.PBDoinj>("PBDoinj");
+		static readonly GameData.PBStarTree StarTrees = Table<GameData.PBStarTree>("PBStarTree");
 
 		// 纪念墙: 每个成就第一个领到的人和他的留言
 		private Dictionary<int, OneAnniversary> wall = new Dictionary<int, OneAnniversary>();
@@ -50,7 +51,7 @@ namespace GameServer
 			return self.trade;
 		}
 
-		// 货物换价: 每件在免费资金的十分之一到一半之间随机 (至少1), 上次的价格留作 lastprice; GiveTime 秒后再换
+		// 货物换价: 每件在免费资金的二十分之一到五分之一之间随机 (至少1), 上次的价格留作 lastprice; GiveTime 秒后再换
 		private static void Reprice(SCTradeInfo trade)
 		{
 			GameData.PBBusinessProperty business = Business.BusinessList[0];
@@ -62,12 +63,26 @@ namespace GameServer
 					trade.onetrade.Add(goods = new GameData.OneTrade { itemid = cargo.ID });
 				}
 				goods.lastprice = goods.nowprice;
-				goods.nowprice = new Random().Next(Math.Max(1, business.GiveNum / 10), Math.Max(1, business.GiveNum / 2) + 1);
+				goods.nowprice = new Random().Next(Math.Max(1, business.GiveNum / 20), Math.Max(1, business.GiveNum / 5) + 1);
 			}
 			trade.lefttime = business.GiveTime;
 		}
 
-		// 装备、许愿、时光酒馆、交易所、邮件、符文掠夺、碎片的花费与所得; 花不起时回 errno, 什么也不变
+		// 星空巨树的等级 (同客户端): 经验不到 ReachExp 的第一行, 都到了为最后一行
+		private static GameData.PBStarTreeProperty TreeRow(int treeexp)
+		{
+			int lv = StarTrees.StarTreeList.FindIndex(r => treeexp < r.ReachExp);
+			return StarTrees.StarTreeList[lv < 0 ? StarTrees.StarTreeList.Count - 1 : lv];
+		}
+
+		// 星空巨树的任务要交的东西: 道具表里随机一件道具 (14xxxxx)
+		private static int TreeNeed()
+		{
+			List<GameData.PBItemProperty> props = Items.itemProperty.FindAll(i => i.ID / 100000 == 14);
+			return props[new Random().Next(props.Count)].ID;
+		}
+
+		// 装备、许愿、时光酒馆、交易所、星空巨树、邮件、符文掠夺、碎片的花费与所得; 花不起时回 errno, 什么也不变
 		private int Spend(Role self, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
 		{
 			SCActorList actor = self.actor;
@@ -149,7 +164,8 @@ namespace GameServer
 					self.tavern.Remove(offer);
 					break;
 				}
-				// 交易所: 刷新付 Diamond 钻石; 买货付现价的现金, 每件一单; 卖货按现价收现金 (同客户端, 卖掉的一单由最后一单补位);
+				// 交易所: 刷新付 Diamond 钻石; 买货付现价的现金, 每件一单, 单号同客户端 (当时的单数 + 1); 卖货 (按单号) 按现价收现金
+				// (同客户端, 卖掉的一单由最后一单补位);
 				// 免费资金 GiveNum, 之后等 GiveTime 秒; 现金换金币: 每 10000 金币 ShareRatio 现金, 累计不超过 ParA × 等级 + ParB
 				case CS_CMD.CS_REQ_CMD_TRADE_FLUSH_REQ:
 					if (!Pay(b, Business.BusinessList[0].Diamond))
@@ -169,14 +185,14 @@ namespace GameServer
 					trade.cash -= goods.nowprice * body.tradeitem.num;
 					for (int n = 0; n < body.tradeitem.num; n++)
 					{
-						trade.onebuytrade.Add(new GameData.OneBuyTradeItem { id = trade.onebuytrade.Count + 1, itemid = goods.itemid, buyprice = goods.nowprice, flag = trade.onebuytrade.Count + 10 });
+						trade.onebuytrade.Add(new GameData.OneBuyTradeItem { id = trade.onebuytrade.Count + 1, itemid = goods.itemid, buyprice = goods.nowprice });
 					}
 					break;
 				}
 				case CS_CMD.CS_REQ_CMD_TRADE_SELL_REQ:
 				{
 					SCTradeInfo trade = Trade(self);
-					int at = trade.onebuytrade.FindIndex(t => t.flag == body.tradeitem.id);
+					int at = trade.onebuytrade.FindIndex(t => t.id == body.tradeitem.id);
 					if (at < 0)
 					{
 						return (int)ERRNO.EMRI_TRADE_SELL_ITEM_NO_EXIST;
@@ -211,6 +227,60 @@ namespace GameServer
 					trade.cash -= cost;
 					trade.exchangemoney += coins;
 					b.coin += coins;
+					break;
+				}
+				// 星空巨树 (同客户端): 每级 PickNum 次采摘, 每次等 PickTime 毫秒, 得 Fruits × BaseNum × (1 + AddRatio%) 星辰碎片 (满级再加
+				// 任务序号 × 10%); 每天十个任务, 第 questid 个交上要的道具 (type 1) 或付 20 × questid 钻石 (type 2) 完成, 树得
+				// TaskExp × (1 + vip / 10) 经验 (满级不再得), 下一个任务在新等级 TimeVal 的第 questid 个毫秒后来
+				case CS_CMD.CS_REQ_CMD_STAR_TREE_PICK_FRUIT:
+				{
+					StarTreeInfo tree = b.startree;
+					GameData.PBStarTreeProperty row = TreeRow(tree.treeexp);
+					if (tree.picktimes >= row.PickNum || tree.pickcd > 0)
+					{
+						return (int)(tree.pickcd > 0 ? ERRNO.EMRI_STAR_TREE_IN_CD : ERRNO.EMRI_STAR_TREE_PICK_COUNT_LIMIT);
+					}
+					b.starchip += (int)(row.Fruits * row.BaseNum * (1 + row.AddRatio / 100f + (row.LV < 10 ? 0 : tree.questid * 0.1f)));
+					tree.picktimes++;
+					tree.pickcd = row.PickTime / 1000;
+					break;
+				}
+				case CS_CMD.CS_REQ_CMD_STAR_TREE_SUBMIT_QUEST:
+				{
+					StarTreeInfo tree = b.startree;
+					CSStarTreeOpReq op = body.startreeOpReq;
+					OneItem owned = actor.itemInfo.itemList.Find(i => i.id == op.id && i.id == tree.needitemid);
+					if (tree.questid < 1 || tree.questid > 10 || tree.questcd > 0)
+					{
+						return (int)ERRNO.EMRI_STAR_TREE_IN_CD;
+					}
+					if (op.type != 1 && op.type != 2)
+					{
+						return (int)ERRNO.EMRI_STAR_TREE_SUBMITQUEST_TYPE_ERORR;
+					}
+					if (op.type == 1 ? owned == null : !Pay(b, 20 * tree.questid))
+					{
+						return (int)(op.type == 1 ? ERRNO.EMRI_STAR_TREE_SUBMITQUEST_ITEM_NO_ENOUGH : ERRNO.EMRI_LACK_GEM);
+					}
+					if (op.type == 1)
+					{
+						Take(actor, owned.id, 1);
+					}
+					if (TreeRow(tree.treeexp).LV < 10)
+					{
+						tree.treeexp += (int)(TreeRow(tree.treeexp).TaskExp * (b.vip / 10f + 1));
+					}
+					if (tree.questid < 10)
+					{
+						tree.questcd = int.Parse(TreeRow(tree.treeexp).TimeVal.Split('|')[tree.questid - 1]) / 1000;
+						tree.questid++;
+						tree.needitemid = TreeNeed();
+					}
+					else
+					{
+						tree.questid = 0;
+					}
+					reply.submitItem = new SCSubmitItem { itemid = tree.needitemid };
 					break;
 				}
 				// 邮件: 读过为 1, 领过附件为 2 (附件清空); 没有附件的领取不行
@@ -433,10 +503,6 @@ namespace GameServer
 						break;
 					}
 					reply.tradeinfo = Trade(self);
-					for (int k = 0; k < self.trade.onebuytrade.Count; k++)
-					{
-						self.trade.onebuytrade[k].flag = k + 10;
-					}
 					self.trade.rank = self.trade.lastrank = same.IndexOf(self) + 1;
 					break;
 				}

@@ -449,6 +449,8 @@ namespace GameServer
 			actor.baseInfo.chiprobinfo = new ChipRobInfo { nowrobcount = Vips.VipList[0].ChipRob };
 			actor.baseInfo.battle = new Battle();
 			actor.baseInfo.lvbossrecord = new SCLVBoss();
+			// 星空巨树: 第一个任务已来
+			actor.baseInfo.startree = new StarTreeInfo { questid = 1, needitemid = TreeNeed() };
 			actor.itemInfo = new SCLogicItemInfo();
 			actor.equipInfo = new SCLogicEquipInfo();
 			actor.skillInfo = new SCLogicSkillInfo();

@@ -33,6 +33,9 @@ namespace UnityEngine
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 		/// <summary>The scripts (type names) that the prefab asset at this Resources path holds: Resources.Load adds them to its placeholder.</summary>
 		public static void RegisterPrefab(string resourcePath, params string[] scriptTypeNames) { prefabs[resourcePath] = scriptTypeNames; }
+		/// <summary>Whether a registered page prefab bears this name (its opener names the copy after it, as LoadPage does): such a
+		/// page comes only from Instantiate, so a lookup under a placeholder doesn't make it.</summary>
+		internal static bool IsPage(string name) { return prefabs.Keys.Any(p => p.Substring(p.LastIndexOf('/') + 1) == name); }
 		/// <summary>What else the prefab asset at this Resources path holds (parts, scripts and their values), made when it is
 		/// first loaded; as in a scene, scripts' missing references are filled after it.</summary>
 		public static void RegisterPrefab(string resourcePath, Action<GameObject> build) { prefabBuilds[resourcePath] = build; }

@@ -77,8 +77,8 @@ namespace UnityEngine
 		}
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
-		// A path of child names. Under a placeholder a missing child is made (a placeholder too), except a "(Clone)",
-		// which only Instantiate makes.
+		// A path of child names. Under a placeholder a missing child is made (a placeholder too), except a "(Clone)" or a
+		// page named after its prefab, which only Instantiate makes.
 		public Transform Find(string path) { return Find(path, true); }
 		internal Transform Find(string path, bool make)
 		{
@@ -88,7 +88,7 @@ namespace UnityEngine
 				if (seg.Length == 0) continue;
 				Transform next = null;
 				foreach (Transform c in t.children) if (c.name == seg && !c.destroyed) { next = c; break; }
-				if (next == null && make && t.gameObject.placeholder && !seg.EndsWith("(Clone)")) next = t.Part(seg);
+				if (next == null && make && t.gameObject.placeholder && !seg.EndsWith("(Clone)") && !EngineHost.IsPage(seg)) next = t.Part(seg);
 				if (next == null) return null;
 				t = next;
 			}

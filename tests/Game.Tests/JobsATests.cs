@@ -50,8 +50,8 @@ namespace Game.Tests
 			OneHero hero = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 1 } }).body.actorList.heroInfo.heroList.Find(h => h.itemid == 1000002);
 			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = hero.id, itemid = hero.itemid, heroStarGrade = 1 });
 			gm.UserInfo.HeroConOutHeroStruct = hero.id;
-			GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/Heroteam/HeroCommonPanel", "HeroCommonPanel");
-			GameObject.Find("HeroCommonPanel/HeroTeamContents/StarContents").GetComponent<StarContents>();
+			GameObject common = GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/Heroteam/HeroCommonPanel", "HeroCommonPanel");
+			HeroCommonFunctions.CreateChildPanel("Prefabs/HeroContersPage/HeroStar/StarContents", "StarContents", common);
 			PBUserProp stones = new PBUserProp();
 			stones.PropList.Add(new PBUserPropList { ID = 1400009, Number = 1 });
 			gm.NetworkManager.SendCoreChangeReq(hero.id, hero.itemid, stones, CS_CMD.CS_REQ_CMD_HERO_UPGRADE_STAR, 1);

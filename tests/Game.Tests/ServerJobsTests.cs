@@ -163,7 +163,7 @@ namespace Game.Tests
 			GameData.OneTrade goods = gm.SellInfo.onetrade[0];
 			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_TRADE_BUY_REQ, new CSPackageBody { tradeitem = new CSTradeItem { id = goods.itemid, num = 1 } }).head.errno);
 			Assert.Equal((int)ERRNO.EMRI_TRADE_CASH_NO_ENOUGH, Ask(CS_CMD.CS_REQ_CMD_TRADE_BUY_REQ, new CSPackageBody { tradeitem = new CSTradeItem { id = goods.itemid, num = give + 1 } }).head.errno);
-			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_TRADE_SELL_REQ, new CSPackageBody { tradeitem = new CSTradeItem { id = 10, num = 1 } }).head.errno);
+			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_TRADE_SELL_REQ, new CSPackageBody { tradeitem = new CSTradeItem { id = 1, num = 1 } }).head.errno);
 			Assert.Equal(give, Ask(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ, new CSPackageBody()).body.tradeinfo.cash);
 		}
 

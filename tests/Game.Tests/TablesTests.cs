@@ -217,7 +217,7 @@ namespace Game.Tests
 			gm.LocalPlayFucOpen = Table<PBPlayOpen>("PBPlayOpen");
 			gm.LocalFator = Table<PBFator>("PBFator");
 			gm.LocalHero = Table<PBHero>("PBHero");
-			gm.RewardInfo.oneReward.Add(new PBUserOneReward { rewardType = 2, reward = 1, cdTime = 3600 });
+			gm.RewardInfo.oneReward.Add(new PBUserOneReward { rewardType = 2, reward = 1, cdTime = 3600, heroItemid = gm.LocalHero.heroList[0].ID });
 			GameTool.Tool.LoadPrefab("Prefabs/TimeTavernSystem/TimeTavernPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<TimeTavernPageControl>().HeroPage = new GameObject("ShopPanel(Clone)");
 			EngineHost.Frame();
 			Assert.Contains("小将星石", Label("TimeTavernPanel(Clone)/FramePanel/Frame/Frame1/AwardContent"));

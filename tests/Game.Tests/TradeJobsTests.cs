@@ -1,0 +1,114 @@
+using GameData;
+using lolprotocol;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>The trade market, the time tavern and the star tree, played by their pages' taps against the game server stand-in.</summary>
+	[Collection("Engine")]
+	public class TradeJobsTests : StandInPlayerTests
+	{
+		public TradeJobsTests()
+		{
+			Connect();
+		}
+
+		static void Click(string path) { Host.Program.Command("click " + path); }
+		static GameObject Page(string prefab) { return GameTool.Tool.LoadPrefab(prefab, GameObject.Find("UI Root/Camera").transform); }
+		SCActorList Actor(int flag) { return Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = flag } }).body.actorList; }
+		// Gems given by the GM window, and the player's base info (the star tree's tasks too) read as at login.
+		void Gems(int num)
+		{
+			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 2, num = num } });
+			PlayerPrefs.SetInt("NewLead" + gm.UserInfo.uid, 51);
+			gm.LocalRecord = Table<PBRecord>("PBRecord");
+			gm.LocalLv = Table<PBLv>("PBLv");
+			gm.LocalNovice = Table<PBNovice>("PBNovice");
+			PBUser user = gm.UserInfo;
+			GameTool.Tool.updateUserBaseInfo(Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = user.uid, flag = 256 } }), ref user);
+		}
+
+		// Trade market: the buy page lists its first tab's goods; one bought there shows on the sell page and sells back by the
+		// order's id, at its price, on the server too.
+		[Fact]
+		public void GoodsBoughtOnTheBuyPageSellBack()
+		{
+			gm.LocalCargo = Table<PBCargo>("PBCargo");
+			gm.LocalBusiness = Table<PBBusiness>("PBBusiness");
+			gm.NetworkManager.SendDragSellSystemReq(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ);
+			Run(() => gm.SellInfo.onetrade.Count > 0);
+			gm.NetworkManager.SendDragSellSystemReq(CS_CMD.CS_REQ_CMD_TRADE_FREETIME_REQ);
+			Run(() => gm.SellInfo.cash > 0);
+			Page("Prefabs/SellSystem/SellPagePanel").GetComponent<SellPageControl>().heroPage = new GameObject("HeroPanel(Clone)");
+			EngineHost.RunFrames(2);
+			string frame = "SellPagePanel(Clone)/FramePanel/Frame/";
+			Assert.Equal(2, GameObject.Find(frame + "BuyFrame(Clone)/Frame1/BuyScroll View").transform.childCount);
+			Click(frame + "BuyFrame(Clone)/Frame1/BuyScroll View/BuyItem(Clone)/Buy2000001");
+			EngineHost.Frame();
+			Click("SellWindow3(Clone)/FramePanel/Frame/Ok");
+			Run(() => gm.SellInfo.onebuytrade.Count > 0);
+			Click(frame + "SellBtn");
+			EngineHost.RunFrames(2);
+			Click(frame + "SellFrame(Clone)/SellScroll View/SellGroup/SellItem(Clone)/Sell");
+			Run(() => gm.SellInfo.onebuytrade.Count == 0);
+
+			Assert.Equal(gm.LocalBusiness.BusinessList[0].GiveNum, gm.SellInfo.cash);
+			SCTradeInfo trade = Ask(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ, new CSPackageBody()).body.tradeinfo;
+			Assert.Empty(trade.onebuytrade);
+			Assert.Equal(gm.SellInfo.cash, trade.cash);
+		}
+
+		// Time tavern: a won stage's offers list as rows; a tap on the good's row shows the good, and claiming it with gems gives it.
+		[Fact]
+		public void TheTavernsGoodRowIsPickedAndClaimedWithGems()
+		{
+			foreach (CS_CMD cmd in new[] { CS_CMD.CS_REQ_CMD_HERO_START_COMBAT, CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT })
+				Ask(cmd, new CSPackageBody { combatReq = new CSCombatReq { bid = 11101, star = 3 } });
+			Gems(100);
+			gm.LocalHero = Table<PBHero>("PBHero");
+			gm.LocalReward = Table<PBTimeReward>("PBTimeReward");
+			gm.LocalPlayFucOpen = Table<PBPlayOpen>("PBPlayOpen");
+			gm.LocalFator = Table<PBFator>("PBFator");
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			Page("Prefabs/ShopSystem/ShopPanel").GetComponent<ShopPageControl>().heroPage = new GameObject("HeroPanel");
+			EngineHost.Frame();
+			Click("ShopPanel(Clone)/FramePanel/Frame/TimeTavernBtn");
+			Run(() => GameObject.Find("TimeTavernPanel(Clone)") != null);
+			EngineHost.Frame();
+			string tavern = "TimeTavernPanel(Clone)/FramePanel/Frame/";
+			Assert.Equal(gm.LocalHero.heroList[0].Name, GameObject.Find(tavern + "Frame2/Scroll View/1/HeroName").GetComponent<UILabel>().text);
+			Click(tavern + "Frame2/Scroll View/1");
+			Assert.Contains("你需要它吗", GameObject.Find(tavern + "Frame1/AwardContent").GetComponent<UILabel>().text);
+			PBTimeRewardProperty good = gm.LocalReward.TimeRewardList.Find(t => t.ID == gm.RewardInfo.oneReward[1].reward);
+			Click(tavern + "Frame1/GainProp");
+			Run(() => gm.UserInfo.diamond < 100);
+
+			Assert.Equal(100 - good.Price, Actor(256).baseInfo.stone);
+			Assert.Single(Ask(CS_CMD.CS_REQ_CMD_TAVERN_GET_LIST, new CSPackageBody { tavernOpReq = new CSTavernOpReq() }).body.opTavern.tavernreward);
+		}
+
+		// Star tree: the rune land opens the star tree page, which a lookup under the land's placeholder doesn't make; a direct finish
+		// of the first task pays its gems and adds the task's exp to the tree.
+		[Fact]
+		public void TheStarTreePageOpensAndATaskAddsItsExp()
+		{
+			gm.LocalStarTree = Table<PBStarTree>("PBStarTree");
+			gm.LocalVip = Table<PBVip>("PBVip");
+			Gems(100);
+			Page("Prefabs/RuneLandSystem/RuneLandPanel").GetComponent<RuneLandPageControl>().HeroPage = new GameObject("HeroPanel(Clone)");
+			EngineHost.RunFrames(2);
+			string sky = "RuneLandPanel(Clone)/FramePanel/SkyPanel/";
+			Assert.Single(GameObject.Find("RuneLandPanel(Clone)/FramePanel/SkyPanel").GetComponents<SkyPageSeting>());
+			Click(sky + "NeedShow/DirectFinishBtn");
+			EngineHost.Frame();
+			Click("CostGemText/FramePanel/Frame/Ok");
+			Run(() => gm.StarTreeStruct.currentExp > 0);
+
+			Assert.Equal("50/100", GameObject.Find(sky + "NumShow/Progress Bar/value").GetComponent<UILabel>().text);
+			StarTreeInfo tree = Actor(256).baseInfo.startree;
+			Assert.Equal(new[] { 50, 2, 80 }, new[] { tree.treeexp, tree.questid, Actor(256).baseInfo.stone });
+		}
+	}
+}
