@@ -108,11 +108,11 @@ static class Program
 			new PBHonorProperty { ID = 2, ItemID = 1400009, ItemNum = 2, ItemPrice = 300, LimitNum = 3, CD = 3600, Speak = "小将星石" } } });
 		Write("PBSportGift", SportGifts());
 		Write("PBSportLv", SportLevels());
-		// Rune land: the stones a plot offers; each yields ItemNum of ItemID after PickTime seconds
+		// Rune land: the stones a plot offers; each yields ItemNum of ItemID after PickTime ms; Icon is the stone's kind (1-3, the plunder list's icon)
 		Write("PBSignmine", new PBSignmine { SignmineList = {
-			new PBSignmineProperty { ID = 1, Name = "青铜符石", Quality = 1, Icon = 1400009, ItemID = 1400009, ItemNum = 5, PickTime = 60 },
-			new PBSignmineProperty { ID = 2, Name = "白银符石", Quality = 2, Icon = 1400009, ItemID = 1400009, ItemNum = 10, PickTime = 120 },
-			new PBSignmineProperty { ID = 3, Name = "黄金符石", Quality = 3, Icon = 1400010, ItemID = 1400010, ItemNum = 5, PickTime = 300 } } });
+			new PBSignmineProperty { ID = 1, Name = "青铜符石", Quality = 1, Icon = 1, ItemID = 1400009, ItemNum = 5, PickTime = 60000 },
+			new PBSignmineProperty { ID = 2, Name = "白银符石", Quality = 2, Icon = 2, ItemID = 1400009, ItemNum = 10, PickTime = 120000 },
+			new PBSignmineProperty { ID = 3, Name = "黄金符石", Quality = 3, Icon = 3, ItemID = 1400010, ItemNum = 5, PickTime = 300000 } } });
 		Write("PBStarTree", StarTree());
 		Write("PBSignChip", SignChips());
 		// Runes (符文, 18xxxxx): Type is the slot kind a rune fits; upgrade costs BaseSign × CostRide^lv smelt points; FuseNum runes fuse into one
@@ -381,10 +381,11 @@ static class Program
 	static PBItem Items()
 	{
 		return new PBItem { itemProperty = {
-			// 1-3: the currencies a reward names (金币, 钻石, 星辰碎片), shown through this table
+			// 1-3, 5: the currencies a reward names (金币, 钻石, 星辰碎片, 经验), shown through this table
 			new PBItemProperty { ID = 1, Name = "金币", Icon = 1, Quality = 1, Type = 1, Speak = "金币" },
 			new PBItemProperty { ID = 2, Name = "钻石", Icon = 2, Quality = 3, Type = 1, Speak = "钻石" },
 			new PBItemProperty { ID = 3, Name = "星辰碎片", Icon = 3, Quality = 2, Type = 1, Speak = "用于英雄升星" },
+			new PBItemProperty { ID = 5, Name = "经验", Icon = 5, Quality = 1, Type = 1, Speak = "提升战队等级" },
 			new PBItemProperty { ID = 1400001, Name = "经验药水", Icon = 1400001, Quality = 1, Type = 1, Stacking = 99, Speak = "使用后英雄获得经验" },
 			new PBItemProperty { ID = 1400002, Name = "VIP礼包", Icon = 1400002, Quality = 3, Type = 2, Stacking = 99, Contain = "1400001:3|1400009:1|", Speak = "打开获得道具" },
 			new PBItemProperty { ID = 1400009, Name = "小将星石", Icon = 1400009, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
