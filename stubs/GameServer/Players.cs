@@ -453,6 +453,8 @@ namespace GameServer
 			actor.baseInfo.chiprobinfo = new ChipRobInfo { nowrobcount = Vips.VipList[0].ChipRob };
 			actor.baseInfo.battle = new Battle();
 			actor.baseInfo.lvbossrecord = new SCLVBoss();
+			// 星空巨树: 第一个任务已来
+			actor.baseInfo.startree = new StarTreeInfo { questid = 1, needitemid = TreeNeed() };
 			actor.itemInfo = new SCLogicItemInfo();
 			actor.equipInfo = new SCLogicEquipInfo();
 			actor.skillInfo = new SCLogicSkillInfo();
@@ -1074,8 +1076,13 @@ namespace GameServer
 			{
 				SCActorList gained = new SCActorList { uid = actor.uid };
 				int num = Math.Max(1, body.itemOpReq.num);
-				Take(actor, body.itemOpReq.id, num);
 				GameData.PBItemProperty row = Items.itemProperty.Find(i => i.ID == body.itemOpReq.id);
+				// 要钥匙的宝箱 (Type 3) 每开一个用掉一把
+				if (row != null && row.Type == 3)
+				{
+					Take(actor, row.OpnNeed, num);
+				}
+				Take(actor, body.itemOpReq.id, num);
 				foreach (string one in (row == null ? "" : row.Contain ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
 				{
 					string[] pair = one.Split(':');
