@@ -62,7 +62,10 @@ namespace Host
 				new[] { "Prefabs/ArenaSystem/EverydayGiftPromptBox", "EverydayGiftPageControl" },
 				new[] { "Prefabs/HeroPage/ChangeHeadPage", "ChangeHeadPageControl" },
 				new[] { "Prefabs/AltarSystem/AltarPanel", "AltarPageControl" },
-				new[] { "Prefabs/RuneLandSystem/RuneLandPanel", "RuneLandPageControl" } })
+				new[] { "Prefabs/RuneLandSystem/RuneLandPanel", "RuneLandPageControl" },
+				new[] { "Prefabs/ChipPage/ChipCombinePanel", "ChipCombineUIControl" },
+				new[] { "Prefabs/ChipPage/ChipRobPanel", "ChipRobUIControl" },
+				new[] { "Prefabs/ArenaSystem/ArenaPagePanel", "ArenaPageMessageControl" } })
 				EngineHost.RegisterPrefab(p[0], p.Skip(1).ToArray());
 			// Pages live on their own prefabs: a prefab holds no reference to another page, which its opener sets.
 			EngineHost.PageBase = Game.GetType("GameBehaviour");

@@ -98,7 +98,8 @@ static class Program
 		Write("PBShop", Shop());
 		Write("PBVip", Vip());
 		Write("PBCamp", new PBCamp());
-		Write("PBSport", new PBSport { SportList = { new PBSportProperty { ID = 1, DayNum = 10, CD = 600, CDPrice = 10, AddNum = 5, WinExp = 20, LostExp = 5 } } });
+		// Arena: a won fight drops one of Drop's equipment and skill chips
+		Write("PBSport", new PBSport { SportList = { new PBSportProperty { ID = 1, DayNum = 10, CD = 600, CDPrice = 10, AddNum = 5, WinExp = 20, LostExp = 5, Drop = "1511001|1511003|1611001|1611003|" } } });
 		// Honor shop (arena): goods bought with honor, LimitNum a day, CD seconds between buys
 		Write("PBHonor", new PBHonor { HonorList = {
 			new PBHonorProperty { ID = 1, ItemID = 1400001, ItemNum = 5, ItemPrice = 100, LimitNum = 5, CD = 0, Speak = "经验药水" },
@@ -168,8 +169,8 @@ static class Program
 		Write("PBSkillChip", SkillChips());
 		Write("PBReward", Treasures());
 		Write("PBActivity", Activities());
-		// Chip rob: the fight's time limit (ms) and background
-		Write("PBRobot", new PBRobot { RobotList = { new PBRobotProperty { ID = 1, Map = "scene01_02|scene01_03", LimitTime = 120000 } } });
+		// Chip rob: the fight's time limit (s) and background
+		Write("PBRobot", new PBRobot { RobotList = { new PBRobotProperty { ID = 1, Map = "scene01_02|scene01_03", LimitTime = 120 } } });
 		Write("PBPayReward", new PBPayReward());
 		Write("PBBuff", new PBBuff());
 		Write("PBAckLimit", new PBAckLimit());
@@ -260,12 +261,12 @@ static class Program
 			t.RewardList.Add(new PBRewardProperty { ID = i + 4, ScoreLen = 100 << i });
 		return t;
 	}
-	// MineCes: the rune land plots open (the third from VIP 2)
+	// MineCes: the rune land plots open (the third from VIP 2); ChipRob: the chip raids a day
 	static PBVip Vip()
 	{
 		PBVip t = new PBVip();
 		for (int v = 0; v <= 3; v++)
-			t.VipList.Add(new PBVipProperty { ID = v, Limit = v * 100, Money = 2 + v, Physical = 2 + v, Map = 1 + v, Sweep = v, MineNum = 2, MineCes = v < 2 ? 2 : 3, Rob = 3, Price = 100 * v, Price1 = 50 * v, Diamond = 100 * v, Reward = 1400002,
+			t.VipList.Add(new PBVipProperty { ID = v, Limit = v * 100, Money = 2 + v, Physical = 2 + v, Map = 1 + v, Sweep = v, MineNum = 2, MineCes = v < 2 ? 2 : 3, Rob = 3, ChipRob = 10 + 5 * v, Price = 100 * v, Price1 = 50 * v, Diamond = 100 * v, Reward = 1400002,
 				// the page drops each line's first two characters, the line's number
 				Speak = "1.每日可购买体力" + (2 + v) + "次|2.每日可购买金币" + (2 + v) + "次|3.每日可扫荡" + v + "次|4.符文之地开放" + (v < 2 ? 2 : 3) + "块地" });
 		return t;

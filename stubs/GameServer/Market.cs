@@ -347,6 +347,7 @@ namespace GameServer
 					if (new Random().Next(2) == 0)
 					{
 						Give(actor, body.combatfinishReq.chipid, 1, new SCActorList());
+						reply.battle = new SCBattle { itemid = body.combatfinishReq.chipid };
 					}
 					else
 					{
@@ -460,11 +461,11 @@ namespace GameServer
 				case CS_CMD.CS_REQ_CMD_SIGN_MINE_BATTLE_INFO_REG:
 					reply.warReport.onereport.AddRange(self.mineReports);
 					break;
-				// 碎片掠夺的三个对手: 守关怪物 (怪物表的最后三个) 组成, 第 i 个有 i 个, 与玩家同级
+				// 碎片掠夺的四个对手 (页面摆四个): 守关怪物 (怪物表的最后四个) 组成, 第 i 个有 i 个, 与玩家同级
 				case CS_CMD.CS_REQ_CMD_CHIP_ROB_LIST:
 				{
 					List<GameData.PBMonsterProperty> monsters = Monsters.MonsterList;
-					for (int i = 1; i <= 3 && monsters.Count >= 3; i++)
+					for (int i = 1; i <= 4 && monsters.Count >= 4; i++)
 					{
 						OneChipList robot = new OneChipList { lv = Level(b), num = i };
 						for (int pos = 1; pos <= i; pos++)

@@ -944,6 +944,21 @@ namespace GameServer
 			}
 			item.num += num;
 			(gained.itemInfo = gained.itemInfo ?? new SCLogicItemInfo()).itemList.Add(new OneItem { id = itemid, itemid = itemid, num = num, flag = flag });
+			// 装备、技能碎片: 它合成的装备、技能的拼合记录, 每得一块加一次拼合次数, 重新计时 (品质 1-4 的 12/24/48/72 小时里不得残片减一次, 同客户端)
+			GameData.PBEquipChipProperty equipChip = EquipChips.EquipChipList.Find(c => c.ID == itemid);
+			GameData.PBSkillChipProperty skillChip = SkillChips.SkillChipList.Find(c => c.ID == itemid);
+			if (equipChip != null || skillChip != null)
+			{
+				int made = equipChip != null ? equipChip.CngEquip : skillChip.CngSkill;
+				int quality = equipChip != null ? Equips.equipitem.Find(e => e.ID == made).Quality : Skills.skillList.Find(k => k.ID == made).Type;
+				ChipRobItemInfo record = actor.baseInfo.chiprobinfo.robiteminfo.Find(r => r.id == made);
+				if (record == null)
+				{
+					actor.baseInfo.chiprobinfo.robiteminfo.Add(record = new ChipRobItemInfo { id = made, flag = flag });
+				}
+				record.comnum += num;
+				record.lastcleantime = new[] { 12, 24, 48, 72 }[Math.Min(Math.Max(quality, 1), 4) - 1] * 3600;
+			}
 		}
 
 		// 用掉道具; 没有这个道具时 item 为 null, 请求作废 (见 Answer)

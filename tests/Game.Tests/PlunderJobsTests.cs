@@ -62,5 +62,38 @@ namespace Game.Tests
 
 			Assert.Equal(1, gm.SignPlunderInfo.plunderNum);
 		}
+
+		// Chip combine and chip rob: chips that reach the player give their set a combine record, so the combine page, opened as
+		// the UI scene opens it, lists the set; a full set combines into its equipment; a missing chip's rob page lists the four
+		// opponents it lays out, and the VIP table's tries let a raid start.
+		[Fact]
+		public void ChipsListTheirSetWhichCombinesAndAMissingChipCanBeRobbed()
+		{
+			gm.LocalEquipChip = Table<PBEquipChip>("PBEquipChip");
+			gm.LocalSkillChip = Table<PBSkillChip>("PBSkillChip");
+			gm.LocalMonster = Table<PBMonster>("PBMonster");
+			gm.LocalRobot = Table<PBRobot>("PBRobot");
+			ChipRobHelper.chipRobListInfo = null;
+			foreach (int chip in new[] { 1511001, 1511002, 1511003 })
+				Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = chip, num = 1 } });
+			GameObject hub = new GameObject("HeroPanel(Clone)");
+			hub.SetActive(false);
+			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/ChipPage/ChipCombinePanel", GameObject.Find("UI Root/Camera").transform);
+			Assert.Single(page.GetComponents<ChipCombineUIControl>());
+			page.GetComponent<ChipCombineUIControl>().mainObject = hub;
+			Run(() => gm.ChipPageInfo.combItemInfo.Count == 2);
+			EngineHost.RunSeconds(0.5f);
+			string frame = "ChipCombinePanel(Clone)/FramePanel/Content/Frame/";
+
+			Assert.Equal("铁剑", GameObject.Find(frame + "ChipContent/ItemFrame/ItemName").GetComponent<UILabel>().text);
+			Click(frame + "ChipContent/ItemFrame/btn_Combine");
+			Run(() => gm.EquipInfoList.EquipInfoList.Count > 0);
+			Assert.Equal(1111001, Assert.Single(gm.EquipInfoList.EquipInfoList).itemid);
+			Click(frame + "Base/Scroll View/Grid/0/1111003");
+			Click(frame + "ChipContent/PieceSlotFrame/PieceSlotGroup/PieceSlot1");
+			Run(() => ChipRobHelper.chipRobListInfo.chipRobList != null);
+			Assert.Equal(4, ChipRobHelper.chipRobListInfo.chipRobList.Count);
+			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_COMBAT_START, new CSPackageBody()).head.errno);
+		}
 	}
 }
