@@ -66,7 +66,9 @@ namespace Host
 				new[] { "Prefabs/RuneLandSystem/RuneLandPanel", "RuneLandPageControl" },
 				new[] { "Prefabs/ChipPage/ChipCombinePanel", "ChipCombineUIControl" },
 				new[] { "Prefabs/ChipPage/ChipRobPanel", "ChipRobUIControl" },
-				new[] { "Prefabs/ArenaSystem/ArenaPagePanel", "ArenaPageMessageControl" } })
+				new[] { "Prefabs/ArenaSystem/ArenaPagePanel", "ArenaPageMessageControl" },
+				new[] { "Prefabs/ActivitySystem/InLand/LandSuccess", "LandSuccessUIControl" },
+				new[] { "Prefabs/ActivitySystem/InLand/LandFail", "LandFailUIControl" } })
 				EngineHost.RegisterPrefab(p[0], p.Skip(1).ToArray());
 			// Pages live on their own prefabs: a prefab holds no reference to another page, which its opener sets.
 			EngineHost.PageBase = Game.GetType("GameBehaviour");
@@ -87,6 +89,8 @@ namespace Host
 				new[] { "Prefabs/WishSystem/t_xuyuanshu_05_05", "qqqq" },
 				new[] { "Prefabs/HeroPage/HeroPanel", "CenterPanel/CenterScrollView/Ground1", "BGPanel/MiddleBG/Point" },
 				new[] { "Prefabs/CheckPointPage/CheckPointPanel", "BG" },
+				new[] { "Prefabs/ActivitySystem/InLand/InLandMainPanel", "FramePanel/Frame/centerContents/heroItemNews1/DareBtn",
+					"FramePanel/Frame/centerContents/heroItemNews2/DareBtn", "FramePanel/Frame/centerContents/heroItemNews3/DareBtn" },
 				new[] { "Prefabs/HeroPage/PromptBox", "FramePanel/Frame/Content", "FramePanel/Frame/Return", "FramePanel/Frame/Ok" } })
 				Parts(p[0], p.Skip(1).ToArray());
 			// The formation page's inspector references: its buttons carry the names that its control's click switch tests.

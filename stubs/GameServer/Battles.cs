@@ -11,6 +11,7 @@ namespace GameServer
 		static readonly GameData.PBSportLv SportLvs = Table<GameData.PBSportLv>("PBSportLv");
 		static readonly GameData.PBSportGift SportGifts = Table<GameData.PBSportGift>("PBSportGift");
 		static readonly GameData.PBLevy Levies = Table<GameData.PBLevy>("PBLevy");
+		static readonly GameData.PBLevyReward LevyRewards = Table<GameData.PBLevyReward>("PBLevyReward");
 
 		// 竞技场每日挑战次数 (竞技场页面的 challengeNum_total)
 		const int SportTimes = 10;
@@ -388,6 +389,25 @@ namespace GameServer
 					}
 					war.maxhisplannum = Math.Max(war.maxhisplannum, shut);
 					war.nowplannum++;
+					break;
+				}
+				// 开征战宝箱 (type 1-3 青铜/黄金/钻石, 宝箱表的第 1-3 行): 用一枚该类徽章, 得十二格中随机一格 (pos 从 1 起)
+				case CS_CMD.CS_REQ_CMD_LAND_WAR_OPEN_BOX:
+				{
+					int type = body.landwarOpReq.opentype, badge = 1400033 + type;
+					if (type < 1 || type > 3 || type > LevyRewards.LevyRewardList.Count)
+					{
+						return (int)ERRNO.EMRI_LAND_WAR_OPEN_BOX_TYPE_ERROR;
+					}
+					if (!actor.itemInfo.itemList.Exists(i => i.id == badge))
+					{
+						return (int)ERRNO.EMRI_BADGE_NUM_NO_ENOUGH;
+					}
+					Take(actor, badge, 1);
+					int pos = new Random().Next(1, 13);
+					string[] grid = ((string)typeof(GameData.PBLevyRewardProperty).GetProperty("Grid" + pos).GetValue(LevyRewards.LevyRewardList[type - 1])).Split(':');
+					Give(actor, int.Parse(grid[0]), int.Parse(grid[1]), new SCActorList());
+					reply.landwarboxlist = new SCLandWarBoxList { pos = pos };
 					break;
 				}
 			}

@@ -423,6 +423,13 @@ namespace GameServer
 						reply.landwarlist.info.Add(lineup);
 					}
 					break;
+				// 征战宝箱: 青铜、黄金、钻石宝箱 (type 1-3) 是宝箱表的第 1-3 行
+				case CS_CMD.CS_REQ_CMD_LAND_WAR_BOX_LIST:
+					for (int type = 1; type <= 3 && type <= LevyRewards.LevyRewardList.Count; type++)
+					{
+						reply.landwarboxlist.boxlist.Add(new OneLandWarBoxList { id = LevyRewards.LevyRewardList[type - 1].ID, type = type });
+					}
+					break;
 			}
 		}
 

@@ -95,5 +95,35 @@ namespace Game.Tests
 			Assert.Equal(4, ChipRobHelper.chipRobListInfo.chipRobList.Count);
 			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_COMBAT_START, new CSPackageBody()).head.errno);
 		}
+
+		// Land war: the page, opened as the hub opens it, names the three chests that the server lists; a bronze badge opens the
+		// bronze chest on one of its twelve grids and none left is refused; each lineup's challenge button starts a fight.
+		[Fact]
+		public void LandWarNamesItsChestsABadgeOpensOneAndALineupIsChallenged()
+		{
+			gm.LocalLevy = Table<PBLevy>("PBLevy");
+			gm.LocalLevyReward = Table<PBLevyReward>("PBLevyReward");
+			gm.LocalMonster = Table<PBMonster>("PBMonster");
+			gm.BattleHeroInfo.BattleHeroList.Add(new PBBattleHeroList { ID = 1, Position = 1 });
+			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 1400034, num = 1 } });
+			gm.PropInfo.PropList.Add(new PBUserPropList { ID = 1400034, Number = 1 });
+			GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/InLandMainPanel", "InLandMainPanel");
+			Run(() => gm.InLandStruct.InlandMonsterList3.Count > 0);
+			EngineHost.Frame();
+
+			Assert.Equal(new[] { 1, 2, 3 }, new[] { gm.InLandStruct.bronzeID, gm.InLandStruct.goldID, gm.InLandStruct.diamondID });
+			Click("InLandMainPanel/FramePanel/Frame/BottomContents/TeatureOpen");
+			EngineHost.Frame();
+			Click("LandTeaturePanel/FramePanel/Frame/Center/OpenBtn");
+			Run(() => !gm.PropInfo.PropList.Exists(p => p.ID == 1400034));
+			Assert.DoesNotContain(gm.PropInfo.PropList, p => p.ID == 1400034);
+			Assert.Equal((int)ERRNO.EMRI_BADGE_NUM_NO_ENOUGH, Ask(CS_CMD.CS_REQ_CMD_LAND_WAR_OPEN_BOX, new CSPackageBody { landwarOpReq = new CSLandWarReq { opentype = 1 } }).head.errno);
+			EngineHost.RunSeconds(15);
+			Click("LandTeatureGet/BotttomPanel/Ok");
+			Click("LandTeaturePanel/FramePanel/Frame/Return");
+			EngineHost.Frame();
+			Click("InLandMainPanel/FramePanel/Frame/centerContents/heroItemNews2/DareBtn");
+			Assert.Equal(GameManager.BattleSourcePage.InlandPage, gm.myBattleSourcePage);
+		}
 	}
 }
