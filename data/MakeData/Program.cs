@@ -383,11 +383,14 @@ static class Program
 	static PBItem Items()
 	{
 		return new PBItem { itemProperty = {
-			// 1-3, 5: the currencies a reward names (金币, 钻石, 星辰碎片, 经验), shown through this table
+			// 1-6, 8: the currencies a reward or a mail names (金币, 钻石, 星辰碎片, 熔炼点, 经验, 体力, 荣誉), shown through this table
 			new PBItemProperty { ID = 1, Name = "金币", Icon = 1, Quality = 1, Type = 1, Speak = "金币" },
 			new PBItemProperty { ID = 2, Name = "钻石", Icon = 2, Quality = 3, Type = 1, Speak = "钻石" },
 			new PBItemProperty { ID = 3, Name = "星辰碎片", Icon = 3, Quality = 2, Type = 1, Speak = "用于英雄升星" },
+			new PBItemProperty { ID = 4, Name = "熔炼点", Icon = 4, Quality = 2, Type = 1, Speak = "符文熔炼" },
 			new PBItemProperty { ID = 5, Name = "经验", Icon = 5, Quality = 1, Type = 1, Speak = "提升战队等级" },
+			new PBItemProperty { ID = 6, Name = "体力", Icon = 6, Quality = 1, Type = 1, Speak = "闯关时消耗" },
+			new PBItemProperty { ID = 8, Name = "荣誉", Icon = 8, Quality = 2, Type = 1, Speak = "荣誉商城购物时消耗" },
 			new PBItemProperty { ID = 1400001, Name = "经验药水", Icon = 1400001, Quality = 1, Type = 1, Stacking = 99, Speak = "使用后英雄获得经验" },
 			new PBItemProperty { ID = 1400002, Name = "VIP礼包", Icon = 1400002, Quality = 3, Type = 2, Stacking = 99, Contain = "1400001:3|1400009:1|", Speak = "打开获得道具" },
 			new PBItemProperty { ID = 1400009, Name = "小将星石", Icon = 1400009, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
