@@ -51,7 +51,7 @@ namespace Game.Tests
 			Assert.Equal((int)ERRNO.EMRI_LACK_LIFE, Ask(CS_CMD.CS_REQ_CMD_HERO_START_COMBAT, new CSPackageBody { combatReq = new CSCombatReq { bid = 11103 } }).head.errno);
 		}
 
-		// Mail: the operator's line puts a mail with an attachment in the player's box and pushes it; the pushed client
+		// Mail: the operator's line puts a mail with an attachment (honour, which the item table names) in the player's box and pushes it; the pushed client
 		// asks for the list, the mail page shows it, and taking the attachment pays it on both sides, once.
 		[Fact]
 		public void AnOperatorsMailIsPushedListedAndTakenOnce()
@@ -59,13 +59,13 @@ namespace Game.Tests
 			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/MailPage/MailPanel", GameObject.Find("UI Root/Camera").transform);
 			page.GetComponent<MailSystem.MailUIControl>().mainObject = new GameObject("HeroPanel");
 			Run(() => false);
-			Assert.StartsWith("mail 1 to", server.Command("mail " + gm.UserInfo.uid + " 2 50 开服礼包"));
+			Assert.StartsWith("mail 1 to", server.Command("mail " + gm.UserInfo.uid + " 8 50 开服礼包"));
 			Run(() => GameObject.Find("MailPanel(Clone)/FramePanel/Frame/Content/Title").GetComponent<UILabel>().text == "开服礼包");
 			UICamera.Notify(GameObject.Find("MailPanel(Clone)/FramePanel/Frame/Content/GetBtn"), "OnClick", null);
-			Run(() => gm.UserInfo.diamond == 50);
+			Run(() => gm.UserInfo.honor == 50);
 
-			Assert.Equal(50, gm.UserInfo.diamond);
-			Assert.Equal(50, Actor().baseInfo.stone);
+			Assert.Equal(50, gm.UserInfo.honor);
+			Assert.Equal(50, Actor().baseInfo.sportbase.honor);
 			Assert.Equal((int)ERRNO.EMRI_ITEM_NO_FIND_ERROR, Ask(CS_CMD.CS_REQ_CMD_MAIL_COLLECT_REQ, new CSPackageBody { mailOpReq = new CSMailOpReq { id = 1 } }).head.errno);
 			Assert.StartsWith("usage", server.Command("mail 99999 2 50 x"));
 		}
