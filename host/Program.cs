@@ -60,10 +60,20 @@ namespace Host
 				new[] { "Prefabs/DropPage/DropPanel", "DropPageControl" },
 				new[] { "Prefabs/ActivitySystem/GradeBoss/GradeBossFrame", "GradeBossFrameControl" },
 				new[] { "Prefabs/ArenaSystem/EverydayGiftPromptBox", "EverydayGiftPageControl" },
+				new[] { "Prefabs/ArenaSystem/ArenaPagePanel", "ArenaPageMessageControl" },
 				new[] { "Prefabs/HeroPage/ChangeHeadPage", "ChangeHeadPageControl" },
 				new[] { "Prefabs/AltarSystem/AltarPanel", "AltarPageControl" },
+				new[] { "Prefabs/SellSystem/BuyFrame", "BuyFrameControl" },
+				new[] { "Prefabs/SellSystem/SellFrame", "SellFrameMessageControl" },
+				new[] { "Prefabs/SellSystem/RankFrame", "RankFrameControl" },
+				new[] { "Prefabs/SellSystem/SellWindow1", "ExchangeCoinsPageControl" },
 				new[] { "Prefabs/NewlbeLead/PlayOpenFucPanel", "PlayerOpenStartPageControl" },
-				new[] { "Prefabs/RuneLandSystem/RuneLandPanel", "RuneLandPageControl" } })
+				new[] { "Prefabs/RuneLandSystem/RuneLandPanel", "RuneLandPageControl" },
+				new[] { "Prefabs/ChipPage/ChipCombinePanel", "ChipCombineUIControl" },
+				new[] { "Prefabs/ChipPage/ChipRobPanel", "ChipRobUIControl" },
+				new[] { "Prefabs/ArenaSystem/ArenaPagePanel", "ArenaPageMessageControl" },
+				new[] { "Prefabs/ActivitySystem/InLand/LandSuccess", "LandSuccessUIControl" },
+				new[] { "Prefabs/ActivitySystem/InLand/LandFail", "LandFailUIControl" } })
 				EngineHost.RegisterPrefab(p[0], p.Skip(1).ToArray());
 			// Pages live on their own prefabs: a prefab holds no reference to another page, which its opener sets.
 			EngineHost.PageBase = Game.GetType("GameBehaviour");
@@ -71,6 +81,7 @@ namespace Host
 			// panel's buttons, the page's BGPanel that an error prompt goes on, effects' parts), or reads as the prefab's values.
 			foreach (string[] p in new[] {
 				new[] { "Prefabs/PropPage/Prop", "PropName", "Icon/Picture", "Icon/PropGrade", "Icon/Base", "PropDescribe", "PropNum", "Use" },
+				new[] { "Prefabs/SkillSystem/Skill", "PropName", "SkillGrade", "Icon/Picture", "Icon/PropGrade", "Icon/Base", "AbilityNum", "BattleNum", "Adorn", "Upgrade" },
 				new[] { "Prefabs/AltarSystem/heroSoulItem", "SoulSp", "SoulName", "HeroQualityColor", "Describe", "Num", "Advance", "Lock" },
 				new[] { "Prefabs/BattleScene/UI/PausePanel", "PauseContainer/BtnContainer/resumeButton", "PauseContainer/BtnContainer/exitButton" },
 				new[] { "Prefabs/ShopSystem/ShopPanel", "BGPanel" },
@@ -84,7 +95,12 @@ namespace Host
 				new[] { "Prefabs/WishSystem/t_xuyuanshu_05_05", "qqqq" },
 				new[] { "Prefabs/HeroPage/HeroPanel", "CenterPanel/CenterScrollView/Ground1", "BGPanel/MiddleBG/Point" },
 				new[] { "Prefabs/CheckPointPage/CheckPointPanel", "BG" },
-				new[] { "Prefabs/HeroPage/PromptBox", "FramePanel/Frame/Content", "FramePanel/Frame/Return", "FramePanel/Frame/Ok" } })
+				new[] { "Prefabs/ActivitySystem/InLand/InLandMainPanel", "FramePanel/Frame/centerContents/heroItemNews1/DareBtn",
+					"FramePanel/Frame/centerContents/heroItemNews2/DareBtn", "FramePanel/Frame/centerContents/heroItemNews3/DareBtn" },
+				new[] { "Prefabs/HeroPage/PromptBox", "FramePanel/Frame/Content", "FramePanel/Frame/Return", "FramePanel/Frame/Ok" },
+				new[] { "Prefabs/PropPage/PropWindowPanel3", "FramePanel/Frame/ReturnProp", "FramePanel/Frame/Base/Label", "BotttomPanel/Ok" },
+				new[] { "Prefabs/SkillSystem/SkillPanel", "BGPanel" },
+				new[] { "Prefabs/HeroContersPage/AdvanceFramePanel", "BGPanel" } })
 				Parts(p[0], p.Skip(1).ToArray());
 			// The formation page's inspector references: its buttons carry the names that its control's click switch tests.
 			EngineHost.RegisterPrefab("Prefabs/DoubtfulPage/TeamPanel", team =>
@@ -105,6 +121,12 @@ namespace Host
 				hero.localScale = new Vector3(20, 20, 20);
 				hero.gameObject.AddComponent<BoxCollider>().size = new Vector3(4, 6, 1);
 				page.transform.Find("FramePanel/Frame/Empty").localPosition = hero.localPosition;
+			});
+			// The time tavern's reward row: its script walks its parts by name, and a tap on the row selects it (its button message).
+			EngineHost.RegisterPrefab("Prefabs/TimeTavernSystem/HeroItem", row =>
+			{
+				foreach (string part in new[] { "Icon", "IconFrame", "QualityBase", "HeroName", "Base" }) row.transform.Find(part);
+				Script(row, "UIButtonMessage", "target", row, "functionName", "ClickButtonEffect");
 			});
 			Value("Prefabs/ChatSystem/ChatPanel", "Container/FramePanel/Frame/Send/Label", "UILabel", "text", "发送");
 			Value("Prefabs/ShopSystem/ShopGoods", "Buy/Background", "UISprite", "spriteName", "landing_btn_slv");

@@ -32,7 +32,10 @@ static class Program
 		Write("PBTips", new PBTips { PBTipsList = { new PBTipsProperty { text = "体力每5分钟恢复1点" } } });
 		Write("PBUpLv", LevelGifts());
 		Write("PBCargo", Cargo());
-		Write("PBBusiness", new PBBusiness { BusinessList = { new PBBusinessProperty { GoodsType = "粮食|布匹|铁器|", TreasureType = "青铜|白银|黄金|", Diamond = 10, ShareRatio = 10, ParA = 1, ParB = 1, GiveNum = 2, GiveTime = 3600 } } });
+		// Trade market: cash counts in 万 as its pages show it; GiveNum free cash (claimed while the assets are under 1000) every
+		// GiveTime seconds; ShareRatio cash (1亿, the least the exchange takes) buys 10000 coins, up to ParA × level + ParB coins
+		// in all; Diamond gems reprice the goods
+		Write("PBBusiness", new PBBusiness { BusinessList = { new PBBusinessProperty { GoodsType = "粮食|布匹|铁器|", TreasureType = "青铜|白银|黄金|", Diamond = 10, ShareRatio = 10000, ParA = 1000, ParB = 50000, GiveNum = 20000, GiveTime = 3600 } } });
 		Write("PBAchievement", Achievements());
 		Write("PBRecord", SignIn());
 		// Newbie guide, one row a NewLead step: TXT is the hint by the button the step points at, placed at txt_x, txt_y
@@ -70,7 +73,8 @@ static class Program
 			new PBNoviceProperty { ID = 31, TXT = "点击关闭，回到主城", txt_x = 250, txt_y = 130, turn = 1, Restart = -1 },
 			new PBNoviceProperty { ID = -1, TXT = "点击装备，去强化装备", txt_x = -100, txt_y = -120, Restart = -1 },
 			new PBNoviceProperty { ID = -2, TXT = "点击这件装备", txt_x = -150, txt_y = 100, Restart = -1 },
-			new PBNoviceProperty { ID = -3, TXT = "点击强化，提升装备属性", txt_x = 150, txt_y = -100, turn = 1, Restart = -1 },
+			new PBNoviceProperty { ID = -3, TXT = "点击强化，提升装备属性", txt_x = 150, txt_y = -100, turn = 1, Restart = 32 },
+			new PBNoviceProperty { ID = -4, TXT = "点击关闭，回到主城", txt_x = 250, txt_y = 130, turn = 1, Restart = 32 },
 			new PBNoviceProperty { ID = 32, TXT = "点击征战，继续闯关", txt_x = 120, txt_y = 60, turn = 1, Restart = 32 },
 			new PBNoviceProperty { ID = 33, TXT = "点击第一章", txt_y = 150, Restart = 32 },
 			new PBNoviceProperty { ID = 34, TXT = "点击战斗，挑战第二关", txt_x = -150, txt_y = -100, Restart = 32 },
@@ -98,7 +102,8 @@ static class Program
 		Write("PBShop", Shop());
 		Write("PBVip", Vip());
 		Write("PBCamp", new PBCamp());
-		Write("PBSport", new PBSport { SportList = { new PBSportProperty { ID = 1, DayNum = 10, CD = 600, CDPrice = 10, AddNum = 5, WinExp = 20, LostExp = 5 } } });
+		// Arena: a won fight drops one of Drop's equipment and skill chips
+		Write("PBSport", new PBSport { SportList = { new PBSportProperty { ID = 1, DayNum = 10, CD = 600, CDPrice = 10, AddNum = 5, WinExp = 20, LostExp = 5, Drop = "1511001|1511003|1611001|1611003|" } } });
 		// Honor shop (arena): goods bought with honor, LimitNum a day, CD seconds between buys
 		Write("PBHonor", new PBHonor { HonorList = {
 			new PBHonorProperty { ID = 1, ItemID = 1400001, ItemNum = 5, ItemPrice = 100, LimitNum = 5, CD = 0, Speak = "经验药水" },
@@ -168,8 +173,8 @@ static class Program
 		Write("PBSkillChip", SkillChips());
 		Write("PBReward", Treasures());
 		Write("PBActivity", Activities());
-		// Chip rob: the fight's time limit (ms) and background
-		Write("PBRobot", new PBRobot { RobotList = { new PBRobotProperty { ID = 1, Map = "scene01_02|scene01_03", LimitTime = 120000 } } });
+		// Chip rob: the fight's time limit (s) and background
+		Write("PBRobot", new PBRobot { RobotList = { new PBRobotProperty { ID = 1, Map = "scene01_02|scene01_03", LimitTime = 120 } } });
 		Write("PBPayReward", new PBPayReward());
 		Write("PBBuff", new PBBuff());
 		Write("PBAckLimit", new PBAckLimit());
@@ -260,12 +265,12 @@ static class Program
 			t.RewardList.Add(new PBRewardProperty { ID = i + 4, ScoreLen = 100 << i });
 		return t;
 	}
-	// MineCes: the rune land plots open (the third from VIP 2)
+	// MineCes: the rune land plots open (the third from VIP 2); ChipRob: the chip raids a day
 	static PBVip Vip()
 	{
 		PBVip t = new PBVip();
 		for (int v = 0; v <= 3; v++)
-			t.VipList.Add(new PBVipProperty { ID = v, Limit = v * 100, Money = 2 + v, Physical = 2 + v, Map = 1 + v, Sweep = v, MineNum = 2, MineCes = v < 2 ? 2 : 3, Rob = 3, Price = 100 * v, Price1 = 50 * v, Diamond = 100 * v, Reward = 1400002,
+			t.VipList.Add(new PBVipProperty { ID = v, Limit = v * 100, Money = 2 + v, Physical = 2 + v, Map = 1 + v, Sweep = v, MineNum = 2, MineCes = v < 2 ? 2 : 3, Rob = 3, ChipRob = 10 + 5 * v, Price = 100 * v, Price1 = 50 * v, Diamond = 100 * v, Reward = 1400002,
 				// the page drops each line's first two characters, the line's number
 				Speak = "1.每日可购买体力" + (2 + v) + "次|2.每日可购买金币" + (2 + v) + "次|3.每日可扫荡" + v + "次|4.符文之地开放" + (v < 2 ? 2 : 3) + "块地" });
 		return t;
@@ -379,19 +384,22 @@ static class Program
 	static PBItem Items()
 	{
 		return new PBItem { itemProperty = {
-			// 1-3, 5: the currencies a reward names (金币, 钻石, 星辰碎片, 经验), shown through this table
+			// 1-6, 8: the currencies a reward or a mail names (金币, 钻石, 星辰碎片, 熔炼点, 经验, 体力, 荣誉), shown through this table
 			new PBItemProperty { ID = 1, Name = "金币", Icon = 1, Quality = 1, Type = 1, Speak = "金币" },
 			new PBItemProperty { ID = 2, Name = "钻石", Icon = 2, Quality = 3, Type = 1, Speak = "钻石" },
 			new PBItemProperty { ID = 3, Name = "星辰碎片", Icon = 3, Quality = 2, Type = 1, Speak = "用于英雄升星" },
+			new PBItemProperty { ID = 4, Name = "熔炼点", Icon = 4, Quality = 2, Type = 1, Speak = "符文熔炼" },
 			new PBItemProperty { ID = 5, Name = "经验", Icon = 5, Quality = 1, Type = 1, Speak = "提升战队等级" },
+			new PBItemProperty { ID = 6, Name = "体力", Icon = 6, Quality = 1, Type = 1, Speak = "闯关时消耗" },
+			new PBItemProperty { ID = 8, Name = "荣誉", Icon = 8, Quality = 2, Type = 1, Speak = "荣誉商城购物时消耗" },
 			new PBItemProperty { ID = 1400001, Name = "经验药水", Icon = 1400001, Quality = 1, Type = 1, Stacking = 99, Speak = "使用后英雄获得经验" },
 			new PBItemProperty { ID = 1400002, Name = "VIP礼包", Icon = 1400002, Quality = 3, Type = 2, Stacking = 99, Contain = "1400001:3|1400009:1|", Speak = "打开获得道具" },
 			new PBItemProperty { ID = 1400009, Name = "小将星石", Icon = 1400009, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
 			new PBItemProperty { ID = 1400010, Name = "大将星石", Icon = 1400010, Quality = 3, Type = 1, Stacking = 99, Speak = "用于英雄升星" },
-			// Type 3 opens with the key its OpnNeed names, Type 4 by itself; both give what Contain lists
+			// Type 3 opens with the key its OpnNeed names and gives what Contain lists; Type 4 opens by itself into the rune chips it lists
 			new PBItemProperty { ID = 1400011, Name = "铜宝箱", Icon = 1400011, Quality = 2, Type = 3, Stacking = 99, OpnNeed = 1400012, Contain = "1111001:1|1111003:1|1:500|", Speak = "用铜钥匙打开, 得到装备" },
 			new PBItemProperty { ID = 1400012, Name = "铜钥匙", Icon = 1400012, Quality = 1, Type = 1, Stacking = 99, Speak = "打开铜宝箱" },
-			new PBItemProperty { ID = 1400013, Name = "宝石袋", Icon = 1400013, Quality = 2, Type = 4, Stacking = 99, Contain = "2:20|1400009:1|", Speak = "打开获得钻石和星石" },
+			new PBItemProperty { ID = 1400013, Name = "宝石袋", Icon = 1400013, Quality = 2, Type = 4, Stacking = 99, Contain = "1921001:2|1921002:1|", Speak = "打开获得符文碎片" },
 			new PBItemProperty { ID = 1400015, Name = "锻造石", Icon = 1400015, Quality = 2, Type = 1, Stacking = 999, Speak = "装备锻造时消耗" },
 			// 1400033 doubles a time tavern reward; 1400034-1400036 the land war's bronze, gold and diamond badges
 			new PBItemProperty { ID = 1400033, Name = "时光精华", Icon = 1400033, Quality = 2, Type = 1, Stacking = 999, Speak = "时光酒馆双倍领取时消耗" },
@@ -401,6 +409,9 @@ static class Program
 			// 1400040-1400041: the arena's gift packs
 			new PBItemProperty { ID = 1400040, Name = "青铜竞技礼包", Icon = 1400040, Quality = 2, Type = 2, Stacking = 99, Contain = "1:1000|1400001:1|", Speak = "青铜段位的竞技礼包" },
 			new PBItemProperty { ID = 1400041, Name = "白银竞技礼包", Icon = 1400041, Quality = 3, Type = 2, Stacking = 99, Contain = "2:20|1400009:1|", Speak = "白银段位的竞技礼包" },
+			// 1400078: the newbie gift the guide opens in the bag (step 22): a life piece for the first equipment slot and a skill to wear (steps 27, 30),
+			// and gems for the gold treasure (step 42)
+			new PBItemProperty { ID = 1400078, Name = "新手大礼包", Icon = 1400078, Quality = 3, Type = 2, Stacking = 99, Contain = "1111003:1|1300007:1|2:100|", Speak = "打开获得装备、技能和钻石" },
 			// 1400029-1400032: the four inherit (传承) items, one a slot of the inherit page
 			new PBItemProperty { ID = 1400029, Name = "初级传承丹", Icon = 1400029, Quality = 1, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
 			new PBItemProperty { ID = 1400030, Name = "中级传承丹", Icon = 1400030, Quality = 2, Type = 1, Stacking = 99, Speak = "用于英雄传承" },
@@ -493,14 +504,15 @@ static class Program
 	}
 
 	// Chapter 1, normal difficulty: stages 1-3 of three waves each ("id|id|" a wave; the last one
-	// has Last 1), then the chapter boss (LvBoss 1, one wave), which the code expects right after.
+	// has Last 1), then the chapter boss (LvBoss 1, one wave), which the code expects right after. Exp grows a stage: the
+	// first two stages' doubled first-win exp takes a new player to level 3, where the guide's level-up step (35) waits.
 	static PBMap Stages()
 	{
 		PBMap t = new PBMap();
 		for (int i = 1; i <= 4; i++)
 			t.MapList.Add(new PBMapProperty { ID = 11100 + i, Name = "1-" + i, Icon = "1000001", Seat = 1, MapName = "黄巾之乱", Difficulty = 1, Bout = i, RecommendLv = "1",
 				MonsterArr1 = i < 4 ? "920001|" : "920003|", MonsterArr2 = "920001|920002|", MonsterArr3 = "920002|920003|", Drop1 = "2|1111001", Drop2 = "4|1400001",
-				LimitNum = 5, ResetNum = 3, ResetCost = 20, ChaCost = 6, Speak = "第" + i + "关", FullStar = 9, Exp = 60, Money = 200, Diamond = 1, Boss = i >= 3 ? 1 : 0,
+				LimitNum = 5, ResetNum = 3, ResetCost = 20, ChaCost = 6, Speak = "第" + i + "关", FullStar = 9, Exp = 60 * i, Money = 200, Diamond = 1, Boss = i >= 3 ? 1 : 0,
 				Scene = "scene01_01|scene01_02|scene01_03", OpenLv = 1, Fighting = 500 * i, MonsterType = 1, RewardBag = 1400002, Last = i == 3 ? 1 : 0, LvBoss = i == 4 ? 1 : 0 });
 		// The activity panel's level boss (Seat 100), one wave
 		t.MapList.Add(new PBMapProperty { ID = 19001, Name = "黄巾力士", Icon = "1000001", Seat = 100, MapName = "等级BOSS", Difficulty = 1, Bout = 1, RecommendLv = "1", MonsterArr1 = "920003|",

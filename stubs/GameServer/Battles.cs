@@ -11,6 +11,7 @@ namespace GameServer
 		static readonly GameData.PBSportLv SportLvs = Table<GameData.PBSportLv>("PBSportLv");
 		static readonly GameData.PBSportGift SportGifts = Table<GameData.PBSportGift>("PBSportGift");
 		static readonly GameData.PBLevy Levies = Table<GameData.PBLevy>("PBLevy");
+		static readonly GameData.PBLevyReward LevyRewards = Table<GameData.PBLevyReward>("PBLevyReward");
 
 		// 竞技场每日挑战次数 (竞技场页面的 challengeNum_total)
 		const int SportTimes = 10;
@@ -35,6 +36,8 @@ namespace GameServer
 			}
 			b.altar.onealter.ForEach(a => a.cd = Math.Max(0, a.cd - passed));
 			b.wishlefttime = Math.Max(0, b.wishlefttime - passed);
+			b.startree.pickcd = Math.Max(0, b.startree.pickcd - passed);
+			b.startree.questcd = Math.Max(0, b.startree.questcd - passed);
 			self.honors.ForEach(h => h.cd = Math.Max(0, h.cd - passed));
 			self.tavern.ForEach(t => t.cdtime -= passed);
 			self.tavern.RemoveAll(t => t.cdtime <= 0);
@@ -220,14 +223,14 @@ namespace GameServer
 					{
 						b.lvbossrecord.oneboss.Add(new OneBoss { id = stage.ID });
 					}
-					// 时光酒馆: 一小时内可领的, 阵上第一个英雄的同样经验, 和时光酒馆表里随机一件 (最多六个)
+					// 时光酒馆: 一小时内可领的, 阵上第一个英雄的同样经验, 和他遇到的时光酒馆表里随机一件 (最多六个)
 					foreach (OneHero hero in Team(actor).GetRange(0, Math.Min(1, Team(actor).Count)))
 					{
 						self.tavern.Add(new OneTavernReward { id = hero.id, itemid = hero.itemid, type = 1, reward = stage.Exp * times, cdtime = 3600 });
-					}
-					if (TimeRewards.TimeRewardList.Count > 0)
-					{
-						self.tavern.Add(new OneTavernReward { type = 2, reward = TimeRewards.TimeRewardList[new Random().Next(TimeRewards.TimeRewardList.Count)].ID, cdtime = 3600 });
+						if (TimeRewards.TimeRewardList.Count > 0)
+						{
+							self.tavern.Add(new OneTavernReward { id = hero.id, itemid = hero.itemid, type = 2, reward = TimeRewards.TimeRewardList[new Random().Next(TimeRewards.TimeRewardList.Count)].ID, cdtime = 3600 });
+						}
 					}
 					self.tavern.RemoveRange(0, Math.Max(0, self.tavern.Count - 6));
 					reply.battle.itemid = cmd == CS_CMD.CS_REQ_CMD_LV_BOSS_FINISH_COMBIT ? stage.RewardBag : Pick(stage.Drop1, stage.Drop2);
@@ -388,6 +391,25 @@ namespace GameServer
 					}
 					war.maxhisplannum = Math.Max(war.maxhisplannum, shut);
 					war.nowplannum++;
+					break;
+				}
+				// 开征战宝箱 (type 1-3 青铜/黄金/钻石, 宝箱表的第 1-3 行): 用一枚该类徽章, 得十二格中随机一格 (pos 从 1 起)
+				case CS_CMD.CS_REQ_CMD_LAND_WAR_OPEN_BOX:
+				{
+					int type = body.landwarOpReq.opentype, badge = 1400033 + type;
+					if (type < 1 || type > 3 || type > LevyRewards.LevyRewardList.Count)
+					{
+						return (int)ERRNO.EMRI_LAND_WAR_OPEN_BOX_TYPE_ERROR;
+					}
+					if (!actor.itemInfo.itemList.Exists(i => i.id == badge))
+					{
+						return (int)ERRNO.EMRI_BADGE_NUM_NO_ENOUGH;
+					}
+					Take(actor, badge, 1);
+					int pos = new Random().Next(1, 13);
+					string[] grid = ((string)typeof(GameData.PBLevyRewardProperty).GetProperty("Grid" + pos).GetValue(LevyRewards.LevyRewardList[type - 1])).Split(':');
+					Give(actor, int.Parse(grid[0]), int.Parse(grid[1]), new SCActorList());
+					reply.landwarboxlist = new SCLandWarBoxList { pos = pos };
 					break;
 				}
 			}

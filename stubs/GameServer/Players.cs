@@ -423,6 +423,13 @@ namespace GameServer
 						reply.landwarlist.info.Add(lineup);
 					}
 					break;
+				// 征战宝箱: 青铜、黄金、钻石宝箱 (type 1-3) 是宝箱表的第 1-3 行
+				case CS_CMD.CS_REQ_CMD_LAND_WAR_BOX_LIST:
+					for (int type = 1; type <= 3 && type <= LevyRewards.LevyRewardList.Count; type++)
+					{
+						reply.landwarboxlist.boxlist.Add(new OneLandWarBoxList { id = LevyRewards.LevyRewardList[type - 1].ID, type = type });
+					}
+					break;
 			}
 		}
 
@@ -453,6 +460,8 @@ namespace GameServer
 			actor.baseInfo.chiprobinfo = new ChipRobInfo { nowrobcount = Vips.VipList[0].ChipRob };
 			actor.baseInfo.battle = new Battle();
 			actor.baseInfo.lvbossrecord = new SCLVBoss();
+			// 星空巨树: 第一个任务已来
+			actor.baseInfo.startree = new StarTreeInfo { questid = 1, needitemid = TreeNeed() };
 			actor.itemInfo = new SCLogicItemInfo();
 			actor.equipInfo = new SCLogicEquipInfo();
 			actor.skillInfo = new SCLogicSkillInfo();
@@ -481,6 +490,8 @@ namespace GameServer
 			// 新角色带英雄表的第一个英雄, 在阵上第一位
 			Give(actor, Heroes.heroList[0].ID, 1, new SCActorList());
 			actor.baseInfo.position.Add(new OnePosition { id = actor.heroInfo.heroList[0].id, pos = 1 });
+			// 新手大礼包: 新手引导在背包里打开它
+			Give(actor, 1400078, 1, new SCActorList());
 			// 今日小游戏次数
 			actor.baseInfo.gamenum = 3;
 			for (int i = 0; i < 3; i++)
@@ -956,6 +967,21 @@ namespace GameServer
 			}
 			item.num += num;
 			(gained.itemInfo = gained.itemInfo ?? new SCLogicItemInfo()).itemList.Add(new OneItem { id = itemid, itemid = itemid, num = num, flag = flag });
+			// 装备、技能碎片: 它合成的装备、技能的拼合记录, 每得一块加一次拼合次数, 重新计时 (品质 1-4 的 12/24/48/72 小时里不得残片减一次, 同客户端)
+			GameData.PBEquipChipProperty equipChip = EquipChips.EquipChipList.Find(c => c.ID == itemid);
+			GameData.PBSkillChipProperty skillChip = SkillChips.SkillChipList.Find(c => c.ID == itemid);
+			if (equipChip != null || skillChip != null)
+			{
+				int made = equipChip != null ? equipChip.CngEquip : skillChip.CngSkill;
+				int quality = equipChip != null ? Equips.equipitem.Find(e => e.ID == made).Quality : Skills.skillList.Find(k => k.ID == made).Type;
+				ChipRobItemInfo record = actor.baseInfo.chiprobinfo.robiteminfo.Find(r => r.id == made);
+				if (record == null)
+				{
+					actor.baseInfo.chiprobinfo.robiteminfo.Add(record = new ChipRobItemInfo { id = made, flag = flag });
+				}
+				record.comnum += num;
+				record.lastcleantime = new[] { 12, 24, 48, 72 }[Math.Min(Math.Max(quality, 1), 4) - 1] * 3600;
+			}
 		}
 
 		// 用掉道具; 没有这个道具时 item 为 null, 请求作废 (见 Answer)
@@ -1072,8 +1098,13 @@ namespace GameServer
 			{
 				SCActorList gained = new SCActorList { uid = actor.uid };
 				int num = Math.Max(1, body.itemOpReq.num);
-				Take(actor, body.itemOpReq.id, num);
 				GameData.PBItemProperty row = Items.itemProperty.Find(i => i.ID == body.itemOpReq.id);
+				// 要钥匙的宝箱 (Type 3) 每开一个用掉一把
+				if (row != null && row.Type == 3)
+				{
+					Take(actor, row.OpnNeed, num);
+				}
+				Take(actor, body.itemOpReq.id, num);
 				foreach (string one in (row == null ? "" : row.Contain ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
 				{
 					string[] pair = one.Split(':');
