@@ -141,17 +141,6 @@ namespace Game.Tests
 			Assert.Equal(hero.id, Assert.Single(gm.BattleHeroInfo.BattleHeroList).ID);
 		}
 
-		// The player's base state (gems, points) read again from the server, as an ACTORLIST reply gives it; past the tutorial.
-		void ReadBase()
-		{
-			PlayerPrefs.SetInt("NewLead" + gm.UserInfo.uid, 51);
-			gm.LocalRecord = Table<PBRecord>("PBRecord");
-			gm.LocalLv = Table<PBLv>("PBLv");
-			gm.LocalNovice = Table<PBNovice>("PBNovice");
-			PBUser user = gm.UserInfo;
-			GameTool.Tool.updateUserBaseInfo(Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = user.uid, flag = 256 } }), ref user);
-		}
-
 		// Chat: Send, whose label reads "发送" as the prefab's does, sends CHAT_TALK; the label counts the cooldown down and
 		// reads "发送" again, after the message's push has come back.
 		[Fact]

@@ -66,6 +66,17 @@ namespace Game.Tests
 			EngineHost.RunSeconds(1);
 		}
 
+		// The player's base state (gems, points) read again from the server, as an ACTORLIST reply gives it; past the tutorial.
+		protected void ReadBase()
+		{
+			PlayerPrefs.SetInt("NewLead" + gm.UserInfo.uid, 51);
+			gm.LocalRecord = Table<PBRecord>("PBRecord");
+			gm.LocalLv = Table<PBLv>("PBLv");
+			gm.LocalNovice = Table<PBNovice>("PBNovice");
+			PBUser user = gm.UserInfo;
+			GameTool.Tool.updateUserBaseInfo(Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = user.uid, flag = 256 } }), ref user);
+		}
+
 		protected static string ServerName()
 		{
 			return LogInPanelMgr.mInstance.ChangeAreaPanel.GetComponent<ChangeAreaPageControl>()._ServerLabel.text;

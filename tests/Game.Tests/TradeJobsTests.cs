@@ -21,12 +21,7 @@ namespace Game.Tests
 		void Gems(int num)
 		{
 			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 2, num = num } });
-			PlayerPrefs.SetInt("NewLead" + gm.UserInfo.uid, 51);
-			gm.LocalRecord = Table<PBRecord>("PBRecord");
-			gm.LocalLv = Table<PBLv>("PBLv");
-			gm.LocalNovice = Table<PBNovice>("PBNovice");
-			PBUser user = gm.UserInfo;
-			GameTool.Tool.updateUserBaseInfo(Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = user.uid, flag = 256 } }), ref user);
+			ReadBase();
 		}
 
 		// Trade market: the buy page lists its first tab's goods; one bought there shows on the sell page and sells back by the
