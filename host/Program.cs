@@ -71,7 +71,6 @@ namespace Host
 				new[] { "Prefabs/RuneLandSystem/RuneLandPanel", "RuneLandPageControl" },
 				new[] { "Prefabs/ChipPage/ChipCombinePanel", "ChipCombineUIControl" },
 				new[] { "Prefabs/ChipPage/ChipRobPanel", "ChipRobUIControl" },
-				new[] { "Prefabs/ArenaSystem/ArenaPagePanel", "ArenaPageMessageControl" },
 				new[] { "Prefabs/ActivitySystem/InLand/LandSuccess", "LandSuccessUIControl" },
 				new[] { "Prefabs/ActivitySystem/InLand/LandFail", "LandFailUIControl" } })
 				EngineHost.RegisterPrefab(p[0], p.Skip(1).ToArray());

@@ -1,6 +1,7 @@
 // Stands in for the game servers' battle results: what a stage, level boss, arena or land-war fight costs and gives.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using lolprotocol;
 
 namespace GameServer
@@ -90,8 +91,12 @@ namespace GameServer
 		// (生命 × 生命系数 + (攻击、法强、物防、法防 × 各自系数) × 攻速) / 100
 		private static int Power(Role r)
 		{
-			float power = r.power;
-			foreach (OneHero hero in r.power > 0 ? new List<OneHero>() : Team(r.actor))
+			if (r.power > 0)
+			{
+				return r.power;
+			}
+			float power = 0;
+			foreach (OneHero hero in Team(r.actor))
 			{
 				GameData.PBHeroItem row = Heroes.heroList.Find(h => h.ID == hero.itemid);
 				int up = hero.lv - 1;
@@ -108,10 +113,16 @@ namespace GameServer
 			return section != null ? section.ID : SportLvs.SportLvList.Count > 0 ? SportLvs.SportLvList[SportLvs.SportLvList.Count - 1].ID : 0;
 		}
 
+		// 本服的角色
+		private List<Role> SameServer(Role self)
+		{
+			return new List<Role>(roles.Values).FindAll(r => r.svrid == self.svrid);
+		}
+
 		// 本服的角色, 竞技经验高的在前
 		private List<Role> Ranked(Role self)
 		{
-			List<Role> same = new List<Role>(roles.Values).FindAll(r => r.svrid == self.svrid);
+			List<Role> same = SameServer(self);
 			same.Sort((x, y) => x.actor.baseInfo.sportbase.sportexp != y.actor.baseInfo.sportbase.sportexp ? y.actor.baseInfo.sportbase.sportexp - x.actor.baseInfo.sportbase.sportexp : x.actor.uid - y.actor.uid);
 			return same;
 		}
@@ -224,7 +235,7 @@ namespace GameServer
 						b.lvbossrecord.oneboss.Add(new OneBoss { id = stage.ID });
 					}
 					// 时光酒馆: 一小时内可领的, 阵上第一个英雄的同样经验, 和他遇到的时光酒馆表里随机一件 (最多六个)
-					foreach (OneHero hero in Team(actor).GetRange(0, Math.Min(1, Team(actor).Count)))
+					foreach (OneHero hero in Team(actor).Take(1))
 					{
 						self.tavern.Add(new OneTavernReward { id = hero.id, itemid = hero.itemid, type = 1, reward = stage.Exp * times, cdtime = 3600 });
 						if (TimeRewards.TimeRewardList.Count > 0)

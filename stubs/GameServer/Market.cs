@@ -481,7 +481,6 @@ namespace GameServer
 		private void Show(Role self, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
 		{
 			SCLogicUserBase b = self.actor.baseInfo;
-			List<Role> same = new List<Role>(roles.Values).FindAll(r => r.svrid == self.svrid);
 			int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
 			switch (cmd)
 			{
@@ -493,6 +492,7 @@ namespace GameServer
 				case CS_CMD.CS_REQ_CMD_TRADE_FLUSH_REQ:
 				case CS_CMD.CS_REQ_CMD_TRADE_RANK_REQ:
 				{
+					List<Role> same = SameServer(self);
 					Func<Role, int> total = r => Trade(r).cash + Trade(r).onebuytrade.ConvertAll(t => r.trade.onetrade.Find(g => g.itemid == t.itemid).nowprice).Sum();
 					same.Sort((x, y) => total(y) - total(x));
 					if (cmd == CS_CMD.CS_REQ_CMD_TRADE_RANK_REQ)
@@ -514,7 +514,7 @@ namespace GameServer
 				// 正在开采 (状态1) 的别的玩家, 各取一块符石
 				case CS_CMD.CS_REQ_CMD_SIGN_MINE_GET_ROB_LIST_REG:
 				case CS_CMD.CS_REQ_CMD_SIGN_MINE_FRESH_PLAYER_LIST_REQ:
-					foreach (Role r in same)
+					foreach (Role r in SameServer(self))
 					{
 						OneMine mine = r == self || r.mines == null ? null : r.mines.mineinfo.ConvertAll(l => l.minelist.Find(m => m.status == 1)).Find(m => m != null);
 						if (mine != null && reply.minePlayerList.mineplayer.Count < 4)
@@ -554,17 +554,9 @@ namespace GameServer
 					break;
 				// 每个活动的每一档 (Need 里不空的), flag 为 1 是领过的
 				case CS_CMD.CS_REQ_CMD_QUEST_ACTIVITY_LIST_REQ:
-					foreach (GameData.PBDoinjProperty act in Doinjs.PBDoinjList)
+					foreach (int id in Doinjs.PBDoinjList.SelectMany(Tiers))
 					{
-						string[] need = act.Need.Split('|');
-						for (int tier = 0; tier < need.Length; tier++)
-						{
-							int id = act.ID * 1000 + tier;
-							if (need[tier] != string.Empty)
-							{
-								reply.activitylist.oneinfo.Add(new OneActivityInfo { id = id, val = Progress(self, id), flag = self.claimed.Contains(id) ? 1 : 0 });
-							}
-						}
+						reply.activitylist.oneinfo.Add(new OneActivityInfo { id = id, val = Progress(self, id), flag = self.claimed.Contains(id) ? 1 : 0 });
 					}
 					reply.activitylist.nowtime = now;
 					break;
@@ -572,6 +564,13 @@ namespace GameServer
 					reply.anniversaryList.oneinfo.AddRange(wall.Values);
 					break;
 			}
+		}
+
+		// 活动的各档 (Need 里不空的) 的 id: 活动 ID × 1000 + 档
+		private static IEnumerable<int> Tiers(GameData.PBDoinjProperty act)
+		{
+			string[] need = act.Need.Split('|');
+			return Enumerable.Range(0, need.Length).Where(tier => need[tier] != string.Empty).Select(tier => act.ID * 1000 + tier);
 		}
 
 		// 成就 (Need "种类|0|目标数") 与活动档 (id = 活动 ID × 1000 + 档, Need 的第 档 个数) 的目标数
@@ -599,17 +598,7 @@ namespace GameServer
 			self.counts.TryGetValue(kind, out done);
 			self.counts[kind] = done + n;
 			List<int> ids = Achieves.AchievementList.FindAll(a => a.Need.Split('|')[0] == kind.ToString()).ConvertAll(a => a.ID);
-			foreach (GameData.PBDoinjProperty act in Doinjs.PBDoinjList.FindAll(d => d.Type == 5 && kind == 1))
-			{
-				string[] need = act.Need.Split('|');
-				for (int tier = 0; tier < need.Length; tier++)
-				{
-					if (need[tier] != string.Empty)
-					{
-						ids.Add(act.ID * 1000 + tier);
-					}
-				}
-			}
+			ids.AddRange(Doinjs.PBDoinjList.FindAll(d => d.Type == 5 && kind == 1).SelectMany(Tiers));
 			foreach (int id in ids.FindAll(i => !self.claimed.Contains(i)))
 			{
 				SCPackage push = new SCPackage { head = new SCPackageHead { cmd = CS_CMD.CS_REQ_CMD_QUEST_ACHIEVEMENT_PUSH_REQ, uid = self.actor.uid }, body = new SCPackageBody() };

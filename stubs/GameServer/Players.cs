@@ -341,7 +341,7 @@ namespace GameServer
 				// 排行: 1 为等级榜 (值为经验), 2 为战力榜; 本服的角色
 				case CS_CMD.CS_REQ_CMD_RANK_LIST_REQ:
 				{
-					List<Role> same = new List<Role>(roles.Values).FindAll(r => r.svrid == self.svrid);
+					List<Role> same = SameServer(self);
 					Func<Role, int> value = r => body.ranklistreq.type == 2 ? Power(r) : r.actor.baseInfo.exp;
 					same.Sort((x, y) => value(y) - value(x));
 					for (int i = 0; i < same.Count; i++)
