@@ -89,7 +89,6 @@ namespace Game.Tests
 			Assert.Equal("BGPanel", prompt.parent.name);
 			Assert.Equal(page, prompt.parent.parent.name);
 		}
-		void Give(int itemid, int num) { Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = itemid, num = num } }); }
 
 		// Bag: a cell shows its item by the parts the prefab holds, and its Use sends ITEM_USE for one.
 		[Fact]
@@ -360,15 +359,7 @@ namespace Game.Tests
 		{
 			gm.LocalEqup = Table<PBEquip>("PBEquip");
 			gm.LocalFator = Table<PBFator>("PBFator");
-			Give(1111001, 1);
-			Give(1, 500);
-			SCPackage state = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 4 } });
-			PBEquipInfoList equips = gm.EquipInfoList;
-			GameTool.Tool.updateEquipInfo(state, ref equips);
-			int id = state.body.actorList.equipInfo.equipList[0].id;
-			gm.UserInfo.equipOutStruct = id;
-			gm.UserInfo.gold = 500;
-			gm.UserInfo.lv = 1;
+			int id = EquipmentToStrengthen(500);
 			GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/StrengtPanel", "StrengtPanel").GetComponent<StrengtPageSetting>();
 			EngineHost.Frame();
 			Click("StrengtPanel/StrengtBottomPanel/StrengtBottomButs/OneKeyStrengtBut");

@@ -20,7 +20,7 @@ namespace Game.Tests
 		[Fact]
 		public void UsingAGiftTakesItAndAddsWhatItHolds()
 		{
-			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 1400002, num = 2 } });
+			Give(1400002, 2);
 			gm.PropInfo.PropList.Add(new PBUserPropList { ID = 1400002, Number = 2 });
 			PropPageControl page = GameTool.Tool.LoadPrefab("Prefabs/PropPage/PropPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<PropPageControl>();
 			page.mainObject = new GameObject("HeroPanel");
@@ -45,8 +45,8 @@ namespace Game.Tests
 		public void StarUpReplyCarriesTheUpgradedHero()
 		{
 			foreach (int itemid in new[] { 1000001, 1000002, 1400009 })
-				Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = itemid, num = 1 } });
-			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 3, num = 20 } });
+				Give(itemid, 1);
+			Give(3, 20);
 			OneHero hero = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 1 } }).body.actorList.heroInfo.heroList.Find(h => h.itemid == 1000002);
 			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = hero.id, itemid = hero.itemid, heroStarGrade = 1 });
 			gm.UserInfo.HeroConOutHeroStruct = hero.id;
@@ -68,7 +68,7 @@ namespace Game.Tests
 		public void CoreChangeShowsTheDealtEquipment()
 		{
 			foreach (int itemid in new[] { 1000001, 1400001 })
-				Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = itemid, num = 1 } });
+				Give(itemid, 1);
 			OneHero hero = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 1 } }).body.actorList.heroInfo.heroList[0];
 			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = hero.id, itemid = hero.itemid });
 			gm.UserInfo.HeroConOutHeroStruct = hero.id;

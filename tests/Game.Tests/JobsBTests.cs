@@ -16,7 +16,7 @@ namespace Game.Tests
 			gm.LocalRecord = Table<PBRecord>("PBRecord");
 			gm.LocalLv = Table<PBLv>("PBLv");
 			gm.LocalNovice = Table<PBNovice>("PBNovice");
-			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 2, num = 100 } });
+			Give(2, 100);
 			PBUser user = gm.UserInfo;
 			GameTool.Tool.updateUserBaseInfo(Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = user.uid, flag = 256 } }), ref user);
 			Connect();

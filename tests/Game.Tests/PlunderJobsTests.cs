@@ -75,7 +75,7 @@ namespace Game.Tests
 			gm.LocalRobot = Table<PBRobot>("PBRobot");
 			ChipRobHelper.chipRobListInfo = null;
 			foreach (int chip in new[] { 1511001, 1511002, 1511003 })
-				Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = chip, num = 1 } });
+				Give(chip, 1);
 			GameObject hub = new GameObject("HeroPanel(Clone)");
 			hub.SetActive(false);
 			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/ChipPage/ChipCombinePanel", GameObject.Find("UI Root/Camera").transform);
@@ -105,7 +105,7 @@ namespace Game.Tests
 			gm.LocalLevyReward = Table<PBLevyReward>("PBLevyReward");
 			gm.LocalMonster = Table<PBMonster>("PBMonster");
 			gm.BattleHeroInfo.BattleHeroList.Add(new PBBattleHeroList { ID = 1, Position = 1 });
-			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 1400034, num = 1 } });
+			Give(1400034, 1);
 			gm.PropInfo.PropList.Add(new PBUserPropList { ID = 1400034, Number = 1 });
 			GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/InLandMainPanel", "InLandMainPanel");
 			Run(() => gm.InLandStruct.InlandMonsterList3.Count > 0);

@@ -23,11 +23,6 @@ namespace Game.Tests
 			return Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 256 + 16 + 4 + 1 } }).body.actorList;
 		}
 
-		void Give(int itemid, int num)
-		{
-			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = itemid, num = num } });
-		}
-
 		// Stage: a won fight pays the stage table's coins and exp (doubled on the first three stars, ten stamina a level gained),
 		// and its drop (one of Drop1/Drop2) reaches the client's bag; a start with less stamina than the stage costs is refused.
 		[Fact]
@@ -172,15 +167,7 @@ namespace Game.Tests
 		[Fact]
 		public void StrengthenChargesItsCostAndForgeTakesAStone()
 		{
-			Give(1111001, 1);
-			Give(1, 150);
-			SCPackage state = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 4 } });
-			PBEquipInfoList equips = gm.EquipInfoList;
-			GameTool.Tool.updateEquipInfo(state, ref equips);
-			int id = state.body.actorList.equipInfo.equipList[0].id;
-			gm.UserInfo.equipOutStruct = id;
-			gm.UserInfo.gold = 150;
-			gm.UserInfo.lv = 1;
+			int id = EquipmentToStrengthen(150);
 			Host.Scenes.Register();
 			StrengtPageSetting page = GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/StrengtPanel", "StrengtPanel").GetComponent<StrengtPageSetting>();
 			Run(() => false);

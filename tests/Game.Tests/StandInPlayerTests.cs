@@ -66,6 +66,28 @@ namespace Game.Tests
 			EngineHost.RunSeconds(1);
 		}
 
+		// What the GM window gives (GM_CMD_REQ): an item, or coins (1) and gems (2).
+		protected void Give(int itemid, int num)
+		{
+			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = itemid, num = num } });
+		}
+
+		// A piece of equipment (1111001) and coins given, the equipment read as at login and chosen for the strengthen page;
+		// a level 1 player. Answers the piece's id.
+		protected int EquipmentToStrengthen(int coins)
+		{
+			Give(1111001, 1);
+			Give(1, coins);
+			SCPackage state = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 4 } });
+			PBEquipInfoList equips = gm.EquipInfoList;
+			GameTool.Tool.updateEquipInfo(state, ref equips);
+			int id = state.body.actorList.equipInfo.equipList[0].id;
+			gm.UserInfo.equipOutStruct = id;
+			gm.UserInfo.gold = coins;
+			gm.UserInfo.lv = 1;
+			return id;
+		}
+
 		// The player's base state (gems, points) read again from the server, as an ACTORLIST reply gives it; past the tutorial.
 		protected void ReadBase()
 		{

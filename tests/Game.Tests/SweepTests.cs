@@ -16,7 +16,7 @@ namespace Game.Tests
 		public void AChestWithoutItsKeyOffersTheKeyInTheShop()
 		{
 			Connect();
-			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 1400011, num = 1 } });
+			Give(1400011, 1);
 			gm.PropInfo.PropList.Add(new PBUserPropList { ID = 1400011, Number = 1 });
 			GameObject anchor = new GameObject("Anchor");
 			anchor.transform.parent = GameObject.Find("UI Root/Camera").transform;

@@ -20,7 +20,7 @@ namespace Game.Tests
 		// Gems given by the GM window, and the player's base info (the star tree's tasks too) read as at login.
 		void Gems(int num)
 		{
-			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 2, num = num } });
+			Give(2, num);
 			ReadBase();
 		}
 

@@ -41,7 +41,7 @@ namespace Game.Tests
 			Connect();
 			foreach (int id in new[] { 1400011, 1400012 })
 			{
-				Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = id, num = 1 } });
+				Give(id, 1);
 				gm.PropInfo.PropList.Add(new PBUserPropList { ID = id, Number = 1 });
 			}
 			gm.LocalEqup = Table<PBEquip>("PBEquip");

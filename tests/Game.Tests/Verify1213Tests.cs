@@ -20,8 +20,8 @@ namespace Game.Tests
 		[Fact]
 		public void AClaimedAchievementReachesTheAnniversaryWall()
 		{
-			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 1111001, num = 1 } });
-			Ask(CS_CMD.CS_REQ_CMD_GM_CMD_REQ, new CSPackageBody { gmcmd = new CSGMCMD { itemid = 1, num = 150 } });
+			Give(1111001, 1);
+			Give(1, 150);
 			int equip = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 4 } }).body.actorList.equipInfo.equipList[0].id;
 			Ask(CS_CMD.CS_REQ_CMD_EQUIP_STRONG, new CSPackageBody { equipOpReq = new CSEquipOpReq { id = equip } });
 			int first = gm.LocalAchieve.AchievementList.Find(a => a.Need == "7|0|1").ID;
