@@ -59,6 +59,15 @@ namespace Game.Tests
 
 		static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
 
+		// The player whom LogIn logs in ("newplayer"), registered on the stand-in, his guide saved at that step.
+		int NewPlayer(int step)
+		{
+			int uid = server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_REGISTE },
+				body = new lolprotocol.CSPackageBody { userRegisterReq = new lolprotocol.CSUserRegisterReq { user = "newplayer", key = "password1" } } }).head.uid;
+			PlayerPrefs.SetInt("NewLead" + uid, step);
+			return uid;
+		}
+
 		static void LogIn(int port)
 		{
 			string frame = "UI Root/Camera/LogInPanel(Clone)/FramePanel/Frame1/", area = "UI Root/Camera/ChangeAreaPanel(Clone)/";
@@ -93,9 +102,7 @@ namespace Game.Tests
 		public void StageFightIsWonRecordedAndReturnsToTheStageList()
 		{
 			// A player past the tutorial.
-			int uid = server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_REGISTE },
-				body = new lolprotocol.CSPackageBody { userRegisterReq = new lolprotocol.CSUserRegisterReq { user = "newplayer", key = "password1" } } }).head.uid;
-			PlayerPrefs.SetInt("NewLead" + uid, 51);
+			int uid = NewPlayer(51);
 			LogIn(server.Port);
 			// The hub opens with the day's sign-in page, which hides it until closed.
 			Assert.True(Run(() => GameObject.Find("signinPagePanel") != null, 3000));

@@ -13,9 +13,7 @@ namespace Game.Tests
 		[Fact]
 		public void ReturningPlayerResumesTheGuideAtTheSavedStepsRestartPoint()
 		{
-			int uid = server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_REGISTE },
-				body = new lolprotocol.CSPackageBody { userRegisterReq = new lolprotocol.CSUserRegisterReq { user = "newplayer", key = "password1" } } }).head.uid;
-			PlayerPrefs.SetInt("NewLead" + uid, 8);
+			int uid = NewPlayer(8);
 			LogIn(server.Port);
 			Assert.True(Run(() => GameObject.Find("NewLeadPanel/father/BuzhenBtn") != null, 3000));
 
@@ -36,12 +34,10 @@ namespace Game.Tests
 		[Fact]
 		public void GuideGoesFromTheStrengthenToCloseAndTheCampaign()
 		{
-			int uid = server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_REGISTE },
-				body = new lolprotocol.CSPackageBody { userRegisterReq = new lolprotocol.CSUserRegisterReq { user = "newplayer", key = "password1" } } }).head.uid;
+			int uid = NewPlayer(-2);
 			foreach (int[] gift in new[] { new[] { 1111001, 1 }, new[] { 1, 1000 } })
 				server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_GM_CMD_REQ, uid = uid },
 					body = new lolprotocol.CSPackageBody { gmcmd = new lolprotocol.CSGMCMD { itemid = gift[0], num = gift[1] } } });
-			PlayerPrefs.SetInt("NewLead" + uid, -2);
 			LogIn(server.Port);
 			Assert.True(Run(() => GameObject.Find("NewLeadPanel/father/EquipBtn") != null, 3000));
 			Tap("UI Root/NewLeadPanel/father/EquipBtn");
@@ -68,9 +64,7 @@ namespace Game.Tests
 		public void ReturningPlayerEndsTheGuideAtTheArenasFirstOpponent()
 		{
 			Assert.StartsWith("player rival01 uid", server.Command("player rival01 secret02"));
-			int uid = server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_REGISTE },
-				body = new lolprotocol.CSPackageBody { userRegisterReq = new lolprotocol.CSUserRegisterReq { user = "newplayer", key = "password1" } } }).head.uid;
-			PlayerPrefs.SetInt("NewLead" + uid, 50);
+			int uid = NewPlayer(50);
 			LogIn(server.Port);
 			Assert.True(Run(() => GameObject.Find("NewLeadPanel/father/Enemy2") != null, 3000));
 			Assert.Equal(GetExcelLocalStruct.GetNoviceItem(51).TXT, GameObject.Find("NewLeadPanel/father/newlbeTxt/Label").GetComponent<UILabel>().text);
