@@ -1,6 +1,6 @@
 // Writes the .pbd tables and Version/LevelVersion.xml that the game reads from StreamingAssets.
 // Run from the checkout root: dotnet run --project data/MakeData [-- OUTDIR]
-// Ids agree across tables: heroes 10000xx, equipment 11110xx, skills 13000xx, items 14000xx (1-3 the currencies),
+// Ids agree across tables: heroes 10000xx, equipment 11110xx, skills 13000xx, items 14000xx (1-6 and 8 the currencies),
 // equipment chips 15110xx, skill chips 16110xx, hero souls 17000xx, runes 18210xx, rune chips 19210xx, trade goods 20000xx,
 // monsters 9100xx (the scripted first battle) and 9200xx, stages 1110x (chapter 1, as the tutorial names them), the level boss 19001.
 using System.IO;
