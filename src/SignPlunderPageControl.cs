@@ -168,12 +168,12 @@ public class SignPlunderPageControl : GameBehaviour
 		switch (name) {
 		case NET_MSG_NAME.START_PLUNDER_SIGNMINE:
 			myGameManager.myBattleSourcePage = GameManager.BattleSourcePage.RuneLandPage;
-			// Raised when the start succeeds; END_PLUNDER_SIGNMINE raises it too, so the skipped
-			// fight, which gets both replies, counts twice.
-			myGameManager.SignPlunderInfo.plunderNum++;
 			// An opponent with no battle heroes skips the fight entirely: the finish request is
 			// sent at once and the END_PLUNDER_SIGNMINE branch settles the raid as a win.
 			if (battleHero.BattleHeroList.Count > 0) {
+				// A fought raid counts its try here (its finish is answered to the battle's end);
+				// a skipped one counts it in END_PLUNDER_SIGNMINE.
+				myGameManager.SignPlunderInfo.plunderNum++;
 				// Destroy is deferred to the end of the frame, so the battle setup below still
 				// runs on this component's fields.
 				Object.Destroy (gameObject);
