@@ -79,16 +79,20 @@ namespace Game.Tests
 			Assert.False(string.IsNullOrEmpty(gm.UserInfo.account));
 		}
 
-		// HuaWei: the SDK's login answer reaches HuaWeiMain on the channel's scene object, and the login goes on to the server page.
+		// HuaWei: the SDK stand-in, asked by the channel, sends the device account's uid to HuaWeiMain on the channel's scene
+		// object; the login goes on to the server page, and a second start logs the same account in.
 		[Fact]
-		public void HuaWeiLoginAnswerReachesTheServerPage()
+		public void HuaWeiSdkLogsTheDeviceAccountInAgain()
 		{
 			Start("AndroidMarket", "HuaWei", "OfficialNetworkMode", null);
-			Assert.True(LogInPanelMgr.mInstance.ChangeAreaPanel.activeSelf);
-			GameObject.Find("ChannelManager").SendMessage("HandlerSuccessLogin", "hw0001");
 			Run(() => ServerName() != "");
-			Assert.Equal("hw0001", gm.UserInfo.account);
 			Assert.Equal("本地服", ServerName());
+			string account = gm.UserInfo.account;
+			Assert.False(string.IsNullOrEmpty(account));
+			gm.NetworkManager.disconnectNetwork();
+			Start("AndroidMarket", "HuaWei", "OfficialNetworkMode", null);
+			Run(() => ServerName() != "");
+			Assert.Equal(account, gm.UserInfo.account);
 		}
 
 		// Debug mode: no connection until the debug panel's ConnectButton; then the login runs on to the server page.

@@ -1,5 +1,8 @@
-// Stand-in for the UC (9game) Unity SDK's UCGameSdk: no sign-in service is reached and no payment is ever reported; each call is recorded in UCGameSdk.calls.
+// Stand-in for the UC (9game) Unity SDK's UCGameSdk: no sign-in service is reached and no payment is ever reported; the device's account logs in after initSDK; each call is recorded in UCGameSdk.calls.
+using System;
 using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
 
 public static class UCGameSdk
 {
@@ -20,9 +23,24 @@ public static class UCGameSdk
 	public static void initSDK(bool debugMode, int logLevel, int cpId, int gameId, int serverId, string serverName, bool enablePayHistory, bool enableLogout)
 	{
 		Record("initSDK", debugMode, logLevel, cpId, gameId, serverId, serverName, enablePayHistory, enableLogout);
+		// The login UI's answer: the account id, the channel id and a new session's token, handed to ChannelManager as no class of the game receives it.
+		ChannelManager.Instance.HandlerSuccessLogin(new string[] { AccountId(), null, "UC", Guid.NewGuid().ToString("N"), null, null });
 	}
 
-	public static void logout() { Record("logout"); }
+	/// <summary>The device's account: made at its first login, kept under persistentDataPath as the SDK keeps it on the device.</summary>
+	static string AccountId()
+	{
+		string file = Path.Combine(Application.persistentDataPath, "UCGameSdk.txt");
+		if (!File.Exists(file)) File.WriteAllText(file, new System.Random().Next(10000000, 100000000).ToString());
+		return File.ReadAllText(file);
+	}
+
+	public static void logout()
+	{
+		Record("logout");
+		// The logout answer, handed to the channel as no class of the game receives it.
+		ChannelManager.Instance.mChannel.HandlerSuccessLognout();
+	}
 
 	public static void exitSDK() { Record("exitSDK"); }
 
