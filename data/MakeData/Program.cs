@@ -450,13 +450,14 @@ static class Program
 			new PBSignChipProperty { ID = 1921003, Name = "防御符文碎片", Quality = 1, Icon = 1921003, Type = 3, Sign = 1821003, NeedNum = 10, Exchange = 5, Speak = "十块合成防御符文" } } };
 	}
 
-	// 1300001 is everyone's normal attack (TigerType 5); 1300002-1300006 are the heroes' own skills.
+	// 1300001 is everyone's normal attack (TigerType 5); 1300002-1300006 are the heroes' own skills. UpPro: what one of them,
+	// consumed by an upgrade, adds to its win rate (× its grade × 10 ÷ the type's factor ÷ the upgraded skill's grade, in %).
 	static PBSkill Skills()
 	{
 		string[] names = { "普通攻击", "斩击", "火球", "治疗", "冲锋", "雷击" };
 		PBSkill t = new PBSkill();
 		for (int i = 0; i < names.Length; i++)
-			t.skillList.Add(new PBSkillItem { ID = 1300001 + i, Name = names[i], Type = 1, Icon = 1300001 + i, SkillType = 1, TigerType = i == 0 ? 5 : 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = i == 0 ? 20 : 60, UpEffVal = 5, AckTime = 0.3f, Speak = names[i], Fighting = 10, UpFig = 2 });
+			t.skillList.Add(new PBSkillItem { ID = 1300001 + i, Name = names[i], Type = 1, Icon = 1300001 + i, SkillType = 1, TigerType = i == 0 ? 5 : 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = i == 0 ? 20 : 60, UpEffVal = 5, AckTime = 0.3f, Speak = names[i], Fighting = 10, UpFig = 2, UpPro = 25 });
 		// 1300007-1300008: assist skills (SkillType 2) a hero wears in its four skill slots, within its Captain energy (Ability each)
 		t.skillList.Add(new PBSkillItem { ID = 1300007, Name = "鼓舞", Type = 1, Icon = 1300007, SkillType = 2, SkillType1 = 1, Ability = 4, TigerType = 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = 30, UpEffVal = 5, AckTime = 0.3f, Speak = "鼓舞", Fighting = 10, UpFig = 2 });
 		t.skillList.Add(new PBSkillItem { ID = 1300008, Name = "坚守", Type = 1, Icon = 1300008, SkillType = 2, SkillType1 = 2, Ability = 6, TigerType = 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = 30, UpEffVal = 5, AckTime = 0.3f, Speak = "坚守", Fighting = 10, UpFig = 2 });
