@@ -30,7 +30,7 @@ namespace Host
 			foreach (string[] p in new[] {
 				new[] { "Prefabs/EquipPage/EquipPanel", "EquipPageSetting", "EquipClickButEvent" },
 				new[] { "Prefabs/EquipPage/StrengtPanel", "StrengtPageSetting", "StrengtClickButEvent" },
-				new[] { "Prefabs/EquipPage/StrengtForgePanel", "ForgePageSetting", "ForgeClickButEvent" },
+				new[] { "Prefabs/EquipPage/StrengtForgePanel", "ForgePageSetting", "ForgeClickButEvent", "StrengtClickButEvent" },
 				new[] { "Prefabs/EquipPage/KeyStrongtBox", "keyMessControl" },
 				new[] { "Prefabs/EquipPage/KeyStrongtEffect", "keyStrongEffectControl" },
 				new[] { "Prefabs/EquipPage/ForgeEffect", "ForgeEffect" },
@@ -61,6 +61,7 @@ namespace Host
 				new[] { "Prefabs/ActivitySystem/GradeBoss/GradeBossFrame", "GradeBossFrameControl" },
 				new[] { "Prefabs/ArenaSystem/EverydayGiftPromptBox", "EverydayGiftPageControl" },
 				new[] { "Prefabs/ArenaSystem/ArenaPagePanel", "ArenaPageMessageControl" },
+				new[] { "Prefabs/ArenaSystem/PlayerMessagePromptBox", "PlayerMessageControl" },
 				new[] { "Prefabs/HeroPage/ChangeHeadPage", "ChangeHeadPageControl" },
 				new[] { "Prefabs/AltarSystem/AltarPanel", "AltarPageControl" },
 				new[] { "Prefabs/SellSystem/BuyFrame", "BuyFrameControl" },
@@ -121,12 +122,17 @@ namespace Host
 				hero.gameObject.AddComponent<BoxCollider>().size = new Vector3(4, 6, 1);
 				page.transform.Find("FramePanel/Frame/Empty").localPosition = hero.localPosition;
 			});
-			// The time tavern's reward row: its script walks its parts by name, and a tap on the row selects it (its button message).
-			EngineHost.RegisterPrefab("Prefabs/TimeTavernSystem/HeroItem", row =>
-			{
-				foreach (string part in new[] { "Icon", "IconFrame", "QualityBase", "HeroName", "Base" }) row.transform.Find(part);
-				Script(row, "UIButtonMessage", "target", row, "functionName", "ClickButtonEffect");
-			});
+			// Rows whose scripts walk their parts by name, and a tap on which selects the row (its button message): the time
+			// tavern's reward, the inherit page's hero to consume, the skill upgrade page's skill to consume.
+			foreach (string[] p in new[] {
+				new[] { "Prefabs/TimeTavernSystem/HeroItem", "Icon", "IconFrame", "QualityBase", "HeroName", "Base" },
+				new[] { "Prefabs/HeroCarry/HeroItem", "Icon", "IconFrame", "IconGrade", "QualityBase", "HeroName", "Battle", "Base" },
+				new[] { "Prefabs/SkillSystem/SkillItem", "Icon", "IconFrame", "IconGrade", "QualityBase", "SkillName", "Property" } })
+				EngineHost.RegisterPrefab(p[0], row =>
+				{
+					foreach (string part in p.Skip(1)) row.transform.Find(part);
+					Script(row, "UIButtonMessage", "target", row, "functionName", "ClickButtonEffect");
+				});
 			Value("Prefabs/ChatSystem/ChatPanel", "Container/FramePanel/Frame/Send/Label", "UILabel", "text", "发送");
 			Value("Prefabs/ShopSystem/ShopGoods", "Buy/Background", "UISprite", "spriteName", "landing_btn_slv");
 		}
@@ -187,6 +193,9 @@ namespace Host
 			Switch(login.transform.Find("FramePanel/Frame1/QuickLogInButton").gameObject, true, login, area);
 			Switch(register.transform.Find("BottomPanel/RegisterButton").gameObject, false, register, area);
 			Switch(bind.transform.Find("BottomPanel/RegisterButton").gameObject, false, bind, area);
+			// The register page's BGPanel goes back to the login page, the bind page's (skip) on to the server page.
+			Switch(register.transform.Find("BGPanel").gameObject, true, register, login);
+			Switch(bind.transform.Find("BGPanel").gameObject, true, bind, area);
 			foreach (GameObject panel in new[] { login, area, register, bind }) panel.SetActive(false);
 			Script(cam.transform.parent.gameObject, "LogInPanelMgr", "LogInPanel", login, "ChangeAreaPanel", area, "registerPanel", register, "bindUserPanel", bind);
 			// The debug build's camera, under which the debug mode opens its panel; the panel's parts that its script
