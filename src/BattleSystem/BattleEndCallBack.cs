@@ -4,7 +4,7 @@ using lolprotocol;
 namespace BattleSystem
 {
 	/// <summary>
-	/// 战斗结束: 按战斗来源发送结束消息, 收到回复后打开胜利或失败结算界面
+	/// 战斗结束: 按战斗来源发送结束消息, 收到回复后打开胜利或失败结算界面 (碎片掠夺胜利直接回主界面)
 	/// </summary>
 	public class BattleEndCallBack : GameBehaviour
 	{
@@ -71,6 +71,17 @@ namespace BattleSystem
 
 		protected override void onMessageSuccessCallback (NET_MSG_NAME name, SCPackage packet)
 		{
+			GameManager gm = GameManager.Instance;
+			//符石掠夺胜利: 抢到的符石加进背包, 同对手没有上阵英雄时的掠夺 (SignPlunderPageControl)
+			if (name == NET_MSG_NAME.END_PLUNDER_SIGNMINE && _isWin) {
+				GameData.PBUserPropList prop = gm.PropInfo.PropList.Find (delegate(GameData.PBUserPropList p) { return p.ID == gm.propId_mine; });
+				if (prop == null) {
+					prop = new GameData.PBUserPropList ();
+					prop.ID = gm.propId_mine;
+					gm.PropInfo.PropList.Add (prop);
+				}
+				prop.Number += gm.propNum_mine;
+			}
 			showResult (packet);
 		}
 
@@ -90,6 +101,11 @@ namespace BattleSystem
 				LoadPrefab (_isWin ? LandSuccessPath : LandFailPath, parent);
 			} else if (!_isWin) {
 				LoadPrefab (FailPanelPath, parent);
+			} else if (gm.myBattleSourcePage == GameManager.BattleSourcePage.ChipRobPage || gm.myBattleSourcePage == GameManager.BattleSourcePage.ChipCombPage) {
+				//碎片掠夺没有关卡奖励: 直接回主界面, 得到碎片时合成界面显示碎片, 否则掠夺界面显示掠夺点
+				bool gotChip = packet != null && packet.body.battle != null && packet.body.battle.itemid != 0;
+				gm.myBattleSourcePage = gotChip ? GameManager.BattleSourcePage.ChipCombPage : GameManager.BattleSourcePage.ChipRobPage;
+				JalbeRex.UI.SceneLoadingComponent.LoadScene (JalbeRex.UI.SceneName.UI);
 			} else if (gm.myBattleSourcePage == GameManager.BattleSourcePage.ArenaPage) {
 				ArenaPlunderWinPageControl arenaWin = LoadPrefab (ArenaWinPanelPath, parent).GetComponent<ArenaPlunderWinPageControl> ();
 				arenaWin.star_num = _battle.StarNumber;

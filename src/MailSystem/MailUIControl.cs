@@ -76,6 +76,8 @@ namespace MailSystem
             content.transform.FindChild("Text").GetComponent<UILabel>().text = mail == null ? string.Empty : mail.content;
             getBtn.SetActive(mail != null && mail.attachMent != null);
             delBtn.SetActive(mail != null);
+            content.transform.FindChild("AttachIcon").gameObject.SetActive(mail != null && mail.attachMent != null);
+            content.transform.FindChild("AttachNum").gameObject.SetActive(mail != null && mail.attachMent != null);
             if (mail != null && mail.attachMent != null)
             {
                 content.transform.FindChild("AttachIcon").GetComponent<UISprite>().spriteName = mail.attachMent.Icon.ToString();
@@ -99,11 +101,12 @@ namespace MailSystem
                     Destroy(gameObject);
                     break;
                 case "GetBtn":
-                    //领取成功后由 MailpageManager 加到玩家身上
+                    //领取成功后由 MailpageManager 加到玩家身上；GameManager 里的这封邮件也去掉附件，重建列表时不再显示
                     mManager.curAttachMentProperty = curMail.attachMent;
                     mManager.SendMailAttachMentMessage(curMail.id);
+                    GameManager.Instance.MailList.mail.Find(delegate(GameData.PBOneMail m) { return m.id == curMail.id; }).mailitem.Clear();
                     curMail.attachMent = null;
-                    getBtn.SetActive(false);
+                    ShowMail(curMail);
                     break;
                 case "DelBtn":
                     mManager.SendMailDelMessage(curMail.id);
