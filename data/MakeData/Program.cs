@@ -1,6 +1,6 @@
 // Writes the .pbd tables and Version/LevelVersion.xml that the game reads from StreamingAssets.
 // Run from the checkout root: dotnet run --project data/MakeData [-- OUTDIR]
-// Ids agree across tables: heroes 10000xx, equipment 11110xx, skills 13000xx, items 14000xx (1-6 and 8 the currencies),
+// Ids agree across tables: heroes 10000xx, equipment 11110xx, skills 13000xx, items 14000xx (1-8 the currencies),
 // equipment chips 15110xx, skill chips 16110xx, hero souls 17000xx, runes 18210xx, rune chips 19210xx, trade goods 20000xx,
 // monsters 9100xx (the scripted first battle) and 9200xx, stages 1110x (chapter 1, as the tutorial names them), the level boss 19001.
 using System.IO;
@@ -244,13 +244,14 @@ static class Program
 	}
 
 	// Altars 1-3 (common, excellent, epic: interval in ms, price, score, summons a day), then the
-	// score milestones 4-6; the last is the full bar.
+	// score milestones 4-6; the last is the full bar. HeroArr: what a summon gives at random, heroes or hero souls
+	// (the common altar gives hero souls, AddNum of them at a time)
 	static PBAltar Altars()
 	{
 		PBAltar t = new PBAltar();
 		int[] ivl = { 600000, 86400000, 172800000 }, price = { 20, 100, 300 };
 		for (int i = 0; i < 3; i++)
-			t.AltarList.Add(new PBAltarProperty { ID = i + 1, HeroArr = "1000001|1000002|1000003|", IvlTime = ivl[i], Diamond = price[i], AddScore = 10 * (i + 1), DayNum = 5, Speak = "祭坛" + (i + 1) });
+			t.AltarList.Add(new PBAltarProperty { ID = i + 1, HeroArr = i == 0 ? "1700004|1700005|" : "1000001|1000002|1000003|", IvlTime = ivl[i], Diamond = price[i], AddScore = 10 * (i + 1), DayNum = 5, Speak = "祭坛" + (i + 1) });
 		for (int i = 0; i < 3; i++)
 			t.AltarList.Add(new PBAltarProperty { ID = i + 4, HeroArr = "1000004|", ScoreLen = 100 << i });
 		return t;
@@ -384,13 +385,14 @@ static class Program
 	static PBItem Items()
 	{
 		return new PBItem { itemProperty = {
-			// 1-6, 8: the currencies a reward or a mail names (金币, 钻石, 星辰碎片, 熔炼点, 经验, 体力, 荣誉), shown through this table
+			// 1-8: the currencies a reward or a mail names (金币, 钻石, 星辰碎片, 熔炼点, 经验, 体力, VIP经验, 荣誉), shown through this table
 			new PBItemProperty { ID = 1, Name = "金币", Icon = 1, Quality = 1, Type = 1, Speak = "金币" },
 			new PBItemProperty { ID = 2, Name = "钻石", Icon = 2, Quality = 3, Type = 1, Speak = "钻石" },
 			new PBItemProperty { ID = 3, Name = "星辰碎片", Icon = 3, Quality = 2, Type = 1, Speak = "用于英雄升星" },
 			new PBItemProperty { ID = 4, Name = "熔炼点", Icon = 4, Quality = 2, Type = 1, Speak = "符文熔炼" },
 			new PBItemProperty { ID = 5, Name = "经验", Icon = 5, Quality = 1, Type = 1, Speak = "提升战队等级" },
 			new PBItemProperty { ID = 6, Name = "体力", Icon = 6, Quality = 1, Type = 1, Speak = "闯关时消耗" },
+			new PBItemProperty { ID = 7, Name = "VIP经验", Icon = 7, Quality = 3, Type = 1, Speak = "提升VIP等级" },
 			new PBItemProperty { ID = 8, Name = "荣誉", Icon = 8, Quality = 2, Type = 1, Speak = "荣誉商城购物时消耗" },
 			new PBItemProperty { ID = 1400001, Name = "经验药水", Icon = 1400001, Quality = 1, Type = 1, Stacking = 99, Speak = "使用后英雄获得经验" },
 			new PBItemProperty { ID = 1400002, Name = "VIP礼包", Icon = 1400002, Quality = 3, Type = 2, Stacking = 99, Contain = "1400001:3|1400009:1|", Speak = "打开获得道具" },

@@ -206,6 +206,11 @@ namespace GameServer
 						{
 							return (int)ERRNO.EMRI_NOT_ENOUGH_STAR;
 						}
+						// 每日扫荡次数按 VIP 表的 Sweep, 同客户端
+						if (b.battle.cleartimes >= Vips.VipList.Find(v => v.ID == b.vip).Sweep)
+						{
+							return (int)ERRNO.EMRI_NOT_ENOUGH_CLEAR_TIMES;
+						}
 						if (b.hp < stage.ChaCost)
 						{
 							return (int)ERRNO.EMRI_LACK_LIFE;

@@ -40,6 +40,15 @@ namespace GameServer
 			return (int)((Math.Pow(equip.stronglv, Factor("强化系数A") / 10) + equip.stronglv * Factor("强化系数B") + Factor("强化系数C")) * ratio / 10);
 		}
 
+		// 卖出装备的金币, 同客户端: 保底等级以上的 n 级 (n^(A/保底等级) + n*B) × 品级系数 / 10 × 卖出金钱系数 + Price
+		private static int SellPrice(OneEquip equip)
+		{
+			GameData.PBEquipItem row = Equips.equipitem.Find(e => e.ID == equip.itemid);
+			float ratio = row.Quality >= 1 && row.Quality <= 4 ? Factor(new[] { "白色装备品级系数", "绿色装备品级系数", "蓝色装备品级系数", "紫色装备品级系数" }[row.Quality - 1]) : 0;
+			float protect = Factor("保底等级系数"), over = Math.Max(equip.stronglv - protect, 0);
+			return (int)((MathF.Pow(over, Factor("强化系数A") / protect) + over * Factor("强化系数B")) * ratio / 10 * Factor("卖出金钱系数") + row.Price);
+		}
+
 		// 交易所: 没有就开一个, 货物定价; 免费资金的倒计时到 1 秒时可领 (客户端数到 0 时来领), 第一笔开了就能领
 		private static SCTradeInfo Trade(Role self)
 		{

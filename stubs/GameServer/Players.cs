@@ -319,7 +319,7 @@ namespace GameServer
 					pushes.Add(push);
 					break;
 				}
-				// 竞技场: 自己在前; 对手是名次最近的三个, 排行是全部 (竞技经验高的名次在前)
+				// 竞技场: 自己在前; 对手是名次最近的三个, 排行是全部, 自己也在其中 (排行页按行的位置标名次; 竞技经验高的名次在前)
 				case CS_CMD.CS_REQ_CMD_SPORT_GET_PLAYER_LIST_REQ:
 				case CS_CMD.CS_REQ_CMD_SPORT_GET_RANK_REQ:
 				{
@@ -327,7 +327,7 @@ namespace GameServer
 					int mine = ranked.IndexOf(self);
 					List<Role> others = ranked.FindAll(r => r != self);
 					others.Sort((x, y) => Math.Abs(ranked.IndexOf(x) - mine) - Math.Abs(ranked.IndexOf(y) - mine));
-					others = cmd == CS_CMD.CS_REQ_CMD_SPORT_GET_RANK_REQ ? ranked.FindAll(r => r != self) : others.GetRange(0, Math.Min(3, others.Count));
+					others = cmd == CS_CMD.CS_REQ_CMD_SPORT_GET_RANK_REQ ? new List<Role>(ranked) : others.GetRange(0, Math.Min(3, others.Count));
 					others.Insert(0, self);
 					others.ForEach(r => reply.sportplayerlist.sportplayer.Add(SportPlayer(r, ranked.IndexOf(r) + 1)));
 					break;
@@ -582,8 +582,15 @@ namespace GameServer
 					Give(actor, vip.Reward, 1, new SCActorList());
 					break;
 				}
-				// 祭坛: 免费(冷却已过、今日次数未满)、付费(钻石, 加积分)、积分(第 id 个里程碑, 扣积分)召唤表里的一个英雄;
-				// 已有的英雄化为英魂(flag 4); 英魂兑换: 用英魂表的 UpNum 个换英雄
+				// 改名: 新手引导里的改名免费 (引导完成时客户端报 NEW_GUIDE_REQ 51, 同它登录时的判断), 之后 100 钻石 (改名页面的价)
+				case CS_CMD.CS_REQ_CMD_SET_NAME:
+					if (b.newguidenum >= 51 && !Pay(b, 100))
+					{
+						return (int)ERRNO.EMRI_LACK_GEM;
+					}
+					break;
+				// 祭坛: 免费(冷却已过、今日次数未满)、付费(钻石, 加积分)、积分(第 id 个里程碑, 扣积分)召唤表里的一个英雄或英魂;
+				// 英魂和已有的英雄给英魂表的 AddNum 个英魂(flag 4); 英魂兑换: 用英魂表的 UpNum 个换英雄
 				case CS_CMD.CS_REQ_CMD_HERO_ALTAR_GET_FREE_HERO:
 				case CS_CMD.CS_REQ_CMD_HERO_ALTAR_PAY_HERO:
 				case CS_CMD.CS_REQ_CMD_HERO_ALTAR_SCORE_HERO:
@@ -599,7 +606,7 @@ namespace GameServer
 						{
 							return (int)ERRNO.EMRI_ALTAR_HERO_CHIPS_NOT_ENOUGH;
 						}
-						owned.num -= soul.UpNum;
+						Take(actor, soul.ID, soul.UpNum);
 						heroid = soul.HeroID;
 					}
 					else
@@ -631,8 +638,8 @@ namespace GameServer
 						string[] heroes = altar.HeroArr.Split('|', StringSplitOptions.RemoveEmptyEntries);
 						heroid = int.Parse(heroes[new Random().Next(heroes.Length)]);
 					}
-					GameData.PBHeroSoulProperty same = Souls.HeroSoulList.Find(h => h.HeroID == heroid);
-					if (cmd != CS_CMD.CS_REQ_CMD_HERO_CHIPS_TO_HERO && same != null && actor.heroInfo.heroList.Exists(h => h.itemid == heroid))
+					GameData.PBHeroSoulProperty same = Souls.HeroSoulList.Find(h => h.HeroID == heroid || h.ID == heroid);
+					if (cmd != CS_CMD.CS_REQ_CMD_HERO_CHIPS_TO_HERO && same != null && (same.ID == heroid || actor.heroInfo.heroList.Exists(h => h.itemid == heroid)))
 					{
 						Give(actor, same.ID, same.AddNum, new SCActorList());
 						reply.altarGetHero.ishero = 1;
@@ -826,7 +833,9 @@ namespace GameServer
 					}
 					break;
 				}
+				// 卖出: 得客户端显示的金币
 				case CS_CMD.CS_REQ_CMD_EQUIP_SELL:
+					actor.baseInfo.coin += SellPrice(actor.equipInfo.equipList.Find(e => e.id == body.equipOpReq.id));
 					actor.equipInfo.equipList.RemoveAll(e => e.id == body.equipOpReq.id);
 					break;
 				// 升星 num 步: 每步用掉该星级的星辰碎片(AddStar)得 AddExp 点经验, 用小/大星石的一步得2/3倍; 经验满 StarExp 升一星
@@ -909,7 +918,11 @@ namespace GameServer
 				case 4: actor.baseInfo.smeltnum += num; break;
 				case 5: AddExp(actor.baseInfo, num); break;
 				case 6: actor.baseInfo.hp += num; break;
-				case 7: actor.baseInfo.vipexp += num; break;
+				case 7:
+					// VIP 等级随 VIP 经验: 达到的最后一级的 Diamond, 同客户端 (InLandCommonFuc.ChangeVIPByExp)
+					actor.baseInfo.vipexp += num;
+					actor.baseInfo.vip = Vips.VipList.FindLast(v => v.Diamond <= actor.baseInfo.vipexp).ID;
+					break;
 				case 8: actor.baseInfo.sportbase.honor += num; break;
 				case 9: actor.baseInfo.chiprobinfo.robpoint += num; break;
 				case 10: actor.baseInfo.sportbase.sportexp += num; break;
@@ -1049,6 +1062,11 @@ namespace GameServer
 				foreach (OneItem chip in body.signReq.item)
 				{
 					Take(actor, chip.id, chip.num);
+					// 熔炼得每块碎片的 Exchange 熔炼值 (存为十倍), 同客户端
+					if (cmd == CS_CMD.CS_REQ_CMD_SIGN_SMELT)
+					{
+						actor.baseInfo.smeltnum += (int)(SignChips.SignChipList.Find(c => c.ID == chip.id).Exchange * chip.num * 10);
+					}
 				}
 				foreach (OneSign used in body.signReq.sign)
 				{
