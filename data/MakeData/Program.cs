@@ -22,7 +22,12 @@ static class Program
 		// LoadingPageControl.initGameData reads these, in this order.
 		Write("PBDoingallsever", new PBDoingallsever());
 		Write("PBDoingsale", new PBDoingsale());
-		Write("PBGuide", new PBGuide());
+		// Function guide hints by module (PBPlayOpen's moduleID) and num, the step the page passes plus one: the wish tree's (5) hub
+		// building, the wish page's Wish button, the reward page's Ok
+		Write("PBGuide", new PBGuide { PBGuideList = {
+			new PBGuideProperty { module = 5, num = 2, content = "许愿树开启了！点击许愿树" },
+			new PBGuideProperty { module = 5, num = 3, content = "点击许愿，用许愿点开启宝箱" },
+			new PBGuideProperty { module = 5, num = 5, content = "点击确定，收下许愿得到的奖励" } } });
 		Write("PBDoinj", Events());
 		Write("PBPlayOpen", PlayOpen());
 		Write("PBPush", new PBPush());
@@ -92,7 +97,14 @@ static class Program
 			new PBNoviceProperty { ID = 49, TXT = "点击竞技场，和其他玩家比试", txt_x = 120, txt_y = 60, turn = 1, Restart = 49 },
 			new PBNoviceProperty { ID = 50, TXT = "点击领取每日奖励", txt_x = -150, txt_y = -100, Restart = 51 },
 			new PBNoviceProperty { ID = 51, TXT = "点击这里，新手引导就完成了", txt_x = 150, txt_y = 60, turn = 1, Restart = 51 } } });
-		Write("PBProType", new PBProType());
+		// Names of the hero stats by the code's stat ids (6 生命 Hp, 7 攻击 PhyAck, 8 法强 MagAck, 9 物防 PhyDee, 10 法抗 MagDee), which the
+		// AddType and AddProType fields of runes, core equipment, bound skills and assist skills name
+		Write("PBProType", new PBProType { ProTypeList = {
+			new PBProTypeProperty { ID = 6, RatioName = "生命" },
+			new PBProTypeProperty { ID = 7, RatioName = "攻击" },
+			new PBProTypeProperty { ID = 8, RatioName = "法强" },
+			new PBProTypeProperty { ID = 9, RatioName = "物防" },
+			new PBProTypeProperty { ID = 10, RatioName = "法抗" } } });
 		Write("PBLevyReward", LevyRewards());
 		// Land war: three challenges a day, 120 s a fight, the fight's background drawn from Map (never its last two);
 		// a won stage whose number is a multiple of GoldNum / CopperNum / GoldenNum / DiamondNum pays GoldVal diamonds /
@@ -117,20 +129,22 @@ static class Program
 			new PBSignmineProperty { ID = 3, Name = "黄金符石", Quality = 3, Icon = 3, ItemID = 1400010, ItemNum = 5, PickTime = 300000 } } });
 		Write("PBStarTree", StarTree());
 		Write("PBSignChip", SignChips());
-		// Runes (符文, 18xxxxx): Type is the slot kind a rune fits; upgrade costs BaseSign × CostRide^lv smelt points; FuseNum runes fuse into one
+		// Runes (符文, 18xxxxx): Type is the slot kind a rune fits; AddType the stat it adds (PBProType); upgrade costs BaseSign × CostRide^lv smelt points;
+		// FuseNum runes fuse into one; Txt the rune list's line. A hero's own rune (the hero's SignID) levels up for BaseSoul × (lv + 1) × CostRide of its souls
 		Write("PBSign", new PBSign { SignList = {
-			new PBSignProperty { ID = 1821001, Name = "攻击符文", Quality = 1, Icon = 1821001, Type = 1, AddType = 2, AddValue = 10, UpAdd = 5, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Exchange = 50, Speak = "物攻+10" },
-			new PBSignProperty { ID = 1821002, Name = "生命符文", Quality = 1, Icon = 1821002, Type = 2, AddType = 1, AddValue = 50, UpAdd = 20, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Exchange = 50, Speak = "生命+50" },
-			new PBSignProperty { ID = 1821003, Name = "防御符文", Quality = 1, Icon = 1821003, Type = 3, AddType = 4, AddValue = 10, UpAdd = 5, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Exchange = 50, Speak = "物防+10" } } });
-		// Core equipment and bound skills that HERO_CHANGE_CORE / HERO_CHANGE_BELONG deal a hero: the bonus counts while the hero wears that equipment / skill
+			new PBSignProperty { ID = 1821001, Name = "攻击符文", Quality = 1, Icon = 1821001, Type = 1, AddType = 7, AddValue = 10, UpAdd = 5, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Exchange = 50, Speak = "物攻+10", Txt = "镶嵌后提升英雄的攻击" },
+			new PBSignProperty { ID = 1821002, Name = "生命符文", Quality = 1, Icon = 1821002, Type = 2, AddType = 6, AddValue = 50, UpAdd = 20, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Exchange = 50, Speak = "生命+50", Txt = "镶嵌后提升英雄的生命" },
+			new PBSignProperty { ID = 1821003, Name = "防御符文", Quality = 1, Icon = 1821003, Type = 3, AddType = 9, AddValue = 10, UpAdd = 5, BaseSign = 100, BaseSoul = 10, CostRide = 1.5f, FuseNum = 3, Exchange = 50, Speak = "物防+10", Txt = "镶嵌后提升英雄的物防" } } });
+		// Core equipment and bound skills that HERO_CHANGE_CORE / HERO_CHANGE_BELONG deal a hero: the bonus (AddType, a PBProType stat) counts while the hero
+		// wears that equipment / skill; a core equipment's Source1-5 are where the access page sends for it, "1|stage" a stage that drops it
 		Write("PBBelongSkill", new PBBelongSkill { BelongSkillList = {
-			new PBBelongSkillProperty { ID = 1, SkillId = 1300002, AddType = 1, AddValue = 50 },
-			new PBBelongSkillProperty { ID = 2, SkillId = 1300003, AddType = 2, AddValue = 10 },
-			new PBBelongSkillProperty { ID = 3, SkillId = 1300004, AddType = 3, AddValue = 10 } } });
+			new PBBelongSkillProperty { ID = 1, SkillId = 1300002, AddType = 6, AddValue = 50 },
+			new PBBelongSkillProperty { ID = 2, SkillId = 1300003, AddType = 7, AddValue = 10 },
+			new PBBelongSkillProperty { ID = 3, SkillId = 1300004, AddType = 8, AddValue = 10 } } });
 		Write("PBCoreEquip", new PBCoreEquip { CoreEquipList = {
-			new PBCoreEquipProperty { ID = 1, EquipId = 1111001, AddType = 2, AddValue = 10 },
-			new PBCoreEquipProperty { ID = 2, EquipId = 1111002, AddType = 4, AddValue = 10 },
-			new PBCoreEquipProperty { ID = 3, EquipId = 1111003, AddType = 1, AddValue = 50 } } });
+			new PBCoreEquipProperty { ID = 1, EquipId = 1111001, AddType = 7, AddValue = 10, Source1 = "1|11101" },
+			new PBCoreEquipProperty { ID = 2, EquipId = 1111002, AddType = 9, AddValue = 10, Source1 = "1|11102" },
+			new PBCoreEquipProperty { ID = 3, EquipId = 1111003, AddType = 6, AddValue = 50, Source1 = "1|11103" } } });
 		Write("PBEquip", Equip());
 		// One row a hero quality (ID); AddStar (star chips a step) and StarExp (exp to the next star) by star grade
 		Write("PBUpStars", new PBUpStars { UpStarsList = {
@@ -329,25 +343,27 @@ static class Program
 			new PBDoinjProperty { ID = 2, Name = "金币大放送", Type = 4, Content = "每天登录即可领取金币", Need = "1|", NeedText = "登录游戏", Reward1 = "1:5000|" } } };
 	}
 
-	// Land war treasure: the bronze, gold and diamond chests (IDs the server's box list gives), twelve grids each
+	// Land war treasure: the bronze, gold and diamond chests (IDs the server's box list gives), twelve grids each, "id:count" of what the
+	// result page names (coins, gems, equipment, skills, items)
 	static PBLevyReward LevyRewards()
 	{
 		PBLevyReward t = new PBLevyReward();
 		for (int i = 1; i <= 3; i++)
-			t.LevyRewardList.Add(new PBLevyRewardProperty { ID = i, Grid1 = "1:" + 1000 * i, Grid2 = "2:" + 10 * i, Grid3 = "1400001:" + i, Grid4 = "1400009:" + i, Grid5 = "3:" + 20 * i, Grid6 = "1:" + 500 * i,
+			t.LevyRewardList.Add(new PBLevyRewardProperty { ID = i, Grid1 = "1:" + 1000 * i, Grid2 = "2:" + 10 * i, Grid3 = "1400001:" + i, Grid4 = "1400009:" + i, Grid5 = "1400033:" + i, Grid6 = "1:" + 500 * i,
 				Grid7 = "1111001:1", Grid8 = "1400012:" + i, Grid9 = "2:" + 5 * i, Grid10 = "1400010:1", Grid11 = "1300007:1", Grid12 = "1400015:" + 2 * i, Txt = "宝箱" + i });
 		return t;
 	}
 
-	// Arena: section tiers (Exp to pass a tier, AddExp the total) and the gift packs a tier reaches (Condition)
+	// Arena: section tiers, one a section (Section 1-6, named as the rank page names them; Exp to pass a tier, AddExp the total), and
+	// the gift packs a section reaches (Condition)
 	static PBSportLv SportLevels()
 	{
-		string[] names = { "青铜", "白银", "黄金", "钻石" };
+		string[] names = { "黄铜", "白银", "黄金", "白金", "钻石", "王者" };
 		PBSportLv t = new PBSportLv();
 		for (int i = 0, sum = 0; i < names.Length; i++)
 		{
 			sum += 100 << i;
-			t.SportLvList.Add(new PBSportLvProperty { ID = i + 1, Name = names[i], Section = i + 1, SectionName = i + 1, Exp = i < 3 ? 100 << i : 100000, Icon = 1600 + i + 1, AddExp = i < 3 ? sum : 100000 });
+			t.SportLvList.Add(new PBSportLvProperty { ID = i + 1, Name = names[i], Section = i + 1, SectionName = i + 1, Exp = i < 5 ? 100 << i : 100000, Icon = 1600 + i + 1, AddExp = i < 5 ? sum : 100000 });
 		}
 		return t;
 	}
@@ -370,14 +386,14 @@ static class Program
 	}
 
 	// Type is the stat a piece gives (1 生命 Hp, 2 攻击 PhyAck, 3 法强 MagAck, 4 物防 PhyDee, 5 法抗 MagDee);
-	// GrowMin/GrowMax what each strengthen level adds.
+	// GrowMin/GrowMax what each strengthen level adds; Explanation the strengthen page's line (18 characters fit).
 	static PBEquip Equip()
 	{
 		return new PBEquip { equipitem = {
-			new PBEquipItem { ID = 1111001, Name = "铁剑", Icon = 1111001, Quality = 1, Type = 2, partType = 1, PhyAckMin = 20, PhyAckMax = 30, GrowMin = 3, GrowMax = 5, Price = 100 },
-			new PBEquipItem { ID = 1111002, Name = "皮甲", Icon = 1111002, Quality = 1, Type = 4, partType = 2, PhyDeeMin = 10, PhyDeeMax = 15, GrowMin = 2, GrowMax = 3, Price = 100 },
-			new PBEquipItem { ID = 1111003, Name = "护身符", Icon = 1111003, Quality = 2, Type = 1, partType = 3, HpMin = 100, HpMax = 150, GrowMin = 15, GrowMax = 25, Price = 200 },
-			new PBEquipItem { ID = 1111004, Name = "法杖", Icon = 1111004, Quality = 3, Type = 3, partType = 1, MagAckMin = 30, MagAckMax = 45, GrowMin = 4, GrowMax = 6, Price = 300 },
+			new PBEquipItem { ID = 1111001, Name = "铁剑", Icon = 1111001, Quality = 1, Type = 2, partType = 1, PhyAckMin = 20, PhyAckMax = 30, GrowMin = 3, GrowMax = 5, Price = 100, Explanation = "锋利的铁剑, 提升攻击" },
+			new PBEquipItem { ID = 1111002, Name = "皮甲", Icon = 1111002, Quality = 1, Type = 4, partType = 2, PhyDeeMin = 10, PhyDeeMax = 15, GrowMin = 2, GrowMax = 3, Price = 100, Explanation = "结实的皮甲, 提升物防" },
+			new PBEquipItem { ID = 1111003, Name = "护身符", Icon = 1111003, Quality = 2, Type = 1, partType = 3, HpMin = 100, HpMax = 150, GrowMin = 15, GrowMax = 25, Price = 200, Explanation = "护身的符咒, 提升生命" },
+			new PBEquipItem { ID = 1111004, Name = "法杖", Icon = 1111004, Quality = 3, Type = 3, partType = 1, MagAckMin = 30, MagAckMax = 45, GrowMin = 4, GrowMax = 6, Price = 300, Explanation = "法师的木杖, 提升法强" },
 		} };
 	}
 
@@ -407,7 +423,7 @@ static class Program
 			new PBItemProperty { ID = 1400035, Name = "金军徽", Icon = 1400035, Quality = 3, Type = 1, Stacking = 999, Speak = "打开金宝箱" },
 			new PBItemProperty { ID = 1400036, Name = "钻石军徽", Icon = 1400036, Quality = 4, Type = 1, Stacking = 999, Speak = "打开钻石宝箱" },
 			// 1400040-1400041: the arena's gift packs
-			new PBItemProperty { ID = 1400040, Name = "青铜竞技礼包", Icon = 1400040, Quality = 2, Type = 2, Stacking = 99, Contain = "1:1000|1400001:1|", Speak = "青铜段位的竞技礼包" },
+			new PBItemProperty { ID = 1400040, Name = "黄铜竞技礼包", Icon = 1400040, Quality = 2, Type = 2, Stacking = 99, Contain = "1:1000|1400001:1|", Speak = "黄铜段位的竞技礼包" },
 			new PBItemProperty { ID = 1400041, Name = "白银竞技礼包", Icon = 1400041, Quality = 3, Type = 2, Stacking = 99, Contain = "2:20|1400009:1|", Speak = "白银段位的竞技礼包" },
 			// 1400078: the newbie gift the guide opens in the bag (step 22): a life piece for the first equipment slot and a skill to wear (steps 27, 30),
 			// and gems for the gold treasure (step 42)
@@ -457,9 +473,10 @@ static class Program
 		PBSkill t = new PBSkill();
 		for (int i = 0; i < names.Length; i++)
 			t.skillList.Add(new PBSkillItem { ID = 1300001 + i, Name = names[i], Type = 1, Icon = 1300001 + i, SkillType = 1, TigerType = i == 0 ? 5 : 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = i == 0 ? 20 : 60, UpEffVal = 5, AckTime = 0.3f, Speak = names[i], Fighting = 10, UpFig = 2 });
-		// 1300007-1300008: assist skills (SkillType 2) a hero wears in its four skill slots, within its Captain energy (Ability each)
-		t.skillList.Add(new PBSkillItem { ID = 1300007, Name = "鼓舞", Type = 1, Icon = 1300007, SkillType = 2, SkillType1 = 1, Ability = 4, TigerType = 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = 30, UpEffVal = 5, AckTime = 0.3f, Speak = "鼓舞", Fighting = 10, UpFig = 2 });
-		t.skillList.Add(new PBSkillItem { ID = 1300008, Name = "坚守", Type = 1, Icon = 1300008, SkillType = 2, SkillType1 = 2, Ability = 6, TigerType = 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = 30, UpEffVal = 5, AckTime = 0.3f, Speak = "坚守", Fighting = 10, UpFig = 2 });
+		// 1300007-1300008: assist skills (SkillType 2) a hero wears in its four skill slots, within its Captain energy (Ability each); each adds
+		// AddProVal of the stat AddProType names (PBProType), UpProVal more a level
+		t.skillList.Add(new PBSkillItem { ID = 1300007, Name = "鼓舞", Type = 1, Icon = 1300007, SkillType = 2, SkillType1 = 1, Ability = 4, AddProType = 7, AddProVal = 10, UpProVal = 2, TigerType = 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = 30, UpEffVal = 5, AckTime = 0.3f, Speak = "鼓舞", Fighting = 10, UpFig = 2 });
+		t.skillList.Add(new PBSkillItem { ID = 1300008, Name = "坚守", Type = 1, Icon = 1300008, SkillType = 2, SkillType1 = 2, Ability = 6, AddProType = 9, AddProVal = 10, UpProVal = 2, TigerType = 1, TargetType = 1, TargetRange = 1, EffType = 1, EffVal = 30, UpEffVal = 5, AckTime = 0.3f, Speak = "坚守", Fighting = 10, UpFig = 2 });
 		return t;
 	}
 
@@ -484,12 +501,13 @@ static class Program
 		return t;
 	}
 
+	// SignID is the hero's own rune (the rune page's gift slot), one of the three runes in turn
 	static PBHero Heroes()
 	{
 		string[] names = { "赵云", "诸葛亮", "关羽", "张飞", "黄忠" };
 		PBHero t = new PBHero();
 		for (int i = 0; i < names.Length; i++)
-			t.heroList.Add(new PBHeroItem { ID = 1000001 + i, Name = names[i], Icon = (1000001 + i).ToString(), Model = "hero_" + (i + 1), Quality = 1 + i % 3, Camp = 1 + i % 3, Type = 1 + i % 3, Weapon = 1, Seat = 1 + i % 3, AckRange = 100, StartHp = 800, StartPhyack = 80, StartMagack = 60, StartPhydee = 40, StartMagdee = 40, StartAckspeed = 1, StartMovespeed = 100, GrowHp = 40, GrowPhyack = 4, GrowMagack = 3, GrowPhydee = 2, GrowMagdee = 2, Skill1 = 1300001, Skill2 = 1300002 + i, ExpA = 100, ExpB = 50, Starlimit = 5, SoulID = 1700001 + i, RageLimit = 100, Size = 1, SkillSize = 1, Txt = names[i], Fate = "1|2", Captain = 10, GrowCaptain = 1 });
+			t.heroList.Add(new PBHeroItem { ID = 1000001 + i, Name = names[i], Icon = (1000001 + i).ToString(), Model = "hero_" + (i + 1), Quality = 1 + i % 3, Camp = 1 + i % 3, Type = 1 + i % 3, Weapon = 1, Seat = 1 + i % 3, AckRange = 100, StartHp = 800, StartPhyack = 80, StartMagack = 60, StartPhydee = 40, StartMagdee = 40, StartAckspeed = 1, StartMovespeed = 100, GrowHp = 40, GrowPhyack = 4, GrowMagack = 3, GrowPhydee = 2, GrowMagdee = 2, Skill1 = 1300001, Skill2 = 1300002 + i, ExpA = 100, ExpB = 50, Starlimit = 5, SoulID = 1700001 + i, SignID = 1821001 + i % 3, RageLimit = 100, Size = 1, SkillSize = 1, Txt = names[i], Fate = "1|2", Captain = 10, GrowCaptain = 1 });
 		return t;
 	}
 
@@ -505,13 +523,14 @@ static class Program
 
 	// Chapter 1, normal difficulty: stages 1-3 of three waves each ("id|id|" a wave; the last one
 	// has Last 1), then the chapter boss (LvBoss 1, one wave), which the code expects right after. Exp grows a stage: the
-	// first two stages' doubled first-win exp takes a new player to level 3, where the guide's level-up step (35) waits.
+	// first two stages' doubled first-win exp takes a new player to level 3, where the guide's level-up step (35) waits. Stages 1-3
+	// drop the three core equipment pieces, which the core equipment table's sources name.
 	static PBMap Stages()
 	{
 		PBMap t = new PBMap();
 		for (int i = 1; i <= 4; i++)
 			t.MapList.Add(new PBMapProperty { ID = 11100 + i, Name = "1-" + i, Icon = "1000001", Seat = 1, MapName = "黄巾之乱", Difficulty = 1, Bout = i, RecommendLv = "1",
-				MonsterArr1 = i < 4 ? "920001|" : "920003|", MonsterArr2 = "920001|920002|", MonsterArr3 = "920002|920003|", Drop1 = "2|1111001", Drop2 = "4|1400001",
+				MonsterArr1 = i < 4 ? "920001|" : "920003|", MonsterArr2 = "920001|920002|", MonsterArr3 = "920002|920003|", Drop1 = "2|" + (1111000 + (i < 4 ? i : 1)), Drop2 = "4|1400001",
 				LimitNum = 5, ResetNum = 3, ResetCost = 20, ChaCost = 6, Speak = "第" + i + "关", FullStar = 9, Exp = 60 * i, Money = 200, Diamond = 1, Boss = i >= 3 ? 1 : 0,
 				Scene = "scene01_01|scene01_02|scene01_03", OpenLv = 1, Fighting = 500 * i, MonsterType = 1, RewardBag = 1400002, Last = i == 3 ? 1 : 0, LvBoss = i == 4 ? 1 : 0 });
 		// The activity panel's level boss (Seat 100), one wave

@@ -150,7 +150,7 @@ namespace Game.Tests
 			GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaGiftPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<ArenaSportGiftPageControl>().arenaPage = new GameObject("ArenaPagePanel(Clone)");
 			EngineHost.Frame();
 			string gifts = "ArenaGiftPanel(Clone)/FramePanel/Frame2/Scroll View/";
-			Assert.Equal("青铜竞技礼包", Label(gifts + "Gift1/Name"));
+			Assert.Equal("黄铜竞技礼包", Label(gifts + "Gift1/Name"));
 			Assert.Equal("可领取", Label(gifts + "Gift1/Operate1"));
 			Assert.Equal("白银竞技礼包", Label(gifts + "Gift2/Name"));
 			Assert.Equal("未达成", Label(gifts + "Gift2/Operate2"));

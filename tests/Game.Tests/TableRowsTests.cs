@@ -1,0 +1,133 @@
+using GameData;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>The pages that read a table's rows and fields by the ids that other tables and the server stand-in give.</summary>
+	[Collection("Engine")]
+	public class TableRowsTests : StandInPlayerTests
+	{
+		public TableRowsTests() { Connect(); }
+
+		static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+
+		static void Click(string path) { UICamera.Notify(GameObject.Find(path), "OnClick", null); }
+
+		// Skill page: upgrading an assist skill names the stat it adds and lists the other skills as fodder.
+		[Fact]
+		public void SkillUpgradeNamesItsStatAndListsTheFodder()
+		{
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			gm.LocalFator = Table<PBFator>("PBFator");
+			foreach (int id in new[] { 6, 8, 9 })
+				gm.SkillInfo.SkillList.Add(new PBUserSkillList { ID = id, ItemId = 1300007, Grade = 1 });
+			GameTool.Tool.LoadPrefab("Prefabs/SkillSystem/SkillPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<SkillPageControl>().mainObject = new GameObject("HeroPanel");
+			EngineHost.Frame();
+			Click("SkillPanel(Clone)/FramePanel/Frame/Scroll View(Clone)/SkillGroup/Skill(Clone)/Upgrade");
+			EngineHost.Frame();
+
+			string frame = "SkillUpgradePanel(Clone)/FramePanel/Frame/";
+			Assert.Equal("攻击:", Label(frame + "Frame1/SkillMessage/Propertynum/Property"));
+			Assert.Equal(2, GameObject.Find(frame + "Frame2/Parent/Scroll View 1(Clone)/Group").transform.childCount);
+		}
+
+		// Core equipment: a piece's access page names the stage that drops it.
+		[Fact]
+		public void CoreEquipmentAccessNamesTheStageThatDropsIt()
+		{
+			gm.LocalCoreEquip = Table<PBCoreEquip>("PBCoreEquip");
+			gm.LocalMap = Table<PBMap>("PBMap");
+			GetExcelLocalStruct.currentCoreEquipID = 2;
+			GetExcelLocalStruct.isClosingEquip = true;
+			GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/HeroAccess/AccessPanel", "AccessPanel");
+			EngineHost.Frame();
+			GetExcelLocalStruct.isClosingEquip = false;
+
+			Assert.Equal("黄巾之乱-1-2", Label("AccessPanel/contentCase/ScoViewContents/Scroll View/pathOneBut/Background/pathLable"));
+			Assert.Equal("2|1111002", gm.LocalMap.MapList.Find(m => m.ID == 11102).Drop1);
+		}
+
+		// Function guide: the wish tree's guide points at the hub's wish tree with its hint.
+		[Fact]
+		public void WishTreeGuideHintsAtTheWishTree()
+		{
+			gm.LocalGuide = Table<PBGuide>("PBGuide");
+			FunctionGuideControl.InitFunctionGuideMessage();
+			FunctionGuideControl.guideBtn = new GameObject("Wish");
+			FunctionGuideControl.CreatFunctionGuidePage(9, 5, 1, Vector3.zero, Vector3.zero, Vector3.zero, true);
+			FunctionGuideControl.InitFunctionGuideMessage();
+
+			Assert.Equal("许愿树开启了！点击许愿树", Label("UI Root/Camera/FunctionGuidePanel/ContentPanel/fater/Content"));
+		}
+
+		// Runes and equipment: the rune list names a rune's stat and says what it is for; the strengthen page describes the piece.
+		[Fact]
+		public void RuneListAndStrengthenPageShowTheirTexts()
+		{
+			gm.LocalSign = Table<PBSign>("PBSign");
+			gm.LocalProTypeList = Table<PBProType>("PBProType");
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			gm.LocalFator = Table<PBFator>("PBFator");
+			gm.SignInfoList.signStruct.Add(new PBSignStruct { itemid = 1821003, Num = 1, lv = 1, IDs = { new PBSignStructID { id = 1 } } });
+			GetExcelLocalStruct.LoadPage("Prefabs/RuneSystem/RunePanel", "RunePanel");
+			EquipmentToStrengthen(100);
+			GetExcelLocalStruct.LoadPage("Prefabs/EquipPage/StrengtPanel", "StrengtPanel");
+			EngineHost.RunFrames(2);
+
+			Assert.Equal("物防:", Label("RunePanel/FramePanel/Frame/Scroll View/0/sign1/runProperty/propertyLable"));
+			Assert.Equal("镶嵌后提升英雄的物防", Label("RunePanel/FramePanel/Frame/Scroll View/0/sign1/runInstro"));
+			Assert.Equal("锋利的铁剑, 提升攻击", Label("StrengtPanel/StrengtCenterPanel/StrengtCenterContents/StrengtCenterLeft/StrengtIntroduceBround/SrengtIndroduceContents"));
+		}
+
+		// Hero souls: an owned hero's souls count against what its own rune's next level takes.
+		[Fact]
+		public void HeroSoulPageCountsAnOwnedHerosSouls()
+		{
+			gm.LocalHero = Table<PBHero>("PBHero");
+			gm.LocalHeroSoul = Table<PBHeroSoul>("PBHeroSoul");
+			gm.LocalSign = Table<PBSign>("PBSign");
+			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = 1, itemid = 1000001 });
+			gm.PropInfo.HeroSoulList.Add(new PBUserHeroSoulList { ID = 1700001, Number = 5 });
+			GameTool.Tool.LoadPrefab("Prefabs/AltarSystem/HeroSoulPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<HeroSoulPageControl>().Heropage = new GameObject("HeroPanel");
+			EngineHost.RunFrames(2);
+
+			Assert.Equal("5/15", Label("HeroSoulPanel(Clone)/FramePanel/Frame/Scroll View/Group/1700001/Num"));
+		}
+
+		// Arena: the arena page and its rank page name the player's section alike.
+		[Fact]
+		public void ArenaAndRankPagesNameTheSameSection()
+		{
+			gm.UserInfo.section = 1;
+			CommonFunctionControl.myArenaRankList.oneEnemy.Clear();
+			GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaPagePanel", GameObject.Find("UI Root/Camera").transform).GetComponent<ArenaPageMessageControl>().HeroPage = new GameObject("HeroPanel");
+			EngineHost.Frame();
+			Assert.Equal("黄铜", Label("ArenaPagePanel(Clone)/FramePanel/Player/GradeLabel"));
+			Click("ArenaPagePanel(Clone)/FramePanel/Rank");
+			Run(() => GameObject.Find("ArenaRankPanel(Clone)") != null);
+			EngineHost.Frame();
+
+			Assert.Equal("黄铜", Label("ArenaRankPanel(Clone)/FramePanel/Frame2/MyRank"));
+		}
+
+		// Land war: whichever of a chest's twelve grids the server picks, the result page names what it gave.
+		[Fact]
+		public void LandWarChestResultNamesEachGrid()
+		{
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			foreach (PBLevyRewardProperty chest in Table<PBLevyReward>("PBLevyReward").LevyRewardList)
+				for (int pos = 1; pos <= 12; pos++)
+				{
+					string[] grid = ((string)typeof(PBLevyRewardProperty).GetProperty("Grid" + pos).GetValue(chest)).Split(':');
+					LandTeatureGetControl page = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/LandTeatureGet", "LandTeatureGet").GetComponent<LandTeatureGetControl>();
+					page.GetID = int.Parse(grid[0]);
+					page.GetNum = int.Parse(grid[1]);
+					EngineHost.Frame();
+					Assert.NotEqual("", Label("LandTeatureGet/FramePanel/Frame/Base/PropName"));
+					Object.DestroyImmediate(page.gameObject);
+				}
+		}
+	}
+}
