@@ -105,7 +105,7 @@ namespace Game.Tests
 			Page("Prefabs/ArenaSystem/PlayerMessagePromptBox");
 			EngineHost.Frame();
 			string frame = "PlayerMessagePromptBox(Clone)/FramePanel/Frame/";
-			Assert.Equal("青铜", GameObject.Find(frame + "Section").GetComponent<UILabel>().text);
+			Assert.Equal("黄铜", GameObject.Find(frame + "Section").GetComponent<UILabel>().text);
 			Assert.Equal("50", GameObject.Find(frame + "Honour").GetComponent<UILabel>().text);
 			Click(frame + "Return");
 			Assert.Null(GameObject.Find("PlayerMessagePromptBox(Clone)"));
