@@ -55,12 +55,11 @@ namespace Game.Tests
 			ChipRobHelper.chipRobBatStruct = new ChipRobHelper.ChipRobBattleStruct { chipID = 1511004, chipFlag = 2 };
 			gm.myBattleSourcePage = GameManager.BattleSourcePage.ChipRobPage;
 			End(true);
-			Run(() => gm.NetworkHandle._gameBehaviour == null);
+			Run(() => Application.loadedLevelName == JalbeRex.UI.SceneName.UI);
 
 			Assert.Null(GameObject.Find("SettlementWinPanel(Clone)"));
 			Assert.Equal(0, gm.UserInfo.gold);
-			Assert.Equal(ServerCount(1511004) == 1 ? GameManager.BattleSourcePage.ChipCombPage : GameManager.BattleSourcePage.ChipRobPage, gm.myBattleSourcePage);
-			Assert.Equal(JalbeRex.UI.SceneName.UI, JalbeRex.UI.GlobeScene.LoadName);
+			Assert.NotNull(GameObject.Find(ServerCount(1511004) == 1 ? "ChipCombinePanel(Clone)" : "ChipRobPanel(Clone)"));
 		}
 
 		// Mail: a collected attachment stays collected when deleting another mail rebuilds the list; no second collect is offered.
