@@ -179,7 +179,13 @@ static class Program
 		Write("PBHeroSoul", Souls());
 		Write("PBEquipChip", EquipChips());
 		Write("PBMonster", Monsters());
-		Write("PBHeres", new PBHeres());
+		// Hero inherit (传承): one row a slot of the inherit page (ID 1-4, its item 1400028 + ID); the share (%) of the consumed hero's
+		// level exp and star exp that passes on, and SignInherit above 0 passes on the runes it wears
+		Write("PBHeres", new PBHeres { HeresList = {
+			new PBHeresProperty { ID = 1, ExpInherit = 50 },
+			new PBHeresProperty { ID = 2, ExpInherit = 70, StarsInherit = 50 },
+			new PBHeresProperty { ID = 3, ExpInherit = 90, StarsInherit = 80 },
+			new PBHeresProperty { ID = 4, ExpInherit = 100, StarsInherit = 100, SignInherit = 100 } } });
 		Write("PBTimeReward", new PBTimeReward { TimeRewardList = {
 			new PBTimeRewardProperty { ID = 1, Goods = 1400009, Num = 2, Price = 30 },
 			new PBTimeRewardProperty { ID = 2, Goods = 1111002, Num = 1, Price = 80 },

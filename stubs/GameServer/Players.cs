@@ -516,6 +516,7 @@ namespace GameServer
 		// 道具表里的道具 (货币行之外), 宝藏和许愿从中随机
 		static readonly List<GameData.PBItemProperty> BoxItems = Items.itemProperty.FindAll(i => i.ID > 10);
 		static readonly GameData.PBUpStars Stars = Table<GameData.PBUpStars>("PBUpStars");
+		static readonly GameData.PBHeres Inherits = Table<GameData.PBHeres>("PBHeres");
 		static readonly GameData.PBHero Heroes = Table<GameData.PBHero>("PBHero");
 		static readonly GameData.PBMap Stages = Table<GameData.PBMap>("PBMap");
 		static readonly GameData.PBCoreEquip Cores = Table<GameData.PBCoreEquip>("PBCoreEquip");
@@ -888,14 +889,41 @@ namespace GameServer
 					Take(actor, core ? 1400001 : 1400002, 1);
 					break;
 				}
-				// 传承: 选中英雄的等级和经验传给要升级的英雄, 它和它穿着的装备、技能被吞噬, 用掉一个传承道具
+				// 传承: 按传承表 pos 一行, 选中英雄全部等级经验的 ExpInherit%、星级经验的 StarsInherit% 传给要升级的英雄 (同客户端传承页的计算),
+				// SignInherit 时它佩戴的符文也传过去; 它和它穿着的装备、技能被吞噬, 用掉一个传承道具
 				case CS_CMD.CS_REQ_CMD_HERO_INHERIT:
 				{
 					OneHero to = actor.heroInfo.heroList.Find(h => h.id == body.heroInheritReq.id);
 					OneHero from = actor.heroInfo.heroList.Find(h => h.id == body.heroInheritReq.inheritid);
 					Take(actor, 1400028 + body.heroInheritReq.pos, 1);
-					to.lv = Math.Max(to.lv, from.lv);
-					to.exp = Math.Max(to.exp, from.exp);
+					GameData.PBHeresProperty share = Inherits.HeresList.Find(r => r.ID == body.heroInheritReq.pos);
+					GameData.PBHeroItem fromRow = Heroes.heroList.Find(h => h.ID == from.itemid), toRow = Heroes.heroList.Find(h => h.ID == to.itemid);
+					int exp = from.exp, starexp = from.starexp;
+					for (int k = 1; k < from.lv; k++)
+					{
+						exp += (int)(Math.Pow(k, fromRow.ExpA / 10f) + k * fromRow.ExpB + fromRow.ExpC);
+					}
+					string[] cost = Stars.UpStarsList.Find(r => r.ID == fromRow.Quality).StarExp.Split('|');
+					for (int x = 0; x < from.starlv; x++)
+					{
+						starexp += int.Parse(cost[x]);
+					}
+					HeroExp(actor, to, (int)(share.ExpInherit / 100.0f * exp));
+					to.starexp += (int)(share.StarsInherit / 100.0f * starexp);
+					cost = Stars.UpStarsList.Find(r => r.ID == toRow.Quality).StarExp.Split('|');
+					while (to.starlv < cost.Length - 1 && to.starlv < toRow.Starlimit && int.Parse(cost[to.starlv]) <= to.starexp)
+					{
+						to.starexp -= int.Parse(cost[to.starlv]);
+						to.starlv++;
+					}
+					for (int i = 1; i <= 6 && share.SignInherit > 0; i++)
+					{
+						int sign = (int)typeof(OneHero).GetProperty("sign" + i).GetValue(from);
+						if (sign != 0)
+						{
+							Wear(actor, actor.signInfo.signList, to.id, "sign" + i, sign);
+						}
+					}
 					actor.heroInfo.heroList.Remove(from);
 					actor.equipInfo.equipList.RemoveAll(e => e.flag == from.id);
 					actor.skillInfo.skillList.RemoveAll(k => k.flag == from.id);

@@ -1,4 +1,5 @@
 using GameData;
+using lolprotocol;
 using UnityEngine;
 using Xunit;
 
@@ -128,6 +129,51 @@ namespace Game.Tests
 					Assert.NotEqual("", Label("LandTeatureGet/FramePanel/Frame/Base/PropName"));
 					Object.DestroyImmediate(page.gameObject);
 				}
+		}
+
+		// Hero inherit: the page says what the inherit item's row passes on (the consumed hero's star exp, by its share), and the
+		// server passes that on.
+		[Fact]
+		public void InheritPassesOnWhatThePageSays()
+		{
+			Give(1000002, 1);
+			Give(3, 300);
+			Give(1400030, 1);
+			int from = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 1 } }).body.actorList.heroInfo.heroList[1].id;
+			Ask(CS_CMD.CS_REQ_CMD_HERO_UPGRADE_STAR, new CSPackageBody { heroOpReq = new CSHeroOpReq { id = from, num = 3 } });
+			Ask(CS_CMD.CS_REQ_CMD_HERO_UPGRADE_STAR, new CSPackageBody { heroOpReq = new CSHeroOpReq { id = from, num = 6 } });
+			gm.LocalHero = Table<PBHero>("PBHero");
+			gm.LocalStars = Table<PBUpStars>("PBUpStars");
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			gm.LocalFator = Table<PBFator>("PBFator");
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			gm.LocalCoreEquip = Table<PBCoreEquip>("PBCoreEquip");
+			gm.LocalBelongSkill = Table<PBBelongSkill>("PBBelongSkill");
+			gm.LocalSign = Table<PBSign>("PBSign");
+			gm.LocalLuck = Table<PBLuck>("PBLuck");
+			gm.LocalHeroCarry = Table<PBHeres>("PBHeres");
+			SCPackage state = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 287 } });
+			PBHeroInfoList heroes = gm.HeroInfoList;
+			GameTool.Tool.updateHeroInfo(state, ref heroes);
+			PBUserProp props = gm.PropInfo;
+			GameTool.Tool.updatePropInfo(state, ref props);
+			gm.UserInfo.lv = 1;
+			HeroCarryPageControl carry = GameTool.Tool.LoadPrefab("Prefabs/HeroCarry/CarryPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<HeroCarryPageControl>();
+			carry.UpGradeHeroId = heroes.HeroListInfo[0].id;
+			carry.UpGradeHeroItemId = heroes.HeroListInfo[0].itemid;
+			EngineHost.Frame();
+			string frame = "CarryPanel(Clone)/FramePanel/Frame/";
+			Host.Program.Command("click " + frame + "Frame2/Scroll View/" + from);
+			Host.Program.Command("click " + frame + "Frame1/ExpendProp/Prop2");
+			Assert.Equal("[87EFFF]星级经验 [90FF00]45", Label(frame + "Frame1/HeroMessage/Describe2"));
+			Assert.Equal("2", Label(frame + "Frame1/HeroMessage/Icon1/StarNum/NumUp"));
+			Host.Program.Command("click " + frame + "Frame1/HeroMessage/Carry");
+			Host.Program.Command("click HeroCarry/FramePanel/Frame/Ok");
+			Run(() => Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 1 } }).body.actorList.heroInfo.heroList.Count == 1);
+
+			OneHero to = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 1 } }).body.actorList.heroInfo.heroList[0];
+			Assert.Equal(2, to.starlv);
+			Assert.Equal(45 - 20, to.starexp);
 		}
 	}
 }
