@@ -22,12 +22,50 @@ static class Program
 		// LoadingPageControl.initGameData reads these, in this order.
 		Write("PBDoingallsever", new PBDoingallsever());
 		Write("PBDoingsale", new PBDoingsale());
-		// Function guide hints by module (PBPlayOpen's moduleID) and num, the step the page passes plus one: the wish tree's (5) hub
-		// building, the wish page's Wish button, the reward page's Ok
+		// Function guide hints by module (PBPlayOpen's moduleID) and num, the step the page passes plus one. The wish tree's (5): the
+		// hub building, the wish page's Wish button, the reward page's Ok. The rune land's (4), steps 1-27: the hub's rune land, its
+		// mine, a plot, exploit, finish now and its Ok, collect, the collected stones' Ok, back to the hub; the bag, the stones' Use,
+		// the count window's max and Ok, the rune chips' Ok, back to the hub; the workshop (练功房), its rune tab, max, combine, the new
+		// rune's Ok, close; the hero page, the first hero, its rune tab, a rune slot, the rune's wear, close. The workshop's (1) is
+		// counted by its rows (PlayerOpenModelGuideHelp): row 1 is the unlock itself, rows 2-6 the hints after each of its steps
+		// (a chip picked, a combine, the raid list), in the order a player takes them, shown as a tip
 		Write("PBGuide", new PBGuide { PBGuideList = {
 			new PBGuideProperty { module = 5, num = 2, content = "许愿树开启了！点击许愿树" },
 			new PBGuideProperty { module = 5, num = 3, content = "点击许愿，用许愿点开启宝箱" },
-			new PBGuideProperty { module = 5, num = 5, content = "点击确定，收下许愿得到的奖励" } } });
+			new PBGuideProperty { module = 5, num = 5, content = "点击确定，收下许愿得到的奖励" },
+			Guide(4, 2, "符文之地开启了！点击符文之地"),
+			Guide(4, 3, "点击符文矿，去开采符石"),
+			Guide(4, 4, "选择一块符石"),
+			Guide(4, 5, "点击开采"),
+			Guide(4, 6, "点击立即完成，马上挖出符石"),
+			Guide(4, 7, "点击确定"),
+			Guide(4, 8, "符石挖好了，点击领取"),
+			Guide(4, 9, "符石放进了背包，点击确定"),
+			Guide(4, 10, "点击返回主城"),
+			Guide(4, 11, "点击背包，打开符石"),
+			Guide(4, 12, "点击使用"),
+			Guide(4, 13, "点击最大，一次全部打开"),
+			Guide(4, 14, "点击确定"),
+			Guide(4, 15, "得到了符文碎片，点击确定"),
+			Guide(4, 16, "点击返回主城"),
+			Guide(4, 17, "点击练功房，用碎片合成符文"),
+			Guide(4, 18, "点击符文"),
+			Guide(4, 19, "点击最大"),
+			Guide(4, 20, "点击合成"),
+			Guide(4, 21, "合成了新的符文，点击确定"),
+			Guide(4, 22, "点击关闭，回到主城"),
+			Guide(4, 23, "点击主城，给英雄镶嵌符文"),
+			Guide(4, 24, "点击这位英雄"),
+			Guide(4, 25, "点击符文"),
+			Guide(4, 26, "点击这个符文栏"),
+			Guide(4, 27, "点击镶嵌这个符文"),
+			Guide(4, 28, "镶嵌完成！点击关闭"),
+			Guide(1, 1, "练功房开启了！"),
+			Guide(1, 2, "点击练功房，用碎片合成装备、技能和符文"),
+			Guide(1, 3, "选中的碎片集齐了就能合成"),
+			Guide(1, 4, "缺少的碎片可以去掠夺其他玩家"),
+			Guide(1, 5, "掠夺胜利就能得到碎片"),
+			Guide(1, 6, "合成的装备、技能和符文放进了背包") } });
 		Write("PBDoinj", Events());
 		Write("PBPlayOpen", PlayOpen());
 		Write("PBPush", new PBPush());
@@ -200,6 +238,11 @@ static class Program
 		Write("PBAckLimit", new PBAckLimit());
 		Write("PBServerList", new PBServerList());
 		HotUpdate.Write(dir, "data/resource");
+	}
+
+	static PBGuideProperty Guide(int module, int num, string content)
+	{
+		return new PBGuideProperty { module = module, num = num, content = content };
 	}
 
 	static void Write<T>(string name, T table)

@@ -175,5 +175,23 @@ namespace Game.Tests
 			Assert.Equal(2, to.starlv);
 			Assert.Equal(45 - 20, to.starexp);
 		}
+
+		// Workshop guide (练功房): each step's hint follows the last, and its steps run out at the six that the hub's guide counts,
+		// so it no longer holds back the other guides.
+		[Fact]
+		public void WorkshopGuideHintsEachStepAndEnds()
+		{
+			gm.LocalGuide = Table<PBGuide>("PBGuide");
+			PlayerOpenModelGuideHelp.mInstance.SetModelGuideSetup(1, 1, 0);
+			PlayerOpenModelGuideHelp.mInstance.ControlModelGuideSetup();
+			Assert.Equal("选中的碎片集齐了就能合成", GameObject.Find("UI Root/tipsWindow(Clone)").GetComponentInChildren<UILabel>().text);
+			for (int i = 0; i < 10 && PlayerOpenModelGuideHelp.mInstance.GetModelGuideSetup() != null; i++)
+				PlayerOpenModelGuideHelp.mInstance.ControlModelGuideSetup();
+			Run(() => Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 256 } }).body.actorList.baseInfo.funguide?.oneguide[0].num == 6);
+
+			gm.GuideInfo.oneguide.Add(new OneUserGuide { type = 1, num = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 256 } }).body.actorList.baseInfo.funguide.oneguide[0].num });
+			FunctionGuideControl.ControlFunctionGuideMessage();
+			Assert.Equal(FunctionGuideControl.FunctionGuidePage.None, FunctionGuideControl.myFunctionGuidePage);
+		}
 	}
 }
