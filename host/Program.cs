@@ -123,11 +123,12 @@ namespace Host
 				page.transform.Find("FramePanel/Frame/Empty").localPosition = hero.localPosition;
 			});
 			// Rows whose scripts walk their parts by name, and a tap on which selects the row (its button message): the time
-			// tavern's reward, the inherit page's hero to consume, the skill upgrade page's skill to consume.
+			// tavern's reward, the inherit page's hero to consume, the skill upgrade page's skill to consume, the rune land's mine.
 			foreach (string[] p in new[] {
 				new[] { "Prefabs/TimeTavernSystem/HeroItem", "Icon", "IconFrame", "QualityBase", "HeroName", "Base" },
 				new[] { "Prefabs/HeroCarry/HeroItem", "Icon", "IconFrame", "IconGrade", "QualityBase", "HeroName", "Battle", "Base" },
-				new[] { "Prefabs/SkillSystem/SkillItem", "Icon", "IconFrame", "IconGrade", "QualityBase", "SkillName", "Property" } })
+				new[] { "Prefabs/SkillSystem/SkillItem", "Icon", "IconFrame", "IconGrade", "QualityBase", "SkillName", "Property" },
+				new[] { "Prefabs/RuneLandSystem/Mine", "redPoint", "Grade" } })
 				EngineHost.RegisterPrefab(p[0], row =>
 				{
 					foreach (string part in p.Skip(1)) row.transform.Find(part);
