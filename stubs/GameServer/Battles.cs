@@ -191,7 +191,7 @@ namespace GameServer
 					Count(self, 2, 1);
 					break;
 				}
-				// 关卡胜利、扫荡(需三星, 扣体力)、等级Boss胜利: 关卡表的金币和经验 (首次三星加倍), 阵上英雄得同样经验;
+				// 关卡胜利、扫荡(需三星, 扣体力, 算一次挑战)、等级Boss胜利: 关卡表的金币和经验 (首次三星加倍), 阵上英雄得同样经验;
 				// 该难度星数满 FullStar 时另给 Diamond 钻石一次; 掉落为 Drop1/Drop2 里随机一件 (Boss 为 RewardBag)
 				case CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT:
 				case CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE:
@@ -211,12 +211,18 @@ namespace GameServer
 						{
 							return (int)ERRNO.EMRI_NOT_ENOUGH_CLEAR_TIMES;
 						}
+						// 扫荡也用掉该关的一次挑战 (关卡表的 LimitNum, 0 为不限), 同客户端
+						if (stage.LimitNum != 0 && attack.attacktimes >= stage.LimitNum)
+						{
+							return (int)ERRNO.EMRI_ATTACK_TIMES_NOT_ENOUGH;
+						}
 						if (b.hp < stage.ChaCost)
 						{
 							return (int)ERRNO.EMRI_LACK_LIFE;
 						}
 						b.hp -= stage.ChaCost;
 						b.battle.cleartimes++;
+						attack.attacktimes++;
 					}
 					else if (attack.starlv < 3 && body.combatReq.star >= 3)
 					{

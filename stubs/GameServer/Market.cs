@@ -1,4 +1,4 @@
-// Stands in for the game servers' trades: equipment, the wish tree, the time tavern, the trade market, mail, rune land plunder and chips.
+// Stands in for the game servers' trades: equipment, skill and own rune upgrades, the wish tree, the time tavern, the trade market, mail, rune land plunder and chips.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +30,36 @@ namespace GameServer
 		{
 			GameData.PBFatorItem row = Factors.fatoritem.FindLast(f => f.RatioName == name);
 			return row == null ? 0 : row.RatioVal;
+		}
+
+		// 系数表里该 ID 的值, 没有时为 1 (同客户端的技能升级页)
+		private static float Ratio(int id)
+		{
+			GameData.PBFatorItem row = Factors.fatoritem.Find(f => f.ID == id);
+			return row == null ? 1 : row.RatioVal;
+		}
+
+		// 技能类的系数: 系数表的 7 + 技能表的 Type
+		private static float SkillRatio(int itemid)
+		{
+			return Ratio(7 + Skills.skillList.Find(k => k.ID == itemid).Type);
+		}
+
+		// 升级的技能: 所选技能, 或英雄的天赋技能 (没有时为 1 级的新技能)
+		private static OneSkill Upgraded(SCActorList actor, CSPackageBody body)
+		{
+			CSBindSkillOpReq bind = body.bindskillOpReq;
+			if (bind == null)
+			{
+				return actor.skillInfo.skillList.Find(k => k.id == body.skillOpReq.id);
+			}
+			OneHero hero = actor.heroInfo.heroList.Find(h => h.id == bind.id);
+			OneSkill skill = hero.skill.Find(k => k.id == bind.skillid);
+			if (skill == null)
+			{
+				hero.skill.Add(skill = new OneSkill { id = bind.skillid, itemid = bind.skillitemid, skilllv = 1 });
+			}
+			return skill;
 		}
 
 		// 强化 lv 级到 lv+1 级的金币, 同客户端: (lv^(A/10) + lv*B + C) × 品级系数 / 10
@@ -91,7 +121,7 @@ namespace GameServer
 			return props[new Random().Next(props.Count)].ID;
 		}
 
-		// 装备、许愿、时光酒馆、交易所、星空巨树、邮件、符文掠夺、碎片的花费与所得; 花不起时回 errno, 什么也不变
+		// 装备、技能和天赋符文升级、许愿、时光酒馆、交易所、星空巨树、邮件、符文掠夺、碎片的花费与所得; 花不起时回 errno, 什么也不变
 		private int Spend(Role self, CS_CMD cmd, CSPackageBody body, SCPackageBody reply)
 		{
 			SCActorList actor = self.actor;
@@ -115,6 +145,41 @@ namespace GameServer
 					if (reply.equipKeyStrong.strong.Count == 0)
 					{
 						return (int)(equip.stronglv < 3 * Level(b) ? ERRNO.EMRI_LACK_COIN : ERRNO.EMRI_EQUIP_LEVEL_NOT_ADMIT);
+					}
+					break;
+				}
+				// 技能升级: 付客户端显示的金币, 系数33 × 该技能类的系数 × 等级 / 10, 成败都付
+				case CS_CMD.CS_REQ_CMD_SKILL_UPGRADE:
+				case CS_CMD.CS_REQ_CMD_BIND_SKILL_UPGRADE:
+				{
+					OneSkill skill = Upgraded(actor, body);
+					int cost = (int)(Ratio(33) * SkillRatio(skill.itemid) * (skill.skilllv / 10f));
+					if (b.coin < cost)
+					{
+						return (int)ERRNO.EMRI_LACK_COIN;
+					}
+					b.coin -= cost;
+					break;
+				}
+				// 英雄的天赋符文升级 (type 1): 用掉该英雄的英魂 BaseSoul × (等级 + 1) × CostRide, 剩下的取整, 同客户端
+				case CS_CMD.CS_REQ_CMD_SIGN_UPGRADE:
+				{
+					if (body.signOpReq.type != 1)
+					{
+						break;
+					}
+					OneHero hero = actor.heroInfo.heroList.Find(h => h.id == body.signOpReq.id);
+					GameData.PBHeroItem row = Heroes.heroList.Find(h => h.ID == hero.itemid);
+					GameData.PBSignProperty sign = Signs.SignList.Find(r => r.ID == row.SignID);
+					OneItem souls = actor.itemInfo.itemList.Find(i => i.id == row.SoulID);
+					float need = sign.BaseSoul * (hero.signlv + 1) * sign.CostRide;
+					if ((souls == null ? 0 : souls.num) < need)
+					{
+						return (int)ERRNO.EMRI_ALTAR_HERO_CHIPS_NOT_ENOUGH;
+					}
+					if (souls != null)
+					{
+						Take(actor, souls.id, souls.num - (int)(souls.num - need));
 					}
 					break;
 				}

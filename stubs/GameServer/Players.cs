@@ -860,7 +860,7 @@ namespace GameServer
 					}
 					break;
 				}
-				// 符文升级: 1 为英雄的天赋符文, 2 为所选符文
+				// 符文升级: 1 为英雄的天赋符文 (英魂已付, 见 Spend), 2 为所选符文
 				case CS_CMD.CS_REQ_CMD_SIGN_UPGRADE:
 					if (body.signOpReq.type == 1)
 					{
@@ -1085,31 +1085,35 @@ namespace GameServer
 				}
 				return null;
 			}
-			// 技能升级一级, 用掉所选技能; 回答该技能 (天赋技能: 该英雄, 其 skill[0] 为该技能)
+			// 技能升级 (金币已付, 见 Spend): 成功率同客户端, 每个所选技能 UpPro × 其等级 × 10 / (该类的系数 × 等级) 取整后相加 (%), 随机;
+			// 所选技能成败都用掉 (客户端也都去掉); 回答该技能 (天赋技能: 该英雄, 其 skill[0] 为该技能), 失败时等级不变
 			if (cmd == CS_CMD.CS_REQ_CMD_SKILL_UPGRADE || cmd == CS_CMD.CS_REQ_CMD_BIND_SKILL_UPGRADE)
 			{
 				CSBindSkillOpReq bind = body.bindskillOpReq;
 				List<OneSkill> used = bind != null ? bind.skill : body.skillOpReq.skill;
+				OneSkill skill = Upgraded(actor, body);
+				int rate = 0;
+				foreach (OneSkill u in used)
+				{
+					OneSkill own = actor.skillInfo.skillList.Find(k => k.id == u.id);
+					rate += (int)(Skills.skillList.Find(k => k.ID == own.itemid).UpPro * own.skilllv * 10 / (SkillRatio(skill.itemid) * skill.skilllv));
+				}
 				actor.skillInfo.skillList.RemoveAll(k => used.Exists(u => u.id == k.id));
 				SCActorList upgraded = new SCActorList { uid = actor.uid, baseInfo = actor.baseInfo, skillInfo = new SCLogicSkillInfo(), heroInfo = new SCLogicHeroInfo() };
-				OneSkill skill;
 				if (bind == null)
 				{
-					skill = actor.skillInfo.skillList.Find(k => k.id == body.skillOpReq.id);
 					upgraded.skillInfo.skillList.Add(skill);
 				}
 				else
 				{
 					OneHero hero = actor.heroInfo.heroList.Find(h => h.id == bind.id);
-					skill = hero.skill.Find(k => k.id == bind.skillid);
-					if (skill == null)
-					{
-						hero.skill.Add(skill = new OneSkill { id = bind.skillid, itemid = bind.skillitemid, skilllv = 1 });
-					}
 					upgraded.heroInfo.heroList.Add(new OneHero { id = hero.id, itemid = hero.itemid });
 					upgraded.heroInfo.heroList[0].skill.Add(skill);
 				}
-				skill.skilllv++;
+				if (new Random().Next(100) < rate)
+				{
+					skill.skilllv++;
+				}
 				return upgraded;
 			}
 			if (cmd == CS_CMD.CS_REQ_CMD_ITEM_USE || cmd == CS_CMD.CS_REQ_CMD_ITEM_OPEN)
