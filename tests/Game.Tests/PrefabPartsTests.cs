@@ -63,12 +63,12 @@ namespace Game.Tests
 			Assert.DoesNotContain(Actor().itemInfo.itemList, i => i.id == 1400029);
 		}
 
-		// Skill upgrade from a hero's gift skill: taps on two skills pick them, the page shows the rate and the cost, and
-		// Upgrade raises the gift skill on the server.
+		// Skill upgrade from a hero's gift skill: taps on four skills pick them, the page shows the rate (sure at 100%) and the
+		// cost, and Upgrade raises the gift skill on the server.
 		[Fact]
-		public void TwoPickedSkillsUpgradeTheGiftSkill()
+		public void FourPickedSkillsUpgradeTheGiftSkill()
 		{
-			Give(1300003, 2);
+			Give(1300003, 4);
 			Give(1, 100);
 			ReadBase();
 			ReadState();
@@ -88,7 +88,7 @@ namespace Game.Tests
 			string frame = "SkillUpgradePanel(Clone)/FramePanel/Frame/";
 			foreach (PBUserSkillList skill in gm.SkillInfo.SkillList.FindAll(s => s.Dress == 0))
 				Click(frame + "Frame2/Parent/Scroll View 1(Clone)/Group/" + skill.ID);
-			Assert.Equal("50%", GameObject.Find(frame + "Frame1/ExpendSkill/WinAndExpend/WinRateNum").GetComponent<UILabel>().text);
+			Assert.Equal("100%", GameObject.Find(frame + "Frame1/ExpendSkill/WinAndExpend/WinRateNum").GetComponent<UILabel>().text);
 			Assert.Equal("100", GameObject.Find(frame + "Frame1/ExpendSkill/WinAndExpend/ExpendCoinNum").GetComponent<UILabel>().text);
 			Click(frame + "Frame1/Upgrade");
 			Run(() => Actor().heroInfo.heroList[0].skill.Exists(s => s.skilllv == 2));

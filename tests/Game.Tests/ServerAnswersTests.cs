@@ -132,5 +132,90 @@ namespace Game.Tests
 			Assert.Equal((int)ERRNO.EMRI_ALTAR_HERO_CHIPS_NOT_ENOUGH, Ask(CS_CMD.CS_REQ_CMD_HERO_CHIPS_TO_HERO, call).head.errno);
 			Assert.DoesNotContain(Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 16 } }).body.actorList.itemInfo.itemList, i => i.id == got.hero.itemid);
 		}
+
+		// Skill upgrade: the cost the page shows is paid either way, and the rate it shows decides (0% here, an assist skill as the
+		// fodder): the page says it failed and drops the fodder; the server keeps the level and takes the fodder and the coins.
+		[Fact]
+		public void ASkillUpgradeCostsThePagesCoinsAndFailsByItsRate()
+		{
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			Give(1300007, 1);
+			Give(1300008, 1);
+			Give(1, 150);
+			ReadBase();
+			PBUserSkil skills = gm.SkillInfo;
+			GameTool.Tool.updateSkillInfo(Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 2 } }), ref skills);
+			GameTool.Tool.LoadPrefab("Prefabs/SkillSystem/SkillPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<SkillPageControl>().mainObject = new GameObject("HeroPanel");
+			EngineHost.Frame();
+			Click("SkillPanel(Clone)/FramePanel/Frame/Scroll View(Clone)/SkillGroup/Skill(Clone)#1/Upgrade");
+			EngineHost.Frame();
+			UpgradeSkillPageControl page = GameObject.Find("SkillUpgradePanel(Clone)").GetComponent<UpgradeSkillPageControl>();
+			string frame = "SkillUpgradePanel(Clone)/FramePanel/Frame/";
+			Click(frame + "Frame2/Parent/Scroll View 1(Clone)/Group/" + gm.SkillInfo.SkillList.Find(k => k.ID != page.upgradeId).ID);
+			Assert.Equal("0%", GameObject.Find(frame + "Frame1/ExpendSkill/WinAndExpend/WinRateNum").GetComponent<UILabel>().text);
+			Assert.Equal("100", GameObject.Find(frame + "Frame1/ExpendSkill/WinAndExpend/ExpendCoinNum").GetComponent<UILabel>().text);
+			Click(frame + "Frame1/Upgrade");
+			Run(() => page.isUpgrade);
+
+			Assert.Equal("技能升级失败，请重新升级！", GameObject.Find("SkillUpgradePanel(Clone)/ErrorPrompt(Clone)").GetComponentInChildren<UILabel>().text);
+			Assert.Equal(50, gm.UserInfo.gold);
+			Assert.Equal(50, Base().coin);
+			OneSkill kept = Assert.Single(Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 2 } }).body.actorList.skillInfo.skillList);
+			Assert.Equal(1, kept.skilllv);
+		}
+
+		// Sweep: it uses up one of the stage's daily tries (LimitNum 5), as the client counts it (BattleWinControl); the next login
+		// reads the same count, and a sweep of a stage whose tries are used up is refused.
+		[Fact]
+		public void ASweepUsesUpOneOfTheStagesTries()
+		{
+			Give(7, 300);
+			CSPackageBody stage = new CSPackageBody { combatReq = new CSCombatReq { bid = 11101, star = 3 } };
+			for (int i = 0; i < 4; i++)
+				Ask(CS_CMD.CS_REQ_CMD_HERO_START_COMBAT, stage);
+			Ask(CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT, stage);
+
+			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE, stage).head.errno);
+			Assert.Equal((int)ERRNO.EMRI_ATTACK_TIMES_NOT_ENOUGH, Ask(CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE, stage).head.errno);
+			CommonFunctionControl.UpDateDragBattleMessage(Ask(CS_CMD.CS_REQ_CMD_BATTLE_INFO_REQ, new CSPackageBody()));
+			Assert.Equal(5, gm.BattleInfo.battle[0].battleType[0].attack[0].attacktimes);
+			Assert.Equal(1, gm.BattleInfo.cleartimes);
+		}
+
+		// A hero's own rune: its upgrade takes the souls the rune page shows (BaseSoul × (lv + 1) × CostRide, 15 at level 0) on the
+		// server too; with too few left the page offers the ways to souls and sends nothing.
+		[Fact]
+		public void AnOwnRuneUpgradeTakesTheSoulsThePageShows()
+		{
+			gm.LocalHero = Table<PBHero>("PBHero");
+			gm.LocalSign = Table<PBSign>("PBSign");
+			gm.LocalHeroSoul = Table<PBHeroSoul>("PBHeroSoul");
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			gm.LocalCoreEquip = Table<PBCoreEquip>("PBCoreEquip");
+			gm.LocalBelongSkill = Table<PBBelongSkill>("PBBelongSkill");
+			gm.LocalLuck = Table<PBLuck>("PBLuck");
+			gm.LocalStars = Table<PBUpStars>("PBUpStars");
+			gm.LocalProTypeList = Table<PBProType>("PBProType");
+			Give(1700001, 20);
+			SCPackage state = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 17 } });
+			PBHeroInfoList heroes = gm.HeroInfoList;
+			GameTool.Tool.updateHeroInfo(state, ref heroes);
+			PBUserProp props = gm.PropInfo;
+			GameTool.Tool.updatePropInfo(state, ref props);
+			gm.UserInfo.HeroConOutHeroStruct = heroes.HeroListInfo[0].id;
+			HeroCommonFunctions.CreateChildPanel("Prefabs/HeroContersPage/HeroSign/SignContents", "SignContents", GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/Heroteam/HeroCommonPanel", "HeroCommonPanel"));
+			EngineHost.Frame();
+			string up = "HeroCommonPanel/HeroTeamContents/SignContents/SignWear/signInstros/upBtn";
+			Click(up);
+			Run(() => heroes.HeroListInfo[0].signlv == 1);
+			Click(up);
+			EngineHost.Frame();
+
+			Assert.Equal(5, GetExcelLocalStruct.GetHeroSoulStruct(1700001).Number);
+			SCActorList actor = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 17 } }).body.actorList;
+			Assert.Equal(5, actor.itemInfo.itemList.Find(i => i.id == 1700001).num);
+			Assert.Equal(1, actor.heroInfo.heroList[0].signlv);
+			Assert.NotNull(GameObject.Find("soulNoEnough"));
+		}
 	}
 }
