@@ -24,7 +24,7 @@ static class Program
 		Write("PBDoingsale", new PBDoingsale());
 		// Function guide hints by module (PBPlayOpen's moduleID) and num, the step the page passes plus one. The wish tree's (5): the
 		// hub building, the wish page's Wish button, the reward page's Ok. The rune land's (4), steps 1-27: the hub's rune land, its
-		// mine, a plot, exploit, finish now and its Ok, collect, the collected stones' Ok, back to the hub; the bag, the stones' Use,
+		// mine, a plot, exploit, finish now and its Ok, collect, the collected stones' prompt, back to the hub; the bag, the stones' Use,
 		// the count window's max and Ok, the rune chips' Ok, back to the hub; the workshop (练功房), its rune tab, max, combine, the new
 		// rune's Ok, close; the hero page, the first hero, its rune tab, a rune slot, the rune's wear, close. The workshop's (1) is
 		// counted by its rows (PlayerOpenModelGuideHelp): row 1 is the unlock itself, rows 2-6 the hints after each of its steps
@@ -39,11 +39,11 @@ static class Program
 			Guide(4, 5, "点击开采"),
 			Guide(4, 6, "点击立即完成，马上挖出符石"),
 			Guide(4, 7, "点击确定"),
-			Guide(4, 8, "符石挖好了，点击领取"),
-			Guide(4, 9, "符石放进了背包，点击确定"),
+			Guide(4, 8, "符石挖好了，点击收取"),
+			Guide(4, 9, "符石放进了背包，点击继续"),
 			Guide(4, 10, "点击返回主城"),
 			Guide(4, 11, "点击背包，打开符石"),
-			Guide(4, 12, "点击使用"),
+			Guide(4, 12, "点击开启"),
 			Guide(4, 13, "点击最大，一次全部打开"),
 			Guide(4, 14, "点击确定"),
 			Guide(4, 15, "得到了符文碎片，点击确定"),
@@ -54,12 +54,12 @@ static class Program
 			Guide(4, 20, "点击合成"),
 			Guide(4, 21, "合成了新的符文，点击确定"),
 			Guide(4, 22, "点击关闭，回到主城"),
-			Guide(4, 23, "点击主城，给英雄镶嵌符文"),
+			Guide(4, 23, "点击主城，给英雄佩戴符文"),
 			Guide(4, 24, "点击这位英雄"),
 			Guide(4, 25, "点击符文"),
 			Guide(4, 26, "点击这个符文栏"),
-			Guide(4, 27, "点击镶嵌这个符文"),
-			Guide(4, 28, "镶嵌完成！点击关闭"),
+			Guide(4, 27, "点击佩戴这个符文"),
+			Guide(4, 28, "佩戴完成！点击关闭"),
 			Guide(1, 1, "练功房开启了！"),
 			Guide(1, 2, "点击练功房，用碎片合成装备、技能和符文"),
 			Guide(1, 3, "选中的碎片集齐了就能合成"),
@@ -160,11 +160,12 @@ static class Program
 			new PBHonorProperty { ID = 2, ItemID = 1400009, ItemNum = 2, ItemPrice = 300, LimitNum = 3, CD = 3600, Speak = "小将星石" } } });
 		Write("PBSportGift", SportGifts());
 		Write("PBSportLv", SportLevels());
-		// Rune land: the stones a plot offers; each yields ItemNum of ItemID after PickTime ms; Icon is the stone's kind (1-3, the plunder list's icon)
+		// Rune land: the stones a plot offers; each yields ItemNum of ItemID (a rune stone, 1400016-1400027 as the bag's guide
+		// looks them up) after PickTime ms; Icon is the stone's kind (1-3, the plunder list's icon)
 		Write("PBSignmine", new PBSignmine { SignmineList = {
-			new PBSignmineProperty { ID = 1, Name = "青铜符石", Quality = 1, Icon = 1, ItemID = 1400009, ItemNum = 5, PickTime = 60000 },
-			new PBSignmineProperty { ID = 2, Name = "白银符石", Quality = 2, Icon = 2, ItemID = 1400009, ItemNum = 10, PickTime = 120000 },
-			new PBSignmineProperty { ID = 3, Name = "黄金符石", Quality = 3, Icon = 3, ItemID = 1400010, ItemNum = 5, PickTime = 300000 } } });
+			new PBSignmineProperty { ID = 1, Name = "青铜符石", Quality = 1, Icon = 1, ItemID = 1400016, ItemNum = 5, PickTime = 60000 },
+			new PBSignmineProperty { ID = 2, Name = "白银符石", Quality = 2, Icon = 2, ItemID = 1400017, ItemNum = 10, PickTime = 120000 },
+			new PBSignmineProperty { ID = 3, Name = "黄金符石", Quality = 3, Icon = 3, ItemID = 1400018, ItemNum = 5, PickTime = 300000 } } });
 		Write("PBStarTree", StarTree());
 		Write("PBSignChip", SignChips());
 		// Runes (符文, 18xxxxx): Type is the slot kind a rune fits; AddType the stat it adds (PBProType); upgrade costs BaseSign × CostRide^lv smelt points;
@@ -467,6 +468,10 @@ static class Program
 			new PBItemProperty { ID = 1400011, Name = "铜宝箱", Icon = 1400011, Quality = 2, Type = 3, Stacking = 99, OpnNeed = 1400012, Contain = "1111001:1|1111003:1|1:500|", Speak = "用铜钥匙打开, 得到装备" },
 			new PBItemProperty { ID = 1400012, Name = "铜钥匙", Icon = 1400012, Quality = 1, Type = 1, Stacking = 99, Speak = "打开铜宝箱" },
 			new PBItemProperty { ID = 1400013, Name = "宝石袋", Icon = 1400013, Quality = 2, Type = 4, Stacking = 99, Contain = "1921001:2|1921002:1|", Speak = "打开获得符文碎片" },
+			// 1400016-1400018: the rune land's stones, which open by themselves (Type 4) into a rune chip each
+			new PBItemProperty { ID = 1400016, Name = "青铜符石", Icon = 1400016, Quality = 1, Type = 4, Stacking = 99, Contain = "1921001:1|", Speak = "打开获得攻击符文碎片" },
+			new PBItemProperty { ID = 1400017, Name = "白银符石", Icon = 1400017, Quality = 2, Type = 4, Stacking = 99, Contain = "1921002:1|", Speak = "打开获得生命符文碎片" },
+			new PBItemProperty { ID = 1400018, Name = "黄金符石", Icon = 1400018, Quality = 3, Type = 4, Stacking = 99, Contain = "1921003:1|", Speak = "打开获得防御符文碎片" },
 			new PBItemProperty { ID = 1400015, Name = "锻造石", Icon = 1400015, Quality = 2, Type = 1, Stacking = 999, Speak = "装备锻造时消耗" },
 			// 1400033 doubles a time tavern reward; 1400034-1400036 the land war's bronze, gold and diamond badges
 			new PBItemProperty { ID = 1400033, Name = "时光精华", Icon = 1400033, Quality = 2, Type = 1, Stacking = 999, Speak = "时光酒馆双倍领取时消耗" },

@@ -37,14 +37,14 @@ namespace Game.Tests
 		{
 			gm.uid_PlunderMine = int.Parse(server.Command("player miner b").Split(' ')[3]);
 			gm.mineId_PlunderMine = 1;
-			gm.propId_mine = 1400009;
+			gm.propId_mine = 1400016;
 			gm.propNum_mine = 2;
 			gm.myBattleSourcePage = GameManager.BattleSourcePage.RuneLandPage;
 			End(true);
-			Run(() => gm.PropInfo.PropList.Exists(p => p.ID == 1400009));
+			Run(() => gm.PropInfo.PropList.Exists(p => p.ID == 1400016));
 
-			Assert.Equal(ServerCount(1400009), gm.PropInfo.PropList.Find(p => p.ID == 1400009).Number);
-			Assert.Equal(2, ServerCount(1400009));
+			Assert.Equal(ServerCount(1400016), gm.PropInfo.PropList.Find(p => p.ID == 1400016).Number);
+			Assert.Equal(2, ServerCount(1400016));
 		}
 
 		// Chip raid: a won raid goes back to the UI scene without the stage's pay; the chip page shows the chip when the
