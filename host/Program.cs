@@ -136,6 +136,9 @@ namespace Host
 				});
 			Value("Prefabs/ChatSystem/ChatPanel", "Container/FramePanel/Frame/Send/Label", "UILabel", "text", "发送");
 			Value("Prefabs/ShopSystem/ShopGoods", "Buy/Background", "UISprite", "spriteName", "landing_btn_slv");
+			// The rune land's exploit button: its sprite, which the page sets and tests as the button's first, is its Background's.
+			string exploit = "FramePanel/Frame/MineFrame/Frame3/Exploit/Background";
+			Ref(Parts("Prefabs/RuneLandSystem/RuneLandPanel", exploit), exploit, "UISprite");
 		}
 
 		// A prefab part's value that the code reads: a label's text, a sprite's name.
@@ -438,7 +441,8 @@ namespace Host
 					foreach (Transform t in Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)) Tree(t, 0);
 					return true;
 				case "click":
-					if ((go = Find(rest)) == null) return true;
+					// click PATH; a path whose name ends in a space (the hub's "ExercisRoom ") goes in double quotes.
+					if ((go = Find(rest.Trim('"'))) == null) return true;
 					MethodInfo notify = Type("UICamera")?.GetMethod("Notify", new[] { typeof(GameObject), typeof(string), typeof(object) });
 					if (notify != null) notify.Invoke(null, new object[] { go, "OnClick", null });
 					else go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
