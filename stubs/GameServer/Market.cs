@@ -315,11 +315,11 @@ namespace GameServer
 					}
 					break;
 				}
-				// 符石开采立即完成: 100 钻石
+				// 符石开采立即完成: 100 钻石; 符文之地引导里的 (引导到第 7 步时, 客户端不扣它的钻石) 免费
 				case CS_CMD.CS_REQ_CMD_SIGN_MINE_CLEAR_TIME_REQ:
 				{
 					OneMine mine = self.mines.mineinfo.Find(l => l.page == body.signmineOpReq.page).minelist[body.signmineOpReq.pos];
-					if (!Pay(b, 100))
+					if (b.funguide?.oneguide.Find(g => g.type == 4)?.num != 7 && !Pay(b, 100))
 					{
 						return (int)ERRNO.EMRI_LACK_GEM;
 					}
