@@ -19,6 +19,13 @@ public class CollectionPromptPageControl : GameBehaviour
 		{
 			Destroy(gameObject, 1.5f);
 		}
+		else
+		{
+			//引导指向提示(引导表的这一步)，点它进入下一步
+			FunctionGuideControl.guideBtn = transform.FindChild("Frame").gameObject;
+			GameObject guide = FunctionGuideControl.CreatFunctionGuidePage(9, FunctionGuideControl.guideType, FunctionGuideControl.guideStep, new Vector3(0, 150, 0), Vector3.zero, Vector3.zero);
+			UIEventListener.Get(guide).onClick = ClickButtonEffect;
+		}
 	}
 
 	public void ControlFunctionGuideAfterGain()

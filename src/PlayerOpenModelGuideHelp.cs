@@ -36,12 +36,12 @@ public class PlayerOpenModelGuideHelp
 	}
 
 	/// <summary>
-	/// 正在进行的引导，没有则为 null
+	/// 正在进行的引导，没有则为 null；星星树、庭院、星符、寄愿树(2~5)的引导由 FunctionGuideControl 一步步走，不在这里
 	/// </summary>
 	public PlayerGuideSetup GetModelGuideSetup()
 	{
 		PlayerGuideSetup guide = GameManager.Instance.PlayerGuideSetupData;
-		return (guide != null && guide.module != 0) ? guide : null;
+		return (guide != null && guide.module != 0 && (guide.module < 2 || guide.module > 5)) ? guide : null;
 	}
 
 	/// <summary>
