@@ -193,5 +193,26 @@ namespace Game.Tests
 			FunctionGuideControl.ControlFunctionGuideMessage();
 			Assert.Equal(FunctionGuideControl.FunctionGuidePage.None, FunctionGuideControl.myFunctionGuidePage);
 		}
+
+		// Rune land guide (符文之地): the stones that a mine gives are the rune stones that the bag's step looks up; the step points
+		// at their Use with its hint, and all of them open into the chips of one rune.
+		[Fact]
+		public void RuneLandGuideFindsTheMinedStonesInTheBag()
+		{
+			gm.LocalGuide = Table<PBGuide>("PBGuide");
+			gm.LocalSignMine = Table<PBSignmine>("PBSignmine");
+			Ask(CS_CMD.CS_REQ_CMD_SIGN_MINE_GAIN_REG, new CSPackageBody { signmineOpReq = new CSSignMineOpReq { pos = 1 } });
+			foreach (OneItem item in Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 16 } }).body.actorList.itemInfo.itemList)
+				gm.PropInfo.PropList.Add(new PBUserPropList { ID = item.id, Number = item.num, flag = 1 });
+			gm.GuideInfo.oneguide.Add(new OneUserGuide { type = 4, num = 11 });
+			FunctionGuideControl.ControlFunctionGuideMessage();
+			GameTool.Tool.LoadPrefab("Prefabs/PropPage/PropPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<PropPageControl>().mainObject = new GameObject("HeroPanel");
+			Run(() => GameObject.Find("FunctionGuidePanel/BtnPanel/Btn/Use") != null);
+
+			Assert.Equal("点击开启", Label("UI Root/Camera/FunctionGuidePanel/ContentPanel/fater/Content"));
+			PBSignmineProperty mine = gm.LocalSignMine.SignmineList[1];
+			string[] chip = GetExcelLocalStruct.GetPBItemProperty(mine.ItemID).Contain.TrimEnd('|').Split(':');
+			Assert.Equal(Table<PBSignChip>("PBSignChip").SignChipList.Find(c => c.ID == int.Parse(chip[0])).NeedNum, mine.ItemNum * int.Parse(chip[1]));
+		}
 	}
 }
