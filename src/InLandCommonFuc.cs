@@ -305,7 +305,7 @@ public class InLandCommonFuc : GameBehaviour
 								}
 								return;
 						} else if (exp == GameManager.Instance.LocalLv.lvList [i].AddExp) {
-								GameManager.Instance.UserInfo.lv = i + 1;
+								GameManager.Instance.UserInfo.lv = i + 2;
 								GameManager.Instance.UserInfo.currentEXP = 0;
 								// An exact match on the last table entry indexes past the end.
 								GameManager.Instance.UserInfo.currentNeedEXP = GameManager.Instance.LocalLv.lvList [i + 1].Exp;

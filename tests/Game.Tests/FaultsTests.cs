@@ -112,4 +112,20 @@ namespace Game.Tests
 			}
 		}
 	}
+
+	/// <summary>The level that the login reads from the exp total.</summary>
+	[Collection("Engine")]
+	public class LevelFaultsTests : StandInPlayerTests
+	{
+		// 100 exp, level 1's AddExp exactly: the login reads level 2 with none of its exp, as the server holds it.
+		[Fact]
+		public void AnExactExpTotalReadsTheNextLevel()
+		{
+			Give(5, 100);
+			ReadBase();
+			Connect();
+			Assert.Equal(2, gm.UserInfo.lv);
+			Assert.Equal(0, gm.UserInfo.currentEXP);
+		}
+	}
 }
