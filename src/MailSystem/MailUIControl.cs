@@ -67,7 +67,7 @@ namespace MailSystem
             ShowMail(mails.Count > 0 ? mails[0] : null);
         }
 
-        //显示一封邮件，第一次打开的未读邮件发送已读
+        //显示一封邮件，第一次打开的未读邮件发送已读；GameManager 里的这封邮件也记为已读，重建列表时仍是已读
         private void ShowMail(MailDataStruct mail)
         {
             curMail = mail;
@@ -86,6 +86,7 @@ namespace MailSystem
             if (mail != null && !mail.isRead)
             {
                 mail.isRead = true;
+                GameManager.Instance.MailList.mail.Find(delegate(GameData.PBOneMail m) { return m.id == mail.id; }).status = 1;
                 MailPageHelper.NewMailNum--;
                 mManager.SendMailReadMessage(mail.id);
             }

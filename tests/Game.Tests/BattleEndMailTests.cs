@@ -84,5 +84,24 @@ namespace Game.Tests
 			Assert.Equal(collected, GameObject.Find(content + "Title").GetComponent<UILabel>().text);
 			Assert.Null(GameObject.Find(content + "GetBtn"));
 		}
+
+		// Mail: a read mail stays read when deleting another mail rebuilds the list; it is not read (counted) twice.
+		[Fact]
+		public void AReadMailStaysReadWhenTheListIsRebuilt()
+		{
+			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/MailPage/MailPanel", GameObject.Find("UI Root/Camera").transform);
+			page.GetComponent<MailSystem.MailUIControl>().mainObject = new GameObject("HeroPanel");
+			Run(() => false);
+			server.Command("mail " + gm.UserInfo.uid + " 1 500 金币礼物");
+			server.Command("mail " + gm.UserInfo.uid + " 2 50 钻石礼物");
+			Run(() => gm.MailList.mail.Count == 2);
+			Run(() => false);
+			UICamera.Notify(GameObject.Find("MailPanel(Clone)/FramePanel/Frame/Scroll View/Grid/MailItem1"), "OnClick", null);
+			UICamera.Notify(GameObject.Find("MailPanel(Clone)/FramePanel/Frame/Content/DelBtn"), "OnClick", null);
+			Run(() => false);
+
+			Assert.NotNull(GameObject.Find("MailPanel(Clone)/FramePanel/Frame/Scroll View/Grid/MailItem0/Read"));
+			Assert.Equal(0, MailSystem.MailPageHelper.NewMailNum);
+		}
 	}
 }
