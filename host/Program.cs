@@ -238,10 +238,11 @@ namespace Host
 			player.AddComponent<Camera>();
 			Script(player, "UIViewport");
 			new GameObject("NGUI2Camera").AddComponent<Camera>();
-			// A tap on the stage tile selects it: its button message calls the tile's own handler.
+			// A tap on the stage tile selects it: its button message calls the tile's own handler. Its Battle button holds
+			// the tries left (Num) and its word (Battle).
 			var tile = (GameObject)Resources.Load("Prefabs/DropPage/BoutItem");
 			if (tile.transform.childCount == 0)
-				Script(Parts("Prefabs/DropPage/BoutItem", "Lock", "Photo", "Base", "Scenery", "Star1", "Star2", "Star3", "BoutNum", "BoutName", "Battle", "WipeOut"),
+				Script(Parts("Prefabs/DropPage/BoutItem", "Lock", "Photo", "Base", "Scenery", "Star1", "Star2", "Star3", "BoutNum", "BoutName", "Battle/Num", "Battle/Battle", "WipeOut"),
 					"UIButtonMessage", "target", tile, "functionName", "ClickButtonEffect");
 			// The GM window that testers give items with: GMBtn opens it, a tap on an item's toggle picks it, btnOK gives the
 			// count typed in Input. Its buttons are named as its click handler's switch.

@@ -126,6 +126,35 @@ namespace Game.Tests
 			Assert.Null(GameObject.Find("StrengtForgePanel"));
 		}
 
+		// Campaign: the stage tile's Battle button shows the stage's tries left (LimitNum 5); a sweep from the tile uses one.
+		[Fact]
+		public void TheStageTileShowsTheTriesLeftAfterASweep()
+		{
+			Application.LoadLevel("UI");
+			EngineHost.Frame();
+			gm.LocalMap = Table<PBMap>("PBMap");
+			gm.LocalVip = Table<PBVip>("PBVip");
+			gm.LocalAchieve = Table<PBAchievement>("PBAchievement");
+			Give(7, 100);
+			ReadBase();
+			for (int bid = 11101; bid <= 11103; bid++)
+				Ask(CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT, new CSPackageBody { combatReq = new CSCombatReq { bid = bid, star = 3 } });
+			CommonFunctionControl.UpDateDragBattleMessage(Ask(CS_CMD.CS_REQ_CMD_BATTLE_INFO_REQ, new CSPackageBody()));
+			gm.BattleHeroInfo.BattleHeroList.Add(new PBBattleHeroList());
+			gm.battleBoutId = 11101;
+			Page("Prefabs/DropPage/DropPanel");
+			EngineHost.Frame();
+			string tile = "DropPanel(Clone)/FramePanel/Frame/Scroll View/11101/";
+			Assert.Equal("(5/5)", GameObject.Find(tile + "Battle/Num").GetComponent<UILabel>().text);
+			Click(tile + "WipeOut");
+			string win = "SettlementWinPanel(Clone)/FramePanel/Frame/Continue";
+			Run(() => GameObject.Find(win) != null);
+			Click(win);
+
+			Assert.Equal("(4/5)", GameObject.Find(tile + "Battle/Num").GetComponent<UILabel>().text);
+			Assert.Equal("开战", GameObject.Find(tile + "Battle/Battle").GetComponent<UILabel>().text);
+		}
+
 		// Login: the register page's BGPanel goes back to the login page; the bind page's skips to the server page, and the
 		// name typed on the bind page is not saved as the account.
 		[Fact]
