@@ -330,14 +330,15 @@ static class Program
 			t.RewardList.Add(new PBRewardProperty { ID = i + 4, ScoreLen = 100 << i });
 		return t;
 	}
-	// MineCes: the rune land plots open (the third from VIP 2); ChipRob: the chip raids a day
+	// MineCes: the rune land plots open (the third from VIP 2); ChipRob: the chip raids a day; Limit: Diamond less the tier's below;
+	// Sweep: sweeps a day (row 0's also after a reset); Sweep1: sweep resets a day
 	static PBVip Vip()
 	{
 		PBVip t = new PBVip();
 		for (int v = 0; v <= 3; v++)
-			t.VipList.Add(new PBVipProperty { ID = v, Limit = v * 100, Money = 2 + v, Physical = 2 + v, Map = 1 + v, Sweep = v, MineNum = 2, MineCes = v < 2 ? 2 : 3, Rob = 3, ChipRob = 10 + 5 * v, Price = 100 * v, Price1 = 50 * v, Diamond = 100 * v, Reward = 1400002,
+			t.VipList.Add(new PBVipProperty { ID = v, Limit = v == 0 ? 0 : 100, Money = 2 + v, Physical = 2 + v, Map = 1 + v, Sweep = 20 + 10 * v, Sweep1 = 1 + v, MineNum = 2, MineCes = v < 2 ? 2 : 3, Rob = 3, ChipRob = 10 + 5 * v, Price = 100 * v, Price1 = 50 * v, Diamond = 100 * v, Reward = 1400002,
 				// the page drops each line's first two characters, the line's number
-				Speak = "1.每日可购买体力" + (2 + v) + "次|2.每日可购买金币" + (2 + v) + "次|3.每日可扫荡" + v + "次|4.符文之地开放" + (v < 2 ? 2 : 3) + "块地" });
+				Speak = "1.每日可购买体力" + (2 + v) + "次|2.每日可购买金币" + (2 + v) + "次|3.每日可扫荡" + (20 + 10 * v) + "次|4.符文之地开放" + (v < 2 ? 2 : 3) + "块地|5.每日可重置扫荡" + (1 + v) + "次" });
 		return t;
 	}
 

@@ -191,6 +191,19 @@ namespace GameServer
 					Count(self, 2, 1);
 					break;
 				}
+				// 重置扫荡: 20钻石, 当天的扫荡次数清零; 每日次数按 VIP 表的 Sweep1
+				case CS_CMD.CS_REQ_CMD_RESET_CLEAR_TIMES:
+					if (b.battle.resettimes >= Vips.VipList.Find(v => v.ID == b.vip).Sweep1)
+					{
+						return (int)ERRNO.EMRI_NOT_ADMIT_RESET_CLEAR_TIMES;
+					}
+					if (!Pay(b, 20))
+					{
+						return (int)ERRNO.EMRI_LACK_GEM;
+					}
+					b.battle.cleartimes = 0;
+					b.battle.resettimes++;
+					break;
 				// 关卡胜利、扫荡(需三星, 扣体力, 算一次挑战)、等级Boss胜利: 关卡表的金币和经验 (首次三星加倍), 阵上英雄得同样经验;
 				// 该难度星数满 FullStar 时另给 Diamond 钻石一次; 掉落为 Drop1/Drop2 里随机一件 (Boss 为 RewardBag)
 				case CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT:
@@ -206,8 +219,8 @@ namespace GameServer
 						{
 							return (int)ERRNO.EMRI_NOT_ENOUGH_STAR;
 						}
-						// 每日扫荡次数按 VIP 表的 Sweep, 同客户端
-						if (b.battle.cleartimes >= Vips.VipList.Find(v => v.ID == b.vip).Sweep)
+						// 每日扫荡次数按 VIP 表的 Sweep, 重置过后按第一行的 Sweep, 同客户端
+						if (b.battle.cleartimes >= (b.battle.resettimes == 0 ? Vips.VipList.Find(v => v.ID == b.vip) : Vips.VipList[0]).Sweep)
 						{
 							return (int)ERRNO.EMRI_NOT_ENOUGH_CLEAR_TIMES;
 						}

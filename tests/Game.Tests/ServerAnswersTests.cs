@@ -76,21 +76,16 @@ namespace Game.Tests
 			Assert.Equal((int)ERRNO.EMRI_LACK_GEM, Ask(CS_CMD.CS_REQ_CMD_SET_NAME, new CSPackageBody { setActorReq = new CSSetActorInfoReq { name = "大龙" } }).head.errno);
 		}
 
-		// VIP: VIP exp raises the VIP level as the client reckons it (InLandCommonFuc.ChangeVIPByExp); a three-star stage's
-		// sweeps are the VIP table's Sweep a day, then refused.
+		// VIP: VIP exp raises the VIP level as the client reckons it (InLandCommonFuc.ChangeVIPByExp); the day's sweeps (the VIP
+		// table's Sweep, 20 at VIP 0) are SweepTests' reset test.
 		[Fact]
-		public void VipExpRaisesTheLevelAndItsSweeps()
+		public void VipExpRaisesTheLevel()
 		{
 			gm.LocalVip = Table<PBVip>("PBVip");
-			Ask(CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT, new CSPackageBody { combatReq = new CSCombatReq { bid = 11101, star = 3 } });
-			CSPackageBody sweep = new CSPackageBody { combatReq = new CSCombatReq { bid = 11101 } };
-			Assert.Equal((int)ERRNO.EMRI_NOT_ENOUGH_CLEAR_TIMES, Ask(CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE, sweep).head.errno);
 			Give(7, 100);
 			InLandCommonFuc.ChangeVIPByExp(100);
 
 			Assert.Equal(gm.UserInfo.vip, Base().vip);
-			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE, sweep).head.errno);
-			Assert.Equal((int)ERRNO.EMRI_NOT_ENOUGH_CLEAR_TIMES, Ask(CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE, sweep).head.errno);
 		}
 
 		// Arena ranking: the page shows the list's first entry as the player's own and labels the rows after it by their place,

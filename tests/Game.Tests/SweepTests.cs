@@ -55,5 +55,61 @@ namespace Game.Tests
 
 			Assert.Equal("AdvanceFramePanel", GameObject.Find("ErrorPrompt(Clone)").transform.parent.parent.name);
 		}
+
+		// VIP page: at 120 VIP exp (VIP 1) the exp still needed for VIP 2 is what the recharge page counts, VIP 2's Diamond less 120.
+		[Fact]
+		public void TheVipPageNeedsWhatTheRechargePageNeeds()
+		{
+			Connect();
+			gm.LocalVip = Table<PBVip>("PBVip");
+			gm.UserInfo.vipGiftInfo = new PBVipGiftInfo();
+			InLandCommonFuc.ChangeVIPByExp(120);
+			GameTool.Tool.LoadPrefab("Prefabs/VipSystem/VipPagePanel", GameObject.Find("UI Root/Camera").transform).GetComponent<VipPageControl>().heroPage = new GameObject("HeroPanel");
+			EngineHost.RunFrames(2);
+
+			Assert.Equal((gm.LocalVip.VipList[2].Diamond - 120).ToString(), GameObject.Find("VipPagePanel(Clone)/FramePanel/Frame/TopFrame/Gem").GetComponent<UILabel>().text);
+		}
+
+		// Sweep reset: the day's 20 sweeps (VIP 0's Sweep) used, a stage's sweep button offers the reset; its Ok (RESET_CLEAR_TIMES)
+		// takes 20 gems (of 40 given, 1 for the chapter's stars, 20 for a stage's reset) and gives the 20 sweeps back; a second
+		// reset, past VIP 0's one a day, is refused.
+		[Fact]
+		public void ASweepResetGivesTheDaysSweepsBackForTwentyGems()
+		{
+			Connect();
+			Give(6, 200);
+			Give(2, 40);
+			for (int bid = 11101; bid <= 11103; bid++)
+				Ask(CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT, new CSPackageBody { combatReq = new CSCombatReq { bid = bid, star = 3 } });
+			for (int i = 0; i < 20; i++)
+			{
+				if (i == 15)
+					Ask(CS_CMD.CS_REQ_CMD_RESET_ATTACK_TIMES, new CSPackageBody { resetReq = new CSResetReq { bid = 11101 } });
+				Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE, new CSPackageBody { combatReq = new CSCombatReq { bid = 11101 + i / 5 % 3 } }).head.errno);
+			}
+			Assert.Equal((int)ERRNO.EMRI_NOT_ENOUGH_CLEAR_TIMES, Ask(CS_CMD.CS_REQ_CMD_HERO_CLEAR_BATTLE, new CSPackageBody { combatReq = new CSCombatReq { bid = 11102 } }).head.errno);
+			gm.LocalVip = Table<PBVip>("PBVip");
+			gm.LocalMap = Table<PBMap>("PBMap");
+			gm.LocalAchieve = Table<PBAchievement>("PBAchievement");
+			ReadBase();
+			CommonFunctionControl.UpDateDragBattleMessage(Ask(CS_CMD.CS_REQ_CMD_BATTLE_INFO_REQ, new CSPackageBody()));
+			Application.LoadLevel("UI");
+			EngineHost.Frame();
+			Run(() => false);
+			Click("UI Root/signinPagePanel/FramePanel/Frame/Return");
+			Click("UI Root/Camera/HeroPanel(Clone)/CenterPanel/CenterScrollView/Chip");
+			Run(() => false);
+			Click("UI Root/Camera/CheckPointPanel(Clone)/FramePanel/Scroll View/Item1/IsOpen1");
+			Run(() => false);
+			string stage = "UI Root/Camera/DropPanel(Clone)/FramePanel/Frame/Scroll View/11101";
+			Click(stage);
+			Click(stage + "/WipeOut");
+			Click("UI Root/Camera/RestWipeOut/FramePanel/Frame/Ok");
+			Run(() => gm.BattleInfo.resettimes == 1);
+
+			Assert.Equal("扫荡(20/20)", GameObject.Find(stage + "/WipeOut").GetComponentInChildren<UILabel>().text);
+			Assert.Equal(1, Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 256 } }).body.actorList.baseInfo.stone);
+			Assert.Equal((int)ERRNO.EMRI_NOT_ADMIT_RESET_CLEAR_TIMES, Ask(CS_CMD.CS_REQ_CMD_RESET_CLEAR_TIMES, new CSPackageBody { resetReq = new CSResetReq() }).head.errno);
+		}
 	}
 }
