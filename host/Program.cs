@@ -100,7 +100,8 @@ namespace Host
 				new[] { "Prefabs/HeroPage/PromptBox", "FramePanel/Frame/Content", "FramePanel/Frame/Return", "FramePanel/Frame/Ok" },
 				new[] { "Prefabs/PropPage/PropWindowPanel3", "FramePanel/Frame/ReturnProp", "FramePanel/Frame/Base/Label", "BotttomPanel/Ok" },
 				new[] { "Prefabs/SkillSystem/SkillPanel", "BGPanel" },
-				new[] { "Prefabs/HeroContersPage/AdvanceFramePanel", "BGPanel" } })
+				new[] { "Prefabs/HeroContersPage/AdvanceFramePanel", "BGPanel" },
+				new[] { "Prefabs/BattleScene/Hero", "Frame", "Grade", "Slider", "ExpNum", "Text" } })
 				Parts(p[0], p.Skip(1).ToArray());
 			// The formation page's inspector references: its buttons carry the names that its control's click switch tests.
 			EngineHost.RegisterPrefab("Prefabs/DoubtfulPage/TeamPanel", team =>
@@ -291,7 +292,6 @@ namespace Host
 			if (intro.transform.childCount == 0) Script(intro, "SpeakUIBaseControl", "_clickButton", intro);
 			var fail = (GameObject)Resources.Load("Prefabs/BattleScene/SettlementFailPanel");
 			if (fail.transform.childCount == 0) Script(fail, "BattleFailControl", "_goOnBtn", Ref(fail, "FramePanel/Frame/GoOnBtn", null));
-			Parts("Prefabs/BattleScene/Hero", "Frame", "Grade", "Slider", "ExpNum", "Text");
 		}
 
 		// A prefab whose script takes its parts by the children's names (the stage tile, a hero on the result panel).

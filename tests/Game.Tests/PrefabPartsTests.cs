@@ -140,7 +140,8 @@ namespace Game.Tests
 			for (int bid = 11101; bid <= 11103; bid++)
 				Ask(CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT, new CSPackageBody { combatReq = new CSCombatReq { bid = bid, star = 3 } });
 			CommonFunctionControl.UpDateDragBattleMessage(Ask(CS_CMD.CS_REQ_CMD_BATTLE_INFO_REQ, new CSPackageBody()));
-			gm.BattleHeroInfo.BattleHeroList.Add(new PBBattleHeroList());
+			ReadState();
+			gm.BattleHeroInfo.BattleHeroList.Add(new PBBattleHeroList { ID = gm.HeroInfoList.HeroListInfo[0].id });
 			gm.battleBoutId = 11101;
 			Page("Prefabs/DropPage/DropPanel");
 			EngineHost.Frame();
@@ -149,6 +150,10 @@ namespace Game.Tests
 			Click(tile + "WipeOut");
 			string win = "SettlementWinPanel(Clone)/FramePanel/Frame/Continue";
 			Run(() => GameObject.Find(win) != null);
+			// the result page's hero shows the exp it gained, also when no battle came before the sweep
+			UILabel xp = GameObject.Find("SettlementWinPanel(Clone)/FramePanel/Frame/Hero(Clone)/ExpNum").GetComponent<UILabel>();
+			Run(() => xp.text.StartsWith("+") && xp.text != "+0Xp");
+			Assert.Matches(@"^\+[1-9]\d*Xp$", xp.text);
 			Click(win);
 
 			Assert.Equal("(4/5)", GameObject.Find(tile + "Battle/Num").GetComponent<UILabel>().text);
