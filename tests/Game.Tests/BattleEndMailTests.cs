@@ -62,11 +62,9 @@ namespace Game.Tests
 			Assert.NotNull(GameObject.Find(ServerCount(1511004) == 1 ? "ChipCombinePanel(Clone)" : "ChipRobPanel(Clone)"));
 		}
 
-		// Mail: a collected attachment stays collected when deleting another mail rebuilds the list; no second collect is offered.
-		[Fact]
-		public void ACollectedMailStaysCollectedWhenTheListIsRebuilt()
+		// The mail page open, then two mails that reach it (the first shown).
+		void TwoMailsOnThePage()
 		{
-			string content = "MailPanel(Clone)/FramePanel/Frame/Content/";
 			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/MailPage/MailPanel", GameObject.Find("UI Root/Camera").transform);
 			page.GetComponent<MailSystem.MailUIControl>().mainObject = new GameObject("HeroPanel");
 			Run(() => false);
@@ -74,6 +72,14 @@ namespace Game.Tests
 			server.Command("mail " + gm.UserInfo.uid + " 2 50 钻石礼物");
 			Run(() => gm.MailList.mail.Count == 2);
 			Run(() => false);
+		}
+
+		// Mail: a collected attachment stays collected when deleting another mail rebuilds the list; no second collect is offered.
+		[Fact]
+		public void ACollectedMailStaysCollectedWhenTheListIsRebuilt()
+		{
+			string content = "MailPanel(Clone)/FramePanel/Frame/Content/";
+			TwoMailsOnThePage();
 			string collected = GameObject.Find(content + "Title").GetComponent<UILabel>().text;
 			UICamera.Notify(GameObject.Find(content + "GetBtn"), "OnClick", null);
 			Run(() => gm.UserInfo.gold + gm.UserInfo.diamond > 0);
@@ -89,13 +95,7 @@ namespace Game.Tests
 		[Fact]
 		public void AReadMailStaysReadWhenTheListIsRebuilt()
 		{
-			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/MailPage/MailPanel", GameObject.Find("UI Root/Camera").transform);
-			page.GetComponent<MailSystem.MailUIControl>().mainObject = new GameObject("HeroPanel");
-			Run(() => false);
-			server.Command("mail " + gm.UserInfo.uid + " 1 500 金币礼物");
-			server.Command("mail " + gm.UserInfo.uid + " 2 50 钻石礼物");
-			Run(() => gm.MailList.mail.Count == 2);
-			Run(() => false);
+			TwoMailsOnThePage();
 			UICamera.Notify(GameObject.Find("MailPanel(Clone)/FramePanel/Frame/Scroll View/Grid/MailItem1"), "OnClick", null);
 			UICamera.Notify(GameObject.Find("MailPanel(Clone)/FramePanel/Frame/Content/DelBtn"), "OnClick", null);
 			Run(() => false);

@@ -22,22 +22,6 @@ namespace Game.Tests
 		static GameObject Page(string prefab) { return GameTool.Tool.LoadPrefab(prefab, GameObject.Find("UI Root/Camera").transform); }
 		SCActorList Actor() { return Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 287 } }).body.actorList; }
 
-		// The player's heroes, skills and items read as at login.
-		void ReadState()
-		{
-			gm.LocalCoreEquip = Table<PBCoreEquip>("PBCoreEquip");
-			gm.LocalBelongSkill = Table<PBBelongSkill>("PBBelongSkill");
-			gm.LocalSign = Table<PBSign>("PBSign");
-			gm.LocalLuck = Table<PBLuck>("PBLuck");
-			gm.LocalStars = Table<PBUpStars>("PBUpStars");
-			SCPackage state = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 287 } });
-			PBHeroInfoList heroes = gm.HeroInfoList;
-			GameTool.Tool.updateHeroInfo(state, ref heroes);
-			PBUserSkil skills = gm.SkillInfo;
-			GameTool.Tool.updateSkillInfo(state, ref skills);
-			PBUserProp props = gm.PropInfo;
-			GameTool.Tool.updatePropInfo(state, ref props);
-		}
 
 		// Hero inherit: a tap on a hero's row picks it, and Carry, confirmed, consumes it and the inherit item.
 		[Fact]

@@ -183,20 +183,12 @@ namespace Game.Tests
 		public void AnOwnRuneUpgradeTakesTheSoulsThePageShows()
 		{
 			gm.LocalHero = Table<PBHero>("PBHero");
-			gm.LocalSign = Table<PBSign>("PBSign");
 			gm.LocalHeroSoul = Table<PBHeroSoul>("PBHeroSoul");
 			gm.LocalSkill = Table<PBSkill>("PBSkill");
-			gm.LocalCoreEquip = Table<PBCoreEquip>("PBCoreEquip");
-			gm.LocalBelongSkill = Table<PBBelongSkill>("PBBelongSkill");
-			gm.LocalLuck = Table<PBLuck>("PBLuck");
-			gm.LocalStars = Table<PBUpStars>("PBUpStars");
 			gm.LocalProTypeList = Table<PBProType>("PBProType");
 			Give(1700001, 20);
-			SCPackage state = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 17 } });
+			ReadState();
 			PBHeroInfoList heroes = gm.HeroInfoList;
-			GameTool.Tool.updateHeroInfo(state, ref heroes);
-			PBUserProp props = gm.PropInfo;
-			GameTool.Tool.updatePropInfo(state, ref props);
 			gm.UserInfo.HeroConOutHeroStruct = heroes.HeroListInfo[0].id;
 			HeroCommonFunctions.CreateChildPanel("Prefabs/HeroContersPage/HeroSign/SignContents", "SignContents", GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/Heroteam/HeroCommonPanel", "HeroCommonPanel"));
 			EngineHost.Frame();

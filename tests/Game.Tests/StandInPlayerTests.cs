@@ -122,6 +122,23 @@ namespace Game.Tests
 				return ProtoBuf.Serializer.Deserialize<T>(f);
 		}
 
+		// The player's heroes, skills and items read as at login.
+		protected void ReadState()
+		{
+			gm.LocalCoreEquip = Table<PBCoreEquip>("PBCoreEquip");
+			gm.LocalBelongSkill = Table<PBBelongSkill>("PBBelongSkill");
+			gm.LocalSign = Table<PBSign>("PBSign");
+			gm.LocalLuck = Table<PBLuck>("PBLuck");
+			gm.LocalStars = Table<PBUpStars>("PBUpStars");
+			SCPackage state = Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 287 } });
+			PBHeroInfoList heroes = gm.HeroInfoList;
+			GameTool.Tool.updateHeroInfo(state, ref heroes);
+			PBUserSkil skills = gm.SkillInfo;
+			GameTool.Tool.updateSkillInfo(state, ref skills);
+			PBUserProp props = gm.PropInfo;
+			GameTool.Tool.updatePropInfo(state, ref props);
+		}
+
 		protected void Run(Func<bool> done)
 		{
 			for (int i = 0; i < 300 && !done(); i++)
