@@ -271,7 +271,7 @@ public class AchievePageControl : GameBehaviour {
                     }
                     else//请求签到信息
                     {
-                        if(GameManager.Instance.SignInStruct.isSignIn == 1)
+                        if(GameManager.Instance.SignInStruct == null || GameManager.Instance.SignInStruct.isSignIn == 1)
                         {
                         LoadNetWork();
                              this.isSendMessage = true;
