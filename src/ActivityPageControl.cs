@@ -144,8 +144,16 @@ public class ActivityPageControl : GameBehaviour
                 ClickTheActivityButton(1, true);
             }
         }
-        // The placeholder or the loaded panel is given unit scale.
-        CurrentActivity.transform.localScale = Vector3.one;
+        // The placeholder or the loaded panel is given unit scale, except a full-screen panel on a
+        // narrow screen, which keeps the adapter multiple.
+        if (CurrentActivity.transform.parent == frame.transform.parent && activityAdapter.ScaleX < activityAdapter.ScaleY)
+        {
+            CurrentActivity.transform.localScale = new Vector3(activityAdapter.Multiple, activityAdapter.Multiple, activityAdapter.Multiple);
+        }
+        else
+        {
+            CurrentActivity.transform.localScale = Vector3.one;
+        }
     }
     void Update()
     {
