@@ -276,7 +276,7 @@ namespace Host
 			}
 			places.Find("EndPostion").localPosition = new Vector3(600, 0, 0);
 			places.Find("Track5Pos").localPosition = new Vector3(300, 0, 0);
-			foreach (string part in new[] { "ForegroundPanel/CenterBottomPanel/heroIconParent", "ForegroundPanel/RightBottomPanel/animation", "BackgroundPanel/bg_Sprite", "Countainer_01/HPPanel/fg", "Countainer_01/MPPanel/fg" })
+			foreach (string part in new[] { "ForegroundPanel/CenterBottomPanel/heroIconParent", "ForegroundPanel/RightBottomPanel/animation", "BackgroundPanel/bg_Sprite" })
 				scene.transform.Find(part);
 			string fg = "ForegroundPanel/", top = fg + "LeftTopPanel/", auto = fg + "LeftBottomPanel/btn_autoAttack", fire = fg + "RightBottomPanel/btn_fire";
 			Script(scene, "BattleUIControl", "_darkObject", Ref(scene, "DarkPanel", null), "_dark_bg", Ref(scene, "DarkPanel", "UISprite"),

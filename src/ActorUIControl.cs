@@ -254,9 +254,8 @@ public class ActorUIControl : MonoBehaviour, IComponent
         {
             if (_hpSprite == null)
             {
-                // Looks up one fixed path, so every portrait without its own sprite shares the
-                // first container's bar.
-                _hpSprite = GameObject.Find("Countainer_01/HPPanel/fg").GetComponent<UISprite>();
+                // Looks up the bar under this portrait's own container.
+                _hpSprite = transform.Find("HPPanel/fg").GetComponent<UISprite>();
             }
             _hpSprite.fillAmount = getSliderValue_new(value);
         }
@@ -272,7 +271,7 @@ public class ActorUIControl : MonoBehaviour, IComponent
         {
             if (_mpSprite == null)
             {
-                _mpSprite = GameObject.Find("Countainer_01/MPPanel/fg").GetComponent<UISprite>();
+                _mpSprite = transform.Find("MPPanel/fg").GetComponent<UISprite>();
             }
             _mpSprite.fillAmount = getSliderValue_new(value);
         }
