@@ -379,12 +379,12 @@ public class AltarPageControl : GameBehaviour {
 			break;
 		case Type.Excellen:
 			myGameManager.UserInfo.diamond -= myGameManager.LocalAltar.AltarList [getAltarIndexByAltarId (2)].Diamond;
-			myGameManager.UserInfo.wishPoint += myGameManager.LocalAltar.AltarList [getAltarIndexByAltarId (1)].Diamond;
+			myGameManager.UserInfo.wishPoint += myGameManager.LocalAltar.AltarList [getAltarIndexByAltarId (2)].Diamond;
 			myGameManager.AltarInfo.heroscore += myGameManager.LocalAltar.AltarList [getAltarIndexByAltarId (2)].AddScore;
 			break;
 		case Type.Epic:
 			myGameManager.UserInfo.diamond -= myGameManager.LocalAltar.AltarList [getAltarIndexByAltarId (3)].Diamond;
-			myGameManager.UserInfo.wishPoint += myGameManager.LocalAltar.AltarList [getAltarIndexByAltarId (1)].Diamond;
+			myGameManager.UserInfo.wishPoint += myGameManager.LocalAltar.AltarList [getAltarIndexByAltarId (3)].Diamond;
 			myGameManager.AltarInfo.heroscore += myGameManager.LocalAltar.AltarList [getAltarIndexByAltarId (3)].AddScore;
 			break;
 		}
