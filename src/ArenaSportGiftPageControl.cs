@@ -291,8 +291,7 @@ public class ArenaSportGiftPageControl : GameBehaviour
                         for (int k = 0; k < myGameManager.LocalSportLv.SportLvList.Count; k++)
                         {
                             // If UserInfo.section matches no tier ID, or the pack is missing from
-                            // SportGiftList, the pack lands in no list, and the row loop below
-                            // then indexes past the end.
+                            // SportGiftList, the pack lands in no list and gets no row below.
                             if (myGameManager.LocalSportLv.SportLvList[k].ID == myGameManager.UserInfo.section)
                             {
                                 if (myGameManager.LocalSportLv.SportLvList[k].Section >= 
@@ -331,7 +330,7 @@ public class ArenaSportGiftPageControl : GameBehaviour
 
         // Rows are laid out in order: claimable first, then not reached, then the rest. The index
         // i is split across the three lists by their counts.
-        for (int i = 0; i < myGameManager.ArenaInfo.oneGift.Count; i++)
+        for (int i = 0; i < canGainGift.oneGift.Count + canGainGiftHui.oneGift.Count + notCanGainGift.oneGift.Count; i++)
         {
             GameObject box = LoadPrefab("Prefabs/ArenaSystem/Reward",scrollView.transform);
 
