@@ -19,6 +19,8 @@ namespace BattleSystem.ActorComponent
 
         private BuffManager _manager;
 
+        private bool _endApplied = false;
+
         /// <summary>
         /// BuffManager reads this to match, replace and query buffs. It is set from the buff ID in
         /// InitObject.
@@ -68,9 +70,9 @@ namespace BattleSystem.ActorComponent
         {
 
             // InlTime and LastTime are in milliseconds, truncated to whole seconds, so 2500 gives
-            // a 2-second tick. Zero falls back to 1 second.
+            // a 2-second tick. A tick under a second falls back to 1 second.
             int interval = _pbBuff.InlTime / 1000;
-            if (_pbBuff.InlTime == 0)
+            if (interval == 0)
                 interval = 1;
             InvokeRepeating("buffEvent_once", 0, interval);
         }
@@ -93,8 +95,8 @@ namespace BattleSystem.ActorComponent
                         _actor.getFSM().ChangeState(StandState.Instance());
                     break;
                 case BuffType.BLIND:
-                    // This must stay paired with the subtraction in buffEvent_end, the only place
-                    // the same AddRatio is taken back off himt.
+                    // This must stay paired with the subtraction in buffEvent_end or RemoveObject,
+                    // the only places the same AddRatio is taken back off himt.
                     if (_actor != null)
                         _actor.BaseProperty.himt += _pbBuff.AddRatio;
                     break;
@@ -116,10 +118,12 @@ namespace BattleSystem.ActorComponent
 
         /// <summary>
         /// This runs only when buffEvent_once sees the duration expire. RemoveObject on its own
-        /// skips it, so end effects do not happen when a buff is replaced or the list is cleared.
+        /// skips it, so end effects other than taking back the blind hit ratio do not happen when
+        /// a buff is replaced or the list is cleared.
         /// </summary>
         private void buffEvent_end()
         {
+            _endApplied = true;
             switch ((BuffType)_pbBuff.ID)
             {
                 case BuffType.BLEED:
@@ -307,6 +311,11 @@ namespace BattleSystem.ActorComponent
             // The invoke is cancelled first so no queued tick runs against a component handed to
             // Destroy. Destroy removes only this component; the actor's GameObject stays.
             CancelInvoke("buffEvent_once");
+            if (!_endApplied && _pbBuff != null && (BuffType)_pbBuff.ID == BuffType.BLIND && _actor != null)
+            {
+                _endApplied = true;
+                _actor.BaseProperty.himt -= _pbBuff.AddRatio;
+            }
             if (_manager != null)
             {
                 _manager.Remove(this);

@@ -108,7 +108,8 @@ namespace BattleSystem.ActorComponent
                 BuffComponent buffComponent = _actor.gameObject.AddComponent<BuffComponent>();
                 PBBuffProperty itemActor = PBDHelper.GetBuffWithID(itemID, _PBBuff);
                 // The new component is not in _buffList yet, so CleanSameBuff can only find an
-                // older buff of the same type. That older buff is removed without its end effects.
+                // older buff of the same type. That older buff is removed without its end effects,
+                // save that a blind buff's hit ratio is taken back.
                 buffComponent.InitObject(_actor, itemActor, this);
 
                 CleanSameBuff(buffComponent);
