@@ -257,6 +257,7 @@ namespace BattleSystem.ActorComponent
                 // prefab named by the new buff ID is spawned from BodyBuffPath.
                 if (_bodyEffect != null)
                 {
+                    _bodyEffect.parent = _pool.transform;
                     _pool.Despawn(_bodyEffect);
                 }
                 PrefabPool prefabPool = CachePoolHelper.GetCommonPrefab(item.ID.ToString(), BodyBuffPath, _pool, false);
