@@ -466,7 +466,7 @@ namespace BattleSystem
 				Actor actor = Entity.BattleEntity.BehaviorEntityList[i].Target;
 				if(actor == Entity)
 				{
-					actor.Target = null;
+					Entity.BattleEntity.BehaviorEntityList[i].Target = null;
 				}
 			}
 			Entity.removeEnemyAttackTarget(Entity.BattleEntity.getEnemiesList(Entity.BaseProperty.camp));
