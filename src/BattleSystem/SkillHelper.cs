@@ -30,18 +30,18 @@ namespace BattleSystem
 
 					float x, y;
 
-					// When the axis values differ, the result is half the gap between the two
-					// actors, not their midpoint; nearest at x 100 and farthest at x 300 gives x
-					// 100.
+					// When the axis values differ, the result is the midpoint of the two
+					// actors; nearest at x 100 and farthest at x 300 gives x
+					// 200.
 					if (nearPos.x == longPos.x)
 						x = nearPos.x;
 					else
-						x = (longPos.x - nearPos.x) / 2;
+						x = (longPos.x + nearPos.x) / 2;
 
 					if (nearPos.y == longPos.y)
 						y = nearPos.y;
 					else
-						y = (longPos.y - nearPos.y) / 2;
+						y = (longPos.y + nearPos.y) / 2;
 
 					pos = new Vector2(x, y);
 				}
