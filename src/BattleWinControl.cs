@@ -68,6 +68,11 @@ public class BattleWinControl : GameBehaviour
     public bool isWipeOut = true;
     string clickBtnName = string.Empty;
 
+    // Stage ID before Next advanced it, restored if the start request fails.
+    int boutIdBeforeNext;
+    // Hero experience from this battle is saved only once.
+    bool isHeroExpSaved;
+
     string flag = string.Empty;
 
     void Awake()
@@ -539,10 +544,20 @@ public class BattleWinControl : GameBehaviour
         switch (name)
         {
             case NET_MSG_NAME.START_BATTLE:
-
+                if (clickBtnName == "Next")
+                {
+                    CommonFunctionControl.mapIndex--;
+                    myGameManager.battleBoutId = boutIdBeforeNext;
+                    clickBtnName = string.Empty;
+                }
                 break;
             case NET_MSG_NAME.START_BATTLE_GRADEBOSS:
-
+                if (clickBtnName == "Next")
+                {
+                    CommonFunctionControl.mapIndex--;
+                    myGameManager.battleBoutId = boutIdBeforeNext;
+                    clickBtnName = string.Empty;
+                }
                 break;
 
             case NET_MSG_NAME.NEWLEAD:
@@ -883,6 +898,7 @@ public class BattleWinControl : GameBehaviour
                     SaveBattleHeroExpAndLv();
 
                     clickBtnName = "Next";
+                    boutIdBeforeNext = myGameManager.battleBoutId;
 
                     // After the chapter's last normal stage the next fight is the boss, which uses
                     // a different start command and reply.
@@ -1558,6 +1574,11 @@ public class BattleWinControl : GameBehaviour
     /// </summary>
     public void SaveBattleHeroExpAndLv()
     {
+        if (isHeroExpSaved)
+        {
+            return;
+        }
+        isHeroExpSaved = true;
         int tempAddExp = 0;
         // Must use the same doubling rule as setBattleHeroMessage so the saved value matches what
         // was shown.
