@@ -407,7 +407,7 @@ public class Battle_Drama : Lead
         // Splitting on '|' keeps empty slots, and the slot index + 1 becomes the Position. For
         // example, friends gives 910004 at 1, 910005 at 3, 910003 at 5, 910001 at 6 and 910002 at
         // 7. Moving a separator shifts positions.
-        string friends = "910004||910005||" + "910003||" + "910001||" + "910002|";
+        string friends = "910004||910005||" + "910003|" + "910001|" + "910002|";
         // The leading '|' leaves slot 0 empty, so 910010 gets position 2, then 910006 gets 4,
         // 910007 gets 5, 910008 gets 7 and 910009 gets 9.
         string enemies = "|" + "910010||" + "910006||" + "910007|" + "910008||" + "910009|";
