@@ -90,7 +90,11 @@ public class CannotOpenThirdPropPage : GameBehaviour
                 }
                 // Pages listed here are hidden before the shop opens. All except the arena page
                 // set the return target to the hero page.
-                if (lastPage.name == "PropPanel(Clone)" || lastPage.name == "HeroCoreSkillPanel" || lastPage.name == "HeroCoreEquipPanel" || lastPage.name == "CarryPanel(Clone)" || lastPage.name == "HeroCommonPanel" || lastPage.name == "StrengtForgePanel" || lastPage.name == "ArenaPagePanel(Clone)")
+                if (lastPage == null)
+                {
+                    // No page underneath, so nothing is hidden before the shop opens.
+                }
+                else if (lastPage.name == "PropPanel(Clone)" || lastPage.name == "HeroCoreSkillPanel" || lastPage.name == "HeroCoreEquipPanel" || lastPage.name == "CarryPanel(Clone)" || lastPage.name == "HeroCommonPanel" || lastPage.name == "StrengtForgePanel" || lastPage.name == "ArenaPagePanel(Clone)")
                 {
                     if (lastPage.name != "ArenaPagePanel(Clone)")
                     {
