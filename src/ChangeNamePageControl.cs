@@ -337,6 +337,10 @@ public class ChangeNamePageControl : GameBehaviour {
         {
             case NET_MSG_NAME.SET_NAME_REQ:
                 Debug.Log("消息回调失败: SET_NAME_REQ");
+                if (myGameManager.NewlbeLeadStruct.isNewlbeLead != 0)
+                {
+                    myGameManager.NewlbeLeadStruct.currentID--;
+                }
                 break;
         }
 
