@@ -105,10 +105,11 @@ public class ChipRobUIControl : GameBehaviour
         AddButton(refresh_btn_path);
         AddButton(addPlunderNum_btn_path);
 
-        if (ChipRobHelper.chipRobListInfo == null || ChipRobHelper.chipRobListInfo.chipID != chipId)
+        if (ChipRobHelper.chipRobListInfo == null || ChipRobHelper.chipRobListInfo.chipID != chipId
+            || ChipRobHelper.chipRobListInfo.chipRobList == null || ChipRobHelper.chipRobListInfo.chipRobList.Count == 0)
         {
-            // Replaced before the reply arrives, so a second call for this chip takes the cached
-            // branch instead of sending again.
+            // Replaced before the reply arrives. Until its list is filled, a second call for this
+            // chip sends the request again.
             ChipRobHelper.chipRobListInfo = new ChipRobHelper.ChipRobListInfo();
             ChipRobHelper.chipRobListInfo.chipID = chipId;
             //请求刷新掠夺列表
