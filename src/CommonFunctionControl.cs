@@ -730,10 +730,10 @@ public class CommonFunctionControl : MonoBehaviour
 		bool flag = false;
 		GameManager instance = GameManager.Instance;
 		instance.RuneLandInfo.oneRuneLand.Clear();
-		instance.RuneLandInfo.robtimes = packet.body.opSignMine.robtimes;
-		instance.RuneLandInfo.exploitNum = packet.body.opSignMine.minetimes;
 		if (packet.body != null && packet.body.opSignMine != null)
 		{
+			instance.RuneLandInfo.robtimes = packet.body.opSignMine.robtimes;
+			instance.RuneLandInfo.exploitNum = packet.body.opSignMine.minetimes;
 			for (int i = 0; i < packet.body.opSignMine.mineinfo.Count; i++)
 			{
 				GameData.PBUserOneRuneLand pBUserOneRuneLand = new GameData.PBUserOneRuneLand();
@@ -1895,8 +1895,9 @@ public class CommonFunctionControl : MonoBehaviour
 		int seat = myGameManager.LocalMap.MapList[index].Seat;
 		bool flag2 = false;
 		// The stage starts a new group when its difficulty or seat differs from the entry just
-		// before it in LocalMap. This check reads index - 1.
-		flag2 = ((myGameManager.LocalMap.MapList[index].Difficulty != myGameManager.LocalMap.MapList[index - 1].Difficulty || myGameManager.LocalMap.MapList[index].Seat != myGameManager.LocalMap.MapList[index - 1].Seat) ? true : false);
+		// before it in LocalMap. The first entry always starts a new group; otherwise this check
+		// reads index - 1.
+		flag2 = ((index == 0 || myGameManager.LocalMap.MapList[index].Difficulty != myGameManager.LocalMap.MapList[index - 1].Difficulty || myGameManager.LocalMap.MapList[index].Seat != myGameManager.LocalMap.MapList[index - 1].Seat) ? true : false);
 		if (flag2)
 		{
 			if (difficulty == 1)
