@@ -356,6 +356,7 @@ public class DoinjPageControl : GameBehaviour
                         PropProfilerTool(currentGetGiftID, saleProperty9);
                         LoadNetWork();
                         GameManager.Instance.NetworkManager.SendActOp(CS_CMD.CS_REQ_CMD_ACT_BUY_REQ, currentGetID, currentGetGiftID);
+                        issendMessage = true;
                     }
                     else
                     {
@@ -384,6 +385,7 @@ public class DoinjPageControl : GameBehaviour
                             isGetString = rewardStrings[currentGetGiftID - 1];
                             LoadNetWork();
                             GameManager.Instance.NetworkManager.SendActOp(CS_CMD.CS_REQ_CMD_SERVER_ACT_REQ, currentGetID, currentGetGiftID);
+                            issendMessage = true;
                         }
                         else
                         {
