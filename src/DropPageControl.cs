@@ -488,7 +488,6 @@ public class DropPageControl : GameBehaviour
                 {
                     if (Difficlty != 2)
                     {
-                        Difficlty = 2;
                         OnClickOrdinaryAndHardButton(2);
                     }
                 }
@@ -498,7 +497,6 @@ public class DropPageControl : GameBehaviour
                 {
                     if (Difficlty != 3)
                     {
-                        Difficlty = 3;
                         OnClickOrdinaryAndHardButton(3);
                     }
                 }
@@ -703,7 +701,6 @@ public class DropPageControl : GameBehaviour
     /// </summary>
     private void OnClickOrdinaryAndHardButton(int difficlty)
     {
-        Difficlty = difficlty;
 
 
         int battleBoutNumByChapterIdAndDifficulty = GetBattleBoutNumByChapterIdAndDifficulty(myGameManager.battleChapterNum, difficlty);
@@ -738,6 +735,7 @@ public class DropPageControl : GameBehaviour
 
                         myGameManager.battleBoutId = 0;
                         myGameManager.isBattleEnd = 0;
+                        Difficlty = difficlty;
                         SetJointMessage(difficlty);
                     }
                     else
@@ -749,7 +747,7 @@ public class DropPageControl : GameBehaviour
                 else
                 {
                     // The difficulty stays unopened without a prompt when the lower one is not
-                    // finished but all stages are played. Difficlty has already been changed
+                    // finished but all stages are played. Difficlty keeps its old value
                     // either way.
                     if (battleBoutNumByChapterIdAndDifficulty < GetBountNumTotalByChapterIdAndDifficulty(myGameManager.battleChapterNum, difficlty))
                     {
@@ -780,6 +778,7 @@ public class DropPageControl : GameBehaviour
 
                     myGameManager.battleBoutId = 0;
                     myGameManager.isBattleEnd = 0;
+                    Difficlty = difficlty;
                     SetJointMessage(difficlty);
                 }
             }
