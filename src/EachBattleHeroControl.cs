@@ -142,8 +142,8 @@ public class EachBattleHeroControl : MonoBehaviour
             //经验条达到了当前等级上限之后
             if (myGameManager.HeroInfoList.HeroListInfo[index_list].lv + num_upgrade >= myGameManager.UserInfo.lv * 3 && slider.value >= 1)
             {
-                // The level shown here is one above the stored level plus num_upgrade.
-                gradeLabel.text = (myGameManager.HeroInfoList.HeroListInfo[index_list].lv + num_upgrade + 1).ToString();
+                // The level shown here is the stored level plus num_upgrade.
+                gradeLabel.text = (myGameManager.HeroInfoList.HeroListInfo[index_list].lv + num_upgrade).ToString();
                 ControlUpgradeText2();
                 isEnd = true;
                 slider.value = 1;
@@ -151,13 +151,12 @@ public class EachBattleHeroControl : MonoBehaviour
             //经验条达到100但是没有达到当前等级上限之时
             else if (myGameManager.HeroInfoList.HeroListInfo[index_list].lv + num_upgrade < myGameManager.UserInfo.lv * 3 && slider.value >= 1)
             {
-                // The bar wraps to 0 and num_upgrade is set straight to the total level count
-                // rather than incremented.
+                // The bar wraps to 0 and num_upgrade is incremented by one level.
                 slider.value = 1;
                 if (slider.value == 1)
                 {
                     slider.value = 0f;
-                    num_upgrade = Mathf.FloorToInt(addValue + sliderValue_start);
+                    num_upgrade++;
                     gradeLabel.text = (myGameManager.HeroInfoList.HeroListInfo[index_list].lv + num_upgrade).ToString();
                     StartCoroutine(ControlUpgradeText1());
                 }
@@ -199,9 +198,10 @@ public class EachBattleHeroControl : MonoBehaviour
                 Invoke("ChangeIsFristHeroUpgrade", 3);
             }
             yield return new WaitForSeconds(0.5f);
-            // This destroys only the UILabel component, not its GameObject. ControlUpgradeText2
-            // and later flashes still reference upgradeText.
-            Destroy(upgradeText);
+            // This hides the label's GameObject, keeping the UILabel for ControlUpgradeText2 and
+            // later flashes.
+            if (upgradeText.text == "升级了!")
+                upgradeText.gameObject.SetActive(false);
         }
     }
 
