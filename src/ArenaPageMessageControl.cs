@@ -591,6 +591,7 @@ public class ArenaPageMessageControl : GameBehaviour
 					myGameManager.HonourShoopInfo.oneHonourGoods.Add(_onceGoodsList);
 				}
 			}
+			myGameManager.UpdateArenaShopMessage();
             ShopPageControl shopPageControl = LoadPrefab("Prefabs/ShopSystem/ShopPanel", GameObject.Find("Camera").transform).GetComponent<ShopPageControl>();
 			CommonFunctionControl.myReturnPage = CommonFunctionControl.ReturnPage.ArenaPage;
 			shopPageControl.startPageNum = 0;

@@ -229,7 +229,6 @@ public class EachGoodMessageControl : GameBehaviour
 			myGameManager.UserInfo.diamond += myGoods_local.ItemNum;
 			
 		} else if (Getid > 1400000 && Getid < 1500000) {
-			myGameManager.UserInfo.diamond += myGoods_local.ItemNum;
 			bool therebe = isContainTheProp (Getid, myGoods_local.ItemNum);
 			if (therebe == false) {
 				PBUserPropList PropInfo = new PBUserPropList ();
@@ -342,7 +341,7 @@ public class EachGoodMessageControl : GameBehaviour
 				}
 			} 
 
-		} else if(ItemId > 1400000 && ItemId < 1500000  || ItemId < 10 ){
+		} else if(ItemId > 1400000 && ItemId < 1500000  || ItemId < 100 ){
 			for (int i =0; i < myGameManager.LocalItem.itemProperty.Count; i++) {
 				if (myGameManager.LocalItem.itemProperty [i].ID == ItemId) {
 					propIcon = myGameManager.LocalItem.itemProperty [i].Icon.ToString ();
@@ -448,16 +447,16 @@ public class EachGoodMessageControl : GameBehaviour
 			
 			SetTimeLabel (myGoods_date.cdTime);
 			
-			// The button and the count label are restored only once cdTime reads 0.
-			if (myGoods_date.cdTime == 0) {
-				if (myGoods_date.gainNum < myGoods_local.LimitNum) {
-					transform.FindChild ("Buy").GetComponentInChildren<UISprite> ().spriteName = "landing_btn_llan";
-				} else {
-					transform.FindChild ("Buy").GetComponentInChildren<UISprite> ().spriteName = "strengt_btn_anniuhui";
-				}
-				
-				transform.FindChild ("Describe").GetComponent<UILabel> ().text = "限制购买" + myGoods_date.gainNum.ToString () + "/" + myGoods_local.LimitNum + "次";
+		} else {
+			// GameManager counts cdTime down; the button and the count label are restored once it
+			// reads 0.
+			if (myGoods_date.gainNum < myGoods_local.LimitNum) {
+				transform.FindChild ("Buy").GetComponentInChildren<UISprite> ().spriteName = "landing_btn_llan";
+			} else {
+				transform.FindChild ("Buy").GetComponentInChildren<UISprite> ().spriteName = "strengt_btn_anniuhui";
 			}
+			
+			transform.FindChild ("Describe").GetComponent<UILabel> ().text = "限制购买" + myGoods_date.gainNum.ToString () + "/" + myGoods_local.LimitNum + "次";
 		}
 	}
 	

@@ -864,6 +864,7 @@ public class TimeTavernPageControl : GameBehaviour
 						myGameManager.HonourShoopInfo.oneHonourGoods.Add(newPBUserOneHonourGoods);
 					}
 				}
+				myGameManager.UpdateArenaShopMessage();
 				if(HeroPage.name != "ShopPanel(Clone)")
 				{
 					ShopPageControl shopPage = LoadPrefab("Prefabs/ShopSystem/ShopPanel" , GameObject.Find("UI Root/Camera").transform).GetComponent<ShopPageControl>();
