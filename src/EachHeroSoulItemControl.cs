@@ -172,8 +172,9 @@ private string spineName = string.Empty;
 			case "Lock":
 				if(isContainTheHero(HeroSoulID)){
 					// Owned heroes lose the lock overlay; DestroyImmediate shrinks childCount
-					// while the loop runs, so the child after it is skipped.
+					// while the loop runs, so the index steps back to reach the child after it.
 					DestroyImmediate(transform.GetChild (i).gameObject);
+					i--;
 				}
 				break;
 			case "SoulName":
@@ -311,8 +312,7 @@ private string spineName = string.Empty;
 
 		if (heroSoul.isActivityEnter) {
 			_item.GetComponentInChildren<UILabel> ().text = "选择";
-		}else if (isContainHeroByHeroSoulId (myGameManager.LocalHeroSoul.HeroSoulList [index].HeroID) 
-		          && HeroSoulNum >= myGameManager.LocalHeroSoul.HeroSoulList [index].UpNum) {
+		}else if (isContainHeroByHeroSoulId (myGameManager.LocalHeroSoul.HeroSoulList [index].HeroID)) {
 			int limitNum = GetSoulLimitNumWhenUpSign ();
 			if(HeroSoulNum >= limitNum){
 				_item.GetComponentInChildren<UILabel>().text = "提升";
