@@ -210,9 +210,8 @@ public class EachMineMessageControl : GameBehaviour
 			//清除相应编号的特效
 			if (transform.FindChild("Effect1") != null)
 			{
-				// Destroys the first object named "Effect1" in the scene, which may not be the
-				// child just found.
-				Destroy(GameObject.Find("Effect1"));
+				// Destroys the "Effect1" child just found under this spot.
+				Destroy(transform.FindChild("Effect1").gameObject);
 			}
 			effect = null;
 		}
