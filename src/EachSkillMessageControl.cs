@@ -78,19 +78,21 @@ public class EachSkillMessageControl : GameBehaviour
 				if(GetExcelLocalStruct.isUpHeroSkill)
 				{
 					GetExcelLocalStruct.currentSkillID = skillId;
-					// May clear this skill from another hero and save that hero before the equip
-					// request.
-					bool isPutOn = ThisSkillIsEquiped(GetExcelLocalStruct.currentSkillID);
-
 					var tempSkillStruct = GetExcelLocalStruct.GetSkillItem(getItemIdByID(skillId));
-					// Adds the skill's ability to the running total before the check; the total
-					// stays raised even when the check fails.
-					GetExcelLocalStruct.currentEnergy += tempSkillStruct.Ability;
+					// The skill's ability is added to the running total only when the request is sent.
+					bool fitsEnergy = GetExcelLocalStruct.currentEnergy + tempSkillStruct.Ability <= GetExcelLocalStruct.HeroEnergy;
+
+					// May clear this skill from another hero and save that hero before the equip
+					// request, but only when the hero's energy cap holds.
+					PBHeroListStruct currentHero = GetExcelLocalStruct.GetPBHeroListStructByID(myGameManager.UserInfo.HeroConOutHeroStruct);
+					bool isPutOn = fitsEnergy ? ThisSkillIsEquiped(GetExcelLocalStruct.currentSkillID)
+						: !(currentHero.skill1 == skillId || currentHero.skill2 == skillId || currentHero.skill3 == skillId || currentHero.skill4 == skillId);
 
 					// Sends only if the skill was free or taken from another hero and the hero's
 					// energy cap still holds.
-					if (isPutOn && GetExcelLocalStruct.currentEnergy <= GetExcelLocalStruct.HeroEnergy)
+					if (isPutOn && fitsEnergy)
 					{
+						GetExcelLocalStruct.currentEnergy += tempSkillStruct.Ability;
 						skillPage.issendMessage = true;
 
 						// During the tutorial, store the current tutorial step per user so it
