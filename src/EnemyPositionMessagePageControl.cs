@@ -256,9 +256,10 @@ public class EnemyPositionMessagePageControl : GameBehaviour
                 break;
             case NET_MSG_NAME.END_ARENA_BATTLE:
 
-                // END_ARENA_BATTLE also raises battletimes, so the skipped-battle path, which gets
-                // both replies, counts twice.
-                myGameManager.UserInfo.battletimes++;
+                // The skipped-battle path, which gets both replies, was already counted at start,
+                // so END_ARENA_BATTLE only raises battletimes when a line-up was stored.
+                if (battleHero.BattleHeroList.Count > 0)
+                    myGameManager.UserInfo.battletimes++;
                 GameObject ArenaPlunderWinPage = LoadPrefab("Prefabs/ArenaSystem/ArenaWinPanel", GameObject.Find("Camera").transform);
                 ArenaPlunderWinPage.GetComponent<ArenaPlunderWinPageControl>().dropItemId = packet.body.sportresult.itemid;
                 break;
