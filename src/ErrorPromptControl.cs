@@ -31,10 +31,17 @@ public class ErrorPromptControl : MonoBehaviour {
 
 		// This is the lifetime of the popup. A click can close it sooner through clickEnter.
 		Destroy (gameObject,1.5f);
-		// _parentObject is read here, so initErrorControl must run before Start, right after the
-		// prefab is created.
-		SetBoxColliderActive (_parentObject.name, true);
 
+	}
+
+	/// <summary>
+	/// Gives control back to the page when the popup goes away.
+	/// </summary>
+	void OnDestroy()
+	{
+		if (_parentObject != null) {
+			SetBoxColliderActive (_parentObject.name, true);
+		}
 	}
 	
 	/// <summary>
