@@ -5,7 +5,7 @@ public class EscKeyListening : MonoBehaviour {
 	float firstTime;
 	bool isShow = false;
 
-	void FixedUpdate(){
+	void Update(){
 		ListenEscKey ();
 	}
 
