@@ -259,9 +259,8 @@ public class FunctionGuideControl : MonoBehaviour
         GameObject fall = Resources.Load(name,typeof(GameObject)) as GameObject;
         obj = GameObject.Instantiate(fall) as GameObject;
         obj.transform.parent = parent;
-        // The new object takes the parent's own localPosition as its offset, so it ends up shifted
-        // from the parent by that amount, not placed at the parent's origin.
-        obj.transform.localPosition = parent.localPosition;
+        // The new object is placed at the parent's origin.
+        obj.transform.localPosition = Vector3.zero;
         obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
         obj.transform.localScale = Vector3.one;
         return obj;
