@@ -1002,7 +1002,7 @@ public class AltarPageControl : GameBehaviour {
 		GameObject effPrefab = Resources.Load (name) as GameObject;
 		GameObject eff = Instantiate (effPrefab) as GameObject;
 		eff.transform.parent = parent;
-		eff.transform.localPosition = parent.transform.localPosition;
+		eff.transform.localPosition = Vector3.zero;
 		eff.transform.localScale = Vector3.one;
 		// Render queue 9000 goes on the effect and on every child, so the whole particle tree
 		// draws above NGUI widgets.

@@ -1573,7 +1573,7 @@ public class CommonFunctionControl : MonoBehaviour
 		GameObject gameObject = Resources.Load(name) as GameObject;
 		GameObject gameObject2 = Object.Instantiate(gameObject) as GameObject;
 		gameObject2.transform.parent = parent;
-		gameObject2.transform.localPosition = parent.transform.localPosition;
+		gameObject2.transform.localPosition = Vector3.zero;
 		gameObject2.transform.localScale = Vector3.one;
 		// Reads the component back after AddComponent by string before setting renderQueue.
 		// Children get the same queue through SetEffectDepth. ParticleScaler doubles the particle

@@ -41,9 +41,8 @@ public class GameBehaviour : MonoBehaviour
 		GameObject original = Resources.Load(name) as GameObject;
 		GameObject gameObject = UnityEngine.Object.Instantiate(original) as GameObject;
 		gameObject.transform.parent = parent;
-		// Copies the parent's local position as the child's local offset, so a parent away from
-		// its own origin shifts the child by that amount.
-		gameObject.transform.localPosition = (parent.transform.localPosition);
+		// Places the child at the parent's own origin, whatever the parent's local position.
+		gameObject.transform.localPosition = Vector3.zero;
 		gameObject.transform.localRotation = Quaternion.Euler(Vector3.zero);
 		gameObject.transform.localScale = Vector3.one;
 		return gameObject;

@@ -229,7 +229,7 @@ namespace GameTool
             GameObject child = Resources.Load(name, typeof(GameObject)) as GameObject;
             newObject = Instantiate(child) as GameObject;
             newObject.transform.parent = parent;
-            newObject.transform.localPosition = parent.localPosition;
+            newObject.transform.localPosition = Vector3.zero;
             newObject.transform.localRotation = Quaternion.Euler(Vector3.zero);
 
             newObject.transform.localScale = Vector3.one;
@@ -255,7 +255,7 @@ namespace GameTool
 
             newObject = Instantiate(child) as GameObject;
             newObject.transform.parent = parent;
-            newObject.transform.localPosition = parent.localPosition;
+            newObject.transform.localPosition = Vector3.zero;
             newObject.transform.localRotation = Quaternion.Euler(Vector3.zero);
 
             newObject.transform.localScale = Vector3.one;
@@ -290,7 +290,7 @@ namespace GameTool
             Transform parent = GameObject.Find(parentPath).transform;
             newObject.transform.parent = parent;
 
-            newObject.transform.localPosition = parent.localPosition;
+            newObject.transform.localPosition = Vector3.zero;
             newObject.transform.localRotation = Quaternion.Euler(Vector3.zero);
             Vector3 ppScale = parent.lossyScale;
             Vector3 ptScale = parent.lossyScale;
@@ -316,7 +316,7 @@ namespace GameTool
             {
                 Transform parent = GameObject.Find(parentPath).transform;
                 newObject.transform.parent = parent;
-                newObject.transform.localPosition = parent.localPosition;
+                newObject.transform.localPosition = Vector3.zero;
             }
             newObject.transform.localRotation = Quaternion.Euler(Vector3.zero);
             newObject.transform.localScale = Vector3.one;
