@@ -719,6 +719,7 @@ namespace GameTool
             {
                 gm.ChipPageInfo.robPoint = Mathf.Max(0, baseInfo.chiprobinfo.robpoint);
                 gm.ChipPageInfo.curRobCount = Mathf.Max(0, baseInfo.chiprobinfo.nowrobcount);
+                gm.ChipPageInfo.combItemInfo.Clear();
                 int indexMax = baseInfo.chiprobinfo.robiteminfo.Count;
                 for (int _robIndex = 0; _robIndex < indexMax; _robIndex++)
                 {
