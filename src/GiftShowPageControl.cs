@@ -36,7 +36,7 @@ public class GiftShowPageControl : GameBehaviour
     void Awake()
     {
         // Frame colours are indexed by quality minus 1, so quality must be 1..4. A grade of 0,
-        // which an ID with no table match keeps, or a grade above 4 throws
+        // which an ID with no table match keeps, gets no slot; a grade above 4 throws
         // IndexOutOfRangeException below.
         iconframe = new Color[4] { new Color(244f / 255, 243f / 255, 220f / 255), new Color(210f / 255, 1f, 0), new Color(0, 194f / 255, 1f), new Color(224f / 255, 115f / 255, 0) };
         scrollView = GameObject.Find(scrollView_path);
@@ -359,9 +359,9 @@ public class GiftShowPageControl : GameBehaviour
             }
 
 
-            // Only IDs above 1100000 or below 10 get a slot. IDs from 10 to 1100000 are skipped
-            // and do not advance itemNum.
-            if (ID > 1100000 || ID < 10)
+            // Only IDs above 1100000 or below 10 with a grade from their table get a slot. IDs
+            // from 10 to 1100000 are skipped and do not advance itemNum.
+            if ((ID > 1100000 || ID < 10) && itemGrade > 0)
             {
                 GameObject itembg = null;
                 if (isBigIcon)
