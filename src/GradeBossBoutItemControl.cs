@@ -174,19 +174,19 @@ public class GradeBossBoutItemControl : GameBehaviour {
                     break;
                 //第1颗星
                 case "Star1":
-                    // All three stars share one win flag, so _starLv does not change which stars
-                    // are shown.
+                    // Stars need the win flag; Star2 and Star3 also need _starLv to reach their
+                    // number.
                     if (!_isBattledWin)
                         Destroy(transform.GetChild(i).gameObject);
                     break;
                 //第2颗星
                 case "Star2":
-                    if (!_isBattledWin)
+                    if (!_isBattledWin || _starLv < 2)
                         Destroy(transform.GetChild(i).gameObject);
                     break;
                 //第3颗星
                 case "Star3":
-                    if (!_isBattledWin)
+                    if (!_isBattledWin || _starLv < 3)
                         Destroy(transform.GetChild(i).gameObject);
                     break;
                 //名称
