@@ -619,6 +619,8 @@ public class HeroCarryPageControl : GameBehaviour
     //根据选中的道具Id 按照不同的传承比例 控制传承描述文本    
     void ControlCarryDescribeContent(int index)
     {
+        addGradeExp = 0;
+        addStarExp = 0;
         if (myGameManager.LocalHeroCarry.HeresList[index].ExpInherit > 0)
         {
             // The percentage is divided as a float before multiplying and the result is truncated,
