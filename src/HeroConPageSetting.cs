@@ -331,16 +331,15 @@ public class HeroConPageSetting :HeroCommonFunctions
     void CreatHeroGroup(List<GameData.PBHeroListStruct> list, int index)
     {
 
-        // Every hero in the local hero table that is missing from the owned list is appended to
-        // the list that was passed in, with id 0 marking it as not owned. Only IDs below 1050000
-        // are added. Because the list passed in is appended to, calling this again with the same
-        // list adds the same unowned heroes a second time.
+        // Every hero in the local hero table that is missing from the owned list, and whose seat
+        // fits the list passed in, is appended to that list, with id 0 marking it as not owned.
+        // Only IDs below 1050000 are added. A hero already in the list is not appended again.
         for (int j = 0; j < GameManager.Instance.LocalHero.heroList.Count; j++)
         {
             GameData.PBHeroListStruct ch = GameManager.Instance.HeroInfoList.HeroListInfo.Find(a => a.itemid == GameManager.Instance.LocalHero.heroList[j].ID);
             if (ch == null)//未拥有
             {
-                if (GameManager.Instance.LocalHero.heroList[j].ID < 1050000)
+                if (GameManager.Instance.LocalHero.heroList[j].ID < 1050000 && list.Find(a => a.itemid == GameManager.Instance.LocalHero.heroList[j].ID) == null && (list == HeroCommonFunctions.SortedTotalHeroList || GetExcelLocalStruct.GetPBHeroItem(GameManager.Instance.LocalHero.heroList[j].ID).Seat == (list == HeroCommonFunctions.SortedForHeoList ? 1 : list == HeroCommonFunctions.SortedMidHeroList ? 2 : 3)))
                 {
                     GameData.PBHeroListStruct hl = new GameData.PBHeroListStruct();
                     hl.itemid = GameManager.Instance.LocalHero.heroList[j].ID;
@@ -470,8 +469,8 @@ public class HeroConPageSetting :HeroCommonFunctions
         string hw = "task_btn_cehong";
         string hw1 = "task_btn_celan";
         // Only the highlighted look is ever applied here. Target is null for the position filters
-        // because targetobject is only set for the total filter, so FindChild would throw if a
-        // position filter were active.
+        // because targetobject is only set for the total filter, so nothing is changed then.
+        if (target == null) return;
         target.transform.FindChild("Background").GetComponent<UISprite>().spriteName = hw;
         target.transform.FindChild("Background").GetComponent<UISprite>().depth =  3;
     }
