@@ -1438,7 +1438,7 @@ public class HeroPageControl : GameBehaviour
                         break;
                     //开启7
                     case 2:
-                        if (Button.name == "ExercisRoom")
+                        if (Button.name == "ExercisRoom ")
                         {
                             PlayerOpenFucHelp.CurrentOpenGuidStruct.nextindex = 2;
                         }
