@@ -36,13 +36,8 @@ public class EachHeroSoulGroupControl : GameBehaviour
 			Destroy(transform.GetChild(i).gameObject);
 		}
 		myControl=GameObject.Find("HeroSoulPanel(Clone)").GetComponent<HeroSoulPageControl>();
-		// startPageNum is 1-based, where 0 means unset, so it is turned into a 0-based page. For
-		// example, 2 gives page index 1.
-		int showPage=0;
-		if(myControl.startPageNum>0)
-		{
-			showPage=myControl.startPageNum-1;
-		}
+		// startPageNum is the 0-based page the view opens on.
+		int showPage=myControl.startPageNum;
 		// On first load only the visible page animates: slot 0 is placed now, and the others
 		// follow every 0.05 s through CreatDelayHeroSoul. isFrist is cleared so later pages build
 		// at once.

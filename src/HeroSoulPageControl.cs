@@ -240,7 +240,9 @@ public class HeroSoulPageControl : GameBehaviour {
                                         // Marks the rebuild as caused by removal so the scroll bar
                                         // is reset to the start.
                                         isCut = true;
+                                        GameData.PBUserHeroSoulList spentSoul = myGameManager.PropInfo.HeroSoulList[temp];
                                         myGameManager.PropInfo.HeroSoulList.RemoveAt(temp);
+                                        currentHeroSoulList.Remove(spentSoul);
                                         HeroSoulRankByQualityAndNum();
                                         CreatHeroSoulGroup();
                                     }
@@ -391,7 +393,7 @@ public class HeroSoulPageControl : GameBehaviour {
         {
             // A zero-count entry is added only for a soul the player has none of but whose hero is
             // owned, so such souls still show with count 0.
-            if ((isContainTheHeroSoulInDate(myGameManager.LocalHeroSoul.HeroSoulList[i].ID) == false) && (isContainTheHero(i) == true))
+            if ((isContainTheHeroSoulInDate(myGameManager.LocalHeroSoul.HeroSoulList[i].ID) == false) && (currentHeroSoulList.Exists(s => s.ID == myGameManager.LocalHeroSoul.HeroSoulList[i].ID) == false) && (isContainTheHero(i) == true))
             {
                 GameData.PBUserHeroSoulList soul = new PBUserHeroSoulList();
                 soul.ID = myGameManager.LocalHeroSoul.HeroSoulList[i].ID;
@@ -524,8 +526,8 @@ public class HeroSoulPageControl : GameBehaviour {
         if (seeSoulId >= 0) {
             for (int i = 0; i < HeroSoulRankId.Length; i++ ) {
                 if (HeroSoulRankId[i] == seeSoulId) {
-                    // Uses (i + 1) / 4 rounded up, so a soul at index 0 to 3 gives page 1, not 0.
-                    startPageNum = Mathf.CeilToInt((i + 1) / 4.0f);
+                    // Zero-based page index, so a soul at index 0 to 3 gives page 0.
+                    startPageNum = i / 4;
                     break;
                 }
             }
