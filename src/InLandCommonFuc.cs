@@ -144,9 +144,9 @@ public class InLandCommonFuc : GameBehaviour
 						}
 				}
 				// Level = (player level × 3 + average hero level) / 2, e.g. player 20 with heroes
-				// at 10 and 30 gives (60 + 20) / 2 = 40. With no heroes the float division gives
-				// NaN, and the int cast of that is undefined.
-				return (int)((GameManager.Instance.UserInfo.lv * 3 + (float)sum / (float)GameManager.Instance.BattleHeroInfo.BattleHeroList.Count) / 2);
+				// at 10 and 30 gives (60 + 20) / 2 = 40. With no heroes the average counts as 0.
+				int heroCount = GameManager.Instance.BattleHeroInfo.BattleHeroList.Count;
+				return (int)((GameManager.Instance.UserInfo.lv * 3 + (heroCount > 0 ? (float)sum / (float)heroCount : 0f)) / 2);
 		}
 		//根据怪物ID生成 Struct
 		public PBMonsterStruct GetMonsterStruct (int itemid, int pos)
@@ -304,10 +304,10 @@ public class InLandCommonFuc : GameBehaviour
 										GameManager.Instance.UserInfo.currentNeedEXP = GameManager.Instance.LocalLv.lvList [i].Exp;
 								}
 								return;
-						} else if (exp == GameManager.Instance.LocalLv.lvList [i].AddExp) {
+						} else if (exp == GameManager.Instance.LocalLv.lvList [i].AddExp && i + 1 < GameManager.Instance.LocalLv.lvList.Count) {
 								GameManager.Instance.UserInfo.lv = i + 2;
 								GameManager.Instance.UserInfo.currentEXP = 0;
-								// An exact match on the last table entry indexes past the end.
+								// An exact match on the last table entry goes on to the top level below.
 								GameManager.Instance.UserInfo.currentNeedEXP = GameManager.Instance.LocalLv.lvList [i + 1].Exp;
 								return;
 						}
