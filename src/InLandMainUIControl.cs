@@ -307,7 +307,7 @@ public class InLandMainUIControl : InLandCommonFuc {
                             type1.transform.localRotation = Quaternion.Euler(0, 0, 0);
                         }
 
-                        if (temps[1] == "1" || temps[1] == "2")
+                        if (temps.Length > 1 && (temps[1] == "1" || temps[1] == "2"))
                         {
                             type2.transform.localRotation = Quaternion.Euler(0, 0, 20);
                         }
