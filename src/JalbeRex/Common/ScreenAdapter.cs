@@ -78,19 +78,19 @@ namespace JalbeRex.Common
 
             if (_isAdjust && item.transform.childCount > 0)
             {
-                // The loop changes the item itself once per child, so the scale and x offset get
-                // multiplied childCount times.
+                // The loop changes each child of the item once.
                 for (int i = 0; i < item.transform.childCount; i++)
                 {
+                    Transform child = item.transform.GetChild(i);
                     // Scale changes only when the screen is relatively narrower than the design,
                     // where Multiple is below 1.
                     if (ScaleX < ScaleY)
                     {
-                        item.transform.localScale = Multiple * item.transform.localScale;
+                        child.localScale = Multiple * child.localScale;
                     }
-                    item.transform.localPosition = new Vector3(Multiple * item.transform.localPosition.x,
-                                                                item.transform.localPosition.y,
-                                                                item.transform.localPosition.z);
+                    child.localPosition = new Vector3(Multiple * child.localPosition.x,
+                                                                child.localPosition.y,
+                                                                child.localPosition.z);
                 }
             }
 
