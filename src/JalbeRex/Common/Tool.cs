@@ -56,7 +56,7 @@ namespace JalbeRex.Common
         }
 
         /// <summary>
-        /// Position is copied from the parent's localPosition, which moves the child by that offset
+        /// Position is set to the parent's origin, so the child sits with no offset
         /// relative to the parent.
         /// </summary>
         public static GameObject LoadPrefab(string name, Transform parent)
@@ -65,7 +65,7 @@ namespace JalbeRex.Common
             GameObject prefab = Resources.Load(name, typeof(GameObject)) as GameObject;
             obj = Object.Instantiate(prefab) as GameObject;
             obj.transform.parent = parent;
-            obj.transform.localPosition = parent.localPosition;
+            obj.transform.localPosition = Vector3.zero;
             obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
             obj.transform.localScale = Vector3.one;
             return obj;
@@ -80,7 +80,7 @@ namespace JalbeRex.Common
             {
                 Transform parent = GameObject.Find(parentPath).transform;
                 obj.transform.parent = parent;
-                obj.transform.localPosition = parent.localPosition;
+                obj.transform.localPosition = Vector3.zero;
             }
             obj.transform.localRotation = Quaternion.Euler(Vector3.zero);
             obj.transform.localScale = Vector3.one;
