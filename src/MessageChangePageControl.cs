@@ -84,7 +84,7 @@ public class MessageChangePageControl : GameBehaviour
         questID = id;
         achieveStruct = achieve;
         achieveWallPage = achievePage;
-        ispush = true;
+        ispush = push;
     }
 
     public void SetBoxCollider(bool active)
