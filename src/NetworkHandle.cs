@@ -2339,7 +2339,7 @@ public class NetworkHandle : GameBehaviour
         {
             if (GameObject.Find("ArenaPagePanel(Clone)") != null)
             {
-                GameObject.Find("HeroPanel(Clone)").GetComponent<HeroPageControl>().ReceiveMessageFail(NET_MSG_NAME.DRAG_ARENA_GIFTLIST, err);
+                GameObject.Find("ArenaPagePanel(Clone)").GetComponent<ArenaPageMessageControl>().ReceiveMessageFail(NET_MSG_NAME.DRAG_ARENA_GIFTLIST, err);
             }
         }
     }
