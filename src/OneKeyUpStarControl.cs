@@ -103,7 +103,7 @@ public class OneKeyUpStarControl : GameBehaviour
 			starTimes=GameManager.Instance.UserInfo.starChip/oneCostChips>allUsePropNum?allUsePropNum:GameManager.Instance.UserInfo.starChip/oneCostChips;
 			// Plain steps add 10 exp each and item steps add propType*10 each; if the total
 			// reaches the need, the star goes up by one.
-			addStarExp=(starTimes-useProp)*10+useProp*propType*10;
+			addStarExp=(starTimes-Mathf.Min(starTimes,useProp))*10+Mathf.Min(starTimes,useProp)*propType*10;
 			CostStarChip=oneCostChips*starTimes;
 			CostPropNum=starTimes>=useProp?useProp:starTimes;
 			if(addStarExp>=currentNeedExp){
