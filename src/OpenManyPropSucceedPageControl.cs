@@ -36,6 +36,8 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
 	private int pageTotal;
 	private bool isWait = true;
 	private int openIndex;
+	private bool isLeadPanelShown;
+	private bool isWishGuideShown;
 
 	void Awake()
 	{
@@ -1042,7 +1044,8 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
         }
 		// At tutorial step 43 the guide overlay points at Ok once the reveal has advanced. The tap
 		// goes back to this page's handler.
-		if ((GameManager.Instance.NewlbeLeadStruct.isNewlbeLead != 0) && (GameManager.Instance.NewlbeLeadStruct.currentID == 43)) {
+		if (!isLeadPanelShown && (GameManager.Instance.NewlbeLeadStruct.isNewlbeLead != 0) && (GameManager.Instance.NewlbeLeadStruct.currentID == 43)) {
+			isLeadPanelShown = true;
 			GetExcelLocalStruct.newleaedObject = GameObject.Find(ok_btn_path);
 			HeroCommonFunctions.CreatNewLeadPanel(GetExcelLocalStruct.newleaedObject,LayerMask.NameToLayer("Player"),GetExcelLocalStruct.GetNoviceItem(GameManager.Instance.NewlbeLeadStruct.currentID));
 			UIEventListener.Get(PlayerOpenFucHelp.newCopyBtn).onClick = ClickButtonEffect;
@@ -1051,8 +1054,9 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
 
 		}
 		//GuideStep4
-        if (FunctionGuideControl.myFunctionGuidePage == FunctionGuideControl.FunctionGuidePage.WishTree && FunctionGuideControl.guideStep == 4)
+        if (!isWishGuideShown && FunctionGuideControl.myFunctionGuidePage == FunctionGuideControl.FunctionGuidePage.WishTree && FunctionGuideControl.guideStep == 4)
         {
+            isWishGuideShown = true;
             // The wish tree guide points at Ok. The panels switch to automatic render queues, and
             // the guide's own background is hidden.
             FunctionGuideControl.guideBtn = GameObject.Find(ok_btn_path);
