@@ -62,7 +62,7 @@ public class PhysicalEffects : MonoBehaviour {
             // Integer division on uint: distance 10 gives step 3, and distances 1 and 2 give 0, so
             // there is no lift.
             float tempUHeigth = distance / 3;
-            // With step 3, the y offsets are 0,3,6,9,12,9,6,3, so the peak is at the fifth point.
+            // With step 3, the y offsets are 0,3,6,9,9,6,3,0, so the peak is at the fourth and fifth points.
             for (int i = 0; i < 8; i++)
             {
                 if (i < 4)
@@ -71,7 +71,7 @@ public class PhysicalEffects : MonoBehaviour {
                 }
                 else
                 {
-                    pos[i] = actor.transform.parent.localToWorldMatrix.MultiplyPoint(new Vector3(oldLocalPos.x, oldLocalPos.y + tempUHeigth * (8 - i), oldLocalPos.z));
+                    pos[i] = actor.transform.parent.localToWorldMatrix.MultiplyPoint(new Vector3(oldLocalPos.x, oldLocalPos.y + tempUHeigth * (7 - i), oldLocalPos.z));
                 }
 
             }
