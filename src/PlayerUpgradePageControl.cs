@@ -30,7 +30,7 @@ public class PlayerUpgradePageControl : GameBehaviour {
 
         SetBoxColliderActive("SettlementWinPanel(Clone)", false); 
         SetBoxColliderActive("AchieveGet", false); 
-        SetBoxColliderActive("GainRewardPromptBox(Clone)", true); 
+        SetBoxColliderActive("GainRewardPromptBox(Clone)", false); 
 
         myGameManager = GameManager.Instance; 
         myGameManager.AudioManager.PlaySoundEffect(Common.Audio.AudioName.shengji); 
