@@ -77,6 +77,7 @@ public class PromptBoxPageControl : GameBehaviour
 	void OnDestroy()
 	{
 		XTool.XDebug.Log("Clear unused asset");
+		SetBoxColliderActive ("HeroPanel(Clone)", true);
 		ClearAll();
 		Resources.UnloadUnusedAssets();
 	}
@@ -117,6 +118,7 @@ public class PromptBoxPageControl : GameBehaviour
 					// that same object.
 					lastPage.transform.parent.parent.gameObject.SetActive(true);
 					lastPage.GetComponent<SkyPageSeting>().isClick = true;
+					SetBoxColliderActive (lastPage.name, true);
 				}else{
 					//让主界面可以发战斗
 					if(lastPage.name == "InLandMainPanel")
@@ -379,6 +381,7 @@ public class PromptBoxPageControl : GameBehaviour
 		//重置计数失败 -----钻石不足
 		case "NotReset":
 			Destroy(this.gameObject);
+			SetBoxColliderActive(lastPage.name,true);
 			lastPage.SetActive(false);
 			GameObject reChargeBox = LoadPrefab("Prefabs/Recharge/RechargePanel", GameObject.Find("Camera").transform);
 			reChargeBox.GetComponent<RechargeSystem.RechargeUIControl>().mainObject = lastPage;
@@ -459,6 +462,7 @@ public class PromptBoxPageControl : GameBehaviour
 					GameObject InitReChargeBox = LoadPrefab("Prefabs/Recharge/RechargePanel", GameObject.Find("Camera").transform);
 					InitReChargeBox.GetComponent<RechargeSystem.RechargeUIControl>().mainObject = lastPage;
 				}else if(lastPage.name == "TimeTavernPanel(Clone)"){
+					SetBoxColliderActive(lastPage.name,true);
 					GameObject InitReChargeBox = LoadPrefab("Prefabs/Recharge/RechargePanel", GameObject.Find("Camera").transform);
 					InitReChargeBox.GetComponent<RechargeSystem.RechargeUIControl>().mainObject = lastPage;
 				}
@@ -467,6 +471,7 @@ public class PromptBoxPageControl : GameBehaviour
 				// each name leads to one recharge panel.
 				if(lastPage.name == "RuneLandPanel(Clone)")
 				{
+					SetBoxColliderActive(lastPage.name,true);
 					GameObject InitReChargeBox = LoadPrefab("Prefabs/Recharge/RechargePanel", GameObject.Find("Camera").transform);
 					InitReChargeBox.GetComponent<RechargeSystem.RechargeUIControl>().mainObject = lastPage;
 					lastPage.transform.localPosition = new Vector3 (20000, 0, 0);				//移动到屏幕外
