@@ -207,9 +207,9 @@ public class PropBaseMessageControl : GameBehaviour
 								} 
 								//道具为普通宝箱（需要钥匙）
 								else if (localPropInfo.itemProperty [index].Type == 3) {
-										// SetIsBuy only ever sets isCanBuy to true and never
-										// resets it. Once this cell has found a key, it keeps
-										// taking the "has key" branch.
+										// SetIsBuy recomputes isCanBuy and maxCanOpenNum from
+										// the current key count on every call, so this branch
+										// follows the live inventory.
 										SetIsBuy (localPropInfo.itemProperty [index].OpnNeed);
 										myPropPage.openPageNum = int.Parse (myPropPage.pageLabel.text.Split ('/') [0]) - 1;
 										//如果钥匙道具数量大于0
@@ -341,6 +341,8 @@ public class PropBaseMessageControl : GameBehaviour
 		/// <param name="id">Identifier.</param>
 		private void SetIsBuy (int id)
 		{
+				isCanBuy = false;
+				maxCanOpenNum = 0;
 				for (int i = 0; i < myGameManager.PropInfo.PropList.Count; i++) {
 						//ID为【id】道具的数量>0且当前道具的数量>0
 						if (myGameManager.PropInfo.PropList [i].ID == id && myGameManager.PropInfo.PropList [i].Number > 0 && propNum > 0) {
