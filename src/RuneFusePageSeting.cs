@@ -278,8 +278,8 @@ public class RuneFusePageSeting : RuneCommonFunc {
     {
 
 
-        // Every click is ignored once a fuse request has been sent. Nothing here sets
-        // issendMessage back to false, so after one request the page takes no further input.
+        // Every click is ignored once a fuse request has been sent. issendMessage is set back
+        // to false when the server refuses the request, or when the new rune page is closed.
         if (!issendMessage)
         {
             if (but.name.Contains("fuseItem"))
@@ -671,6 +671,7 @@ public class RuneFusePageSeting : RuneCommonFunc {
         switch (name)
         {
             case NET_MSG_NAME.SIGN_FUSE:
+                issendMessage = false;
                 break;
             default:
                 Debug.LogError("消息回调失败: 没有对应消息名");
