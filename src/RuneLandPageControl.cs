@@ -1202,7 +1202,8 @@ public class RuneLandPageControl : GameBehaviour
                 break;
             //战报回调
             case NET_MSG_NAME.REPORT_SIGNMINE:
-                // A reply without warReport leaves isCanClick false.
+                // A reply without warReport just re-enables clicks.
+                isCanClick = true;
                 if (packet.body.warReport != null)
                 {
                     if (packet.body.warReport.onereport.Count > 0)
