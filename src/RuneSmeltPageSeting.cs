@@ -25,8 +25,8 @@ public class RuneSmeltPageSeting : RuneCommonFunc
     public UILabel addNumLable;//增加的熔炼点数
     public UISlider progressSlider;//熔炼得到的点数的比例
     /// <summary>
-    /// While this is true, ButEventControl ignores every click. Only the SIGN_SMELT success reply
-    /// clears it.
+    /// While this is true, ButEventControl ignores every click. Only a SIGN_SMELT reply, success or
+    /// failure, clears it.
     /// </summary>
     private bool issendMessage;
     public GameObject lastPage;
@@ -633,7 +633,7 @@ public class RuneSmeltPageSeting : RuneCommonFunc
                 // Both scroll bars return to the top because the rebuilt lists start at row 0.
                 GameObject.Find(commonPath + "leftPageBack/Scroll Bar").GetComponent<UIScrollBar>().value = 0;
                 GameObject.Find(commonPath + "rightPageBack/Scroll Bar").GetComponent<UIScrollBar>().value = 0;
-                // Clicks are accepted again only from here on.
+                // Clicks are accepted again from here on.
                 issendMessage = false;
                 break;
             default: Debug.LogError("消息回调失败: 没有对应消息名"); break;
@@ -645,6 +645,7 @@ public class RuneSmeltPageSeting : RuneCommonFunc
         switch (name)
         {
             case NET_MSG_NAME.SIGN_SMELT:
+                issendMessage = false;
                 break;
             default: Debug.LogError("消息回调失败: 没有对应消息名"); break;
         }
