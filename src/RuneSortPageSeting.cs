@@ -446,7 +446,7 @@ public class RuneSortPageSeting : RuneCommonFunc
                         Destroy(gameObject);
                         // The page is saved so the list reopens on the same page when equipping
                         // resumes.
-                        RuneSystemHelp.currentValue = currentPage;
+                        RuneSystemHelp.currentValue = currentPage - 1;
                     }
                     else
                     {
@@ -515,7 +515,7 @@ public class RuneSortPageSeting : RuneCommonFunc
                     else
                     {
                         // The saved value is 0-based here, matching startIndex; the Return path
-                        // saves currentPage instead.
+                        // saves it the same way.
                         RuneSystemHelp.currentValue = currentPage - 1;
                         if (isWear)
                         {
@@ -619,7 +619,7 @@ public class RuneSortPageSeting : RuneCommonFunc
                 // carried out, using the guide button's rune.
                 if (FunctionGuideControl.guideStep == 27 && FunctionGuideControl.guideType == 4)
                 {
-                    RuneSystemHelp.currentValue = currentPage;
+                    RuneSystemHelp.currentValue = currentPage - 1;
                     if (isWear)
                     {
                         WearSignStruct = SignStructByButName[FunctionGuideControl.guideBtn.transform.parent.gameObject];
