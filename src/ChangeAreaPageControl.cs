@@ -96,10 +96,13 @@ public class ChangeAreaPageControl : GameBehaviour
 		// IP and port come from the local server table, not from the server list.
 		_serverItem = GameTool.Tool.GetSvrItemWithID(oneSvr.svrid,GameManager.Instance.LocalServer );
 		GameManager.Instance.UserInfo.uid = oneSvr.uin;
-		GameManager.Instance.IP = _serverItem.Ip;
-		GameManager.Instance.Port= _serverItem.Port;
-        UpdateSvrName((SvrState)_serverItem.State,_serverItem.Name);
-		UpdataSvrState(_serverItem.State);
+		if (_serverItem != null)
+		{
+			GameManager.Instance.IP = _serverItem.Ip;
+			GameManager.Instance.Port= _serverItem.Port;
+			UpdateSvrName((SvrState)_serverItem.State,_serverItem.Name);
+			UpdataSvrState(_serverItem.State);
+		}
 
         XTool.XDebug.Log("获取上一次登入过服务器ID:" + oneSvr.svrid + ",uid: " + GameManager.Instance.UserInfo.uid);
 
@@ -116,7 +119,7 @@ public class ChangeAreaPageControl : GameBehaviour
         {
             UpdateSvrName((SvrState)item.State, item.Name);
 	        // This sends the ID of the new item.
-	        if (_serverItem.ID != item.ID)
+	        if (_serverItem == null || _serverItem.ID != item.ID)
 	        {
 	            LoadNetWork();
 	            GameManager.Instance.NetworkManager.SendNearLoginServer(item.ID, GameManager.Instance.UserInfo);
@@ -218,7 +221,7 @@ public class ChangeAreaPageControl : GameBehaviour
 			PBServerNameProperty item = GameManager.Instance.LocalServer.PBServerNameList.Find(a => a.ID == id);
 				if (item != null)
 				{
-					if (_serverItem.ID != item.ID)
+					if (_serverItem == null || _serverItem.ID != item.ID)
 					{
 						LoadNetWork();
 					    GameManager.Instance.NetworkManager.SendNearLoginServer(item.ID, GameManager.Instance.UserInfo);

@@ -77,6 +77,10 @@ public class SelectAreaPageControl : MonoBehaviour
         if (lastsvr != 0)
         {
             PBServerNameProperty serverItem = SelectAreaPageControl.GetItemWithID(_svrList.lastsvr, _gameManager.LocalServer);
+            if (serverItem == null)
+            {
+                return;
+            }
             string _lastServerName = serverItem.Name;
             string _level = string.Empty;
             for (int i = 0; i < _svrList.svr.Count; i++)
