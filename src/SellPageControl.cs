@@ -28,7 +28,7 @@ public class SellPageControl : GameBehaviour
 
     private int cargoTotal;                                                     //货物数量                                      
     private int RadioPlayTime;                                                  //播放游戏宣传的时间
-    private bool radioEnd;                                                      //游戏宣传是否结束
+    private bool radioEnd = true;                                               //游戏宣传是否结束
 
     private UILabel propertyLabel;                                              //财产  
     private UILabel cashLabel;                                                  //现金
@@ -110,6 +110,7 @@ public class SellPageControl : GameBehaviour
         {
             // First announcement waits 30 to 89 seconds; later ones use 30 to 59.
             RadioPlayTime = UnityEngine.Random.Range(30, 90);
+            radioEnd = false;
             // Started by name so StopCoroutine by the same name can stop it.
             StartCoroutine("ControlRadioMessage");
         }
@@ -363,12 +364,16 @@ public class SellPageControl : GameBehaviour
                 for (int i = 0; i < CommonFunctionControl.buyNum; ++i)
                 {
                     GameData.OneBuyTradeItem buy = new GameData.OneBuyTradeItem();
-                    // Ids and flags follow the list size at insert time, so after sells two trades
-                    // can share an id or flag.
+                    // Ids follow the list size at insert time, so after sells two trades can share
+                    // an id; each new flag is kept above every existing flag.
                     buy.id = myGameManager.SellInfo.onebuytrade.Count + 1;
                     buy.itemid = CommonFunctionControl.buyTrade.itemid;
                     buy.buyprice = CommonFunctionControl.buyTrade.nowprice;
                     buy.flag = myGameManager.SellInfo.onebuytrade.Count + 10;
+                    foreach (GameData.OneBuyTradeItem other in myGameManager.SellInfo.onebuytrade)
+                    {
+                        if (other.flag >= buy.flag) buy.flag = other.flag + 1;
+                    }
 
                     //添加订单
                     myGameManager.SellInfo.onebuytrade.Add(buy);
