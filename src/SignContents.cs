@@ -1177,6 +1177,8 @@ public class SignContents:HeroCommonFunctions
 				}
 			}
 		}
+		ShowAfterNormalNews(0);
+		ShowSignProperty();
 	}
 	
 	/// <summary>
