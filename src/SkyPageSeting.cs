@@ -465,7 +465,10 @@ public class SkyPageSeting : GameBehaviour
                     break;
                 case "PickBtn":
                     //手指点击
-                    starTreeEvent_5_2();
+                    if (!(FunctionGuideControl.guideType == 2 && FunctionGuideControl.guideStep == 4))
+                    {
+                        starTreeEvent_5_2();
+                    }
                     if (starTreeStruct.pickFinishTimes < starTreeItem.PickNum && GameManager.Instance.StarTreeStruct.pickcd - GameManager.Instance.StarTreeStruct.pickPassTime <= 0)
                     {
                         GameManager.Instance.AudioManager.PlaySoundEffect(AudioName.dianji1);
