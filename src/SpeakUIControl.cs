@@ -29,6 +29,9 @@ public class SpeakUIControl:GameBehaviour,IComponent
     private GameObject _iconObject;
     private GameObject _iconObject1;
     private GameObject _nameObject;
+    private Vector3 _heroIconPosition;
+    private Vector3 _heroIconScale;
+    private Vector3 _heroNamePosition;
 
     private string next_btn_path = "IntroducePanel/Next";
     private string[] speakArray = new string[10];
@@ -159,15 +162,16 @@ public class SpeakUIControl:GameBehaviour,IComponent
     }
 
     /// <summary>
-    /// The camp cases do the same thing: both negate x. Each call therefore swaps the side instead
-    /// of setting it. Because showSpeakUI calls this for every line, the panel alternates only as
-    /// long as every shown line also flips once.
+    /// The hero camp restores the layout found at first lookup, and the enemy camp mirrors it on x.
+    /// Each call therefore sets the side instead of swapping it.
     /// </summary>
     private void initUIwithCamp(Camp camp)
     {
         if(_iconObject == null)
         {
             _iconObject = GameObject.Find("IntroducePanel/Hero");
+            _heroIconPosition = _iconObject.transform.localPosition;
+            _heroIconScale = _iconObject.transform.localScale;
         }
         if(_iconObject1 == null)
         {
@@ -177,27 +181,25 @@ public class SpeakUIControl:GameBehaviour,IComponent
         if(_nameObject == null)
         {
             _nameObject = GameObject.Find("IntroducePanel/Name");
+            _heroNamePosition = _nameObject.transform.localPosition;
         }
 
         switch(camp)
         {
             case Camp.Hero:
-                Vector3 iconPosition = _iconObject.transform.localPosition;
-                _iconObject.transform.localPosition = new Vector3(-iconPosition.x,iconPosition.y,iconPosition.z);
-                Vector3 iconScale = _iconObject.transform.localScale;
-                _iconObject.transform.localScale = new Vector3(-iconScale.x,iconScale.y,iconScale.z);
+                _iconObject.transform.localPosition = _heroIconPosition;
+                _iconObject.transform.localScale = _heroIconScale;
 
-                Vector3 namePosition = _nameObject.transform.localPosition;
-                _nameObject.transform.localPosition = new Vector3(-namePosition.x,namePosition.y,namePosition.z);
+                _nameObject.transform.localPosition = _heroNamePosition;
             break;
 
             case Camp.Enemy:
-                Vector3 position = _iconObject.transform.localPosition;
+                Vector3 position = _heroIconPosition;
                 _iconObject.transform.localPosition = new Vector3(-position.x,position.y,position.z);
-                Vector3 scale = _iconObject.transform.localScale;
+                Vector3 scale = _heroIconScale;
                 _iconObject.transform.localScale = new Vector3(-scale.x,scale.y,scale.z);
 
-                Vector3 nameposition = _nameObject.transform.localPosition;
+                Vector3 nameposition = _heroNamePosition;
                 _nameObject.transform.localPosition = new Vector3(-nameposition.x,nameposition.y,nameposition.z);
             break;
 
