@@ -840,6 +840,10 @@ public class TeatureOpenUIControl : InLandCommonFuc
                     handleOpenTeature(packet.body.landwarboxlist.pos);
                     PropProfilerTool();
                 }
+                else
+                {
+                    isOpen = false;
+                }
 
                 break;
             case NET_MSG_NAME.UPDATE_FUCTION_GUIDE:
