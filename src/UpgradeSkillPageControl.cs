@@ -498,7 +498,8 @@ public class UpgradeSkillPageControl : GameBehaviour
         int skill4Count = skill4.SkillList.Count;
         int skill43Count = skill4.SkillList.Count + skill3.SkillList.Count;
         int skill432Count = skill4.SkillList.Count + skill3.SkillList.Count + skill2.SkillList.Count;
-        for (int i = 0; i < this.AssistSkill.SkillList.Count; i++)
+        int skill4321Count = skill432Count + skill1.SkillList.Count;
+        for (int i = 0; i < skill4321Count; i++)
         {
             if (i < skill4Count)
             {
