@@ -513,9 +513,9 @@ public class signInControl : GameBehaviour {
         {
             for (int i = 0; i < RewardItemsParent.Count; i++)
             {
-                // The spin ends after 18 + pos steps. Since 18 is three full laps of six, it stops
-                // on list index pos - 1.
-                if (timeout >= (18+pos))
+                // The spin ends after three full laps of six and the steps to slot pos - 1, whose
+                // list index is swapped for slots 3 and 5 (pos 4 and 6).
+                if (timeout >= (18 + (pos == 4 ? 6 : (pos == 6 ? 4 : pos))))
                 {
                     GameManager.Instance.AudioManager.PlaySoundEffect(AudioName.qiandao);
                     timeout = 0;
