@@ -125,5 +125,38 @@ namespace Game.Tests
 			Host.Program.Command("click UI Root/Camera/SettlementWinPanel(Clone)/FramePanel/Frame/Continue");
 			Assert.True(Run(() => Application.loadedLevelName == "UI" && GameObject.Find("DropPanel(Clone)") != null, 400));
 		}
+
+		// A won stage's Next whose start is refused (no stamina left on the server): the win page stays on the
+		// won stage, and Continue gives the heroes that stage's exp once.
+		[Fact]
+		public void RefusedNextLeavesTheWonStageAndItsExpOnce()
+		{
+			int uid = NewPlayer(51);
+			LogIn(server.Port);
+			Assert.True(Run(() => GameObject.Find("signinPagePanel") != null, 3000));
+			Tap("UI Root/signinPagePanel/FramePanel/Frame/Return");
+			Assert.True(Run(() => GameObject.Find("HeroPanel(Clone)") != null, 100));
+			Tap(Path(GameObject.Find("HeroPanel(Clone)").transform) + "/CenterPanel/CenterScrollView/Chip");
+			Assert.True(Run(() => GameObject.Find("CheckPointPanel(Clone)") != null, 100));
+			Tap("UI Root/Camera/CheckPointPanel(Clone)/FramePanel/Scroll View/Item1/IsOpen1");
+			string stages = "UI Root/Camera/DropPanel(Clone)/FramePanel/Frame/Scroll View/";
+			Assert.True(Run(() => GameObject.Find(stages + "11101") != null, 100));
+			Host.Program.Command("click " + stages + "11101/Battle");
+			string win = "UI Root/Camera/SettlementWinPanel(Clone)/FramePanel/Frame/";
+			Assert.True(Run(() => GameObject.Find(win + "Continue") != null && GameObject.Find(win + "Next") != null, 3000));
+			Assert.True(Run(() => Logged("CS_REQ_CMD_HERO_FINISH_COMBAT"), 400));
+			// The player's stamina is spent elsewhere, so the server refuses the next stage's start.
+			while (server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_LV_BOSS_START_COMBIT, uid = uid },
+				body = new lolprotocol.CSPackageBody { combatReq = new lolprotocol.CSCombatReq { bid = 11101 } } }).head.errno == 0) { }
+
+			Host.Program.Command("click " + win + "Next");
+			Assert.True(Run(() => GameObject.Find("ErrorPrompt(Clone)") != null, 400));
+			Assert.Equal(11101, GameManager.Instance.battleBoutId);
+			GameData.PBHeroListStruct hero = GameManager.Instance.HeroInfoList.HeroListInfo[0];
+			int lv = hero.lv, exp = hero.exp;
+			Host.Program.Command("click " + win + "Continue");
+			Assert.Equal(lv, hero.lv);
+			Assert.Equal(exp, hero.exp);
+		}
 	}
 }
