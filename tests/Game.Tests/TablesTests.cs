@@ -156,6 +156,23 @@ namespace Game.Tests
 			Assert.Equal("未达成", Label(gifts + "Gift2/Operate2"));
 		}
 
+		// Arena gifts of a player whose section is no tier yet: an open pack gets no row, a claimed one shows as claimed.
+		[Fact]
+		public void ArenaGiftsOfAPlayerWithoutATierShowOnlyTheClaimedPack()
+		{
+			GameManager gm = Game();
+			gm.LocalSportGift = Table<PBSportGift>("PBSportGift");
+			gm.LocalSportLv = Table<PBSportLv>("PBSportLv");
+			gm.UserInfo.section = 0;
+			gm.ArenaInfo.oneGift.Add(new PBUserSectionGift { id = 1, num = 1 });
+			gm.ArenaInfo.oneGift.Add(new PBUserSectionGift { id = 2, num = 1, isGain = 1 });
+			GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaGiftPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<ArenaSportGiftPageControl>().arenaPage = new GameObject("ArenaPagePanel(Clone)");
+			EngineHost.Frame();
+			string gifts = "ArenaGiftPanel(Clone)/FramePanel/Frame2/Scroll View";
+			Assert.Equal(1, GameObject.Find(gifts).transform.childCount);
+			Assert.Equal("已领取", Label(gifts + "/Gift2/Operate2"));
+		}
+
 		// Land war treasure: the bronze chest the server names shows its twelve grids.
 		[Fact]
 		public void LandWarChestShowsItsGrids()
