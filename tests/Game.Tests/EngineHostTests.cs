@@ -240,6 +240,29 @@ namespace Game.Tests
 			PromptOnBGPanelOf("ShopPanel(Clone)");
 		}
 
+		// Honour shop: a bought prop (小将星石, CD 3600) costs its honour and gives no gems; its cooldown counts down one a
+		// second on the tile.
+		[Fact]
+		public void HonourGoodsBoughtGiveNoGemsAndCountDown()
+		{
+			gm.LocalHonourShop = Table<PBHonor>("PBHonor");
+			Give(8, 1000);
+			ReadBase();
+			int gems = gm.UserInfo.diamond;
+			Page("Prefabs/ShopSystem/ShopPanel").GetComponent<ShopPageControl>().heroPage = new GameObject("HeroPanel(Clone)");
+			EngineHost.Frame();
+			Click("ShopPanel(Clone)/FramePanel/Frame/ArenaShopBtn");
+			Run(() => gm.HonourShoopInfo.oneHonourGoods.Count > 0);
+			EngineHost.RunSeconds(0.3f);
+			string goods = "ShopPanel(Clone)/FramePanel/Frame/Scroll View(Clone)/ShopGroup/Goods2/";
+			Click(goods + "Buy");
+			Run(() => gm.UserInfo.honor == 700);
+			EngineHost.RunSeconds(5);
+
+			Assert.Equal(gems, gm.UserInfo.diamond);
+			Assert.Equal("00:59:55后可购买", GameObject.Find(goods + "Describe").GetComponent<UILabel>().text);
+		}
+
 		// Rune land: a plunder list with no players (SIGN_MINE_GET_ROB_LIST) shows the error prompt on the page's BGPanel.
 		[Fact]
 		public void PlunderWithNoTargetsShowsThePrompt()
