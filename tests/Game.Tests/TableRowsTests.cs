@@ -49,6 +49,26 @@ namespace Game.Tests
 			Assert.Equal("2|1111002", gm.LocalMap.MapList.Find(m => m.ID == 11102).Drop1);
 		}
 
+		// Core equipment: for a player who has fought no stage yet, the access page's first stage (LocalMap's first row) is
+		// open and a tap on it opens the stage page.
+		[Fact]
+		public void CoreEquipmentAccessOpensTheFirstStage()
+		{
+			gm.LocalCoreEquip = Table<PBCoreEquip>("PBCoreEquip");
+			gm.LocalMap = Table<PBMap>("PBMap");
+			new GameObject("UIPanel").transform.parent = new GameObject("Anchor").transform;
+			GameObject.Find("Anchor").transform.parent = GameObject.Find("UI Root/Camera").transform;
+			GetExcelLocalStruct.currentCoreEquipID = 1;
+			GetExcelLocalStruct.isClosingEquip = true;
+			GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/HeroAccess/AccessPanel", "AccessPanel");
+			EngineHost.Frame();
+			GetExcelLocalStruct.isClosingEquip = false;
+			Click("AccessPanel/contentCase/ScoViewContents/Scroll View/pathOneBut");
+
+			Assert.Equal(11101, gm.battleBoutId);
+			Assert.NotNull(GameObject.Find("UI Root/Camera/Anchor/UIPanel/DropPanel(Clone)"));
+		}
+
 		// Function guide: the wish tree's guide points at the hub's wish tree with its hint.
 		[Fact]
 		public void WishTreeGuideHintsAtTheWishTree()
