@@ -173,6 +173,20 @@ namespace Game.Tests
 			Assert.Equal("已领取", Label(gifts + "/Gift2/Operate2"));
 		}
 
+		// Gift contents: an entry that no table names gets no slot, and the pack's other items still show.
+		[Fact]
+		public void GiftContentsShowTheItemsTheTablesName()
+		{
+			Game();
+			GameObject page = GameTool.Tool.LoadPrefab("Prefabs/ActivitySystem/GradeBoss/GiftShowPage", GameObject.Find("UI Root/Camera").transform);
+			page.GetComponent<GiftShowPageControl>().CreatGiftContainItemShowControl("1400999:1|1400001:3|", 1400002, false);
+			Transform view = page.transform.Find("FramePanel/Frame/Scroll View");
+			Assert.Equal(1, view.childCount);
+			Assert.Equal("经验药水", view.GetChild(0).Find("Name").GetComponent<UILabel>().text);
+			Assert.Equal("数量：3", view.GetChild(0).Find("Num").GetComponent<UILabel>().text);
+			Assert.Equal("确定", page.transform.Find("FramePanel/Frame/Ok").GetComponentInChildren<UILabel>().text);
+		}
+
 		// Land war treasure: the bronze chest the server names shows its twelve grids.
 		[Fact]
 		public void LandWarChestShowsItsGrids()
