@@ -96,6 +96,18 @@ namespace Game.Tests
 			Assert.Equal(0, Ask(CS_CMD.CS_REQ_CMD_COMBAT_START, new CSPackageBody()).head.errno);
 		}
 
+		// Chip combine records: the player's state read again (as after each GM gift) keeps one record a set, with its tries.
+		[Fact]
+		public void ChipCombineRecordsStayOneASetWhenTheStateIsReadAgain()
+		{
+			foreach (int chip in new[] { 1511001, 1511002, 1511003 })
+				Give(chip, 1);
+			ReadBase();
+			ReadBase();
+
+			Assert.Equal(2, gm.ChipPageInfo.combItemInfo.Count);
+		}
+
 		// Land war: the page, opened as the hub opens it, names the three chests that the server lists; a bronze badge opens the
 		// bronze chest on one of its twelve grids and none left is refused; each lineup's challenge button starts a fight.
 		[Fact]
