@@ -44,6 +44,25 @@ namespace Game.Tests
 			Assert.Equal("SkillPanel(Clone)", GameObject.Find("ErrorPrompt(Clone)").transform.parent.parent.name);
 		}
 
+		// Skills: while that prompt shows, it takes the taps and the page's buttons don't; when it goes, the page has them back.
+		[Fact]
+		public void ThePromptHoldsTheSkillPageUntilItGoes()
+		{
+			Connect();
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			GameTool.Tool.LoadPrefab("Prefabs/SkillSystem/SkillPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<SkillPageControl>().mainObject = new GameObject("HeroPanel(Clone)");
+			EngineHost.Frame();
+			BoxCollider button = GameObject.Find("SkillPanel(Clone)/FramePanel/Frame/BaseSkill").GetComponent<BoxCollider>();
+			Click("SkillPanel(Clone)/FramePanel/Frame/BaseSkill");
+			EngineHost.RunFrames(2);
+
+			Assert.True(GameObject.Find("ErrorPrompt(Clone)").GetComponent<BoxCollider>().enabled);
+			Assert.False(button.enabled);
+			EngineHost.RunSeconds(2);
+			Assert.Null(GameObject.Find("ErrorPrompt(Clone)"));
+			Assert.True(button.enabled);
+		}
+
 		// Heroes: the advance frame, not open yet, says so on its BGPanel, which it finds from the top.
 		[Fact]
 		public void AdvanceNotOpenIsPromptedOnItsFrame()
