@@ -127,5 +127,16 @@ namespace Game.Tests
 			Assert.Equal(2, gm.UserInfo.lv);
 			Assert.Equal(0, gm.UserInfo.currentEXP);
 		}
+
+		// 183000 exp, the last level's AddExp exactly: the login reads the top level, 60, with its bar full.
+		[Fact]
+		public void TheLastLevelsExpTotalReadsTheTopLevel()
+		{
+			Give(5, 183000);
+			ReadBase();
+			Connect();
+			Assert.Equal(60, gm.UserInfo.lv);
+			Assert.Equal(gm.UserInfo.currentNeedEXP, gm.UserInfo.currentEXP);
+		}
 	}
 }
