@@ -116,6 +116,24 @@ namespace Game.Tests
 			Assert.Equal("5/15", Label("HeroSoulPanel(Clone)/FramePanel/Frame/Scroll View/Group/1700001/Num"));
 		}
 
+		// Hero souls: seen from the altar, the first soul opens the list on its own page, the first.
+		[Fact]
+		public void HeroSoulPageOpensOnTheSeenSoulsPage()
+		{
+			gm.LocalHero = Table<PBHero>("PBHero");
+			gm.LocalHeroSoul = Table<PBHeroSoul>("PBHeroSoul");
+			gm.LocalSign = Table<PBSign>("PBSign");
+			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = 1, itemid = 1000001 });
+			gm.PropInfo.HeroSoulList.Add(new PBUserHeroSoulList { ID = 1700001, Number = 5 });
+			HeroSoulPageControl page = GameTool.Tool.LoadPrefab("Prefabs/AltarSystem/HeroSoulPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<HeroSoulPageControl>();
+			page.Heropage = new GameObject("HeroPanel");
+			page.seeSoulId = 1700001;
+			EngineHost.RunSeconds(1);
+
+			Assert.Equal("1/2", Label("HeroSoulPanel(Clone)/FramePanel/Frame/PageLabel"));
+			Assert.Equal("5/15", Label("HeroSoulPanel(Clone)/FramePanel/Frame/Scroll View/Group/1700001/Num"));
+		}
+
 		// Arena: the arena page and its rank page name the player's section alike.
 		[Fact]
 		public void ArenaAndRankPagesNameTheSameSection()
