@@ -134,6 +134,29 @@ namespace Game.Tests
 			Assert.Equal("5/15", Label("HeroSoulPanel(Clone)/FramePanel/Frame/Scroll View/Group/1700001/Num"));
 		}
 
+		// Hero list: opened again on the back row filter that the player left it on, it shows its page and lists that row's
+		// one hero (1000003).
+		[Fact]
+		public void HeroListOpensOnTheBackRowFilter()
+		{
+			gm.LocalHero = Table<PBHero>("PBHero");
+			GetExcelLocalStruct.initHeroPageValue();
+			GetExcelLocalStruct.heroTotal = false;
+			GetExcelLocalStruct.heroBack = true;
+			try
+			{
+				GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/HeroContainerPanel", "HeroContainerPanel");
+				EngineHost.RunSeconds(1);
+
+				Assert.StartsWith("1/", Label("HeroContainerPanel/HeroConCenterPanel/pageCout"));
+				Assert.Equal(new[] { 1000003 }, HeroCommonFunctions.SortedBackHeroList.ConvertAll(h => h.itemid));
+			}
+			finally
+			{
+				GetExcelLocalStruct.initHeroPageValue();
+			}
+		}
+
 		// Arena: the arena page and its rank page name the player's section alike.
 		[Fact]
 		public void ArenaAndRankPagesNameTheSameSection()
