@@ -63,6 +63,27 @@ namespace Game.Tests
 			Assert.Equal(0, actor.baseInfo.starchip);
 		}
 
+		// Hero star up, one tap: with chips for fewer steps than the stones would take, each step uses a stone, and the page
+		// shows that exp (2 steps with small stones, 20 each) and those stones.
+		[Fact]
+		public void OneTapStarUpShortOfChipsShowsTheExpOfItsSteps()
+		{
+			gm.UserInfo.starChip = 20;
+			GameObject page = GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/HeroStar/oneKeyUpStarPage", "oneKeyUpStarPage");
+			OneKeyUpStarControl c = page.GetComponent<OneKeyUpStarControl>();
+			c.herostruct = new PBHeroListStruct { itemid = 1000001, heroStarGrade = 1 };
+			c.currentNeedExp = 100;
+			c.oneCostChips = 10;
+			c.propType = 2;
+			c.ownPropTypeNum = 5;
+			EngineHost.Frame();
+
+			string values = "oneKeyUpStarPage/contentCase/back/centerBack/";
+			Assert.Equal("2", GameObject.Find(values + "addStarTimes").GetComponent<UILabel>().text);
+			Assert.Equal("40", GameObject.Find(values + "addStarExp").GetComponent<UILabel>().text);
+			Assert.Equal("2", GameObject.Find(values + "CostPropNum").GetComponent<UILabel>().text);
+		}
+
 		// Hero advance: HERO_CHANGE_CORE deals the hero four core equipments from the table for a 1400001; the core page names them.
 		[Fact]
 		public void CoreChangeShowsTheDealtEquipment()
