@@ -239,7 +239,7 @@ namespace GameServer
 					break;
 				}
 				// 交易所: 刷新付 Diamond 钻石; 买货付现价的现金, 每件一单, 单号同客户端 (当时的单数 + 1); 卖货 (按单号) 按现价收现金
-				// (同客户端, 卖掉的一单由最后一单补位);
+				// (同客户端, 卖掉的一单由最后一单补位, 单号留在原位);
 				// 免费资金 GiveNum, 之后等 GiveTime 秒; 现金换金币: 每 10000 金币 ShareRatio 现金, 累计不超过 ParA × 等级 + ParB
 				case CS_CMD.CS_REQ_CMD_TRADE_FLUSH_REQ:
 					if (!Pay(b, Business.BusinessList[0].Diamond))
@@ -273,6 +273,7 @@ namespace GameServer
 					}
 					GameData.OneBuyTradeItem sold = trade.onebuytrade[at];
 					trade.cash += trade.onetrade.Find(t => t.itemid == sold.itemid).nowprice;
+					trade.onebuytrade[trade.onebuytrade.Count - 1].id = sold.id;
 					trade.onebuytrade[at] = trade.onebuytrade[trade.onebuytrade.Count - 1];
 					trade.onebuytrade.RemoveAt(trade.onebuytrade.Count - 1);
 					break;
