@@ -54,6 +54,46 @@ namespace Game.Tests
 			Assert.Equal(gm.SellInfo.cash, trade.cash);
 		}
 
+		// Trade market: after two goods are bought and the first sold, a good bought next and sold from the sell page is the one that
+		// goes, on the client and on the server.
+		[Fact]
+		public void AGoodBoughtAfterASaleSellsItself()
+		{
+			gm.LocalCargo = Table<PBCargo>("PBCargo");
+			gm.LocalBusiness = Table<PBBusiness>("PBBusiness");
+			gm.NetworkManager.SendDragSellSystemReq(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ);
+			Run(() => gm.SellInfo.onetrade.Count > 0);
+			gm.NetworkManager.SendDragSellSystemReq(CS_CMD.CS_REQ_CMD_TRADE_FREETIME_REQ);
+			Run(() => gm.SellInfo.cash > 0);
+			Page("Prefabs/SellSystem/SellPagePanel").GetComponent<SellPageControl>().heroPage = new GameObject("HeroPanel(Clone)");
+			EngineHost.RunFrames(2);
+			string frame = "SellPagePanel(Clone)/FramePanel/Frame/";
+			System.Action<int> buy = id =>
+			{
+				int count = gm.SellInfo.onebuytrade.Count;
+				Click(frame + "BuyBtn");
+				EngineHost.RunFrames(2);
+				Click(frame + "BuyFrame(Clone)/Frame1/BuyScroll View/BuyItem(Clone)#" + (id - 2000000) + "/Buy" + id);
+				EngineHost.Frame();
+				Click("SellWindow3(Clone)/FramePanel/Frame/Ok");
+				Run(() => gm.SellInfo.onebuytrade.Count > count);
+			};
+			buy(2000001);
+			buy(2000001);
+			Click(frame + "SellBtn");
+			EngineHost.RunFrames(2);
+			Click(frame + "SellFrame(Clone)/SellScroll View/SellGroup/SellItem(Clone)#1/Sell");
+			Run(() => gm.SellInfo.onebuytrade.Count == 1);
+			buy(2000002);
+			Click(frame + "SellBtn");
+			EngineHost.RunFrames(2);
+			Click(frame + "SellFrame(Clone)/SellScroll View/SellGroup/SellItem(Clone)#2/Sell");
+			Run(() => gm.SellInfo.onebuytrade.Count == 1);
+
+			Assert.Equal(2000001, Assert.Single(gm.SellInfo.onebuytrade).itemid);
+			Assert.Equal(2000001, Assert.Single(Ask(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ, new CSPackageBody()).body.tradeinfo.onebuytrade).itemid);
+		}
+
 		// Time tavern: a won stage's offers list as rows; a tap on the good's row shows the good, and claiming it with gems gives it.
 		[Fact]
 		public void TheTavernsGoodRowIsPickedAndClaimedWithGems()
