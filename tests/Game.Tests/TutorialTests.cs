@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>The newbie guide: a returning player's restart, through the login the host plays.</summary>
-	public partial class JobsDTests
+	public partial class NewPlayerJobsTests
 	{
 		// A player who quit at step 9 (formation) with step 8 saved logs in again: the UI scene opens the hub and points the
 		// guide at the formation button with that step's hint, as the guide table's restart row for 8 says.

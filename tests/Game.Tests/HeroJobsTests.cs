@@ -8,9 +8,9 @@ namespace Game.Tests
 {
 	/// <summary>Hero, equipment, skill, rune and bag jobs: a page's request to the game server stand-in, its reply through NetworkHandle, the page's update.</summary>
 	[Collection("Engine")]
-	public class JobsATests : StandInPlayerTests
+	public class HeroJobsTests : StandInPlayerTests
 	{
-		public JobsATests()
+		public HeroJobsTests()
 		{
 			gm.LocalHero = Table<PBHero>("PBHero");
 			Connect();

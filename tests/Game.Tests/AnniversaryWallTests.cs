@@ -7,9 +7,9 @@ namespace Game.Tests
 {
 	/// <summary>The anniversary wall, played from the hub against the game server stand-in.</summary>
 	[Collection("Engine")]
-	public class Verify1213Tests : StandInPlayerTests
+	public class AnniversaryWallTests : StandInPlayerTests
 	{
-		public Verify1213Tests()
+		public AnniversaryWallTests()
 		{
 			gm.LocalAchieve = Table<PBAchievement>("PBAchievement");
 			Connect();

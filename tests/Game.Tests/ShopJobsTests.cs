@@ -8,10 +8,10 @@ namespace Game.Tests
 {
 	/// <summary>Shop and sign-in jobs: the page's request to the game server stand-in, its reply through NetworkHandle, the page's update.</summary>
 	[Collection("Engine")]
-	public class JobsBTests : StandInPlayerTests
+	public class ShopJobsTests : StandInPlayerTests
 	{
 		// The player's state read as at login, and the client connected to it.
-		public JobsBTests()
+		public ShopJobsTests()
 		{
 			gm.LocalRecord = Table<PBRecord>("PBRecord");
 			gm.LocalLv = Table<PBLv>("PBLv");

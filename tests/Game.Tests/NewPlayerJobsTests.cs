@@ -8,12 +8,12 @@ namespace Game.Tests
 {
 	/// <summary>A new player's way from login to the hub, through the client as the host runs it and the game server stand-in.</summary>
 	[Collection("Engine")]
-	public partial class JobsDTests : IDisposable
+	public partial class NewPlayerJobsTests : IDisposable
 	{
 		GameServer.Server server = new GameServer.Server(0);
 		StringWriter log = new StringWriter();
 
-		public JobsDTests()
+		public NewPlayerJobsTests()
 		{
 			server.Log = TextWriter.Synchronized(log);
 			server.Start();

@@ -12,7 +12,7 @@ namespace Game.Tests
 {
 	/// <summary>Arena, mail: a page's request goes out, the game server stand-in (or the test) answers, NetworkHandle brings the reply to the page.</summary>
 	[Collection("Engine")]
-	public class JobsCTests : IDisposable
+	public class ArenaMailJobsTests : IDisposable
 	{
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		GameServer.Players players = new GameServer.Players();
@@ -20,7 +20,7 @@ namespace Game.Tests
 		// The test's own answer to a command, else the stand-in's.
 		Func<CSPackage, SCPackage> answer;
 
-		public JobsCTests()
+		public ArenaMailJobsTests()
 		{
 			EngineHost.Reset();
 			new GameObject("Camera").transform.parent = new GameObject("UI Root").transform;
