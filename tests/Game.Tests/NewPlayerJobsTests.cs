@@ -96,12 +96,9 @@ namespace Game.Tests
 			Assert.True(Run(() => Logged("CS_REQ_CMD_HEATBEAT"), 400));
 		}
 
-		// Campaign: chapter map, chapter 1's stage list, a stage's fight (HERO_START_COMBAT), won; the finish
-		// (HERO_FINISH_COMBAT) records the stars on the server, and Continue goes back to the stage list.
-		[Fact]
-		public void StageFightIsWonRecordedAndReturnsToTheStageList()
+		// A player past the tutorial logs in and fights chapter 1's first stage, 11101; his uid.
+		int FightTheFirstStage()
 		{
-			// A player past the tutorial.
 			int uid = NewPlayer(51);
 			LogIn(server.Port);
 			// The hub opens with the day's sign-in page, which hides it until closed.
@@ -113,8 +110,16 @@ namespace Game.Tests
 			Tap("UI Root/Camera/CheckPointPanel(Clone)/FramePanel/Scroll View/Item1/IsOpen1");
 			string stages = "UI Root/Camera/DropPanel(Clone)/FramePanel/Frame/Scroll View/";
 			Assert.True(Run(() => GameObject.Find(stages + "11101") != null, 100));
-
 			Host.Program.Command("click " + stages + "11101/Battle");
+			return uid;
+		}
+
+		// Campaign: chapter map, chapter 1's stage list, a stage's fight (HERO_START_COMBAT), won; the finish
+		// (HERO_FINISH_COMBAT) records the stars on the server, and Continue goes back to the stage list.
+		[Fact]
+		public void StageFightIsWonRecordedAndReturnsToTheStageList()
+		{
+			int uid = FightTheFirstStage();
 			Assert.True(Run(() => GameObject.Find("SettlementWinPanel(Clone)/FramePanel/Frame/Continue") != null, 3000));
 			Assert.True(Run(() => Logged("CS_REQ_CMD_HERO_FINISH_COMBAT"), 400));
 			lolprotocol.SCActorList actor = server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_ACTORLIST, uid = uid },
@@ -131,17 +136,7 @@ namespace Game.Tests
 		[Fact]
 		public void RefusedNextLeavesTheWonStageAndItsExpOnce()
 		{
-			int uid = NewPlayer(51);
-			LogIn(server.Port);
-			Assert.True(Run(() => GameObject.Find("signinPagePanel") != null, 3000));
-			Tap("UI Root/signinPagePanel/FramePanel/Frame/Return");
-			Assert.True(Run(() => GameObject.Find("HeroPanel(Clone)") != null, 100));
-			Tap(Path(GameObject.Find("HeroPanel(Clone)").transform) + "/CenterPanel/CenterScrollView/Chip");
-			Assert.True(Run(() => GameObject.Find("CheckPointPanel(Clone)") != null, 100));
-			Tap("UI Root/Camera/CheckPointPanel(Clone)/FramePanel/Scroll View/Item1/IsOpen1");
-			string stages = "UI Root/Camera/DropPanel(Clone)/FramePanel/Frame/Scroll View/";
-			Assert.True(Run(() => GameObject.Find(stages + "11101") != null, 100));
-			Host.Program.Command("click " + stages + "11101/Battle");
+			int uid = FightTheFirstStage();
 			string win = "UI Root/Camera/SettlementWinPanel(Clone)/FramePanel/Frame/";
 			Assert.True(Run(() => GameObject.Find(win + "Continue") != null && GameObject.Find(win + "Next") != null, 3000));
 			Assert.True(Run(() => Logged("CS_REQ_CMD_HERO_FINISH_COMBAT"), 400));

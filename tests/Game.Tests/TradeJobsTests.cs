@@ -24,10 +24,8 @@ namespace Game.Tests
 			ReadBase();
 		}
 
-		// Trade market: the buy page lists its first tab's goods; one bought there shows on the sell page and sells back by the
-		// order's id, at its price, on the server too.
-		[Fact]
-		public void GoodsBoughtOnTheBuyPageSellBack()
+		// The trade market's page open on the player's trades and the day's free cash; the path of its frame.
+		string OpenTradeMarket()
 		{
 			gm.LocalCargo = Table<PBCargo>("PBCargo");
 			gm.LocalBusiness = Table<PBBusiness>("PBBusiness");
@@ -37,7 +35,15 @@ namespace Game.Tests
 			Run(() => gm.SellInfo.cash > 0);
 			Page("Prefabs/SellSystem/SellPagePanel").GetComponent<SellPageControl>().heroPage = new GameObject("HeroPanel(Clone)");
 			EngineHost.RunFrames(2);
-			string frame = "SellPagePanel(Clone)/FramePanel/Frame/";
+			return "SellPagePanel(Clone)/FramePanel/Frame/";
+		}
+
+		// Trade market: the buy page lists its first tab's goods; one bought there shows on the sell page and sells back by the
+		// order's id, at its price, on the server too.
+		[Fact]
+		public void GoodsBoughtOnTheBuyPageSellBack()
+		{
+			string frame = OpenTradeMarket();
 			Assert.Equal(2, GameObject.Find(frame + "BuyFrame(Clone)/Frame1/BuyScroll View").transform.childCount);
 			Click(frame + "BuyFrame(Clone)/Frame1/BuyScroll View/BuyItem(Clone)/Buy2000001");
 			EngineHost.Frame();
@@ -59,15 +65,7 @@ namespace Game.Tests
 		[Fact]
 		public void AGoodBoughtAfterASaleSellsItself()
 		{
-			gm.LocalCargo = Table<PBCargo>("PBCargo");
-			gm.LocalBusiness = Table<PBBusiness>("PBBusiness");
-			gm.NetworkManager.SendDragSellSystemReq(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ);
-			Run(() => gm.SellInfo.onetrade.Count > 0);
-			gm.NetworkManager.SendDragSellSystemReq(CS_CMD.CS_REQ_CMD_TRADE_FREETIME_REQ);
-			Run(() => gm.SellInfo.cash > 0);
-			Page("Prefabs/SellSystem/SellPagePanel").GetComponent<SellPageControl>().heroPage = new GameObject("HeroPanel(Clone)");
-			EngineHost.RunFrames(2);
-			string frame = "SellPagePanel(Clone)/FramePanel/Frame/";
+			string frame = OpenTradeMarket();
 			System.Action<int> buy = id =>
 			{
 				int count = gm.SellInfo.onebuytrade.Count;
