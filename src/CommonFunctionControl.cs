@@ -168,23 +168,23 @@ public class CommonFunctionControl : MonoBehaviour
 	/// </summary>
 	public static void SetLabelColor(UILabel _item, int _grade)
 	{
-		Color color = new Color(0.9f, 0.97f, 0.97f, 1f);
-		Color color2 = new Color(0.66f, 1f, 0f, 1f);
-		Color color3 = new Color(0f, 0.71f, 1f, 1f);
-		Color color4 = new Color(1f, 0.49f, 0f, 1f);
+		Color white = new Color(0.9f, 0.97f, 0.97f, 1f);
+		Color green = new Color(0.66f, 1f, 0f, 1f);
+		Color blue = new Color(0f, 0.71f, 1f, 1f);
+		Color orange = new Color(1f, 0.49f, 0f, 1f);
 		switch (_grade)
 		{
 		case 1:
-			_item.color = color;
+			_item.color = white;
 			break;
 		case 2:
-			_item.color = color2;
+			_item.color = green;
 			break;
 		case 3:
-			_item.color = color3;
+			_item.color = blue;
 			break;
 		case 4:
-			_item.color = color4;
+			_item.color = orange;
 			break;
 		}
 	}
@@ -195,23 +195,23 @@ public class CommonFunctionControl : MonoBehaviour
 	/// </summary>
 	public static void SetLabelColorName(UILabel _item, int _grade)
 	{
-		Color color = new Color(0.9f, 0.97f, 0.97f, 1f);
-		Color color2 = new Color(0.66f, 1f, 0f, 1f);
-		Color color3 = new Color(0f, 0.71f, 1f, 1f);
-		Color color4 = new Color(1f, 0.49f, 0f, 1f);
+		Color white = new Color(0.9f, 0.97f, 0.97f, 1f);
+		Color green = new Color(0.66f, 1f, 0f, 1f);
+		Color blue = new Color(0f, 0.71f, 1f, 1f);
+		Color orange = new Color(1f, 0.49f, 0f, 1f);
 		switch (_grade)
 		{
 		case 1:
-			_item.gradientBottom = color;
+			_item.gradientBottom = white;
 			break;
 		case 2:
-			_item.gradientBottom = color2;
+			_item.gradientBottom = green;
 			break;
 		case 3:
-			_item.gradientBottom = color3;
+			_item.gradientBottom = blue;
 			break;
 		case 4:
-			_item.gradientBottom = color4;
+			_item.gradientBottom = orange;
 			break;
 		}
 	}
@@ -299,8 +299,8 @@ public class CommonFunctionControl : MonoBehaviour
 	public static void AddPropInPropList(int itemId, int num)
 	{
 		GameManager instance = GameManager.Instance;
-		bool flag = isContainTheProp(itemId, num);
-		if (!flag)
+		bool stacked = isContainTheProp(itemId, num);
+		if (!stacked)
 		{
 			GameData.PBUserPropList pBUserPropList = new GameData.PBUserPropList();
 			pBUserPropList.ID = itemId;
@@ -313,8 +313,8 @@ public class CommonFunctionControl : MonoBehaviour
 	public static void AddEquipChipInEquipChipList(int itemId, int num)
 	{
 		GameManager instance = GameManager.Instance;
-		bool flag = isContainTheEquipChip(itemId, num);
-		if (!flag)
+		bool stacked = isContainTheEquipChip(itemId, num);
+		if (!stacked)
 		{
 			GameData.PBUserEquipChipList pBUserEquipChipList = new GameData.PBUserEquipChipList();
 			pBUserEquipChipList.ID = itemId;
@@ -327,8 +327,8 @@ public class CommonFunctionControl : MonoBehaviour
 	public static void AddSkillChipInSkillChipList(int itemId, int num)
 	{
 		GameManager instance = GameManager.Instance;
-		bool flag = isContainTheSkillChip(itemId, num);
-		if (!flag)
+		bool stacked = isContainTheSkillChip(itemId, num);
+		if (!stacked)
 		{
 			GameData.PBUserSkillChipList pBUserSkillChipList = new GameData.PBUserSkillChipList();
 			pBUserSkillChipList.ID = itemId;
@@ -341,8 +341,8 @@ public class CommonFunctionControl : MonoBehaviour
 	public static void AddHeroSoulInHeroSoulList(int itemId, int num)
 	{
 		GameManager instance = GameManager.Instance;
-		bool flag = isContainTheHeroSoul(itemId, num);
-		if (!flag)
+		bool stacked = isContainTheHeroSoul(itemId, num);
+		if (!stacked)
 		{
 			GameData.PBUserHeroSoulList pBUserHeroSoulList = new GameData.PBUserHeroSoulList();
 			pBUserHeroSoulList.ID = itemId;
@@ -355,8 +355,8 @@ public class CommonFunctionControl : MonoBehaviour
 	public static void AddSignChipInSignChipList(int itemId, int num)
 	{
 		GameManager instance = GameManager.Instance;
-		bool flag = isContainTheSignChip(itemId, num);
-		if (!flag)
+		bool stacked = isContainTheSignChip(itemId, num);
+		if (!stacked)
 		{
 			GameData.PBUserSignChipList pBUserSignChipList = new GameData.PBUserSignChipList();
 			pBUserSignChipList.ID = itemId;
@@ -692,7 +692,7 @@ public class CommonFunctionControl : MonoBehaviour
 		GameData.PBUserArena arenaInfo = instance.ArenaInfo;
 		GameData.PBSportGift localSportGift = instance.LocalSportGift;
 		GameData.PBSportLv localSportLv = instance.LocalSportLv;
-		int num = 0;
+		int gainableGifts = 0;
 		// Counts gifts that are not yet taken, have num above 0, and whose Condition is met by the
 		// Section of the user's current section row. A gift without a config row, or a user
 		// section without a row, adds nothing.
@@ -714,7 +714,7 @@ public class CommonFunctionControl : MonoBehaviour
 					{
 						if (localSportLv.SportLvList[k].Section >= localSportGift.SportGiftList[j].Condition)
 						{
-							num++;
+							gainableGifts++;
 						}
 						break;
 					}
@@ -722,12 +722,12 @@ public class CommonFunctionControl : MonoBehaviour
 				break;
 			}
 		}
-		return num;
+		return gainableGifts;
 	}
 
 	public static void UpDateDragRuneLandMessage(lolprotocol.SCPackage packet)
 	{
-		bool flag = false;
+		bool mineCountingDown = false;
 		GameManager instance = GameManager.Instance;
 		instance.RuneLandInfo.oneRuneLand.Clear();
 		if (packet.body != null && packet.body.opSignMine != null)
@@ -755,7 +755,7 @@ public class CommonFunctionControl : MonoBehaviour
 					case 1:
 						if (packet.body.opSignMine.mineinfo[i].minelist[j].cd > 0)
 						{
-							flag = true;
+							mineCountingDown = true;
 						}
 						pBUserOneMine.isExploit = 1;
 						pBUserOneMine.isGet = 0;
@@ -770,7 +770,7 @@ public class CommonFunctionControl : MonoBehaviour
 				instance.RuneLandInfo.oneRuneLand.Add(pBUserOneRuneLand);
 			}
 		}
-		if (flag)
+		if (mineCountingDown)
 		{
 			instance.UpdateRuneLandMessage();
 		}
@@ -897,27 +897,27 @@ public class CommonFunctionControl : MonoBehaviour
 	public static void GetInLandHasActivity()
 	{
 		GameManager instance = GameManager.Instance;
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
+		int bronzeCount = 0;
+		int goldCount = 0;
+		int diamondCount = 0;
 		foreach (GameData.PBUserPropList prop in instance.PropInfo.PropList)
 		{
 			if (prop.ID == 1400034)
 			{
-				num = prop.Number;
+				bronzeCount = prop.Number;
 			}
 			else if (prop.ID == 1400035)
 			{
-				num2 = prop.Number;
+				goldCount = prop.Number;
 			}
 			else if (prop.ID == 1400036)
 			{
-				num3 = prop.Number;
+				diamondCount = prop.Number;
 			}
 		}
 		// Nothing is flagged when the challenge count is used up and none of the three listed
 		// props is held. The flag is only ever set to 1 here, never cleared.
-		if (instance.InLandStruct.battleTimes >= instance.LocalLevy.LevyList[0].ChallengeNum && num < 1 && num2 < 1 && num3 < 1)
+		if (instance.InLandStruct.battleTimes >= instance.LocalLevy.LevyList[0].ChallengeNum && bronzeCount < 1 && goldCount < 1 && diamondCount < 1)
 		{
 			return;
 		}
@@ -944,15 +944,15 @@ public class CommonFunctionControl : MonoBehaviour
 	public static void GetUpLvInHasActivity()
 	{
 		GameManager instance = GameManager.Instance;
-		int num = 0;
+		int gainableUpLvGifts = 0;
 		for (int i = 0; i < instance.LocalUpLv.UpLvList.Count; i++)
 		{
 			if (!isGainTheGift(instance.LocalUpLv.UpLvList[i].ID) && instance.UserInfo.lv >= instance.LocalUpLv.UpLvList[i].Lv)
 			{
-				num++;
+				gainableUpLvGifts++;
 			}
 		}
-		if (num > 0)
+		if (gainableUpLvGifts > 0)
 		{
 			GetExcelLocalStruct.GetAcitivityStruct(6).isHasActivity = 1;
 		}
@@ -1047,12 +1047,12 @@ public class CommonFunctionControl : MonoBehaviour
 			{
 				return;
 			}
-			ActivityPageControl component = GameObject.Find("ActivityPanel(Clone)").GetComponent<ActivityPageControl>();
-			component.CreateActivityItem(component.SortActivity(instance.ActivityList));
+			ActivityPageControl pageWithActivity = GameObject.Find("ActivityPanel(Clone)").GetComponent<ActivityPageControl>();
+			pageWithActivity.CreateActivityItem(pageWithActivity.SortActivity(instance.ActivityList));
 			GetExcelLocalStruct.HasFirst = false;
-			if (component.CurrentActivity.name == "SkyPanel")
+			if (pageWithActivity.CurrentActivity.name == "SkyPanel")
 			{
-				component.ClickTheActivityButton(2, true);
+				pageWithActivity.ClickTheActivityButton(2, true);
 			}
 			return;
 		}
@@ -1062,12 +1062,12 @@ public class CommonFunctionControl : MonoBehaviour
 		{
 			return;
 		}
-		ActivityPageControl component2 = GameObject.Find("ActivityPanel(Clone)").GetComponent<ActivityPageControl>();
-		component2.CreateActivityItem(component2.SortActivity(instance.ActivityList));
+		ActivityPageControl pageWithoutActivity = GameObject.Find("ActivityPanel(Clone)").GetComponent<ActivityPageControl>();
+		pageWithoutActivity.CreateActivityItem(pageWithoutActivity.SortActivity(instance.ActivityList));
 		GetExcelLocalStruct.NoHasFirst = false;
-		if (component2.CurrentActivity.name == "SkyPanel")
+		if (pageWithoutActivity.CurrentActivity.name == "SkyPanel")
 		{
-			component2.ClickTheActivityButton(2, true);
+			pageWithoutActivity.ClickTheActivityButton(2, true);
 		}
 	}
 
@@ -1342,39 +1342,39 @@ public class CommonFunctionControl : MonoBehaviour
 		// Otherwise the first part is the type and the rest are "value:count" pairs. Type "5" uses
 		// only the second part, as a ":"-separated list of hero item ids.
 		string need = GameManager.Instance.LocalLuck.luckList[index].Need;
-		string[] array = need.Split('|');
+		string[] needParts = need.Split('|');
 		if (GameManager.Instance.LocalLuck.luckList[index].Icon == 3)
 		{
-			int[] array2 = new int[array.Length];
-			for (int i = 0; i < array.Length; i++)
+			int[] positionMask = new int[needParts.Length];
+			for (int i = 0; i < needParts.Length; i++)
 			{
-				if (array[i] == string.Empty)
+				if (needParts[i] == string.Empty)
 				{
-					array2[i] = 0;
+					positionMask[i] = 0;
 				}
 				else
 				{
-					array2[i] = int.Parse(array[i]);
+					positionMask[i] = int.Parse(needParts[i]);
 				}
 			}
-			LuckGroupByLuckNeed(index, array[0], array2, null);
+			LuckGroupByLuckNeed(index, needParts[0], positionMask, null);
 		}
-		else if (array[0] == "5")
+		else if (needParts[0] == "5")
 		{
-			string[] array3 = array[1].Split(':');
-			bool isArouse = isFiveKindLuck(array3);
+			string[] heroItemIds = needParts[1].Split(':');
+			bool isArouse = isFiveKindLuck(heroItemIds);
 			AddOrRemoveLuckyType(isArouse, index);
 		}
 		else
 		{
-			int[] array4 = new int[array.Length - 1];
-			int[] array5 = new int[array.Length - 1];
-			for (int j = 1; j < array.Length; j++)
+			int[] needTypes = new int[needParts.Length - 1];
+			int[] needNums = new int[needParts.Length - 1];
+			for (int j = 1; j < needParts.Length; j++)
 			{
-				string[] array6 = array[j].Split(':');
-				array4[j - 1] = int.Parse(array6[0]);
-				array5[j - 1] = int.Parse(array6[1]);
-				LuckGroupByLuckNeed(index, array[0], array4, array5);
+				string[] pair = needParts[j].Split(':');
+				needTypes[j - 1] = int.Parse(pair[0]);
+				needNums[j - 1] = int.Parse(pair[1]);
+				LuckGroupByLuckNeed(index, needParts[0], needTypes, needNums);
 			}
 		}
 	}
@@ -1385,8 +1385,8 @@ public class CommonFunctionControl : MonoBehaviour
 		{
 		case "1":
 		{
-			bool isArouse2 = isFristKindLuck(needType, needNum);
-			AddOrRemoveLuckyType(isArouse2, index);
+			bool isArouse = isFristKindLuck(needType, needNum);
+			AddOrRemoveLuckyType(isArouse, index);
 			break;
 		}
 		case "2":
@@ -1397,14 +1397,14 @@ public class CommonFunctionControl : MonoBehaviour
 		}
 		case "3":
 		{
-			bool isArouse4 = isThirdKindLuck(needType);
-			AddOrRemoveLuckyType(isArouse4, index);
+			bool isArouse = isThirdKindLuck(needType);
+			AddOrRemoveLuckyType(isArouse, index);
 			break;
 		}
 		case "4":
 		{
-			bool isArouse3 = isFourKindLuck(needType, needNum);
-			AddOrRemoveLuckyType(isArouse3, index);
+			bool isArouse = isFourKindLuck(needType, needNum);
+			AddOrRemoveLuckyType(isArouse, index);
 			break;
 		}
 		}
@@ -1416,17 +1416,17 @@ public class CommonFunctionControl : MonoBehaviour
 	/// </summary>
 	private static void AddOrRemoveLuckyType(bool isArouse, int index)
 	{
-		bool flag = isContainTheLuckTypeByIndex(index);
+		bool isListed = isContainTheLuckTypeByIndex(index);
 		if (isArouse)
 		{
-			if (!flag)
+			if (!isListed)
 			{
 				GameData.PBLuckProperty pBLuckProperty = new GameData.PBLuckProperty();
 				pBLuckProperty.ID = GameManager.Instance.LocalLuck.luckList[index].ID;
 				enemyLuck.luckList.Add(pBLuckProperty);
 			}
 		}
-		else if (flag && getIndexByIndex(index) >= 0)
+		else if (isListed && getIndexByIndex(index) >= 0)
 		{
 			enemyLuck.luckList.RemoveAt(getIndexByIndex(index));
 		}
@@ -1437,7 +1437,7 @@ public class CommonFunctionControl : MonoBehaviour
 		// Each required quality must be matched by exactly needNum[k] lineup heroes, neither more
 		// nor fewer. Every lineup hero must map to a LocalHero row, because index -1 is used
 		// directly.
-		int[] array = new int[needNum.Length];
+		int[] matchCounts = new int[needNum.Length];
 		for (int i = 0; i < battleHeroEnemyList.BattleHeroList.Count; i++)
 		{
 			int index = getIndexByItemId(getItemIdById(battleHeroEnemyList.BattleHeroList[i].ID));
@@ -1445,13 +1445,13 @@ public class CommonFunctionControl : MonoBehaviour
 			{
 				if (GameManager.Instance.LocalHero.heroList[index].Quality == needType[j])
 				{
-					array[j]++;
+					matchCounts[j]++;
 				}
 			}
 		}
-		for (int k = 0; k < array.Length; k++)
+		for (int k = 0; k < matchCounts.Length; k++)
 		{
-			if (array[k] != needNum[k])
+			if (matchCounts[k] != needNum[k])
 			{
 				return false;
 			}
@@ -1461,15 +1461,15 @@ public class CommonFunctionControl : MonoBehaviour
 
 	private static bool isThirdKindLuck(int[] needType)
 	{
-		int num = 0;
+		int neededPositions = 0;
 		for (int i = 1; i < needType.Length; i++)
 		{
 			if (needType[i] == 1)
 			{
-				num++;
+				neededPositions++;
 			}
 		}
-		if (battleHeroEnemyList.BattleHeroList.Count == num)
+		if (battleHeroEnemyList.BattleHeroList.Count == neededPositions)
 		{
 			for (int j = 0; j < battleHeroEnemyList.BattleHeroList.Count; j++)
 			{
@@ -1486,7 +1486,7 @@ public class CommonFunctionControl : MonoBehaviour
 
 	private static bool isSecondKindLuck(int[] needType, int[] needNum)
 	{
-		int[] array = new int[needNum.Length];
+		int[] matchCounts = new int[needNum.Length];
 		for (int i = 0; i < battleHeroEnemyList.BattleHeroList.Count; i++)
 		{
 			int index = getIndexByItemId(getItemIdById(battleHeroEnemyList.BattleHeroList[i].ID));
@@ -1494,13 +1494,13 @@ public class CommonFunctionControl : MonoBehaviour
 			{
 				if (GameManager.Instance.LocalHero.heroList[index].Weapon == needType[j])
 				{
-					array[j]++;
+					matchCounts[j]++;
 				}
 			}
 		}
-		for (int k = 0; k < array.Length; k++)
+		for (int k = 0; k < matchCounts.Length; k++)
 		{
-			if (array[k] != needNum[k])
+			if (matchCounts[k] != needNum[k])
 			{
 				return false;
 			}
@@ -1510,7 +1510,7 @@ public class CommonFunctionControl : MonoBehaviour
 
 	private static bool isFristKindLuck(int[] needType, int[] needNum)
 	{
-		int[] array = new int[needNum.Length];
+		int[] matchCounts = new int[needNum.Length];
 		for (int i = 0; i < battleHeroEnemyList.BattleHeroList.Count; i++)
 		{
 			int index = getIndexByItemId(getItemIdById(battleHeroEnemyList.BattleHeroList[i].ID));
@@ -1518,13 +1518,13 @@ public class CommonFunctionControl : MonoBehaviour
 			{
 				if (GameManager.Instance.LocalHero.heroList[index].Camp == needType[j])
 				{
-					array[j]++;
+					matchCounts[j]++;
 				}
 			}
 		}
-		for (int k = 0; k < array.Length; k++)
+		for (int k = 0; k < matchCounts.Length; k++)
 		{
-			if (array[k] != needNum[k])
+			if (matchCounts[k] != needNum[k])
 			{
 				return false;
 			}
@@ -1535,20 +1535,20 @@ public class CommonFunctionControl : MonoBehaviour
 	private static bool isFiveKindLuck(string[] needType)
 	{
 		// Each listed hero item id must appear at least once in the lineup.
-		int[] array = new int[needType.Length];
+		int[] matchCounts = new int[needType.Length];
 		for (int i = 0; i < battleHeroEnemyList.BattleHeroList.Count; i++)
 		{
 			for (int j = 0; j < needType.Length; j++)
 			{
 				if (getItemIdById(battleHeroEnemyList.BattleHeroList[i].ID) == int.Parse(needType[j]))
 				{
-					array[j]++;
+					matchCounts[j]++;
 				}
 			}
 		}
-		for (int k = 0; k < array.Length; k++)
+		for (int k = 0; k < matchCounts.Length; k++)
 		{
-			if (array[k] < 1)
+			if (matchCounts[k] < 1)
 			{
 				return false;
 			}
@@ -1570,20 +1570,20 @@ public class CommonFunctionControl : MonoBehaviour
 
 	public static GameObject LoadNGUIEffect(string name, Transform parent, int _renderQueue)
 	{
-		GameObject gameObject = Resources.Load(name) as GameObject;
-		GameObject gameObject2 = Object.Instantiate(gameObject) as GameObject;
-		gameObject2.transform.parent = parent;
-		gameObject2.transform.localPosition = Vector3.zero;
-		gameObject2.transform.localScale = Vector3.one;
+		GameObject prefab = Resources.Load(name) as GameObject;
+		GameObject effect = Object.Instantiate(prefab) as GameObject;
+		effect.transform.parent = parent;
+		effect.transform.localPosition = Vector3.zero;
+		effect.transform.localScale = Vector3.one;
 		// Reads the component back after AddComponent by string before setting renderQueue.
 		// Children get the same queue through SetEffectDepth. ParticleScaler doubles the particle
 		// size.
-		SZUIRenderQueue sZUIRenderQueue = (SZUIRenderQueue)gameObject2.AddComponent("SZUIRenderQueue");
-		sZUIRenderQueue = (SZUIRenderQueue)gameObject2.GetComponent(typeof(SZUIRenderQueue));
-		sZUIRenderQueue.renderQueue = _renderQueue;
-		SetEffectDepth(gameObject2.transform, _renderQueue);
-		gameObject2.AddComponent<ParticleScaler>().particleScale = 2f;
-		return gameObject2;
+		SZUIRenderQueue renderQueue = (SZUIRenderQueue)effect.AddComponent("SZUIRenderQueue");
+		renderQueue = (SZUIRenderQueue)effect.GetComponent(typeof(SZUIRenderQueue));
+		renderQueue.renderQueue = _renderQueue;
+		SetEffectDepth(effect.transform, _renderQueue);
+		effect.AddComponent<ParticleScaler>().particleScale = 2f;
+		return effect;
 	}
 
 	/// <summary>
@@ -1619,42 +1619,42 @@ public class CommonFunctionControl : MonoBehaviour
 
 	/// <summary>
 	/// Splits a value into three groups of four decimal digits, counted in units of 10^8, 10^4 and
-	/// 1. For example, 1234567890 gives num2 = 12, num3 = 3456 and num4 = 7890, shown as
+	/// 1. For example, 1234567890 gives trillions = 12, hundredMillions = 3456 and tenThousands = 7890, shown as
 	/// "12兆3456亿7890万". A group that is zero is left out of the text. When all three groups are
 	/// zero, the label shows "0".
 	/// </summary>
 	public static void ShowPropertyMessage(UILabel _label, int num)
 	{
-		int num2 = num / 100000000;
-		int num3 = num % 100000000 / 10000;
-		int num4 = num % 100000000 % 10000;
-		if (num2 != 0 && num3 != 0 && num4 != 0)
+		int trillions = num / 100000000;
+		int hundredMillions = num % 100000000 / 10000;
+		int tenThousands = num % 100000000 % 10000;
+		if (trillions != 0 && hundredMillions != 0 && tenThousands != 0)
 		{
-			_label.text = num2 + "兆" + num3 + "亿" + num4 + "万";
+			_label.text = trillions + "兆" + hundredMillions + "亿" + tenThousands + "万";
 		}
-		else if (num2 != 0 && num3 != 0 && num4 == 0)
+		else if (trillions != 0 && hundredMillions != 0 && tenThousands == 0)
 		{
-			_label.text = num2 + "兆" + num3 + "亿";
+			_label.text = trillions + "兆" + hundredMillions + "亿";
 		}
-		else if (num2 != 0 && num3 == 0 && num4 != 0)
+		else if (trillions != 0 && hundredMillions == 0 && tenThousands != 0)
 		{
-			_label.text = num2 + "兆" + num4 + "万";
+			_label.text = trillions + "兆" + tenThousands + "万";
 		}
-		else if (num2 == 0 && num3 != 0 && num4 != 0)
+		else if (trillions == 0 && hundredMillions != 0 && tenThousands != 0)
 		{
-			_label.text = num3 + "亿" + num4 + "万";
+			_label.text = hundredMillions + "亿" + tenThousands + "万";
 		}
-		else if (num2 != 0 && num3 == 0 && num4 == 0)
+		else if (trillions != 0 && hundredMillions == 0 && tenThousands == 0)
 		{
-			_label.text = num2 + "兆";
+			_label.text = trillions + "兆";
 		}
-		else if (num2 == 0 && num3 != 0 && num4 == 0)
+		else if (trillions == 0 && hundredMillions != 0 && tenThousands == 0)
 		{
-			_label.text = num3 + "亿";
+			_label.text = hundredMillions + "亿";
 		}
-		else if (num2 == 0 && num3 == 0 && num4 != 0)
+		else if (trillions == 0 && hundredMillions == 0 && tenThousands != 0)
 		{
-			_label.text = num4 + "万";
+			_label.text = tenThousands + "万";
 		}
 		else
 		{
@@ -1764,11 +1764,11 @@ public class CommonFunctionControl : MonoBehaviour
 		propertyTotal = instance.SellInfo.cash + CalculateCargoTotalNum();
 		if ((bool)GameObject.Find("SellPagePanel(Clone)"))
 		{
-			SellPageControl component = GameObject.Find("SellPagePanel(Clone)").GetComponent<SellPageControl>();
-			component.ShowTimeLabelMessage();
-			component.UpdateSellMessageControl();
-			component.ControlRefreshBtnMessage();
-			component.UpdateRedioMessageControl();
+			SellPageControl sellPage = GameObject.Find("SellPagePanel(Clone)").GetComponent<SellPageControl>();
+			sellPage.ShowTimeLabelMessage();
+			sellPage.UpdateSellMessageControl();
+			sellPage.ControlRefreshBtnMessage();
+			sellPage.UpdateRedioMessageControl();
 			// The gem cost is deducted, and the same amount added to wishPoint, only when the sell
 			// page is open.
 			if (isCostGem)
@@ -1785,19 +1785,19 @@ public class CommonFunctionControl : MonoBehaviour
 	public static int CalculateCargoTotalNum()
 	{
 		myGameManager = GameManager.Instance;
-		int num = 0;
+		int cargoTotal = 0;
 		for (int i = 0; i < myGameManager.SellInfo.onebuytrade.Count; i++)
 		{
 			for (int j = 0; j < myGameManager.SellInfo.onetrade.Count; j++)
 			{
 				if (myGameManager.SellInfo.onetrade[j].itemid == myGameManager.SellInfo.onebuytrade[i].itemid)
 				{
-					num += myGameManager.SellInfo.onetrade[j].nowprice * 1;
+					cargoTotal += myGameManager.SellInfo.onetrade[j].nowprice * 1;
 					break;
 				}
 			}
 		}
-		return num;
+		return cargoTotal;
 	}
 
 	public static void UpdateArenaReport(lolprotocol.SCPackage packet)
@@ -1833,45 +1833,45 @@ public class CommonFunctionControl : MonoBehaviour
 	public static void AddTweenScale(GameObject parent, SurfaceType _type)
 	{
 		parent.AddComponent("TweenScale");
-		TweenScale component = parent.GetComponent<TweenScale>();
-		component.updateTable = true;
+		TweenScale tweenScale = parent.GetComponent<TweenScale>();
+		tweenScale.updateTable = true;
 		switch (_type)
 		{
 		case SurfaceType.Middle_small_page:
-			component.from = new Vector3(0.7f, 0.7f, 1f);
+			tweenScale.from = new Vector3(0.7f, 0.7f, 1f);
 			// The curve starts at -1, overshoots to about 1.78, and settles to 1 by about a third
 			// of the duration.
-			component.to = Vector3.one;
-			component.animationCurve = new AnimationCurve(new Keyframe(0f, -1f), new Keyframe(0.1283f, 1.784f), new Keyframe(0.199f, 0.687f), new Keyframe(0.2668f, 1.089f), new Keyframe(0.3293f, 1f), new Keyframe(1f, 1f));
+			tweenScale.to = Vector3.one;
+			tweenScale.animationCurve = new AnimationCurve(new Keyframe(0f, -1f), new Keyframe(0.1283f, 1.784f), new Keyframe(0.199f, 0.687f), new Keyframe(0.2668f, 1.089f), new Keyframe(0.3293f, 1f), new Keyframe(1f, 1f));
 			break;
 		case SurfaceType.Horizontal_page:
-			component.from = new Vector3(1f, 0f, 1f);
-			component.to = Vector3.one;
-			component.animationCurve = new AnimationCurve();
-			component.animationCurve.AddKey(new Keyframe(0f, -2.46f));
-			component.animationCurve.AddKey(new Keyframe(0.164f, 1.81f));
-			component.animationCurve.AddKey(new Keyframe(0.288f, 0.56f));
-			component.animationCurve.AddKey(new Keyframe(0.374f, 1.27f));
-			component.animationCurve.AddKey(new Keyframe(0.446f, 1f));
-			component.animationCurve.AddKey(new Keyframe(1f, 1f));
+			tweenScale.from = new Vector3(1f, 0f, 1f);
+			tweenScale.to = Vector3.one;
+			tweenScale.animationCurve = new AnimationCurve();
+			tweenScale.animationCurve.AddKey(new Keyframe(0f, -2.46f));
+			tweenScale.animationCurve.AddKey(new Keyframe(0.164f, 1.81f));
+			tweenScale.animationCurve.AddKey(new Keyframe(0.288f, 0.56f));
+			tweenScale.animationCurve.AddKey(new Keyframe(0.374f, 1.27f));
+			tweenScale.animationCurve.AddKey(new Keyframe(0.446f, 1f));
+			tweenScale.animationCurve.AddKey(new Keyframe(1f, 1f));
 			break;
 		case SurfaceType.Vertical_page:
-			component.from = new Vector3(0f, 1f, 1f);
-			component.to = Vector3.one;
-			component.animationCurve = new AnimationCurve();
-			component.animationCurve.AddKey(new Keyframe(0f, 0f));
-			component.animationCurve.AddKey(new Keyframe(0.097f, 1.158f));
-			component.animationCurve.AddKey(new Keyframe(0.142f, 0.418f));
-			component.animationCurve.AddKey(new Keyframe(0.225f, 1.34f));
-			component.animationCurve.AddKey(new Keyframe(0.281f, 0.905f));
-			component.animationCurve.AddKey(new Keyframe(0.328f, 1.061f));
-			component.animationCurve.AddKey(new Keyframe(0.384f, 1f));
-			component.animationCurve.AddKey(new Keyframe(1f, 1f));
+			tweenScale.from = new Vector3(0f, 1f, 1f);
+			tweenScale.to = Vector3.one;
+			tweenScale.animationCurve = new AnimationCurve();
+			tweenScale.animationCurve.AddKey(new Keyframe(0f, 0f));
+			tweenScale.animationCurve.AddKey(new Keyframe(0.097f, 1.158f));
+			tweenScale.animationCurve.AddKey(new Keyframe(0.142f, 0.418f));
+			tweenScale.animationCurve.AddKey(new Keyframe(0.225f, 1.34f));
+			tweenScale.animationCurve.AddKey(new Keyframe(0.281f, 0.905f));
+			tweenScale.animationCurve.AddKey(new Keyframe(0.328f, 1.061f));
+			tweenScale.animationCurve.AddKey(new Keyframe(0.384f, 1f));
+			tweenScale.animationCurve.AddKey(new Keyframe(1f, 1f));
 			break;
 		case SurfaceType.Special_page3:
-			component.from = new Vector3(0f, 1f, 1f);
-			component.to = Vector3.one;
-			component.animationCurve = new AnimationCurve(new Keyframe(0f, 0.028f), new Keyframe(0.1637f, 1.125f), new Keyframe(0.2891f, 0.959f), new Keyframe(0.3751f, 1.003f), new Keyframe(0.4455f, 1f), new Keyframe(1f, 1f));
+			tweenScale.from = new Vector3(0f, 1f, 1f);
+			tweenScale.to = Vector3.one;
+			tweenScale.animationCurve = new AnimationCurve(new Keyframe(0f, 0.028f), new Keyframe(0.1637f, 1.125f), new Keyframe(0.2891f, 0.959f), new Keyframe(0.3751f, 1.003f), new Keyframe(0.4455f, 1f), new Keyframe(1f, 1f));
 			break;
 		}
 	}
@@ -1886,19 +1886,17 @@ public class CommonFunctionControl : MonoBehaviour
 	public static bool JudgeTheBoutIsOpen(int index)
 	{
 		myGameManager = GameManager.Instance;
-		bool flag = isBattleTheBout(index);
-		if (flag)
+		bool fought = isBattleTheBout(index);
+		if (fought)
 		{
 			return true;
 		}
 		int difficulty = myGameManager.LocalMap.MapList[index].Difficulty;
 		int seat = myGameManager.LocalMap.MapList[index].Seat;
-		bool flag2 = false;
 		// The stage starts a new group when its difficulty or seat differs from the entry just
 		// before it in LocalMap. The first entry always starts a new group; otherwise this check
 		// reads index - 1.
-		flag2 = ((index == 0 || myGameManager.LocalMap.MapList[index].Difficulty != myGameManager.LocalMap.MapList[index - 1].Difficulty || myGameManager.LocalMap.MapList[index].Seat != myGameManager.LocalMap.MapList[index - 1].Seat) ? true : false);
-		if (flag2)
+		if (index == 0 || myGameManager.LocalMap.MapList[index].Difficulty != myGameManager.LocalMap.MapList[index - 1].Difficulty || myGameManager.LocalMap.MapList[index].Seat != myGameManager.LocalMap.MapList[index - 1].Seat)
 		{
 			if (difficulty == 1)
 			{
@@ -2008,20 +2006,20 @@ public class CommonFunctionControl : MonoBehaviour
 
 	public static int getTheChapterBoutNum(int seat, int difficulty)
 	{
-		int num = 0;
+		int boutCount = 0;
 		for (int i = 0; i < myGameManager.LocalMap.MapList.Count; i++)
 		{
 			if (myGameManager.LocalMap.MapList[i].Seat == seat && myGameManager.LocalMap.MapList[i].Difficulty == difficulty)
 			{
-				num++;
+				boutCount++;
 			}
 		}
-		return num;
+		return boutCount;
 	}
 
 	public static bool isFullStarTheDifficulty(int seat, int difficulty)
 	{
-		int num = 0;
+		int starTotal = 0;
 		for (int i = 0; i < myGameManager.BattleInfo.battle.Count; i++)
 		{
 			if (myGameManager.BattleInfo.battle[i].bid != seat)
@@ -2034,7 +2032,7 @@ public class CommonFunctionControl : MonoBehaviour
 				{
 					for (int k = 0; k < myGameManager.BattleInfo.battle[i].battleType[j].attack.Count; k++)
 					{
-						num += myGameManager.BattleInfo.battle[i].battleType[j].attack[k].starlv;
+						starTotal += myGameManager.BattleInfo.battle[i].battleType[j].attack[k].starlv;
 					}
 					break;
 				}
@@ -2044,7 +2042,7 @@ public class CommonFunctionControl : MonoBehaviour
 		// Full stars means three stars per stage. For example, 5 stages in the chapter at this
 		// difficulty need a sum of 15. A chapter with no fought record sums to 0, so it counts as
 		// full only when it has no stages.
-		if (num == 3 * getTheChapterBoutNum(seat, difficulty))
+		if (starTotal == 3 * getTheChapterBoutNum(seat, difficulty))
 		{
 			return true;
 		}
