@@ -264,8 +264,8 @@ public class AchievePageControl : GameBehaviour {
                     // below is only reached when SignInStruct is null.
                     if(GameManager.Instance.SignInStruct != null)
                     {
-                        GameObject obj = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/SignIn/signinPagePanel", "signinPagePanel");
-                        signInControl signinpagecontrol = obj.GetComponent<signInControl>();
+                        GameObject signInPage = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/SignIn/signinPagePanel", "signinPagePanel");
+                        signInControl signinpagecontrol = signInPage.GetComponent<signInControl>();
                         signinpagecontrol.lastAchievePage = this.gameObject;
                         this.gameObject.SetActive(false);
                     }
@@ -280,8 +280,8 @@ public class AchievePageControl : GameBehaviour {
                         }
                         else
                         {
-                            GameObject obj = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/SignIn/signinPagePanel", "signinPagePanel");
-                        signInControl signinpagecontrol = obj.GetComponent<signInControl>();
+                            GameObject signInPage = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/SignIn/signinPagePanel", "signinPagePanel");
+                        signInControl signinpagecontrol = signInPage.GetComponent<signInControl>();
                         signinpagecontrol.lastAchievePage = this.gameObject;
                         this.gameObject.SetActive(false);
                         }
@@ -573,30 +573,30 @@ public class AchievePageControl : GameBehaviour {
 
 
 
-    GameObject obj2;
-    obj2 = Instantiate(Resources.Load("Prefabs/Achieve/drinkitem")as GameObject) as GameObject;
-    obj2.transform.parent =GameObject.Find(commonPath + "Scroll View").transform;
-    obj2.transform.localScale = Vector3.one;
-   UILabel progressLabel = obj2.transform.FindChild("progress").GetComponent<UILabel>();
-   UILabel describeLabel = obj2.transform.FindChild("Describe").GetComponent<UILabel>();
-   GameObject btnobj = obj2.transform.FindChild("OperateDrink").gameObject;
+    GameObject drinkItem;
+    drinkItem = Instantiate(Resources.Load("Prefabs/Achieve/drinkitem")as GameObject) as GameObject;
+    drinkItem.transform.parent =GameObject.Find(commonPath + "Scroll View").transform;
+    drinkItem.transform.localScale = Vector3.one;
+   UILabel progressLabel = drinkItem.transform.FindChild("progress").GetComponent<UILabel>();
+   UILabel describeLabel = drinkItem.transform.FindChild("Describe").GetComponent<UILabel>();
+   GameObject btnobj = drinkItem.transform.FindChild("OperateDrink").gameObject;
      if(GameManager.Instance.UserInfo.eatstate == 1)
      {
      UIEventListener.Get(btnobj).onClick = this.HandleBtnEvent;
    // A claimable drink takes the top slot at y 140; CreatAchieveItem then shifts the tasks down
    // one row.
-   obj2.transform.localPosition = new Vector3(0,140,0);
+   drinkItem.transform.localPosition = new Vector3(0,140,0);
      progressLabel.text = "进度：1/1";
    btnobj.transform.FindChild("Background").GetComponent<UISprite>().spriteName = GetBtnActive;
    btnobj.transform.FindChild("Label").GetComponent<UILabel>().text = "领取奖励";
      }else{
             // Not claimable, so the row goes after all daily tasks.
-            obj2.transform.localPosition = new Vector3(0,(140 - 107 * DayAchieveList.Count),0);
+            drinkItem.transform.localPosition = new Vector3(0,(140 - 107 * DayAchieveList.Count),0);
      progressLabel.text = "进度：0/1";
    btnobj.transform.FindChild("Background").GetComponent<UISprite>().spriteName = GetBtnNoActive;
    btnobj.transform.FindChild("Label").GetComponent<UILabel>().text = "未到时间";
    }
-   obj2.transform.FindChild("Name").GetComponent<UILabel>().text = "休闲饮品";
+   drinkItem.transform.FindChild("Name").GetComponent<UILabel>().text = "休闲饮品";
 
    if(dt.Hour < 13)
    {describeLabel.text = "每天12：00-13：00喝杯饮品增加体力";}
@@ -604,7 +604,7 @@ public class AchievePageControl : GameBehaviour {
    {describeLabel.text = "每天18：00-19：00喝杯饮品增加体力";}
    // itemGroup is reset to hold only the drink row, and CreatAchieveItem keeps it on the day tab.
    itemGroup.Clear();
-   itemGroup.Add(obj2);
+   itemGroup.Add(drinkItem);
 
 
 
@@ -783,10 +783,10 @@ public class AchievePageControl : GameBehaviour {
                     // refreshed from the old level.
                     if (GameManager.Instance.UserInfo.lv > oldLv)
                     {
-                        PlayerUpgradePageControl Obj = LoadPrefab("Prefabs/DropPage/LevelUpPanel", GameObject.Find("Camera").transform).GetComponent<PlayerUpgradePageControl>();
-                        Obj.upPlayerLv = GameManager.Instance.UserInfo.lv;
-                        Obj.downPlayerLv = oldLv;
-                        Obj.isBattle = false;
+                        PlayerUpgradePageControl upgradePage = LoadPrefab("Prefabs/DropPage/LevelUpPanel", GameObject.Find("Camera").transform).GetComponent<PlayerUpgradePageControl>();
+                        upgradePage.upPlayerLv = GameManager.Instance.UserInfo.lv;
+                        upgradePage.downPlayerLv = oldLv;
+                        upgradePage.isBattle = false;
                     }
                     break;
                 case 6: //体力
@@ -901,20 +901,20 @@ public class AchievePageControl : GameBehaviour {
              // Outside the drink windows the flag is set so the next visit inside a window asks
              // the server for the drink state again.
              GetExcelLocalStruct.isReGetDrinkMess = true;
-           GameObject obj2;
-    obj2 = Instantiate(Resources.Load("Prefabs/Achieve/drinkitem")as GameObject) as GameObject;
-    obj2.transform.parent =GameObject.Find(commonPath + "Scroll View").transform;
-    obj2.transform.localScale = Vector3.one;
-   UILabel progressLabel = obj2.transform.FindChild("progress").GetComponent<UILabel>();
-   UILabel describeLabel = obj2.transform.FindChild("Describe").GetComponent<UILabel>();
-   GameObject btnobj = obj2.transform.FindChild("OperateDrink").gameObject;
+           GameObject drinkItem;
+    drinkItem = Instantiate(Resources.Load("Prefabs/Achieve/drinkitem")as GameObject) as GameObject;
+    drinkItem.transform.parent =GameObject.Find(commonPath + "Scroll View").transform;
+    drinkItem.transform.localScale = Vector3.one;
+   UILabel progressLabel = drinkItem.transform.FindChild("progress").GetComponent<UILabel>();
+   UILabel describeLabel = drinkItem.transform.FindChild("Describe").GetComponent<UILabel>();
+   GameObject btnobj = drinkItem.transform.FindChild("OperateDrink").gameObject;
      // Outside the drink windows the row is not claimable, so it goes below all daily tasks: with
      // 3 tasks, y = 140 - 321 = -181.
-     obj2.transform.localPosition = new Vector3(0,(140 - 107 * DayAchieveList.Count),0);
+     drinkItem.transform.localPosition = new Vector3(0,(140 - 107 * DayAchieveList.Count),0);
      progressLabel.text = "进度：0/1";
    btnobj.transform.FindChild("Background").GetComponent<UISprite>().spriteName = GetBtnNoActive;
    btnobj.transform.FindChild("Label").GetComponent<UILabel>().text = "未到时间";
-   obj2.transform.FindChild("Name").GetComponent<UILabel>().text = "休闲饮品";
+   drinkItem.transform.FindChild("Name").GetComponent<UILabel>().text = "休闲饮品";
 
    // Before noon the lunch slot is shown, between 13 and 18 the dinner slot; at hour 19 no branch
    // runs and the label keeps the prefab text.
@@ -923,7 +923,7 @@ public class AchievePageControl : GameBehaviour {
    else if(dt.Hour >= 13 && dt.Hour < 18)
    {describeLabel.text = "每天18：00-19：00喝杯饮品增加体力";}
    itemGroup.Clear();
-   itemGroup.Add(obj2);
+   itemGroup.Add(drinkItem);
    CreatAchieveItem(DayAchieveList);
 
        }
@@ -954,18 +954,18 @@ public class AchievePageControl : GameBehaviour {
 
         for (int i = 0; i < list.Count; i++)
         {
-            GameObject obj2;
-            obj2 = Instantiate(itemPre) as GameObject;
-            obj2.transform.parent = itemParent.transform;
+            GameObject taskItem;
+            taskItem = Instantiate(itemPre) as GameObject;
+            taskItem.transform.parent = itemParent.transform;
             // Rows are spaced 107 units apart starting at y 140; when the claimable drink row is
             // shown first, DayheadItem shifts every task down one slot, e.g. i = 0 goes to 140 -
             // 107 = 33.
-            obj2.transform.localPosition = new Vector3(0, (140 - 107 * (i + DayheadItem)), 0);
-            obj2.transform.localScale = Vector3.one;
-            GetAchieveStructByObject.Add(obj2, list[i]);
-            itemGroup.Add(obj2);
+            taskItem.transform.localPosition = new Vector3(0, (140 - 107 * (i + DayheadItem)), 0);
+            taskItem.transform.localScale = Vector3.one;
+            GetAchieveStructByObject.Add(taskItem, list[i]);
+            itemGroup.Add(taskItem);
             //具体布置item信息
-            SetTaskItemNews(obj2, list[i]);
+            SetTaskItemNews(taskItem, list[i]);
 
 
         }
