@@ -670,11 +670,11 @@ public class AltarPageControl : GameBehaviour {
 		}
 		return false;
 	}
-	bool isEnoughNumById(int id,int num) {
+	bool isEnoughNumById(int id,int takenTimes) {
 		for (int i = 0; i < myGameManager.LocalAltar.AltarList.Count; i++) {
 			// A free pull is left only while the day's allowance DayNum is still greater than the
-			// pulls taken. For example, DayNum 5 and num 5 gives false.
-			if (myGameManager.LocalAltar.AltarList [i].ID == id && myGameManager.LocalAltar.AltarList [i].DayNum > num) {
+			// pulls taken. For example, DayNum 5 and takenTimes 5 gives false.
+			if (myGameManager.LocalAltar.AltarList [i].ID == id && myGameManager.LocalAltar.AltarList [i].DayNum > takenTimes) {
 				return true;
 			}
 		}
@@ -1030,7 +1030,7 @@ public class AltarPageControl : GameBehaviour {
 			summonSprite.spriteName = "altar_bar_yuanliang";
 			if (GameObject.Find ("t_dietu_06_01(Clone)") == null) {
 				GameObject eff = LoadNGUIEffect ("Common/UI/t_dietu_06_01", 
-					                 summonSprite.transform as Transform);
+					                 summonSprite.transform);
 				eff.transform.localPosition = new Vector3 (-1, 3, 0);
 
 			}
@@ -1125,7 +1125,7 @@ public class AltarPageControl : GameBehaviour {
 				commonTimeLabel.color = new Color (0.56f, 1f, 0f, 1);
 				isStop1 = true;	
 				if (GameObject.Find ("CommonEffect") == null) {
-					GameObject Eff = LoadNGUIEffect ("Common/UI/t_jitan_01", GameObject.Find (common_btn_path).transform as Transform);
+					GameObject Eff = LoadNGUIEffect ("Common/UI/t_jitan_01", GameObject.Find (common_btn_path).transform);
 					Eff.name = "CommonEffect";
 					Eff.transform.localPosition = new Vector3 (0, 0, 0);
 				}
@@ -1147,19 +1147,19 @@ public class AltarPageControl : GameBehaviour {
 	void setExcellentAndEpicAltarMessage(int hour2,int minute2,int second2,Type _type) {
 		int second_list = 0;
 		int index = 0;
-		int num = 0;
+		int takenTimes = 0;
 		UILabel _label = null;
 		switch (_type) {
 		case Type.Excellen:
 			second_list = second2_list;
 			index = 1;
-			num = num2;
+			takenTimes = num2;
 			_label = excellentTimeLabel;
 			break;
 		case Type.Epic:
 			second_list = second3_list;
 			index = 2;
-			num = num3;
+			takenTimes = num3;
 			_label = epicTimeLabel;
 			break;
 		}
@@ -1186,7 +1186,7 @@ public class AltarPageControl : GameBehaviour {
 					_label.text = "0" + hour2 + ":" + "0" + minute2 + ":" + "0" + second2 + "后可免费召唤";
 				}
 			} else {
-				StopTimeExcellenOrEpicAltar (_label,_type,num,index);
+				StopTimeExcellenOrEpicAltar (_label,_type,takenTimes,index);
 			}
 			switch (_type) {
 			case Type.Excellen:
@@ -1199,19 +1199,19 @@ public class AltarPageControl : GameBehaviour {
 		}
 
 	}
-	private void StopTimeExcellenOrEpicAltar(UILabel _label,Type _type, int num, int index) {
+	private void StopTimeExcellenOrEpicAltar(UILabel _label,Type _type, int takenTimes, int index) {
 		GameObject redPoint = null;
 		// index is the zero-based list position, and index + 1 is the altar id used by the
 		// lookups.
 		if (isEnoughAttackTimeById (index + 1)) {
-			_label.text = "今日免费次数：" + (LocalAltar.AltarList [index].DayNum - num) +
+			_label.text = "今日免费次数：" + (LocalAltar.AltarList [index].DayNum - takenTimes) +
 			"/" + LocalAltar.AltarList [index].DayNum;
-			if (isEnoughNumById (index + 1, num)) {
+			if (isEnoughNumById (index + 1, takenTimes)) {
 				_label.color = new Color (0.56f, 1f, 0f, 1);
 				switch (_type) {
 				case Type.Excellen:
 					if (GameObject.Find ("ExcellenEffect") == null) {
-						GameObject Eff = LoadNGUIEffect ("Common/UI/t_jitan_01", GameObject.Find (excellent_btn_path).transform as Transform);
+						GameObject Eff = LoadNGUIEffect ("Common/UI/t_jitan_01", GameObject.Find (excellent_btn_path).transform);
 						Eff.name = "ExcellenEffect";
 						Eff.transform.localPosition = new Vector3 (0, 0, 0);
 					}
@@ -1220,7 +1220,7 @@ public class AltarPageControl : GameBehaviour {
 					break;
 				case Type.Epic:
 					if (GameObject.Find ("EpicEffect") == null) {
-						GameObject Eff = LoadNGUIEffect ("Common/UI/t_jitan_01", GameObject.Find (epic_btn_path).transform as Transform);
+						GameObject Eff = LoadNGUIEffect ("Common/UI/t_jitan_01", GameObject.Find (epic_btn_path).transform);
 						Eff.name = "EpicEffect";
 						Eff.transform.localPosition = new Vector3 (0, 0, 0);
 					}
@@ -1245,7 +1245,7 @@ public class AltarPageControl : GameBehaviour {
 				redPoint = redPoint3;
 				break;
 			}
-			_label.text = "活跃度不足：" + (LocalAltar.AltarList [index].DayNum - num) + "/" + LocalAltar.AltarList [index].DayNum;
+			_label.text = "活跃度不足：" + (LocalAltar.AltarList [index].DayNum - takenTimes) + "/" + LocalAltar.AltarList [index].DayNum;
 			_label.color = new Color (0.68f, 0.68f, 0.68f, 1);
 			redPoint.SetActive (false);
 		}
