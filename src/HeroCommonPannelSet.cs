@@ -769,15 +769,15 @@ public class HeroCommonPannelSet : HeroCommonFunctions
        
         GameData.PBEquipItem itemEquip = GetExcelLocalStruct.GetPBEquipItem(equipmsg.itemid);
         GameObject everyEquip = FindObjectWithPath(CommonHeroPath+"HeroEquip").transform.FindChild(parent).gameObject;
-        GameObject cont = GetChildOfParent(everyEquip, "icon(Clone)");
-        GameObject cont2 = GetChildOfParent(everyEquip, "ISequiped(Clone)");
-        if (cont != null)
+        GameObject oldIcon = GetChildOfParent(everyEquip, "icon(Clone)");
+        GameObject oldEquipedMark = GetChildOfParent(everyEquip, "ISequiped(Clone)");
+        if (oldIcon != null)
         {
-            Destroy(cont);
+            Destroy(oldIcon);
         }
-        if (cont2 != null)
+        if (oldEquipedMark != null)
         {
-            Destroy(cont2);
+            Destroy(oldEquipedMark);
         }
         if (equipmsg.isequiped != 0)
         {
@@ -1009,16 +1009,16 @@ public class HeroCommonPannelSet : HeroCommonFunctions
         // The reply handler reads OneCurretPos and OneCurretEquip to know which slot to update and
         // with what.
         OneCurretPos = pos;
-        GameData.PBEquipListStruct curretEquip1 = GetExcelLocalStruct.GetPBEquipListStructByID(equipid);
-        GameData.PBEquipItem item1 = GetExcelLocalStruct.GetPBEquipItem(curretEquip1.itemid);
+        GameData.PBEquipListStruct curretEquip = GetExcelLocalStruct.GetPBEquipListStructByID(equipid);
+        GameData.PBEquipItem equipItem = GetExcelLocalStruct.GetPBEquipItem(curretEquip.itemid);
         // isequiped holds the id of the hero wearing the equip, so this checks that the slot's
         // item belongs to this hero. Otherwise the slot counts as empty, and any quality above 0
         // qualifies.
-        if (curretEquip1.isequiped == herostruct.id)
+        if (curretEquip.isequiped == herostruct.id)
         {
-            if (item1.Quality != 4)
+            if (equipItem.Quality != 4)
             {
-                OneCurretEquip = FindCorrentEquip(item1.Quality, equiptype);
+                OneCurretEquip = FindCorrentEquip(equipItem.Quality, equiptype);
                 if (OneCurretEquip.id != 0)
                 {
                     // When a request is already pending, nothing is sent here and the chain does
