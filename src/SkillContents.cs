@@ -317,34 +317,34 @@ public class SkillContents : HeroCommonFunctions
 			}
 		}
 		//在父物体上找 iconColorFrame2
-		GameObject p = Instantiate(Resources.Load("Prefabs/HeroContersPage/HeroSkill/iconColorFrame", typeof(GameObject)) as GameObject) as GameObject;
-		p.transform.parent = parent.transform;
-		p.transform.localPosition = new Vector3(-177, 0, 0);
-		p.transform.localScale = Vector3.one;
+		GameObject iconColorFrame = Instantiate(Resources.Load("Prefabs/HeroContersPage/HeroSkill/iconColorFrame", typeof(GameObject)) as GameObject) as GameObject;
+		iconColorFrame.transform.parent = parent.transform;
+		iconColorFrame.transform.localPosition = new Vector3(-177, 0, 0);
+		iconColorFrame.transform.localScale = Vector3.one;
 		if (isOpen)
 		{
 			parent.transform.FindChild("name").GetComponent<UILabel>().text = skillItem.Name;
 			UILabel tempText = parent.transform.FindChild("InstroLabel").GetComponent<UILabel>();
 			tempText.color = Color.white;
 			tempText.text = GetGiftSkillSpeak(skillItem, skillstruct.Grade);
-			p.GetComponent<UISprite>().color = IconFrameColor[skillItem.Type - 1];
-			p.transform.FindChild("zhezhao").gameObject.SetActive(false);
-			p.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = skillItem.Icon.ToString();
-			p.transform.FindChild("Icon").FindChild("gradeBround").FindChild("grade").GetComponent<UILabel>().text = skillstruct.Grade.ToString();
+			iconColorFrame.GetComponent<UISprite>().color = IconFrameColor[skillItem.Type - 1];
+			iconColorFrame.transform.FindChild("zhezhao").gameObject.SetActive(false);
+			iconColorFrame.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = skillItem.Icon.ToString();
+			iconColorFrame.transform.FindChild("Icon").FindChild("gradeBround").FindChild("grade").GetComponent<UILabel>().text = skillstruct.Grade.ToString();
 			if (CommonFunctionControl.isPlayerOwn)
 			{
-				UIEventListener.Get(p.transform.FindChild("Add").gameObject).onClick = ButEventControl;
+				UIEventListener.Get(iconColorFrame.transform.FindChild("Add").gameObject).onClick = ButEventControl;
 			}
-			buts.Add(p.transform.FindChild("Add").gameObject);
+			buts.Add(iconColorFrame.transform.FindChild("Add").gameObject);
 		}
 		else
 		{
 			parent.transform.FindChild("name").GetComponent<UILabel>().text = string.Empty;
 			parent.transform.FindChild("InstroLabel").GetComponent<UILabel>().text = openContention;
-			p.transform.FindChild("zhezhao").gameObject.SetActive(true);
-			GetExcelLocalStruct.GetGrayIconSprite(p.transform.FindChild("Icon").GetComponent<UISprite>(), skillItem.Icon.ToString(), "giftskill");
-			p.transform.FindChild("Icon").FindChild("gradeBround").gameObject.SetActive(false);
-			p.transform.FindChild("Add").gameObject.SetActive(false);
+			iconColorFrame.transform.FindChild("zhezhao").gameObject.SetActive(true);
+			GetExcelLocalStruct.GetGrayIconSprite(iconColorFrame.transform.FindChild("Icon").GetComponent<UISprite>(), skillItem.Icon.ToString(), "giftskill");
+			iconColorFrame.transform.FindChild("Icon").FindChild("gradeBround").gameObject.SetActive(false);
+			iconColorFrame.transform.FindChild("Add").gameObject.SetActive(false);
 		}
 
 	}
