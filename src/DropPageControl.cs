@@ -130,43 +130,43 @@ public class DropPageControl : GameBehaviour
         {
             if (myGameManager.NewlbeLeadStruct.currentID == 14)//签到-关卡
             {
-                GameObject temp = null;
-                // temp is always null at this point, so the block always runs.
-                if (temp == null)
+                GameObject battleBtn = null;
+                // battleBtn is always null at this point, so the block always runs.
+                if (battleBtn == null)
                 {
                     GameObject tempObj = GameObject.Find(scrollview_path + "/" + 11101);
                     tempObj.GetComponent<EachBountItemControl>().OnClickBoutItemButton();
                     scrollBar.value = 0;
-                    temp = tempObj.transform.FindChild("Battle").gameObject;
+                    battleBtn = tempObj.transform.FindChild("Battle").gameObject;
                 }
-                temp.GetComponent<BoxCollider>().enabled = true;
-                HeroCommonFunctions.CreatNewLeadPanel(temp, LayerMask.NameToLayer("NGUI"), GetExcelLocalStruct.GetNoviceItem(myGameManager.NewlbeLeadStruct.currentID));
+                battleBtn.GetComponent<BoxCollider>().enabled = true;
+                HeroCommonFunctions.CreatNewLeadPanel(battleBtn, LayerMask.NameToLayer("NGUI"), GetExcelLocalStruct.GetNoviceItem(myGameManager.NewlbeLeadStruct.currentID));
                 NGUITools.SetLayer(PlayerOpenFucHelp.newLeadBtn, LayerMask.NameToLayer("Player"));
                 
             }
             else if (myGameManager.NewlbeLeadStruct.currentID == 34)//签到-关卡
             {
-                GameObject temp = null;
-                if (temp == null)
+                GameObject battleBtn = null;
+                if (battleBtn == null)
                 {
                     GameObject tempObj = GameObject.Find(scrollview_path + "/" + 11102);
                     tempObj.GetComponent<EachBountItemControl>().OnClickBoutItemButton();
                     scrollBar.value = 0;
-                    temp = tempObj.transform.FindChild("Battle").gameObject;
+                    battleBtn = tempObj.transform.FindChild("Battle").gameObject;
                 }
-                temp.GetComponent<BoxCollider>().enabled = true;
-                HeroCommonFunctions.CreatNewLeadPanel(temp, LayerMask.NameToLayer("NGUI"), GetExcelLocalStruct.GetNoviceItem(myGameManager.NewlbeLeadStruct.currentID));
+                battleBtn.GetComponent<BoxCollider>().enabled = true;
+                HeroCommonFunctions.CreatNewLeadPanel(battleBtn, LayerMask.NameToLayer("NGUI"), GetExcelLocalStruct.GetNoviceItem(myGameManager.NewlbeLeadStruct.currentID));
                 NGUITools.SetLayer(PlayerOpenFucHelp.newLeadBtn, LayerMask.NameToLayer("Player"));
 
             }
             else if (myGameManager.NewlbeLeadStruct.currentID == 17)//退出引导
             {
-                GameObject temp = GameObject.Find(return_btn_path).gameObject;
-                GetExcelLocalStruct.newleaedObject = temp;
-                HeroCommonFunctions.CreatNewLeadPanel(temp, LayerMask.NameToLayer("Player"), GetExcelLocalStruct.GetNoviceItem(myGameManager.NewlbeLeadStruct.currentID));
+                GameObject returnBtn = GameObject.Find(return_btn_path).gameObject;
+                GetExcelLocalStruct.newleaedObject = returnBtn;
+                HeroCommonFunctions.CreatNewLeadPanel(returnBtn, LayerMask.NameToLayer("Player"), GetExcelLocalStruct.GetNoviceItem(myGameManager.NewlbeLeadStruct.currentID));
                 // The real Return button is hidden while the tutorial copy, newCopyBtn, takes the
                 // clicks.
-                temp.SetActive(false);
+                returnBtn.SetActive(false);
                 UIEventListener.Get(PlayerOpenFucHelp.newCopyBtn).onClick = ClickButtonEffect;
             }
         }
@@ -306,27 +306,27 @@ public class DropPageControl : GameBehaviour
             case NET_MSG_NAME.WIPEOUT_BATTLE:
                 {
                     SetBoxColliderActive("DropPanel(Clone)", false);
-                    GameObject temp = LoadPrefab("Prefabs/BattleScene/SettlementWinPanel", GameObject.Find("Camera").transform);
+                    GameObject winPanel = LoadPrefab("Prefabs/BattleScene/SettlementWinPanel", GameObject.Find("Camera").transform);
                     // The sweep charges the cost of the stage at CommonFunctionControl.mapIndex.
                     // Unlike a normal start it adds nothing to wishPoint.
                     myGameManager.UserInfo.phyRe -= myGameManager.LocalMap.MapList[CommonFunctionControl.mapIndex].ChaCost;
-                    temp.GetComponent<BattleWinControl>().isWipeOut = true;
-                    temp.layer = 9;
+                    winPanel.GetComponent<BattleWinControl>().isWipeOut = true;
+                    winPanel.layer = 9;
 
-                    temp.GetComponent<BattleWinControl>().dropItemId = packet.body.battle.itemid;
+                    winPanel.GetComponent<BattleWinControl>().dropItemId = packet.body.battle.itemid;
 
                     // A sweep always reports 3 stars on the result panel.
-                    temp.GetComponent<BattleWinControl>().star_num = 3;
+                    winPanel.GetComponent<BattleWinControl>().star_num = 3;
 
-                    temp.GetComponent<BattleWinControl>().HeroItemIdReward = packet.body.battle.heroid;
+                    winPanel.GetComponent<BattleWinControl>().HeroItemIdReward = packet.body.battle.heroid;
                     // A nonzero doublereward marks the first full-star clear.
                     if (packet.body.battle.doublereward == 0)
                     {
-                        temp.GetComponent<BattleWinControl>().isFirstFullStar = false;
+                        winPanel.GetComponent<BattleWinControl>().isFirstFullStar = false;
                     }
                     else
                     {
-                        temp.GetComponent<BattleWinControl>().isFirstFullStar = true;
+                        winPanel.GetComponent<BattleWinControl>().isFirstFullStar = true;
                     }
 
                     EndLoad();
@@ -427,8 +427,8 @@ public class DropPageControl : GameBehaviour
         // of single item details.
         if (gainBtn.activeSelf)
         {
-            GameObject temp = LoadPrefab("Prefabs/ActivitySystem/GradeBoss/GiftShowPage", GameObject.Find("Camera").transform);
-            temp.GetComponent<GiftShowPageControl>().CreatGiftContainItemShowControl(string.Empty, LocalMap.MapList[bossIndex].RewardBag, false);
+            GameObject giftShowPage = LoadPrefab("Prefabs/ActivitySystem/GradeBoss/GiftShowPage", GameObject.Find("Camera").transform);
+            giftShowPage.GetComponent<GiftShowPageControl>().CreatGiftContainItemShowControl(string.Empty, LocalMap.MapList[bossIndex].RewardBag, false);
         }
         else
         {
@@ -445,9 +445,9 @@ public class DropPageControl : GameBehaviour
             }
             else if (getPropID > 1200000 && getPropID < 1400000)
             {//技能
-                SkillChangeSeting temp = GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/SkillChange/SkillChangePanel", "SkillChangePanel").GetComponent<SkillChangeSeting>();
-                temp.IsSkillChangePage = false;
-                temp.skillItem = GetExcelLocalStruct.GetSkillItem(getPropID);
+                SkillChangeSeting skillChangePage = GetExcelLocalStruct.LoadPage("Prefabs/HeroContersPage/SkillChange/SkillChangePanel", "SkillChangePanel").GetComponent<SkillChangeSeting>();
+                skillChangePage.IsSkillChangePage = false;
+                skillChangePage.skillItem = GetExcelLocalStruct.GetSkillItem(getPropID);
             }
         }
     }
@@ -828,8 +828,8 @@ public class DropPageControl : GameBehaviour
             Destroy(GameObject.Find(ordinary_btn_path));
         }
 
-        int num2 = GetBountNumTotalByChapterIdAndDifficulty(myGameManager.battleChapterNum, 3);
-        if (num2 > 0)
+        int hardBoutTotal = GetBountNumTotalByChapterIdAndDifficulty(myGameManager.battleChapterNum, 3);
+        if (hardBoutTotal > 0)
         {
             AddButton(hard_btn_path);
         }
@@ -843,8 +843,8 @@ public class DropPageControl : GameBehaviour
     {
         if (GameObject.Find(path) != null)
         {
-            GameObject temp = GameObject.Find(path);
-            UIEventListener.Get(temp).onClick = ClickButtonEffect;
+            GameObject button = GameObject.Find(path);
+            UIEventListener.Get(button).onClick = ClickButtonEffect;
         }
     }
 
@@ -948,15 +948,15 @@ public class DropPageControl : GameBehaviour
     /// </summary>
     private void SetOpenNewChapterMessage(int difficulty, GameObject parent)
     {
-        int a = 0;
+        int jointNum = 0;
         bossIndex = -1;
 
         for (int i = 0; i < LocalMap.MapList.Count; i++)
         {
             if (LocalMap.MapList[i].Seat == myGameManager.battleChapterNum && LocalMap.MapList[i].Difficulty == difficulty)
             {
-                a++;
-                if (a == 1)
+                jointNum++;
+                if (jointNum == 1)
                 {
                     if (chapterName == string.Empty)
                     {
@@ -971,25 +971,25 @@ public class DropPageControl : GameBehaviour
                     }
 
                     gamNum_reward = LocalMap.MapList[i].Diamond;
-                    LoadBoutItem(parent, a, i, true, 0, false, difficulty, true);
+                    LoadBoutItem(parent, jointNum, i, true, 0, false, difficulty, true);
                 }
                 else if (LocalMap.MapList[i].LvBoss == 1)
                 {
                     // Items are spaced 150 units apart starting from -450, so stage a sits at x =
                     // -450 + 150a. For example stage 3 sits at x = 0.
-                    GameObject.Find(bossItem_path).transform.localPosition = new Vector3(-450 + a * 150f, 50f, 0f);
+                    GameObject.Find(bossItem_path).transform.localPosition = new Vector3(-450 + jointNum * 150f, 50f, 0f);
                     bossIndex = i;
                     bossItem.SetActive(true);
                     SetBossItemMessage(isAllBattleTheSeatAndDifficulty(myGameManager.battleChapterNum, difficulty), bossIndex, false);
                 }
                 else
                 {
-                    LoadBoutItem(parent, a, i, false, 0, false, difficulty, false);
+                    LoadBoutItem(parent, jointNum, i, false, 0, false, difficulty, false);
                 }
             }
         }
         // getScrollBarNum with 0 stages played always returns 0, so the view starts at the left.
-        scrollbarNum = getScrollBarNum(0, a, difficulty);
+        scrollbarNum = getScrollBarNum(0, jointNum, difficulty);
         scrollBar.value = 0f;
         scrollBar.ForceUpdate();
         // The scroll bar is forced to 0 first and the real value is applied a moment later, so the
@@ -1003,15 +1003,15 @@ public class DropPageControl : GameBehaviour
     /// </summary>
     private void SetFullOpenChapterMessage(int difficulty, GameObject parent, bool isWipeOut)
     {
-        int a = 0;
-        int b = GetBountNumTotalByChapterIdAndDifficulty(myGameManager.battleChapterNum, difficulty);
+        int jointNum = 0;
+        int boutTotal = GetBountNumTotalByChapterIdAndDifficulty(myGameManager.battleChapterNum, difficulty);
         for (int i = 0; i < LocalMap.MapList.Count; i++)
         {
             if (LocalMap.MapList[i].Seat == myGameManager.battleChapterNum && LocalMap.MapList[i].Difficulty == difficulty)
             {
-                a++;
+                jointNum++;
 
-                if (a == 1)
+                if (jointNum == 1)
                 {
                     if (chapterName == string.Empty)
                     {
@@ -1026,31 +1026,31 @@ public class DropPageControl : GameBehaviour
 
                 if (LocalMap.MapList[i].LvBoss == 1)
                 {
-                    GameObject.Find(bossItem_path).transform.localPosition = new Vector3(-450 + a * 150f, 50f, 0f);
+                    GameObject.Find(bossItem_path).transform.localPosition = new Vector3(-450 + jointNum * 150f, 50f, 0f);
                     bossIndex = i;
                     bossItem.SetActive(true);
                     SetBossItemMessage(isAllBattleTheSeatAndDifficulty(myGameManager.battleChapterNum, difficulty), bossIndex, true);
                 }
                 else
                 {
-                    int c = getStarLvByLocalIndex(i);
-                    // b counts non-boss stages, and a counts boss entries too. The two meet at the
+                    int starLv = getStarLvByLocalIndex(i);
+                    // boutTotal counts non-boss stages, and jointNum counts boss entries too. The two meet at the
                     // last stage only when the boss comes after it in the list.
-                    if (a == b)
+                    if (jointNum == boutTotal)
                     {
                         gamNum_reward = LocalMap.MapList[i].Diamond;
                         if (difficulty != 1)
                         {
-                            LoadBoutItem(parent, a, i, true, c, isWipeOut, difficulty, true);
+                            LoadBoutItem(parent, jointNum, i, true, starLv, isWipeOut, difficulty, true);
                         }
                         else
                         {
-                            LoadBoutItem(parent, a, i, true, c, isWipeOut, difficulty, false);
+                            LoadBoutItem(parent, jointNum, i, true, starLv, isWipeOut, difficulty, false);
                         }
                     }
                     else
                     {
-                        LoadBoutItem(parent, a, i, true, c, isWipeOut, difficulty, false);
+                        LoadBoutItem(parent, jointNum, i, true, starLv, isWipeOut, difficulty, false);
                     }
                 }
             }
@@ -1073,15 +1073,15 @@ public class DropPageControl : GameBehaviour
     /// </summary>
     private void SetNotFullOpenChapterMessage(int boutNum, int difficulty, GameObject parent)
     {
-        int a = 0;
+        int jointNum = 0;
         bool Battle = true;
 
         for (int i = 0; i < LocalMap.MapList.Count; i++)
         {
             if (LocalMap.MapList[i].Seat == myGameManager.battleChapterNum && LocalMap.MapList[i].Difficulty == difficulty)
             {
-                a++;
-                if (a == 1)
+                jointNum++;
+                if (jointNum == 1)
                 {
                     if (chapterName == string.Empty)
                     {
@@ -1096,28 +1096,28 @@ public class DropPageControl : GameBehaviour
 
                 if (LocalMap.MapList[i].LvBoss == 1)
                 {
-                    GameObject.Find(bossItem_path).transform.localPosition = new Vector3(-450 + a * 150f, 50f, 0f);
+                    GameObject.Find(bossItem_path).transform.localPosition = new Vector3(-450 + jointNum * 150f, 50f, 0f);
                     bossIndex = i;
                     bossItem.SetActive(true);
                     SetBossItemMessage(isAllBattleTheSeatAndDifficulty(myGameManager.battleChapterNum, difficulty), bossIndex, false);
                 }
-                else if (a < boutNum)
+                else if (jointNum < boutNum)
                 {
                     int starLv = getStarLvByLocalIndex(i);
-                    LoadBoutItem(parent, a, i, true, starLv, false, difficulty, false);
+                    LoadBoutItem(parent, jointNum, i, true, starLv, false, difficulty, false);
                 }
-                else if (a == boutNum)
+                else if (jointNum == boutNum)
                 {
                     int starLvByLocalIndex = getStarLvByLocalIndex(i);
                     if (starLvByLocalIndex > 0)
                     {
-                        LoadBoutItem(parent, a, i, true, starLvByLocalIndex, false, difficulty, false);
+                        LoadBoutItem(parent, jointNum, i, true, starLvByLocalIndex, false, difficulty, false);
                         Battle = false;
                     }
 
                     if (starLvByLocalIndex == 0)
                     {
-                        LoadBoutItem(parent, a, i, true, 0, false, difficulty, true);
+                        LoadBoutItem(parent, jointNum, i, true, 0, false, difficulty, true);
                         if (difficulty != 1)
                         {
                             bossItem.SetActive(false);
@@ -1129,9 +1129,9 @@ public class DropPageControl : GameBehaviour
                         Invoke("SetScrollBarValueOne", 0.02f);
                     }
                 }
-                else if (!Battle && a == (boutNum + 1))
+                else if (!Battle && jointNum == (boutNum + 1))
                 {
-                    LoadBoutItem(parent, a, i, true, 0, false, difficulty, true);
+                    LoadBoutItem(parent, jointNum, i, true, 0, false, difficulty, true);
                     scrollbarNum = this.getScrollBarNum(boutNum + 1, GetBountNumTotalByChapterIdAndDifficulty(myGameManager.battleChapterNum, difficulty), difficulty);
                     scrollBar.value = 0f;
                     scrollBar.ForceUpdate();
@@ -1139,7 +1139,7 @@ public class DropPageControl : GameBehaviour
                 }
                 else
                 {
-                    LoadBoutItem(parent, a, i, false, 0, false, difficulty, false);
+                    LoadBoutItem(parent, jointNum, i, false, 0, false, difficulty, false);
                 }
             }
         }	
@@ -1289,21 +1289,21 @@ public class DropPageControl : GameBehaviour
     private void setBattleReturnDropContent(int difficulty, GameObject parent)
     {
         int battleBoutNumByChapterIdAndDifficulty = GetBattleBoutNumByChapterIdAndDifficulty(myGameManager.battleChapterNum, difficulty);
-        int a = 0;
-        bool b = false;
+        int jointNum = 0;
+        bool isFullStar = false;
         bool Battle = true;
 
         if (isFullStartTheSeatAndDifficulty(myGameManager.battleChapterNum, difficulty))
         {
-            b = true;
+            isFullStar = true;
         }
 
         for (int i = 0; i < LocalMap.MapList.Count; i++)
         {
             if (LocalMap.MapList[i].Seat == myGameManager.battleChapterNum && LocalMap.MapList[i].Difficulty == difficulty)
             {
-                a++;
-                if (a == 1)
+                jointNum++;
+                if (jointNum == 1)
                 {
                     if (chapterName == string.Empty)
                     {
@@ -1318,7 +1318,7 @@ public class DropPageControl : GameBehaviour
 
                 if (LocalMap.MapList[i].LvBoss == 1)
                 {
-                    GameObject.Find(bossItem_path).transform.localPosition = new Vector3(-450 + a * 150f, 50f, 0f);
+                    GameObject.Find(bossItem_path).transform.localPosition = new Vector3(-450 + jointNum * 150f, 50f, 0f);
                     bossIndex = i;
                     bossItem.SetActive(true);
                     if (CommonFunctionControl.isBossBattle)
@@ -1332,46 +1332,46 @@ public class DropPageControl : GameBehaviour
                 }
                 else if (LocalMap.MapList[i].ID == myGameManager.battleBoutId)
                 {
-                    int num3 = getStarLvByLocalIndex(i);
-                    if (a == battleBoutNumByChapterIdAndDifficulty)
+                    int starLv = getStarLvByLocalIndex(i);
+                    if (jointNum == battleBoutNumByChapterIdAndDifficulty)
                     {
-                        if (num3 > 0)
+                        if (starLv > 0)
                         {
                             Battle = false;
                         }
                     }
                     gamNum_reward = LocalMap.MapList[i].Diamond;
-                    LoadBoutItem(parent, a, i, true, num3, b, difficulty, true);
+                    LoadBoutItem(parent, jointNum, i, true, starLv, isFullStar, difficulty, true);
 
                     // The scroll target follows the returning stage's position. A boss battle
                     // overrides it with 1 below.
-                    scrollbarNum = getScrollBarNum(a, GetBountNumTotalByChapterIdAndDifficulty(myGameManager.battleChapterNum, difficulty), difficulty);
+                    scrollbarNum = getScrollBarNum(jointNum, GetBountNumTotalByChapterIdAndDifficulty(myGameManager.battleChapterNum, difficulty), difficulty);
                 }
-                else if (a < battleBoutNumByChapterIdAndDifficulty)
+                else if (jointNum < battleBoutNumByChapterIdAndDifficulty)
                 {
                     int starLvByLocalIndex = getStarLvByLocalIndex(i);
-                    LoadBoutItem(parent, a, i, true, starLvByLocalIndex, b, difficulty, false);
+                    LoadBoutItem(parent, jointNum, i, true, starLvByLocalIndex, isFullStar, difficulty, false);
                 }
-                else if (a == battleBoutNumByChapterIdAndDifficulty)
+                else if (jointNum == battleBoutNumByChapterIdAndDifficulty)
                 {
                     int starLvByLocalIndex = getStarLvByLocalIndex(i);
                     if (starLvByLocalIndex > 0)
                     {
-                        LoadBoutItem(parent, a, i, true, starLvByLocalIndex, b, difficulty, false);
+                        LoadBoutItem(parent, jointNum, i, true, starLvByLocalIndex, isFullStar, difficulty, false);
                         Battle = false;
                     }
                     else if (starLvByLocalIndex == 0)
                     {
-                        LoadBoutItem(parent, a, i, true, starLvByLocalIndex, b, difficulty, false);
+                        LoadBoutItem(parent, jointNum, i, true, starLvByLocalIndex, isFullStar, difficulty, false);
                     }
                 }
-                else if (!Battle && a == (battleBoutNumByChapterIdAndDifficulty + 1))
+                else if (!Battle && jointNum == (battleBoutNumByChapterIdAndDifficulty + 1))
                 {
-                    LoadBoutItem(parent, a, i, true, 0, b, difficulty, false);
+                    LoadBoutItem(parent, jointNum, i, true, 0, isFullStar, difficulty, false);
                 }
                 else
                 {
-                    LoadBoutItem(parent, a, i, false, 0, b, difficulty, false);
+                    LoadBoutItem(parent, jointNum, i, false, 0, isFullStar, difficulty, false);
                 }
             }
         }
@@ -1557,9 +1557,9 @@ public class DropPageControl : GameBehaviour
                 DestroyImmediate(GameObject.Find("DropEffect(Clone)"));
             }
 
-            GameObject temp = LoadPrefab("Prefabs/DropPage/DropEffect", bossItem.transform);
-            temp.transform.localPosition = new Vector3(0, -10f, 0f);
-            temp.transform.localScale = Vector3.one;
+            GameObject dropEffect = LoadPrefab("Prefabs/DropPage/DropEffect", bossItem.transform);
+            dropEffect.transform.localPosition = new Vector3(0, -10f, 0f);
+            dropEffect.transform.localScale = Vector3.one;
         }
         else
         {
@@ -1574,31 +1574,31 @@ public class DropPageControl : GameBehaviour
     /// </summary>
     private void LoadBoutItem(GameObject parent, int jointNum, int index, bool isopen, int starLv, bool isHaveReward, int difficulty, bool isClick)
     {
-        GameObject temp = LoadPrefab("Prefabs/DropPage/BoutItem", parent.transform);
+        GameObject boutItem = LoadPrefab("Prefabs/DropPage/BoutItem", parent.transform);
 
         if (isClick)
         {
             if (isHaveReward)
             {
-                temp.transform.localPosition = new Vector3(-450 + 150 * jointNum, 100f, 0f);
+                boutItem.transform.localPosition = new Vector3(-450 + 150 * jointNum, 100f, 0f);
             }
             else
             {
-                temp.transform.localPosition = new Vector3(-450 + 150 * jointNum, 76f, 0f);
+                boutItem.transform.localPosition = new Vector3(-450 + 150 * jointNum, 76f, 0f);
             }
             SetClickBountMessage(false, index);
             myGameManager.battleBoutId = LocalMap.MapList[index].ID;
         }
         else
         {
-            temp.transform.localPosition = new Vector3(-450 + 150 * jointNum, 50f, 0f);
+            boutItem.transform.localPosition = new Vector3(-450 + 150 * jointNum, 50f, 0f);
         }
 
         // The item is named after the stage ID so that message handlers can find it with
         // GameObject.Find.
-        temp.name = LocalMap.MapList[index].ID.ToString();
-        temp.GetComponent<EachBountItemControl>().DropPage = this.gameObject;
-        temp.GetComponent<EachBountItemControl>().ControlBountItemByMessage(index, isopen, starLv, isHaveReward, isClick);
+        boutItem.name = LocalMap.MapList[index].ID.ToString();
+        boutItem.GetComponent<EachBountItemControl>().DropPage = this.gameObject;
+        boutItem.GetComponent<EachBountItemControl>().ControlBountItemByMessage(index, isopen, starLv, isHaveReward, isClick);
     }
 
     /// <summary>
