@@ -68,9 +68,9 @@ public class DoinjPageControl : GameBehaviour
         // Start requires an object named PlayerCamera with a UIViewport. Without it, the
         // GetComponent call throws.
         PlayerCamera = GameObject.Find("PlayerCamera");
-        UIViewport p = PlayerCamera.GetComponent<UIViewport>();
-        p.topLeft = GameObject.Find(comCenterPath + "GameObject1").transform;
-        p.bottomRight = GameObject.Find(comCenterPath + "GameObject2").transform;
+        UIViewport viewport = PlayerCamera.GetComponent<UIViewport>();
+        viewport.topLeft = GameObject.Find(comCenterPath + "GameObject1").transform;
+        viewport.bottomRight = GameObject.Find(comCenterPath + "GameObject2").transform;
         uidstring = GameManager.Instance.UserInfo.uid.ToString();
 
         centerScollBar = GameObject.Find(comCenterPath + "Scroll Bar").GetComponent<UIScrollBar>();
@@ -198,12 +198,12 @@ public class DoinjPageControl : GameBehaviour
                     e.transform.localPosition = Vector3.zero;
                 }
             }
-            GameObject obj = GameObject.Find("OpenGainItemShowPage(Clone)");
-            if (obj != null)
+            GameObject gainShowPage = GameObject.Find("OpenGainItemShowPage(Clone)");
+            if (gainShowPage != null)
             {
                 // The gain popup is moved to the Player layer so the full-screen player camera
                 // renders it.
-                GetExcelLocalStruct.SetLayer(obj, LayerMask.NameToLayer("Player"));
+                GetExcelLocalStruct.SetLayer(gainShowPage, LayerMask.NameToLayer("Player"));
             }
         }
         else
@@ -465,9 +465,9 @@ public class DoinjPageControl : GameBehaviour
                         }
                         else if (ite.Type == 2)
                         {
-                            GameObject obj = GameTool.Tool.LoadPrefab("Prefabs/ActivitySystem/GradeBoss/GiftShowPage",GameObject.Find("UI Root").transform);
-                            obj.GetComponent<GiftShowPageControl>().CreatGiftContainItemShowControl(ite.Contain, ite.ID, false);
-                            GetExcelLocalStruct.SetLayer(obj, LayerMask.NameToLayer("Player"));
+                            GameObject giftShowPage = GameTool.Tool.LoadPrefab("Prefabs/ActivitySystem/GradeBoss/GiftShowPage",GameObject.Find("UI Root").transform);
+                            giftShowPage.GetComponent<GiftShowPageControl>().CreatGiftContainItemShowControl(ite.Contain, ite.ID, false);
+                            GetExcelLocalStruct.SetLayer(giftShowPage, LayerMask.NameToLayer("Player"));
                         }
                         break;
                     case 11:
@@ -547,20 +547,20 @@ public class DoinjPageControl : GameBehaviour
                         //计算当前征战章节
                         if (GameManager.Instance.BattleInfo.battle.Count > 0)
                         {
-                            PBMap pb = new PBMap();
-                            foreach (PBMapProperty p in GameManager.Instance.LocalMap.MapList)
+                            PBMap lastChapterMap = new PBMap();
+                            foreach (PBMapProperty mapProperty in GameManager.Instance.LocalMap.MapList)
                             {
-                                if (p.Seat == GameManager.Instance.BattleInfo.battle[GameManager.Instance.BattleInfo.battle.Count - 1].bid
-                                    && p.Difficulty == GameManager.Instance.BattleInfo.battle[GameManager.Instance.BattleInfo.battle.Count - 1].battleType[0].type)
+                                if (mapProperty.Seat == GameManager.Instance.BattleInfo.battle[GameManager.Instance.BattleInfo.battle.Count - 1].bid
+                                    && mapProperty.Difficulty == GameManager.Instance.BattleInfo.battle[GameManager.Instance.BattleInfo.battle.Count - 1].battleType[0].type)
                                 {
-                                    pb.MapList.Add(p);
+                                    lastChapterMap.MapList.Add(mapProperty);
                                 }
                             }
                             // If the last chapter's attacks cover every map in that chapter and
                             // the final one has stars, the next chapter is targeted. Otherwise the
                             // last chapter is targeted again. No battles at all means chapter 1.
                             int Num = GameManager.Instance.BattleInfo.battle[GameManager.Instance.BattleInfo.battle.Count - 1].battleType[0].attack.Count;
-                            if (Num == pb.MapList.Count)
+                            if (Num == lastChapterMap.MapList.Count)
                             {
                                 if (GameManager.Instance.BattleInfo.battle[GameManager.Instance.BattleInfo.battle.Count - 1].battleType[0].attack[Num - 1].starlv > 0)
                                 {
@@ -582,10 +582,10 @@ public class DoinjPageControl : GameBehaviour
                         }
 
                         GetExcelLocalStruct.heroAccess = null;
-                        GameObject go = LoadPrefab("Prefabs/DropPage/DropPanel", GameObject.Find("UI Root/Camera/Anchor/UIPanel").transform);
+                        GameObject dropPage = LoadPrefab("Prefabs/DropPage/DropPanel", GameObject.Find("UI Root/Camera/Anchor/UIPanel").transform);
                         GameManager.Instance.battleBoutId = 0;
                         GameManager.Instance.isBattleEnd = 0;
-                        go.GetComponent<DropPageControl>().isDoinjGo = true;
+                        dropPage.GetComponent<DropPageControl>().isDoinjGo = true;
                         GetExcelLocalStruct.heroAccess = this.gameObject;
                         this.gameObject.SetActive(false);
                         break;
@@ -910,9 +910,9 @@ public class DoinjPageControl : GameBehaviour
         totalList.totaldoinjList.Clear();
         foreach (BuyGiftDoinjStruct d in GameManager.Instance.BuyDoinjList.buydoinjList)
         {
-            PBDoingsaleProperty p = GetExcelLocalStruct.GetDoingSaleProperty(d.actid);
-            long starttme = GetLongSecondsByString(p.time1);
-            long endtime = GetLongSecondsByString(p.time2);
+            PBDoingsaleProperty saleProperty = GetExcelLocalStruct.GetDoingSaleProperty(d.actid);
+            long starttme = GetLongSecondsByString(saleProperty.time1);
+            long endtime = GetLongSecondsByString(saleProperty.time2);
             // Packs show from two days (172800 s) before their start to two days after their end.
             // The same window applies to server-wide events and regular activities.
             if (starttme - twoDaysTo <= GameManager.Instance.DoinjList.nowTime && GameManager.Instance.DoinjList.nowTime <= endtime + twoDaysTo)
@@ -922,9 +922,9 @@ public class DoinjPageControl : GameBehaviour
         }
         foreach (TotaldoinjStruct s in GameManager.Instance.TotaldoinjList.totaldoinjList)
         {
-            PBDoingallseverProperty p = GetExcelLocalStruct.GetDoingServerProperty(s.actid);
-            long starttme = GetLongSecondsByString(p.time1);
-            long endtime = GetLongSecondsByString(p.time2);
+            PBDoingallseverProperty severProperty = GetExcelLocalStruct.GetDoingServerProperty(s.actid);
+            long starttme = GetLongSecondsByString(severProperty.time1);
+            long endtime = GetLongSecondsByString(severProperty.time2);
             if (starttme - twoDaysTo <= GameManager.Instance.DoinjList.nowTime && GameManager.Instance.DoinjList.nowTime <= endtime + twoDaysTo)
             {
                 totalList.totaldoinjList.Add(s);
@@ -934,15 +934,15 @@ public class DoinjPageControl : GameBehaviour
         for (int i = 0; i < buytempary.buydoinjList.Count; i++)
         {
             //获取对应的数据
-            PBDoingsaleProperty p = GetExcelLocalStruct.GetDoingSaleProperty(buytempary.buydoinjList[i].actid);
+            PBDoingsaleProperty saleProperty = GetExcelLocalStruct.GetDoingSaleProperty(buytempary.buydoinjList[i].actid);
             GameObject doinjGrounp = Instantiate(doinjItemPre) as GameObject;
             doinjGrounp.transform.parent = rightViewParent.transform;
             doinjGrounp.transform.localPosition = new Vector3(2, 109 - ((i + doinjList.PBDoinjList.Count) * 91), 0);
             doinjGrounp.transform.localScale = Vector3.one;
             //给相应的游戏物体加载标记，好让点击时好判断和相应的操作
             doinjGrounp.name = "BuyItem";
-            buyPropertyByObject.Add(doinjGrounp, p);
-            setBuyItemMessage(doinjGrounp, p);
+            buyPropertyByObject.Add(doinjGrounp, saleProperty);
+            setBuyItemMessage(doinjGrounp, saleProperty);
             UIEventListener.Get(doinjGrounp).onClick = HandleBtnEvent;
             if (currentDoinj == null)
             {
@@ -954,15 +954,15 @@ public class DoinjPageControl : GameBehaviour
         for (int i = 0; i < totalList.totaldoinjList.Count; i++)
         {
             //获取对应的数据
-            PBDoingallseverProperty p = GetExcelLocalStruct.GetDoingServerProperty(totalList.totaldoinjList[i].actid);
+            PBDoingallseverProperty severProperty = GetExcelLocalStruct.GetDoingServerProperty(totalList.totaldoinjList[i].actid);
             GameObject doinjGrounp = Instantiate(doinjItemPre) as GameObject;
             doinjGrounp.transform.parent = rightViewParent.transform;
             doinjGrounp.transform.localPosition = new Vector3(2, 109 - ((i + buytempary.buydoinjList.Count + doinjList.PBDoinjList.Count) * 91), 0);
             doinjGrounp.transform.localScale = Vector3.one;
             //给相应的游戏物体加载标记，好让点击时好判断和相应的操作
             doinjGrounp.name = "SeverItem";
-            severPropertyByObject.Add(doinjGrounp, p);
-            setSeverItemMessage(doinjGrounp, p);
+            severPropertyByObject.Add(doinjGrounp, severProperty);
+            setSeverItemMessage(doinjGrounp, severProperty);
             UIEventListener.Get(doinjGrounp).onClick = HandleBtnEvent;
             if (currentDoinj == null)
             {
@@ -989,38 +989,38 @@ public class DoinjPageControl : GameBehaviour
         }
         rewardGroup.Clear();
         iconItemidByObject.Clear();
-        PBDoingsaleProperty p = buyPropertyByObject[item];
+        PBDoingsaleProperty saleProperty = buyPropertyByObject[item];
         BuyGiftDoinjStruct buyInfo = null;
-        currentActivity.text = p.name;
+        currentActivity.text = saleProperty.name;
         foreach (BuyGiftDoinjStruct t in GameManager.Instance.BuyDoinjList.buydoinjList)
         {
-            if (t.actid % 1200 == p.ID)
+            if (t.actid % 1200 == saleProperty.ID)
             {
                 buyInfo = t;
                 break;
             }
         }
         //创建活动内容和活动奖励说明
-        GameObject obj = HeroCommonFunctions.GetChildOfParent(centerViewParent, "currDoinjContent(Clone)");
-        if (obj != null)
+        GameObject oldContent = HeroCommonFunctions.GetChildOfParent(centerViewParent, "currDoinjContent(Clone)");
+        if (oldContent != null)
         {
-            Destroy(obj);
+            Destroy(oldContent);
         }
         float basicHeigh = 102f;
         // Two lines for the "活动内容" header and its blank line. This becomes 6 when the time header
         // is prepended, and 2 more are added later for the reward header.
         int lineSum = 2;
         string doinjString = "活动内容：" + Environment.NewLine + string.Empty + Environment.NewLine;
-        if (p.time1 != string.Empty && p.time2 != string.Empty)
+        if (saleProperty.time1 != string.Empty && saleProperty.time2 != string.Empty)
         {
             lineSum = 6;
-            doinjString = "活动时间：" + Environment.NewLine + string.Empty + Environment.NewLine + GetNewStringByOld(p.time1, 4, 0) + "年" +
-                 GetNewStringByOld(p.time1, 2, 5) + "月" + GetNewStringByOld(p.time1, 2, 8) + "日-" + GetNewStringByOld(p.time2, 4, 0) + "年" +
-                 GetNewStringByOld(p.time2, 2, 5) + "月" + GetNewStringByOld(p.time2, 2, 8) + "日" + Environment.NewLine + string.Empty + Environment.NewLine + doinjString;
+            doinjString = "活动时间：" + Environment.NewLine + string.Empty + Environment.NewLine + GetNewStringByOld(saleProperty.time1, 4, 0) + "年" +
+                 GetNewStringByOld(saleProperty.time1, 2, 5) + "月" + GetNewStringByOld(saleProperty.time1, 2, 8) + "日-" + GetNewStringByOld(saleProperty.time2, 4, 0) + "年" +
+                 GetNewStringByOld(saleProperty.time2, 2, 5) + "月" + GetNewStringByOld(saleProperty.time2, 2, 8) + "日" + Environment.NewLine + string.Empty + Environment.NewLine + doinjString;
         }
-        if (p.Content.Contains("|"))
+        if (saleProperty.Content.Contains("|"))
         {
-            string[] arr = HeroCommonFunctions.GetStringsByString(p.Content, '|');
+            string[] arr = HeroCommonFunctions.GetStringsByString(saleProperty.Content, '|');
             for (int i = 0; i < arr.Length; i++)
             {
                 doinjString += arr[i] + Environment.NewLine;
@@ -1031,8 +1031,8 @@ public class DoinjPageControl : GameBehaviour
         }
         else
         {
-            doinjString += p.Content + Environment.NewLine;
-            lineSum += Mathf.CeilToInt((p.Content.Length / 23f));
+            doinjString += saleProperty.Content + Environment.NewLine;
+            lineSum += Mathf.CeilToInt((saleProperty.Content.Length / 23f));
         }
         lineSum += 2;
         string test = doinjString;
@@ -1055,7 +1055,7 @@ public class DoinjPageControl : GameBehaviour
         // handleSeverBuyEvent and in the purchase count text.
         for (int i = 0; i < 5; i++)
         {
-            DoinjPageHelp.DoinjSaleGiftList.Add(DoinjPageHelp.GetDoinsalegiftStruct(i, p));
+            DoinjPageHelp.DoinjSaleGiftList.Add(DoinjPageHelp.GetDoinsalegiftStruct(i, saleProperty));
         }
         for (int i = 0; i < buyInfo.buyGiftInfo.Count; i++)
         {
@@ -1066,7 +1066,7 @@ public class DoinjPageControl : GameBehaviour
             rewardGroup.transform.name = "buy" + buyInfo.buyGiftInfo[i].buyid;
             this.rewardGroup.Add(rewardGroup);
             SetBuyGroupMessage(rewardGroup, buyInfo.buyGiftInfo[i], DoinjPageHelp.DoinjSaleGiftList[buyInfo.buyGiftInfo[i].buyid - 1],
-                buyInfo.buyGiftInfo[i].buyid - 1, GetLongSecondsByString(p.time1), GetLongSecondsByString(p.time2));
+                buyInfo.buyGiftInfo[i].buyid - 1, GetLongSecondsByString(saleProperty.time1), GetLongSecondsByString(saleProperty.time2));
         }
         goBtn.SetActive(false);
     }
@@ -1122,11 +1122,11 @@ public class DoinjPageControl : GameBehaviour
             instruct.text = "您还可以购买0个";
         }
         //设置礼包图标
-        GameObject item0 = parent.transform.FindChild("rewardIconItem(Clone)").gameObject;
-        UIEventListener.Get(item0).onClick = HandleBtnEvent;
-        iconItemidByObject.Add(item0, giftStruct.giftid);
-        SetIconItemMessage(item0, giftStruct.giftid, 1);
-        item0.transform.FindChild("num").GetComponent<UILabel>().text = string.Empty;
+        GameObject rewardIcon = parent.transform.FindChild("rewardIconItem(Clone)").gameObject;
+        UIEventListener.Get(rewardIcon).onClick = HandleBtnEvent;
+        iconItemidByObject.Add(rewardIcon, giftStruct.giftid);
+        SetIconItemMessage(rewardIcon, giftStruct.giftid, 1);
+        rewardIcon.transform.FindChild("num").GetComponent<UILabel>().text = string.Empty;
     }
     /// <summary>
     /// 创建多人领取项目
@@ -1147,44 +1147,44 @@ public class DoinjPageControl : GameBehaviour
         rewardGroup.Clear();
         iconItemidByObject.Clear();
         rewardStrings.Clear();
-        PBDoingallseverProperty p = severPropertyByObject[item];
+        PBDoingallseverProperty severProperty = severPropertyByObject[item];
         TotaldoinjStruct totaldoinjStruct = null;
-        currentActivity.text = p.name;
+        currentActivity.text = severProperty.name;
         foreach (TotaldoinjStruct t in GameManager.Instance.TotaldoinjList.totaldoinjList)
         {
-            if (t.actid % 1100 == p.ID)
+            if (t.actid % 1100 == severProperty.ID)
             {
                 totaldoinjStruct = t;
                 break;
             }
         }
         //获取所有奖励；
-        rewardStrings.Add(p.Reward1);
-        rewardStrings.Add(p.Reward2);
-        rewardStrings.Add(p.Reward3);
-        rewardStrings.Add(p.Reward4);
-        rewardStrings.Add(p.Reward5);
-        rewardStrings.Add(p.Reward6);
-        rewardStrings.Add(p.Reward7);
+        rewardStrings.Add(severProperty.Reward1);
+        rewardStrings.Add(severProperty.Reward2);
+        rewardStrings.Add(severProperty.Reward3);
+        rewardStrings.Add(severProperty.Reward4);
+        rewardStrings.Add(severProperty.Reward5);
+        rewardStrings.Add(severProperty.Reward6);
+        rewardStrings.Add(severProperty.Reward7);
         //创建活动内容和活动奖励说明
-        GameObject obj = HeroCommonFunctions.GetChildOfParent(centerViewParent, "currDoinjContent(Clone)");
-        if (obj != null)
+        GameObject oldContent = HeroCommonFunctions.GetChildOfParent(centerViewParent, "currDoinjContent(Clone)");
+        if (oldContent != null)
         {
-            Destroy(obj);
+            Destroy(oldContent);
         }
         float basicHeigh = 102f;
         int lineSum = 2;
         string doinjString = "活动内容：" + Environment.NewLine + string.Empty + Environment.NewLine;
-        if (p.time1 != string.Empty && p.time2 != string.Empty)
+        if (severProperty.time1 != string.Empty && severProperty.time2 != string.Empty)
         {
             lineSum = 6;
-            doinjString = "活动时间：" + Environment.NewLine + string.Empty + Environment.NewLine + GetNewStringByOld(p.time1, 4, 0) + "年" +
-                 GetNewStringByOld(p.time1, 2, 5) + "月" + GetNewStringByOld(p.time1, 2, 8) + "日-" + GetNewStringByOld(p.time2, 4, 0) + "年" +
-                 GetNewStringByOld(p.time2, 2, 5) + "月" + GetNewStringByOld(p.time2, 2, 8) + "日" + Environment.NewLine + string.Empty + Environment.NewLine + doinjString;
+            doinjString = "活动时间：" + Environment.NewLine + string.Empty + Environment.NewLine + GetNewStringByOld(severProperty.time1, 4, 0) + "年" +
+                 GetNewStringByOld(severProperty.time1, 2, 5) + "月" + GetNewStringByOld(severProperty.time1, 2, 8) + "日-" + GetNewStringByOld(severProperty.time2, 4, 0) + "年" +
+                 GetNewStringByOld(severProperty.time2, 2, 5) + "月" + GetNewStringByOld(severProperty.time2, 2, 8) + "日" + Environment.NewLine + string.Empty + Environment.NewLine + doinjString;
         }
-        if (p.Content.Contains("|"))
+        if (severProperty.Content.Contains("|"))
         {
-            string[] arr = HeroCommonFunctions.GetStringsByString(p.Content, '|');
+            string[] arr = HeroCommonFunctions.GetStringsByString(severProperty.Content, '|');
             for (int i = 0; i < arr.Length; i++)
             {
                 doinjString += arr[i] + Environment.NewLine;
@@ -1193,8 +1193,8 @@ public class DoinjPageControl : GameBehaviour
         }
         else
         {
-            doinjString += p.Content + Environment.NewLine;
-            lineSum += Mathf.CeilToInt((p.Content.Length / 23f));
+            doinjString += severProperty.Content + Environment.NewLine;
+            lineSum += Mathf.CeilToInt((severProperty.Content.Length / 23f));
         }
         lineSum += 2;
         string test = doinjString;
@@ -1217,10 +1217,10 @@ public class DoinjPageControl : GameBehaviour
             rewardGroup.transform.localScale = Vector3.one;
             rewardGroup.transform.name = "sever" + totaldoinjStruct.actGiftInfo[i].giftid;
             this.rewardGroup.Add(rewardGroup);
-            SetSeverRewardGroup(rewardStrings[totaldoinjStruct.actGiftInfo[i].giftid - 1], rewardGroup, totaldoinjStruct, p,
+            SetSeverRewardGroup(rewardStrings[totaldoinjStruct.actGiftInfo[i].giftid - 1], rewardGroup, totaldoinjStruct, severProperty,
                 totaldoinjStruct.actGiftInfo[i].giftid - 1, totaldoinjStruct.actGiftInfo[i]);
         }
-        if (p.Go != string.Empty)
+        if (severProperty.Go != string.Empty)
         {
             goBtn.SetActive(true);
         }
@@ -1250,24 +1250,24 @@ public class DoinjPageControl : GameBehaviour
         
         //设置文本
         string needString = HeroCommonFunctions.GetStringsByString(totalProperty.Need, '|')[index];
-        string str = string.Empty;
+        string needText = string.Empty;
         // Targets of 10000 and up are shown in 万 with one decimal. For example, 25000 becomes
         // "2.5万".
         if (int.Parse(needString) >= 10000)
         {
             float needTotal = int.Parse(needString) / 10000f;
-            str = needTotal.ToString("f1") + "万";
+            needText = needTotal.ToString("f1") + "万";
         }
         else
         {
-            str = needString;
+            needText = needString;
         }
         if (totalProperty.NeedText.Contains("#"))
         {
             string[] arr = HeroCommonFunctions.GetStringsByString(totalProperty.NeedText, '#');
             // NeedText is split on '#', and the middle piece is replaced by the target number, so
             // it needs at least three parts, as in "text#x#text".
-            canShowString = arr[0] + str + arr[2];
+            canShowString = arr[0] + needText + arr[2];
         }
         else
         {
@@ -1281,7 +1281,7 @@ public class DoinjPageControl : GameBehaviour
             isgetLabel.text = "已领取";
             isgetLabel.color = new Color(252 / 255f, 250 / 255f, 129 / 255f);
             background.spriteName = "activity_btn_hong";
-            canShowString = canShowString + "(" + str + "/" + str + ")";
+            canShowString = canShowString + "(" + needText + "/" + needText + ")";
         }
         else
         {
@@ -1290,7 +1290,7 @@ public class DoinjPageControl : GameBehaviour
                 isgetLabel.text = "可领取";
                 isgetLabel.color = new Color(1, 1, 1, 1);
                 background.spriteName = "activity_btn_lu";
-                canShowString = canShowString + "(" + str + "/" + str + ")";
+                canShowString = canShowString + "(" + needText + "/" + needText + ")";
                 GameObject effect = CommonFunctionControl.LoadNGUIEffect("Common/ui_4/t_jingcaihuodong_01", severgoup.transform, 6000);
                 effect.transform.localPosition = Vector3.up * 50f;
                 doinjEffectsCopy.Add(effect);
@@ -1303,11 +1303,11 @@ public class DoinjPageControl : GameBehaviour
                 background.spriteName = "activity_btn_lan";
                 if (totalstruct.val >= 10000)
                 {
-                    canShowString = canShowString + "(" + (totalstruct.val / 10000f).ToString("f1") + "万/" + str + ")";
+                    canShowString = canShowString + "(" + (totalstruct.val / 10000f).ToString("f1") + "万/" + needText + ")";
                 }
                 else
                 {
-                    canShowString = canShowString + "(" + totalstruct.val.ToString() + "/" + str + ")";
+                    canShowString = canShowString + "(" + totalstruct.val.ToString() + "/" + needText + ")";
                 }
             }
         }
@@ -1349,10 +1349,10 @@ public class DoinjPageControl : GameBehaviour
         rewardStrings.Add(doinjProperty.Reward6);
         rewardStrings.Add(doinjProperty.Reward7);
         //创建活动内容和活动奖励说明
-        GameObject obj = HeroCommonFunctions.GetChildOfParent(centerViewParent, "currDoinjContent(Clone)");
-        if (obj != null)
+        GameObject oldContent = HeroCommonFunctions.GetChildOfParent(centerViewParent, "currDoinjContent(Clone)");
+        if (oldContent != null)
         {
-            Destroy(obj);
+            Destroy(oldContent);
         }
         float basicHeigh = 102f;
         int lineSum = 2;
