@@ -21,25 +21,25 @@ public class ControlRadioMessage : MonoBehaviour
     {
         // money is split into units of 万. Every 10000 of those becomes one 亿 and the remainder
         // stays in 万. For example, 25000 shows as 2亿5000万 and 300 shows as 300万.
-        int num1 = myRadio.money / 10000;
-        int num2 = myRadio.money % 10000;
+        int hundredMillions = myRadio.money / 10000;
+        int tenThousands = myRadio.money % 10000;
 
         string number = string.Empty;
-        if (num1 == 0)
+        if (hundredMillions == 0)
         {
-            number = num2.ToString() + "万";
+            number = tenThousands.ToString() + "万";
         }
         else
         {
-            number = num1.ToString() + "亿" + num2.ToString() + "万";
+            number = hundredMillions.ToString() + "亿" + tenThousands.ToString() + "万";
         }
 
 
         // The returned index is used directly into CargoList, so the item id must exist in the
         // local cargo table.
-        int num = CommonFunctionControl.GetSellIndexByItemId(myRadio.itemid);
+        int cargoIndex = CommonFunctionControl.GetSellIndexByItemId(myRadio.itemid);
 
-        string itemname = GameManager.Instance.LocalCargo.CargoList[num].Name;
+        string itemname = GameManager.Instance.LocalCargo.CargoList[cargoIndex].Name;
 
         // A tradetype of 0 reads as a purchase. Any other value reads as a sale.
         if (myRadio.tradetype == 0)
