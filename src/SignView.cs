@@ -75,10 +75,10 @@ public class SignView : MonoBehaviour {
 			// The first page shown is startNum rather than 0, so the view can open in the middle
 			// and grow both ways.
 			itemsList = new List<EquipItemObject>();
-			EquipItemObject item1 = GetItemFromLoop(1);
-			InitItem(item1, startNum);
-			firstItem = lastItem = item1;
-			itemsList.Add(item1);
+			EquipItemObject startItem = GetItemFromLoop(1);
+			InitItem(startItem, startNum);
+			firstItem = lastItem = startItem;
+			itemsList.Add(startItem);
 		}
 		
 		//判断当前显示对象是否超出panel范围
