@@ -34,17 +34,17 @@ public class BuyGroupControl : GameBehaviour {
 			{
 				if(((i-6*index)%2==0))
 				{
-					GameObject obj1 = LoadPrefab("Prefabs/SellSystem/BuyItem",transform);
+					GameObject topItem = LoadPrefab("Prefabs/SellSystem/BuyItem",transform);
 					// The local slot is j = i-6*index. Even j goes to the top row, and the column
 					// is j/2, 195 apart from x=-195. For example, index 1, i=9 gives j=3: the
 					// bottom row at column 1, x=0, y=-87.
-					obj1.transform.localPosition = new Vector3(-195+(i-index*6)/2*195,87,0.0f);
-					obj1.GetComponent<OneBuyItemmessageControl>().myTrade = List[i];
+					topItem.transform.localPosition = new Vector3(-195+(i-index*6)/2*195,87,0.0f);
+					topItem.GetComponent<OneBuyItemmessageControl>().myTrade = List[i];
 				}else
 				{
-					GameObject obj2 = LoadPrefab("Prefabs/SellSystem/BuyItem",transform);
-					obj2.transform.localPosition = new Vector3(-195+(i-index*6-1)/2*195,-87,0.0f);
-					obj2.GetComponent<OneBuyItemmessageControl>().myTrade = List[i];
+					GameObject bottomItem = LoadPrefab("Prefabs/SellSystem/BuyItem",transform);
+					bottomItem.transform.localPosition = new Vector3(-195+(i-index*6-1)/2*195,-87,0.0f);
+					bottomItem.GetComponent<OneBuyItemmessageControl>().myTrade = List[i];
 				}
 			}
 		}
