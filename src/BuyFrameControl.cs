@@ -33,9 +33,9 @@ public class BuyFrameControl : GameBehaviour {
 		// Trades are bucketed by cargo Type 1..5. Any other Type is not shown in any tab.
 		for(int i=0;i<myGameManager.SellInfo.onetrade.Count;i++)
 		{
-			int indexyx = CommonFunctionControl.GetSellIndexByItemId(myGameManager.SellInfo.onetrade[i].itemid);
-			int value = localCargo.CargoList[indexyx].Type;
-			switch(value)
+			int cargoIndex = CommonFunctionControl.GetSellIndexByItemId(myGameManager.SellInfo.onetrade[i].itemid);
+			int cargoType = localCargo.CargoList[cargoIndex].Type;
+			switch(cargoType)
 			{
 			case 1:
 				typeItem1.Add(myGameManager.SellInfo.onetrade[i]);
@@ -64,10 +64,10 @@ public class BuyFrameControl : GameBehaviour {
 		// The tabs are found by path plus number, so button Class{i} fills slot i-1 of the label
 		// and sprite arrays.
 		for (int i=1; i<6; i++) {
-			GameObject gameob = GameObject.Find (class_btn_path+i);
-			btnLabel[i-1] = gameob.GetComponentInChildren<UILabel> ();
-			btnSprite[i-1] = gameob.GetComponentInChildren<UISprite> ();
-			UIEventListener.Get(gameob).onClick = ClickButtonEffect;
+			GameObject tabButton = GameObject.Find (class_btn_path+i);
+			btnLabel[i-1] = tabButton.GetComponentInChildren<UILabel> ();
+			btnSprite[i-1] = tabButton.GetComponentInChildren<UISprite> ();
+			UIEventListener.Get(tabButton).onClick = ClickButtonEffect;
 		}
 		// Category 1 is selected on open. clickNum is 1-based.
 		clickNum = 1;
@@ -104,8 +104,7 @@ public class BuyFrameControl : GameBehaviour {
 	
 	void ClickButtonEffect (GameObject Button) 
 	{
-		string str = Button.name;
-		switch (str) {
+		switch (Button.name) {
 		case "Class1":			
 			// Pressing the active tab only plays a different sound. The grid is not rebuilt.
 			if (clickNum!= 1) {
@@ -250,18 +249,18 @@ public class BuyFrameControl : GameBehaviour {
 			if(i%2==0)
 			{
 				
-				GameObject obj1 = LoadPrefab("Prefabs/SellSystem/BuyItem",scrollView.transform);
+				GameObject topItem = LoadPrefab("Prefabs/SellSystem/BuyItem",scrollView.transform);
 
-				obj1.transform.localPosition = new Vector3(-200+i/2*190,87,0.0f);
+				topItem.transform.localPosition = new Vector3(-200+i/2*190,87,0.0f);
 				
-				obj1.GetComponent<OneBuyItemmessageControl>().myTrade = _list[i];
+				topItem.GetComponent<OneBuyItemmessageControl>().myTrade = _list[i];
 				
 			}else
 			{
-				GameObject obj2 = LoadPrefab("Prefabs/SellSystem/BuyItem",scrollView.transform);
-				obj2.transform.localPosition = new Vector3(-200+(i-1)/2*190,-87,0.0f);
+				GameObject bottomItem = LoadPrefab("Prefabs/SellSystem/BuyItem",scrollView.transform);
+				bottomItem.transform.localPosition = new Vector3(-200+(i-1)/2*190,-87,0.0f);
 				
-				obj2.GetComponent<OneBuyItemmessageControl>().myTrade = _list[i];
+				bottomItem.GetComponent<OneBuyItemmessageControl>().myTrade = _list[i];
 				
 			}
 		}
