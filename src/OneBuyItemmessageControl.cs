@@ -91,23 +91,23 @@ public class OneBuyItemmessageControl : GameBehaviour
     {
         myTrade = CommonFunctionControl.GetSellItemByItemId(myTrade.itemid);
         //展示出来
-        int num1 = myTrade.nowprice / 10000;
-        int num2 = myTrade.nowprice % 10000;
+        int hundredMillions = myTrade.nowprice / 10000;
+        int tenThousands = myTrade.nowprice % 10000;
         priceLabel = transform.FindChild("Price").GetComponent<UILabel>();
 
         // Price is displayed in 万/亿 units, leaving out a zero part. For example, 10000 shows 1亿
         // and 5 shows 5万. At a price of 0 the label text is left unchanged.
-        if (num1 != 0 && num2 != 0)
+        if (hundredMillions != 0 && tenThousands != 0)
         {
-            priceLabel.text = num1.ToString() + "亿" + num2.ToString() + "万";
+            priceLabel.text = hundredMillions.ToString() + "亿" + tenThousands.ToString() + "万";
         }
-        else if (num1 == 0 && num2 != 0)
+        else if (hundredMillions == 0 && tenThousands != 0)
         {
-            priceLabel.text = num2.ToString() + "万";
+            priceLabel.text = tenThousands.ToString() + "万";
         }
-        else if (num1 != 0 && num2 == 0)
+        else if (hundredMillions != 0 && tenThousands == 0)
         {
-            priceLabel.text = num1.ToString() + "亿";
+            priceLabel.text = hundredMillions.ToString() + "亿";
         }
         // The arrow shows only when the price moved. Up uses one sprite, down the other, and no
         // change hides it.
@@ -150,28 +150,28 @@ public class OneBuyItemmessageControl : GameBehaviour
     private void ControlBuyItemMessage()                                //控制购买按钮的预制信息
     {
         localCargo = GameManager.Instance.LocalCargo;
-        int num = CommonFunctionControl.GetSellIndexByItemId(myTrade.itemid);     //得到此购买按钮的物品名称
-        int num1 = myTrade.nowprice / 10000;
-        int num2 = myTrade.nowprice % 10000;
+        int cargoIndex = CommonFunctionControl.GetSellIndexByItemId(myTrade.itemid);     //得到此购买按钮的物品名称
+        int hundredMillions = myTrade.nowprice / 10000;
+        int tenThousands = myTrade.nowprice % 10000;
         priceLabel = transform.FindChild("Price").GetComponent<UILabel>();
 
 
-        if (num1 != 0 && num2 != 0)
+        if (hundredMillions != 0 && tenThousands != 0)
         {
-            priceLabel.text = num1.ToString() + "亿" + num2.ToString() + "万";
+            priceLabel.text = hundredMillions.ToString() + "亿" + tenThousands.ToString() + "万";
         }
-        else if (num1 == 0 && num2 != 0)
+        else if (hundredMillions == 0 && tenThousands != 0)
         {
-            priceLabel.text = num2.ToString() + "万";
+            priceLabel.text = tenThousands.ToString() + "万";
         }
-        else if (num1 != 0 && num2 == 0)
+        else if (hundredMillions != 0 && tenThousands == 0)
         {
-            priceLabel.text = num1.ToString() + "亿";
+            priceLabel.text = hundredMillions.ToString() + "亿";
         }
 
 
-        transform.Find("Name").GetComponent<UILabel>().text = localCargo.CargoList[num].Name;   //赋值到名字文本内
-        transform.Find("Icon").GetComponent<UISprite>().spriteName = localCargo.CargoList[num].Icon.ToString();   //赋值到图标内
+        transform.Find("Name").GetComponent<UILabel>().text = localCargo.CargoList[cargoIndex].Name;   //赋值到名字文本内
+        transform.Find("Icon").GetComponent<UISprite>().spriteName = localCargo.CargoList[cargoIndex].Icon.ToString();   //赋值到图标内
         if (myTrade.nowprice > myTrade.lastprice)
         {
             transform.Find("Up").GetComponent<UISprite>().enabled = true;
