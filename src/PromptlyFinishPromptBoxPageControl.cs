@@ -88,11 +88,11 @@ public class PromptlyFinishPromptBoxPageControl : GameBehaviour
 					// server confirms.
 					if (myGameManager.UserInfo.diamond >= 100)
 					{
-						RuneLandPageControl RuneLandPageControlGameObject = GameObject.Find("RuneLandPanel(Clone)").GetComponent<RuneLandPageControl>();
-						int num = RuneLandPageControlGameObject.num_last;
-						int num2 = RuneLandPageControlGameObject.index_date[RuneLandPageControlGameObject.num_last];
+						RuneLandPageControl runeLandPage = GameObject.Find("RuneLandPanel(Clone)").GetComponent<RuneLandPageControl>();
+						int landIndex = runeLandPage.num_last;
+						int mineIndex = runeLandPage.index_date[runeLandPage.num_last];
 						LoadNetWork();
-						GameManager.Instance.NetworkManager.SendDragRuneLandListAndExploitAndGainReq(CS_CMD.CS_REQ_CMD_SIGN_MINE_CLEAR_TIME_REQ, num, num2, myGameManager.RuneLandInfo.oneRuneLand[num].oneMine[num2].id);
+						GameManager.Instance.NetworkManager.SendDragRuneLandListAndExploitAndGainReq(CS_CMD.CS_REQ_CMD_SIGN_MINE_CLEAR_TIME_REQ, landIndex, mineIndex, myGameManager.RuneLandInfo.oneRuneLand[landIndex].oneMine[mineIndex].id);
 					}
 					else
 					{
@@ -126,8 +126,8 @@ public class PromptlyFinishPromptBoxPageControl : GameBehaviour
 				// the clear.
 				myGameManager.UserInfo.diamond -= 100;
 				myGameManager.UserInfo.wishPoint += 100;
-				RuneLandPageControl RuneLandPageControlGameObject1 = GameObject.Find("RuneLandPanel(Clone)").GetComponent<RuneLandPageControl>();
-				RuneLandPageControlGameObject1.ClickPromptlyButtonAfterEffect();
+				RuneLandPageControl runeLandPage = GameObject.Find("RuneLandPanel(Clone)").GetComponent<RuneLandPageControl>();
+				runeLandPage.ClickPromptlyButtonAfterEffect();
 				SetBoxColliderActive("RuneLandPanel(Clone)", true);
 				// The box is destroyed before the guide step is checked, so the guide continues on
 				// the rune page.
@@ -136,7 +136,7 @@ public class PromptlyFinishPromptBoxPageControl : GameBehaviour
 				//>引导符文
 				if (FunctionGuideControl.guideStep == 7 && FunctionGuideControl.guideType == 4)
 				{
-					RuneLandPageControlGameObject1.ControlEachStepFunctionGuideGainMine();
+					runeLandPage.ControlEachStepFunctionGuideGainMine();
 				}
 				//<引导完毕
 				break;
@@ -165,11 +165,11 @@ public class PromptlyFinishPromptBoxPageControl : GameBehaviour
 				myGameManager.UserInfo.diamond += 100;
 				if (FunctionGuideControl.guideStep == 7 && FunctionGuideControl.guideType == 4)
 				{
-					RuneLandPageControl RuneLandPageControlGameObject = GameObject.Find("RuneLandPanel(Clone)").GetComponent<RuneLandPageControl>();
-					int num = RuneLandPageControlGameObject.num_last;
-					int num2 = RuneLandPageControlGameObject.index_date[RuneLandPageControlGameObject.num_last];
+					RuneLandPageControl guidedRuneLandPage = GameObject.Find("RuneLandPanel(Clone)").GetComponent<RuneLandPageControl>();
+					int landIndex = guidedRuneLandPage.num_last;
+					int mineIndex = guidedRuneLandPage.index_date[guidedRuneLandPage.num_last];
 					LoadNetWork();
-					GameManager.Instance.NetworkManager.SendDragRuneLandListAndExploitAndGainReq(CS_CMD.CS_REQ_CMD_SIGN_MINE_CLEAR_TIME_REQ, num, num2, myGameManager.RuneLandInfo.oneRuneLand[num].oneMine[num2].id);
+					GameManager.Instance.NetworkManager.SendDragRuneLandListAndExploitAndGainReq(CS_CMD.CS_REQ_CMD_SIGN_MINE_CLEAR_TIME_REQ, landIndex, mineIndex, myGameManager.RuneLandInfo.oneRuneLand[landIndex].oneMine[mineIndex].id);
 				}
 				break;
 			default:
@@ -213,8 +213,8 @@ public class PromptlyFinishPromptBoxPageControl : GameBehaviour
 		// A missing button path is skipped without error.
 		if (GameObject.Find(path) != null)
 		{
-			GameObject boxPage = GameObject.Find(path);
-			UIEventListener.Get(boxPage).onClick = ClickButtonEffect;
+			GameObject button = GameObject.Find(path);
+			UIEventListener.Get(button).onClick = ClickButtonEffect;
 		}
 	}
 }
