@@ -57,34 +57,34 @@ public class HeroGroupControl : MonoBehaviour {
 		// Row 2 covers list entries 8 to 11; entries at or past the list count get an empty cell.
 		int startIndex = index * 4;
 		for (int i = startIndex; i < startIndex + 4; i++) {
-			GameObject heroitem;
+			GameObject heroCell;
 			if (i < herolistCout) {
-				heroitem = Object.Instantiate (heroItem) as GameObject;
-				heroitem.name = "hero" + (i + 1).ToString ();
+				heroCell = Object.Instantiate (heroItem) as GameObject;
+				heroCell.name = "hero" + (i + 1).ToString ();
 				// HeroIDByButName is keyed by the new cell object, so each rebuild adds fresh keys
 				// rather than hitting duplicates.
-				myHeroConPage.HeroIDByButName.Add (heroitem, list [i].id);
-				UIEventListener.Get (heroitem).onClick = myHeroConPage.ListenerButEvent;
-				myHeroConPage.SetHeroItemContents (heroitem, list [i],groupSpineList);
-				CreatNewLeadMess (i, heroitem);
-				ControlFunctionGuideWearRune(i,heroitem);
+				myHeroConPage.HeroIDByButName.Add (heroCell, list [i].id);
+				UIEventListener.Get (heroCell).onClick = myHeroConPage.ListenerButEvent;
+				myHeroConPage.SetHeroItemContents (heroCell, list [i],groupSpineList);
+				CreatNewLeadMess (i, heroCell);
+				ControlFunctionGuideWearRune(i,heroCell);
 			} else {
-				heroitem = Object.Instantiate (heroEmptyItem) as GameObject;		
+				heroCell = Object.Instantiate (heroEmptyItem) as GameObject;		
 			}
-			heroitem.transform.parent = this.transform;
+			heroCell.transform.parent = this.transform;
 			// Cells sit 194 apart starting at -290, so a row spans x = -290, -96, 98, 292.
-			heroitem.transform.localPosition = new Vector3 (startX + (i - startIndex) * 194, -22, 0);
-			heroitem.transform.localScale = Vector3.one;
+			heroCell.transform.localPosition = new Vector3 (startX + (i - startIndex) * 194, -22, 0);
+			heroCell.transform.localScale = Vector3.one;
 		}
 	}
-	private void CreatNewLeadMess(int index0,GameObject item0){
+	private void CreatNewLeadMess(int listIndex,GameObject heroCell){
 		// The novice hint attaches only to the very first hero cell overall, and only while the
 		// novice guide is active.
 		if (herolistCout > 0) {
-			if(index0==0){
+			if(listIndex==0){
 				if(GameManager.Instance.NewlbeLeadStruct.isNewlbeLead!=0){
-					myHeroConPage.heroitem1=item0;
-					GetExcelLocalStruct.newleaedObject=item0;
+					myHeroConPage.heroitem1=heroCell;
+					GetExcelLocalStruct.newleaedObject=heroCell;
 					HeroCommonFunctions.CreatNewLeadPanel(GetExcelLocalStruct.newleaedObject,LayerMask.NameToLayer("Player"),GetExcelLocalStruct.GetNoviceItem(GameManager.Instance.NewlbeLeadStruct.currentID));
 					UIEventListener.Get(PlayerOpenFucHelp.newCopyBtn).onClick=myHeroConPage.ListenerButEvent;
 					// The hint button copy sits at x -330 and the real first cell is hidden, so
@@ -96,19 +96,19 @@ public class HeroGroupControl : MonoBehaviour {
 		}
 	}
 	//装载符文新手引导
-	private void ControlFunctionGuideWearRune(int index,GameObject _player){
+	private void ControlFunctionGuideWearRune(int listIndex,GameObject heroCell){
 		// The rune-wearing guide hooks the first hero cell at step 23 of guide type 4, or at any
 		// step of guide type 2.
-		if (index == 0 && FunctionGuideControl.guideStep == 23 && FunctionGuideControl.guideType == 4) {
-			FunctionGuideControl.guideBtn =_player;
-			GameObject btn2=FunctionGuideControl.CreatFunctionGuidePage(9,FunctionGuideControl.guideType,FunctionGuideControl.guideStep,new Vector3(5, 103, 0),Vector3.zero,new Vector3 (-330, -22, 0), true);
+		if (listIndex == 0 && FunctionGuideControl.guideStep == 23 && FunctionGuideControl.guideType == 4) {
+			FunctionGuideControl.guideBtn =heroCell;
+			GameObject guidePage=FunctionGuideControl.CreatFunctionGuidePage(9,FunctionGuideControl.guideType,FunctionGuideControl.guideStep,new Vector3(5, 103, 0),Vector3.zero,new Vector3 (-330, -22, 0), true);
 			FunctionGuideControl.guideBtn.SetActive(true);
-			UIEventListener.Get(btn2).onClick = myHeroConPage.ListenerButEvent;
-		} else if (index == 0 && FunctionGuideControl.guideType ==2) {
-			FunctionGuideControl.guideBtn =_player;
-			GameObject btn2=FunctionGuideControl.CreatFunctionGuidePage(9,FunctionGuideControl.guideType,FunctionGuideControl.guideStep,new Vector3(5, 103, 0),Vector3.zero,new Vector3 (-330, -22, 0), true);
+			UIEventListener.Get(guidePage).onClick = myHeroConPage.ListenerButEvent;
+		} else if (listIndex == 0 && FunctionGuideControl.guideType ==2) {
+			FunctionGuideControl.guideBtn =heroCell;
+			GameObject guidePage=FunctionGuideControl.CreatFunctionGuidePage(9,FunctionGuideControl.guideType,FunctionGuideControl.guideStep,new Vector3(5, 103, 0),Vector3.zero,new Vector3 (-330, -22, 0), true);
 			FunctionGuideControl.guideBtn.SetActive(true);
-			UIEventListener.Get(btn2).onClick = myHeroConPage.ListenerButEvent;
+			UIEventListener.Get(guidePage).onClick = myHeroConPage.ListenerButEvent;
 		}
 	}
 	
@@ -119,22 +119,22 @@ public class HeroGroupControl : MonoBehaviour {
 		int startX = -290;
 		int startIndex = index * 4;
 		for (int i = startIndex; i < startIndex + 4; i++) {
-			GameObject heroitem;
+			GameObject heroCell;
 			if (i < herolistCout) {
-				heroitem = Object.Instantiate (heroItem) as GameObject;
-				heroitem.name = "hero" + (i + 1).ToString ();
-				myHeroConPage.HeroIDByButName.Add (heroitem, list [i].id);
-				UIEventListener.Get (heroitem).onClick = myHeroConPage.ListenerButEvent;
-				myHeroConPage.SetHeroItemContents (heroitem, list [i],groupSpineList);
-				CreatNewLeadMess (i, heroitem);
-				ControlFunctionGuideWearRune(i,heroitem);
+				heroCell = Object.Instantiate (heroItem) as GameObject;
+				heroCell.name = "hero" + (i + 1).ToString ();
+				myHeroConPage.HeroIDByButName.Add (heroCell, list [i].id);
+				UIEventListener.Get (heroCell).onClick = myHeroConPage.ListenerButEvent;
+				myHeroConPage.SetHeroItemContents (heroCell, list [i],groupSpineList);
+				CreatNewLeadMess (i, heroCell);
+				ControlFunctionGuideWearRune(i,heroCell);
 			} else {
-				heroitem = Object.Instantiate (heroEmptyItem) as GameObject;		
+				heroCell = Object.Instantiate (heroEmptyItem) as GameObject;		
 			}
-			CommonFunctionControl.AddTweenScale(heroitem,CommonFunctionControl.SurfaceType.Vertical_page);
-			heroitem.transform.parent = this.transform;
-			heroitem.transform.localPosition = new Vector3 (startX + (i - startIndex) * 194, -22, 0);
-			heroitem.transform.localScale = Vector3.one;
+			CommonFunctionControl.AddTweenScale(heroCell,CommonFunctionControl.SurfaceType.Vertical_page);
+			heroCell.transform.parent = this.transform;
+			heroCell.transform.localPosition = new Vector3 (startX + (i - startIndex) * 194, -22, 0);
+			heroCell.transform.localScale = Vector3.one;
 			yield return new WaitForSeconds(0.02f);
 		}
 		yield return 0;
