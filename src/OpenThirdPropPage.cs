@@ -72,13 +72,13 @@ public class OpenThirdPropPage : MonoBehaviour {
 		case "Ok":
 			Destroy (GameObject.Find ("PropWindowPanel2(Clone)"));
 			SettingBoxColliderActive("PropPanel(Clone)",true);
-			GameObject temp = GameObject.Find("PropPanel(Clone)");
-			// GetComponent runs before the null check on temp, so a missing list panel fails here
+			GameObject propPanel = GameObject.Find("PropPanel(Clone)");
+			// GetComponent runs before the null check on propPanel, so a missing list panel fails here
 			// rather than at the check below.
-			PropPageControl propPageControl = temp.GetComponent<PropPageControl>();
+			PropPageControl propPageControl = propPanel.GetComponent<PropPageControl>();
 			// isCut selects a full regroup; otherwise only the two affected rows, looked up by
 			// object name equal to usePropID and keyID, refresh their counts.
-			if(temp != null && propPageControl.isCut)
+			if(propPanel != null && propPageControl.isCut)
 			{
 				propPageControl.GroupingWithProp();
 				// Cleared after regrouping so the next Ok falls back to the per-row refresh.
@@ -95,11 +95,11 @@ public class OpenThirdPropPage : MonoBehaviour {
 	
 	void SettingBoxColliderActive(string _pagename, bool _isActive)
 	{
-		BoxCollider[] havingBoxObj = GameObject.Find(_pagename).GetComponentsInChildren<BoxCollider>();
+		BoxCollider[] boxColliders = GameObject.Find(_pagename).GetComponentsInChildren<BoxCollider>();
 		
-		for( int i = 0; i< havingBoxObj.Length; i++){
+		for( int i = 0; i< boxColliders.Length; i++){
 			//将物体的BoxCollider给激活
-			havingBoxObj[i].enabled = _isActive;
+			boxColliders[i].enabled = _isActive;
 			
 		}
 		
@@ -127,10 +127,10 @@ public class OpenThirdPropPage : MonoBehaviour {
 		{
 		case "Coin":
 			GameObject.Find(prop_frame_path).GetComponent<UISprite>().spriteName = iconframe[0];
-        	UISprite sprite1 = GameObject.Find(prop_icon_path).GetComponent<UISprite>();
-            sprite1.atlas = propAtlas;
+        	UISprite coinIcon = GameObject.Find(prop_icon_path).GetComponent<UISprite>();
+            coinIcon.atlas = propAtlas;
             // Coin and gem icons come from propAtlas under sprite names "1" and "2".
-            sprite1.spriteName = "1";
+            coinIcon.spriteName = "1";
 			GameObject.Find(prop_name_path).GetComponent<UILabel>().text = "金币*"+_getPropIdOrNum.ToString();
 			break;
 		case "Stone":
@@ -150,9 +150,9 @@ public class OpenThirdPropPage : MonoBehaviour {
 					GameObject.Find(prop_frame_path).GetComponent<UISprite>().spriteName = iconframe[localEquipInfo.equipitem[i].Quality-1];
 					GameObject.Find(prop_icon_path).GetComponent<UISprite>().atlas = equipAtlas;
                     GameObject.Find(prop_icon_path).GetComponent<UISprite>().spriteName = localEquipInfo.equipitem[i].Icon.ToString();
-					UILabel temp1 = GameObject.Find(prop_name_path).GetComponent<UILabel>();
-					temp1.text = localEquipInfo.equipitem[i].Name;
-					SetLabelColor(temp1, localEquipInfo.equipitem[i].Quality);
+					UILabel propNameLabel = GameObject.Find(prop_name_path).GetComponent<UILabel>();
+					propNameLabel.text = localEquipInfo.equipitem[i].Name;
+					SetLabelColor(propNameLabel, localEquipInfo.equipitem[i].Quality);
 				}
 			}
 			break;
@@ -166,9 +166,9 @@ public class OpenThirdPropPage : MonoBehaviour {
 					GameObject.Find(prop_frame_path).GetComponent<UISprite>().spriteName = iconframe[localSkillInfo.skillList[i].Type-1];
 					GameObject.Find(prop_icon_path).GetComponent<UISprite>().atlas = skillAtlas;
                     GameObject.Find(prop_icon_path).GetComponent<UISprite>().spriteName = localSkillInfo.skillList[i].Icon.ToString();
-					UILabel temp1 = GameObject.Find(prop_name_path).GetComponent<UILabel>();
-					temp1.text = localSkillInfo.skillList[i].Name;
-					SetLabelColor(temp1, localSkillInfo.skillList[i].Type);
+					UILabel propNameLabel = GameObject.Find(prop_name_path).GetComponent<UILabel>();
+					propNameLabel.text = localSkillInfo.skillList[i].Name;
+					SetLabelColor(propNameLabel, localSkillInfo.skillList[i].Type);
 				}
 			}
 			break;
