@@ -93,11 +93,11 @@ public class BuyFrameSortPageControl : MonoBehaviour {
 		// 初始化
 		if (itemsList == null || itemsList.Count == 0) {
 			itemsList = new List<EquipItemObject>();
-			EquipItemObject item1 = GetItemFromLoop(1);
+			EquipItemObject startItem = GetItemFromLoop(1);
 			// Unlike the sign-in pager, this view always starts at page 0.
-			InitItem(item1, 0);
-			firstItem = lastItem = item1;
-			itemsList.Add(item1);
+			InitItem(startItem, 0);
+			firstItem = lastItem = startItem;
+			itemsList.Add(startItem);
 		}
 		
 		//判断当前显示对象是否超出panel范围
@@ -173,12 +173,12 @@ public class BuyFrameSortPageControl : MonoBehaviour {
 	void InitItem(EquipItemObject item, int dataIndex) {
 		item.dataIndex = dataIndex;
 		
-		BuyGroupControl grop = item.widget.gameObject.GetComponent<BuyGroupControl>();
+		BuyGroupControl buyGroup = item.widget.gameObject.GetComponent<BuyGroupControl>();
 		// The index must be set before EachSellItemMessageControl, which uses it to choose this
 		// page's six trades.
-		grop.index = dataIndex;
-		grop.List = currentList;
-		grop.EachSellItemMessageControl();
+		buyGroup.index = dataIndex;
+		buyGroup.List = currentList;
+		buyGroup.EachSellItemMessageControl();
 		if (OnItemInit != null) {
 			OnItemInit(item);
 		}
