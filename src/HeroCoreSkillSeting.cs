@@ -90,21 +90,21 @@ public class HeroCoreSkillSeting : HeroCommonFunctions
 
 		// The lookup runs even for an empty slot (ID 0); its result is only used when the ID is
 		// non-zero.
-		PBBelongSkillProperty pbsp=GetExcelLocalStruct.GetBelongStructByItemId(coreitemID);
+		PBBelongSkillProperty belongSkill=GetExcelLocalStruct.GetBelongStructByItemId(coreitemID);
 		if (coreitemID != 0) {
-			PBSkillItem ski=GetExcelLocalStruct.GetSkillItem(pbsp.SkillId);
+			PBSkillItem skillItem=GetExcelLocalStruct.GetSkillItem(belongSkill.SkillId);
 			// Text and frame colors are indexed by skill Type minus one, so Type 1 maps to index
 			// 0.
-			parent.transform.FindChild ("iemName").GetComponent<UILabel> ().color = GetColorByV4 (equipfontcolor [(int)ski.Type - 1]);
-			parent.transform.FindChild ("iemName").GetComponent<UILabel> ().text = ski.Name;
-			parent.transform.FindChild ("baseproperty").GetComponent<UILabel> ().text = GetExcelLocalStruct.GetProTypeStruct (pbsp.AddType).RatioName + "+" + GetAddValueLable (CoreType.CoreType_Skill, coreitemID);
+			parent.transform.FindChild ("iemName").GetComponent<UILabel> ().color = GetColorByV4 (equipfontcolor [skillItem.Type - 1]);
+			parent.transform.FindChild ("iemName").GetComponent<UILabel> ().text = skillItem.Name;
+			parent.transform.FindChild ("baseproperty").GetComponent<UILabel> ().text = GetExcelLocalStruct.GetProTypeStruct (belongSkill.AddType).RatioName + "+" + GetAddValueLable (CoreType.CoreType_Skill, coreitemID);
 			parent.transform.FindChild ("baseproperty").GetComponent<UILabel> ().color = GetColorByV4 (GetCoreEquipColorV4 (coreitemID, herostruct,CoreType.CoreType_Skill));
 
 			// When the bonus applies, the skill icon is shown; otherwise a CanGet button named
 			// canget1..4 opens the access page for that slot.
-			if(isAddCoreSkillExtraValue(pbsp,herostruct)){
-				parent.transform.FindChild ("iconColorFrame").GetComponent<UISprite> ().color = IconFrameColor[(int)ski.Type-1];
-				parent.transform.FindChild ("iconColorFrame/icon").GetComponent<UISprite> ().spriteName = ski.Icon.ToString();				
+			if(isAddCoreSkillExtraValue(belongSkill,herostruct)){
+				parent.transform.FindChild ("iconColorFrame").GetComponent<UISprite> ().color = IconFrameColor[skillItem.Type-1];
+				parent.transform.FindChild ("iconColorFrame/icon").GetComponent<UISprite> ().spriteName = skillItem.Icon.ToString();				
 			}else{
 				GameObject butObj = GameObject.Instantiate (Resources.Load ("Prefabs/HeroContersPage/HeroCoreEquipRes/CanGet",typeof(GameObject)) as GameObject) as GameObject;
 				butObj.transform.parent=parent.transform.FindChild("iconColorFrame");
@@ -153,17 +153,17 @@ public class HeroCoreSkillSeting : HeroCommonFunctions
 						issendMessage=true;
 				} else {
 					GameManager.Instance.AudioManager.PlaySoundEffect(Common.Audio.AudioName.dianji1);
-					CannotOpenThirdPropPage cp = LoadPrefab ("Prefabs/PropPage/PropWindowPanel3", GameObject.Find ("UI Root/Camera/Anchor/UIPanel").transform).GetComponent<CannotOpenThirdPropPage> ();
+					CannotOpenThirdPropPage cannotOpenPage = LoadPrefab ("Prefabs/PropPage/PropWindowPanel3", GameObject.Find ("UI Root/Camera/Anchor/UIPanel").transform).GetComponent<CannotOpenThirdPropPage> ();
 					// Stays -1 if this token is missing from the local item table.
-					int itemNum2=-1;
+					int tokenIndex=-1;
 					for (int i=0; i<GameManager.Instance.LocalItem.itemProperty.Count; i++) {
 						if (GameManager.Instance.LocalItem.itemProperty [i].ID == 1400002) {
-							itemNum2=i;
+							tokenIndex=i;
 							break;
 						}
 					}
-					cp.SetLabelContent (itemNum2);
-					cp.lastPage = gameObject;
+					cannotOpenPage.SetLabelContent (tokenIndex);
+					cannotOpenPage.lastPage = gameObject;
 				}
 				
 				break;
@@ -200,7 +200,7 @@ public class HeroCoreSkillSeting : HeroCommonFunctions
 	{
 		for (int i=0; i<GameManager.Instance.PropInfo.PropList.Count; i++) {
 			if (GameManager.Instance.PropInfo.PropList [i].ID == 1400002) {
-				coreOwn = (int)GameManager.Instance.PropInfo.PropList [i].Number;
+				coreOwn = GameManager.Instance.PropInfo.PropList [i].Number;
 				break;
 			}
 		}
@@ -222,8 +222,8 @@ public class HeroCoreSkillSeting : HeroCommonFunctions
 	{
 		int itemid = 1400002;
 		PBShopProperty pbShop = GameManager.Instance.LocalShoop.ShopList.Find (
-			delegate(PBShopProperty bk) {
-			return bk.ItemID == itemid;
+			delegate(PBShopProperty shopItem) {
+			return shopItem.ItemID == itemid;
 		});
 		if (pbShop != null) {
 			ChannelManager.Instance.profilerTool.Use(itemid,1,pbShop.NowPce);//在需要统计时调用，在操作成功后的网络回调中调用
@@ -234,16 +234,16 @@ public class HeroCoreSkillSeting : HeroCommonFunctions
 		switch ( name ){
 		case NET_MSG_NAME.BELONG_SKILL_CHANGE:
 			PropProfilerTool();
-			foreach (PBHeroListStruct phs in GameManager.Instance.HeroInfoList.HeroListInfo) { 
-				if(phs.id==GameManager.Instance.UserInfo.HeroConOutHeroStruct)
+			foreach (PBHeroListStruct hero in GameManager.Instance.HeroInfoList.HeroListInfo) { 
+				if(hero.id==GameManager.Instance.UserInfo.HeroConOutHeroStruct)
 				{
 					// The reply's first hero entry is taken as the current hero, and its four
 					// skill IDs replace the cached ones.
-					phs.belong1=packet.body.actorList.heroInfo.heroList[0].belong1;
-					phs.belong2=packet.body.actorList.heroInfo.heroList[0].belong2;
-					phs.belong3=packet.body.actorList.heroInfo.heroList[0].belong3;
-					phs.belong4=packet.body.actorList.heroInfo.heroList[0].belong4;
-					SaveLocalHeroData(phs);
+					hero.belong1=packet.body.actorList.heroInfo.heroList[0].belong1;
+					hero.belong2=packet.body.actorList.heroInfo.heroList[0].belong2;
+					hero.belong3=packet.body.actorList.heroInfo.heroList[0].belong3;
+					hero.belong4=packet.body.actorList.heroInfo.heroList[0].belong4;
+					SaveLocalHeroData(hero);
 					break;
 				}
 			}
