@@ -86,23 +86,23 @@ public class HeroCoreEquipPageSetting : HeroCommonFunctions
 			Destroy (parent.transform.FindChild ("iconColorFrame").FindChild (butname).gameObject);
 		// Both lookups run before the zero check, so an empty slot (ID 0) still performs them;
 		// their results are only read when the ID is non-zero.
-		PBCoreEquipProperty pcep = GetExcelLocalStruct.GetCoreEquipStructByitemID (coreitemID);
-		PBEquipItem ei = GetExcelLocalStruct.GetPBEquipItem (pcep.EquipId);
+		PBCoreEquipProperty coreEquip = GetExcelLocalStruct.GetCoreEquipStructByitemID (coreitemID);
+		PBEquipItem equipItem = GetExcelLocalStruct.GetPBEquipItem (coreEquip.EquipId);
 		if (coreitemID != 0) {
-			UILabel name = parent.transform.FindChild ("iemName").GetComponent<UILabel> ();
+			UILabel nameLabel = parent.transform.FindChild ("iemName").GetComponent<UILabel> ();
 			// Quality indexes from 1, so quality 1 takes equipfontcolor[0]; a quality of 0 would
 			// read index -1.
-			name.color = GetColorByV4 (equipfontcolor [(int)ei.Quality - 1]);
-			name.text = ei.Name;
-			UILabel bp = parent.transform.FindChild ("baseproperty").GetComponent<UILabel> ();
-			bp.text = GetExcelLocalStruct.GetProTypeStruct (pcep.AddType).RatioName + "+" + GetAddValueLable (CoreType.CoreType_Equip, coreitemID);
-			bp.color = GetColorByV4 (GetCoreEquipColorV4 (coreitemID, herostruct,CoreType.CoreType_Equip));
+			nameLabel.color = GetColorByV4 (equipfontcolor [equipItem.Quality - 1]);
+			nameLabel.text = equipItem.Name;
+			UILabel propertyLabel = parent.transform.FindChild ("baseproperty").GetComponent<UILabel> ();
+			propertyLabel.text = GetExcelLocalStruct.GetProTypeStruct (coreEquip.AddType).RatioName + "+" + GetAddValueLable (CoreType.CoreType_Equip, coreitemID);
+			propertyLabel.color = GetColorByV4 (GetCoreEquipColorV4 (coreitemID, herostruct,CoreType.CoreType_Equip));
 			
 			// When the bonus applies, the item's icon is shown; otherwise a CanGet button is added
 			// whose name (canget1..4) routes a click to that slot's access page.
-			if(IsAddCoreEquipExtraValue(pcep,herostruct)){
-				parent.transform.FindChild ("iconColorFrame").GetComponent<UISprite> ().color = IconFrameColor[(int)ei.Quality-1];
-				parent.transform.FindChild ("iconColorFrame/icon").GetComponent<UISprite> ().spriteName = ei.Icon.ToString();				
+			if(IsAddCoreEquipExtraValue(coreEquip,herostruct)){
+				parent.transform.FindChild ("iconColorFrame").GetComponent<UISprite> ().color = IconFrameColor[equipItem.Quality-1];
+				parent.transform.FindChild ("iconColorFrame/icon").GetComponent<UISprite> ().spriteName = equipItem.Icon.ToString();				
 			}else{
 				GameObject butObj = GameObject.Instantiate (Resources.Load ("Prefabs/HeroContersPage/HeroCoreEquipRes/CanGet",typeof(GameObject)) as GameObject) as GameObject;
 				butObj.transform.parent=parent.transform.FindChild("iconColorFrame");
@@ -151,18 +151,18 @@ public class HeroCoreEquipPageSetting : HeroCommonFunctions
 					issendmessage=true;
 				} else {
 					GameManager.Instance.AudioManager.PlaySoundEffect(Common.Audio.AudioName.dianji1);
-					CannotOpenThirdPropPage cp = LoadPrefab ("Prefabs/PropPage/PropWindowPanel3", GameObject.Find ("UI Root/Camera/Anchor/UIPanel").transform).GetComponent<CannotOpenThirdPropPage> ();
+					CannotOpenThirdPropPage cannotOpenPage = LoadPrefab ("Prefabs/PropPage/PropWindowPanel3", GameObject.Find ("UI Root/Camera/Anchor/UIPanel").transform).GetComponent<CannotOpenThirdPropPage> ();
 					// Stays -1 when the token is missing from the local item table, and
 					// SetLabelContent receives that -1 unchanged.
-					int itemNum2=-1;
+					int tokenIndex=-1;
 					for (int i=0; i<GameManager.Instance.LocalItem.itemProperty.Count; i++) {
 						if (GameManager.Instance.LocalItem.itemProperty [i].ID == 1400001) {
-							itemNum2=i;
+							tokenIndex=i;
 							break;
 						}
 					}
-					cp.SetLabelContent (itemNum2);
-					cp.lastPage = gameObject;
+					cannotOpenPage.SetLabelContent (tokenIndex);
+					cannotOpenPage.lastPage = gameObject;
 				}
 				
 				break;
@@ -203,7 +203,7 @@ public class HeroCoreEquipPageSetting : HeroCommonFunctions
 	{
 		for (int i=0; i<GameManager.Instance.PropInfo.PropList.Count; i++) {
 			if (GameManager.Instance.PropInfo.PropList [i].ID == 1400001) {
-				coreOwn = (int)GameManager.Instance.PropInfo.PropList [i].Number;
+				coreOwn = GameManager.Instance.PropInfo.PropList [i].Number;
 				break;
 			}
 		}
@@ -225,8 +225,8 @@ public class HeroCoreEquipPageSetting : HeroCommonFunctions
 	{
 		int itemid = 1400001;
 		PBShopProperty pbShop = GameManager.Instance.LocalShoop.ShopList.Find (
-			delegate(PBShopProperty bk) {
-			return bk.ItemID == itemid;
+			delegate(PBShopProperty shopItem) {
+			return shopItem.ItemID == itemid;
 		});
 		if (pbShop != null) {
 			ChannelManager.Instance.profilerTool.Use(itemid,1,pbShop.NowPce);//在需要统计时调用，在操作成功后的网络回调中调用
@@ -242,14 +242,14 @@ public class HeroCoreEquipPageSetting : HeroCommonFunctions
 		switch ( name ){
   				case NET_MSG_NAME.CORE_EQUIP_CHANGE:
 			PropProfilerTool();
-			foreach (PBHeroListStruct phs in GameManager.Instance.HeroInfoList.HeroListInfo) { 
-					if(phs.id==GameManager.Instance.UserInfo.HeroConOutHeroStruct)
+			foreach (PBHeroListStruct hero in GameManager.Instance.HeroInfoList.HeroListInfo) { 
+					if(hero.id==GameManager.Instance.UserInfo.HeroConOutHeroStruct)
 					{
-						phs.core1=packet.body.actorList.heroInfo.heroList[0].core1;
-						phs.core2=packet.body.actorList.heroInfo.heroList[0].core2;
-						phs.core3=packet.body.actorList.heroInfo.heroList[0].core3;
-						phs.core4=packet.body.actorList.heroInfo.heroList[0].core4;
-						SaveLocalHeroData(phs);
+						hero.core1=packet.body.actorList.heroInfo.heroList[0].core1;
+						hero.core2=packet.body.actorList.heroInfo.heroList[0].core2;
+						hero.core3=packet.body.actorList.heroInfo.heroList[0].core3;
+						hero.core4=packet.body.actorList.heroInfo.heroList[0].core4;
+						SaveLocalHeroData(hero);
 						break;
 					}
 				}
