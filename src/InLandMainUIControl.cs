@@ -105,7 +105,7 @@ public class InLandMainUIControl : InLandCommonFuc {
                     FunctionGuideControl.guideStep = 2;
                     FunctionGuideControl.guideBtn = monster2;
 
-                    GameObject box1 = FunctionGuideControl.CreatFunctionGuidePage(9, FunctionGuideControl.guideType, FunctionGuideControl.guideStep, new Vector3(60, -115, 0), new Vector3(0, 0, 0), new Vector3(0, -45, 0));
+                    GameObject monsterGuidePage = FunctionGuideControl.CreatFunctionGuidePage(9, FunctionGuideControl.guideType, FunctionGuideControl.guideStep, new Vector3(60, -115, 0), new Vector3(0, 0, 0), new Vector3(0, -45, 0));
 
                     // The guide content is moved to the FunctionGuide layer so it draws and takes
                     // input apart from the page under it.
@@ -113,32 +113,32 @@ public class InLandMainUIControl : InLandCommonFuc {
 
                     // Only the first child whose name contains "(Clone)" gets the Spine render
                     // queue and the looping "stand" animation. The loop stops after it.
-                    for (int i = 0; i < box1.transform.childCount; i++)
+                    for (int i = 0; i < monsterGuidePage.transform.childCount; i++)
                     {
-                        if (box1.transform.GetChild(i).name.Contains("(Clone)"))
+                        if (monsterGuidePage.transform.GetChild(i).name.Contains("(Clone)"))
                         {
-                            if (box1.transform.GetChild(i).GetComponent<SpineRenderQ>() != null)
+                            if (monsterGuidePage.transform.GetChild(i).GetComponent<SpineRenderQ>() != null)
                             {
-                                box1.transform.GetChild(i).GetComponent<SpineRenderQ>().Init(9005);
+                                monsterGuidePage.transform.GetChild(i).GetComponent<SpineRenderQ>().Init(9005);
                             }
-                            if (box1.transform.GetChild(i).GetComponent<SkeletonAnimation>() != null)
+                            if (monsterGuidePage.transform.GetChild(i).GetComponent<SkeletonAnimation>() != null)
                             {
-                                box1.transform.GetChild(i).GetComponent<SkeletonAnimation>().state.SetAnimation(1, "stand", true);
+                                monsterGuidePage.transform.GetChild(i).GetComponent<SkeletonAnimation>().state.SetAnimation(1, "stand", true);
                             }
                             break;
                         }
                     }
 
-                    UIEventListener.Get(box1.transform.FindChild("DareBtn").gameObject).onClick = handleButtonEvent;
+                    UIEventListener.Get(monsterGuidePage.transform.FindChild("DareBtn").gameObject).onClick = handleButtonEvent;
                     break;
                 case 3:
                 case 4:
                 case 5:
                     FunctionGuideControl.guideStep = 4;
                     FunctionGuideControl.guideBtn = GameObject.Find(BottomPath + "RewardBtn");
-                    Vector3 v = FunctionGuideControl.guideBtn.transform.localPosition;
-                    GameObject box2 = FunctionGuideControl.CreatFunctionGuidePage(9, FunctionGuideControl.guideType, FunctionGuideControl.guideStep, new Vector3(138, +180, 0), new Vector3(0, 0, 0), v);
-                    UIEventListener.Get(box2).onClick = handleButtonEvent;
+                    Vector3 rewardBtnPosition = FunctionGuideControl.guideBtn.transform.localPosition;
+                    GameObject rewardGuidePage = FunctionGuideControl.CreatFunctionGuidePage(9, FunctionGuideControl.guideType, FunctionGuideControl.guideStep, new Vector3(138, +180, 0), new Vector3(0, 0, 0), rewardBtnPosition);
+                    UIEventListener.Get(rewardGuidePage).onClick = handleButtonEvent;
                     break;
                 case 6:
                 case 7:
@@ -146,9 +146,9 @@ public class InLandMainUIControl : InLandCommonFuc {
                 case 9:
                     FunctionGuideControl.guideStep = 7;
                     FunctionGuideControl.guideBtn = GameObject.Find(BottomPath + "TeatureOpen");
-                    Vector3 vv = FunctionGuideControl.guideBtn.transform.localPosition;
-                    GameObject box3 = FunctionGuideControl.CreatFunctionGuidePage(9, FunctionGuideControl.guideType, FunctionGuideControl.guideStep, new Vector3(-182, +150, 0), new Vector3(0, 0, 0), vv);
-                    UIEventListener.Get(box3).onClick = handleButtonEvent;
+                    Vector3 treasureBtnPosition = FunctionGuideControl.guideBtn.transform.localPosition;
+                    GameObject treasureGuidePage = FunctionGuideControl.CreatFunctionGuidePage(9, FunctionGuideControl.guideType, FunctionGuideControl.guideStep, new Vector3(-182, +150, 0), new Vector3(0, 0, 0), treasureBtnPosition);
+                    UIEventListener.Get(treasureGuidePage).onClick = handleButtonEvent;
                     break;
                 case 10:
 
@@ -270,26 +270,26 @@ public class InLandMainUIControl : InLandCommonFuc {
                         // StressType is split on '|'. The first icon is shown only when there are
                         // at least 2 parts, and the second only when there are at least 3. A value
                         // of "3|1" shows just type1. Each part is a 1-based index into stressType.
-                        string[] temps = HeroCommonFunctions.GetStringsByString(monster.StressType, '|');
-                        if (temps.Length > 1)
+                        string[] stressTypes = HeroCommonFunctions.GetStringsByString(monster.StressType, '|');
+                        if (stressTypes.Length > 1)
                         {
-                            type1.spriteName = stressType[int.Parse(temps[0]) - 1];
+                            type1.spriteName = stressType[int.Parse(stressTypes[0]) - 1];
 
-                            Vector2 temp = GetSpriteSizeByType(temps[0]);
-                            type1.width = (int)temp.x;
-                            type1.height = (int)temp.y;
+                            Vector2 iconSize = GetSpriteSizeByType(stressTypes[0]);
+                            type1.width = (int)iconSize.x;
+                            type1.height = (int)iconSize.y;
                         }
                         else
                         {
                             type1.enabled = false;
                         }
 
-                        if (temps.Length > 2)
+                        if (stressTypes.Length > 2)
                         {
-                            type2.spriteName = stressType[int.Parse(temps[1]) - 1];
-                            Vector2 temp = GetSpriteSizeByType(temps[1]);
-                            type2.width = (int)temp.x;
-                            type2.height = (int)temp.y;
+                            type2.spriteName = stressType[int.Parse(stressTypes[1]) - 1];
+                            Vector2 iconSize = GetSpriteSizeByType(stressTypes[1]);
+                            type2.width = (int)iconSize.x;
+                            type2.height = (int)iconSize.y;
                         }
                         else
                         {
@@ -298,7 +298,7 @@ public class InLandMainUIControl : InLandCommonFuc {
 
                         // Types "1" and "2" are tilted 20 degrees around z. All other types reset
                         // to no rotation, because these items may be reused.
-                        if (temps[0] == "1" || temps[0] == "2")
+                        if (stressTypes[0] == "1" || stressTypes[0] == "2")
                         {
                             type1.transform.localRotation = Quaternion.Euler(0,0,20);
                         }
@@ -307,7 +307,7 @@ public class InLandMainUIControl : InLandCommonFuc {
                             type1.transform.localRotation = Quaternion.Euler(0, 0, 0);
                         }
 
-                        if (temps.Length > 1 && (temps[1] == "1" || temps[1] == "2"))
+                        if (stressTypes.Length > 1 && (stressTypes[1] == "1" || stressTypes[1] == "2"))
                         {
                             type2.transform.localRotation = Quaternion.Euler(0, 0, 20);
                         }
@@ -324,32 +324,32 @@ public class InLandMainUIControl : InLandCommonFuc {
 
                     break;
                 case "BattleValue":
-                    float temp1 = 0;
-                    List<PBInLandMonsterBJ> temp2 = new List<PBInLandMonsterBJ>();
+                    float battleValue = 0;
+                    List<PBInLandMonsterBJ> lineupWaves = new List<PBInLandMonsterBJ>();
                     // The lineup is chosen by the digit in the parent name, as in heroItemNews2.
                     // The power shown is the sum over every monster in every wave of that lineup,
                     // truncated to int. For example, 1200.7 and 800.6 show as 2001.
                     if (parent.name.Contains("1"))
                     {
-                        temp2 = GameManager.Instance.InLandStruct.InlandMonsterList1;
+                        lineupWaves = GameManager.Instance.InLandStruct.InlandMonsterList1;
                     }
                     else if (parent.name.Contains("2"))
                     {
-                        temp2 = GameManager.Instance.InLandStruct.InlandMonsterList2;
+                        lineupWaves = GameManager.Instance.InLandStruct.InlandMonsterList2;
                     }
                     else if (parent.name.Contains("3"))
                     {
-                        temp2 = GameManager.Instance.InLandStruct.InlandMonsterList3;
+                        lineupWaves = GameManager.Instance.InLandStruct.InlandMonsterList3;
                     }
 
-                    for (int ii = 0; ii < temp2.Count; ii++)
+                    for (int ii = 0; ii < lineupWaves.Count; ii++)
                     {
-                        for (int jj = 0; jj < temp2[ii].InLandMonsterList.Count; jj++)
+                        for (int jj = 0; jj < lineupWaves[ii].InLandMonsterList.Count; jj++)
                         {
-                            temp1 += GetMonsterBattleValue(temp2[ii].InLandMonsterList[jj].monster);
+                            battleValue += GetMonsterBattleValue(lineupWaves[ii].InLandMonsterList[jj].monster);
                         }
                     }
-                    parent.GetChild(i).FindChild("value").GetComponent<UILabel>().text = ((int)(temp1)).ToString();
+                    parent.GetChild(i).FindChild("value").GetComponent<UILabel>().text = ((int)(battleValue)).ToString();
                     break;
                 case "DareBtn":
                     UIEventListener.Get(parent.GetChild(i).gameObject).onClick = handleButtonEvent;
@@ -402,27 +402,27 @@ public class InLandMainUIControl : InLandCommonFuc {
     /// </summary>
     public void SetRedPoint()
     {
-        int bn=0, gn = 0, dn = 0;
-        foreach (PBUserPropList p in GameManager.Instance.PropInfo.PropList)
+        int bronzeCount=0, goldCount = 0, diamondCount = 0;
+        foreach (PBUserPropList prop in GameManager.Instance.PropInfo.PropList)
         {
-            if (p.ID == 1400034)
+            if (prop.ID == 1400034)
             {
-                bn = p.Number;
+                bronzeCount = prop.Number;
             }
-            else if (p.ID == 1400035)
+            else if (prop.ID == 1400035)
             {
-                gn = p.Number;
+                goldCount = prop.Number;
             }
-            else if (p.ID == 1400036)
+            else if (prop.ID == 1400036)
             {
-                dn = p.Number;
+                diamondCount = prop.Number;
             }
         }
 
-        bronzeNum.text = bn.ToString();
-        goldNum.text = gn.ToString();
-        diamondNum.text = dn.ToString();
-        if (bn > 0 || gn > 0 || dn > 0)
+        bronzeNum.text = bronzeCount.ToString();
+        goldNum.text = goldCount.ToString();
+        diamondNum.text = diamondCount.ToString();
+        if (bronzeCount > 0 || goldCount > 0 || diamondCount > 0)
         {
             // SetActive is called only when the state actually changes.
             if (!teaRedPoint.activeSelf)
@@ -478,8 +478,8 @@ public class InLandMainUIControl : InLandCommonFuc {
                 break;
             case "ManualBtn":
                 GameManager.Instance.AudioManager.PlaySoundEffect(Common.Audio.AudioName.dianji1);
-                GameObject gameObject = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/LandManual", "LandManual");
-                gameObject.GetComponent<BattleManualUICtrol>().inLandMain = this.gameObject;
+                GameObject manualPage = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/LandManual", "LandManual");
+                manualPage.GetComponent<BattleManualUICtrol>().inLandMain = this.gameObject;
                 this.gameObject.SetActive(false);
                 break;
             case "RewardBtn":
@@ -497,8 +497,8 @@ public class InLandMainUIControl : InLandCommonFuc {
                 }
                 else
                 {
-                    GameObject gameObject1 = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/BadgeExchange", "BadgeExchange");
-                    gameObject1.GetComponent<BadgeExchangeUIControl>().inLandMain = this.gameObject;
+                    GameObject exchangePage = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/BadgeExchange", "BadgeExchange");
+                    exchangePage.GetComponent<BadgeExchangeUIControl>().inLandMain = this.gameObject;
                     this.gameObject.SetActive(false);
                 }
                 break;
@@ -513,8 +513,8 @@ public class InLandMainUIControl : InLandCommonFuc {
                 }
                 else
                 {
-                    GameObject gameObject2 = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/LandTeaturePanel", "LandTeaturePanel");
-                    gameObject2.GetComponent<TeatureOpenUIControl>().inLandMain = this.gameObject;
+                    GameObject treasurePage = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/LandTeaturePanel", "LandTeaturePanel");
+                    treasurePage.GetComponent<TeatureOpenUIControl>().inLandMain = this.gameObject;
                     this.gameObject.SetActive(false);
 
                     // The treasure page opens without the guide step here, so any guide box still
@@ -608,16 +608,16 @@ public class InLandMainUIControl : InLandCommonFuc {
                 }
                 else if (currClickName == "RewardBtn")
                 {
-                    GameObject gameObject = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/BadgeExchange", "BadgeExchange");
-                    gameObject.GetComponent<BadgeExchangeUIControl>().inLandMain = this.gameObject;
+                    GameObject exchangePage = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/BadgeExchange", "BadgeExchange");
+                    exchangePage.GetComponent<BadgeExchangeUIControl>().inLandMain = this.gameObject;
                     this.gameObject.SetActive(false);
                     isbattleWar = false;
                 }
                 else if (currClickName == "TeatureOpen")
                 {
                     isbattleWar = false;
-                    GameObject gameObject = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/LandTeaturePanel", "LandTeaturePanel");
-                    gameObject.GetComponent<TeatureOpenUIControl>().inLandMain = this.gameObject;
+                    GameObject treasurePage = GetExcelLocalStruct.LoadPage("Prefabs/ActivitySystem/InLand/LandTeaturePanel", "LandTeaturePanel");
+                    treasurePage.GetComponent<TeatureOpenUIControl>().inLandMain = this.gameObject;
                     this.gameObject.SetActive(false);
                 }
 
@@ -639,19 +639,19 @@ public class InLandMainUIControl : InLandCommonFuc {
                 isbattleWar = false;
                 break;
             case NET_MSG_NAME.LAND_WAR_BOX_LIST:
-                foreach (lolprotocol.OneLandWarBoxList l in packet.body.landwarboxlist.boxlist)
+                foreach (lolprotocol.OneLandWarBoxList box in packet.body.landwarboxlist.boxlist)
                 {
-                    if (l.type == 1)
+                    if (box.type == 1)
                     {
-                        GameManager.Instance.InLandStruct.bronzeID = l.id;
+                        GameManager.Instance.InLandStruct.bronzeID = box.id;
                     }
-                    else if (l.type == 2)
+                    else if (box.type == 2)
                     {
-                        GameManager.Instance.InLandStruct.goldID = l.id;
+                        GameManager.Instance.InLandStruct.goldID = box.id;
                     }
-                    else if (l.type == 3)
+                    else if (box.type == 3)
                     {
-                        GameManager.Instance.InLandStruct.diamondID = l.id;
+                        GameManager.Instance.InLandStruct.diamondID = box.id;
                     }
                 }
                 // The list request is sent only after the box IDs are stored, so the lists and IDs
@@ -721,8 +721,8 @@ public class InLandMainUIControl : InLandCommonFuc {
         data.playerHeroesList = GameManager.Instance.BattleHeroInfo;
         GameManager.Instance.myBattleSourcePage = GameManager.BattleSourcePage.InlandPage;
         // A new BattleManager is added to the GameManager object on each start.
-        BattleManager bm = GameObject.Find("GameManager").AddComponent<BattleManager>();
-        bm.InitBattle(data);
+        BattleManager battleManager = GameObject.Find("GameManager").AddComponent<BattleManager>();
+        battleManager.InitBattle(data);
     }
 
     /// <summary>
@@ -737,21 +737,21 @@ public class InLandMainUIControl : InLandCommonFuc {
         data.levelNumber = list.Count;
         data.battleTime = battleTime;
         data.bgArray = new string[list.Count];
-        List<List<BattledActorProperty<GameData.PBMonsterProperty>>> temp1 = new List<List<BattledActorProperty<GameData.PBMonsterProperty>>>();
+        List<List<BattledActorProperty<GameData.PBMonsterProperty>>> enemyWaves = new List<List<BattledActorProperty<GameData.PBMonsterProperty>>>();
         for (int i = 0; i < list.Count; i++)
         {
-            List<BattledActorProperty<GameData.PBMonsterProperty>> temp = new List<BattledActorProperty<GameData.PBMonsterProperty>>();
+            List<BattledActorProperty<GameData.PBMonsterProperty>> waveEnemies = new List<BattledActorProperty<GameData.PBMonsterProperty>>();
             data.bgArray[i] = list[i].BattleBJId;
             for (int j = 0; j < list[i].InLandMonsterList.Count; j++)
             {
-                BattledActorProperty<GameData.PBMonsterProperty> bap = new BattledActorProperty<GameData.PBMonsterProperty>();
-                bap.Position = list[i].InLandMonsterList[j].pos;
-                bap.ActorProtperty = list[i].InLandMonsterList[j].monster;
-                temp.Add(bap);
+                BattledActorProperty<GameData.PBMonsterProperty> enemy = new BattledActorProperty<GameData.PBMonsterProperty>();
+                enemy.Position = list[i].InLandMonsterList[j].pos;
+                enemy.ActorProtperty = list[i].InLandMonsterList[j].monster;
+                waveEnemies.Add(enemy);
             }
-            temp1.Add(temp);
+            enemyWaves.Add(waveEnemies);
         }
-        data.enemiesArray = temp1;
+        data.enemiesArray = enemyWaves;
         data.playerHeroesList = GameManager.Instance.BattleHeroInfo;
 
         return data;
