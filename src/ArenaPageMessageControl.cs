@@ -123,8 +123,8 @@ public class ArenaPageMessageControl : GameBehaviour
 		setEnemyMessageControl(0);
 		// The int overload of Random.Range excludes the upper bound, so the first idle animation
 		// starts after 2 or 3 seconds.
-		int num = UnityEngine.Random.Range(2, 4);
-		base.Invoke("ChangePlayerAnimation", (float)num);
+		int delaySeconds = UnityEngine.Random.Range(2, 4);
+		base.Invoke("ChangePlayerAnimation", (float)delaySeconds);
 		// Tutorial: step 50 highlights the daily reward button, and other steps highlight the
 		// first opponent. Either way, the real object is hidden and clicks on the highlighted copy
 		// go to ClickButtonEffect.
@@ -132,8 +132,8 @@ public class ArenaPageMessageControl : GameBehaviour
 		{
             if(GameManager.Instance.NewlbeLeadStruct.currentID == 50)
             {
-                GameObject go = GameObject.Find(Gain_btn_path);
-                if(go!=null)
+                GameObject gainBtn = GameObject.Find(Gain_btn_path);
+                if(gainBtn!=null)
                 {
                     GetExcelLocalStruct.newleaedObject = GameObject.Find(Gain_btn_path);
                     HeroCommonFunctions.CreatNewLeadPanel(GetExcelLocalStruct.newleaedObject, LayerMask.NameToLayer("Player"), GetExcelLocalStruct.GetNoviceItem(GameManager.Instance.NewlbeLeadStruct.currentID));
@@ -197,12 +197,12 @@ public class ArenaPageMessageControl : GameBehaviour
 		GameData.PBBattleHero addBattleHero = GameManager.Instance.BattleHeroInfo;
 		if (addBattleHero.BattleHeroList.Count > 0)
 		{
-			int num = 0;
+			int totalPower = 0;
 			// Slot 0 of the arena list stands for the player. Its hero is the strongest battle
 			// hero and its power is the sum over all battle heroes. For example, heroes with
 			// powers 800, 1200 and 500 give the hero of the 1200 one and a power of 2500.
-			int num2 = 0;
-			int num3 = 0;
+			int strongestHeroId = 0;
+			int strongestPower = 0;
 			
 			for (int i = 0; i < addBattleHero.BattleHeroList.Count; i++)
 			{
@@ -211,17 +211,17 @@ public class ArenaPageMessageControl : GameBehaviour
 				GameData.PBHeroListStruct heroMessage = myGameManager.HeroInfoList.HeroListInfo.Find((GameData.PBHeroListStruct a) => a.id == addBattleHero.BattleHeroList[i].ID);
 				if (heroMessage != null)
 				{
-					if (num3 < heroMessage.currentBattleValue)
+					if (strongestPower < heroMessage.currentBattleValue)
 					{
-						num2 = heroMessage.itemid;
-						num3 = heroMessage.currentBattleValue;
+						strongestHeroId = heroMessage.itemid;
+						strongestPower = heroMessage.currentBattleValue;
 					}
-					num += heroMessage.currentBattleValue;
+					totalPower += heroMessage.currentBattleValue;
 				}
 			}
-			XTool.XDebug.Log("HighHeroId:" + num2 + ",TotalBattleCount:" + num);
-			GameManager.Instance.ArenaInfo.oneEnemy[0].heroId = num2;
-			GameManager.Instance.ArenaInfo.oneEnemy[0].battlePower = num;
+			XTool.XDebug.Log("HighHeroId:" + strongestHeroId + ",TotalBattleCount:" + totalPower);
+			GameManager.Instance.ArenaInfo.oneEnemy[0].heroId = strongestHeroId;
+			GameManager.Instance.ArenaInfo.oneEnemy[0].battlePower = totalPower;
 		}
 		addBattleHero = null;
 	}
@@ -308,8 +308,8 @@ public class ArenaPageMessageControl : GameBehaviour
 		// step, and advances to the next step. That next step points at the first opponent.
 		case "EveryDay":
             myGameManager.AudioManager.PlaySoundEffect(AudioName.dianji1);
-            GameObject gifi = LoadPrefab("Prefabs/ArenaSystem/EverydayGiftPromptBox", GameObject.Find("Camera").transform);
-            gifi.layer = 9;
+            GameObject giftPromptBox = LoadPrefab("Prefabs/ArenaSystem/EverydayGiftPromptBox", GameObject.Find("Camera").transform);
+            giftPromptBox.layer = 9;
 		    if(myGameManager.NewlbeLeadStruct.isNewlbeLead!=0)
 		    {
 		        PlayerOpenFucHelp.newLeadBtn.transform.parent = PlayerOpenFucHelp.newLeadFather.transform;
@@ -393,11 +393,11 @@ public class ArenaPageMessageControl : GameBehaviour
 			break;
 		case "Replenish":
             myGameManager.AudioManager.PlaySoundEffect(AudioName.dianji1);
-            GameObject DialogBox2 = LoadPrefab("Prefabs/HeroPage/PromptBox", GameObject.Find("UI Root/Camera").transform);
+            GameObject replenishDialogBox = LoadPrefab("Prefabs/HeroPage/PromptBox", GameObject.Find("UI Root/Camera").transform);
 			SetBoxColliderActive("ArenaPagePanel(Clone)", false);
-            DialogBox2.GetComponent<PromptBoxPageControl>().SetPromptBoxContent("是否确定消耗50个钻石，补充一次挑战机会？");
-            DialogBox2.GetComponent<PromptBoxPageControl>().lastPage = gameObject;
-            DialogBox2.name = "CostGemText";
+            replenishDialogBox.GetComponent<PromptBoxPageControl>().SetPromptBoxContent("是否确定消耗50个钻石，补充一次挑战机会？");
+            replenishDialogBox.GetComponent<PromptBoxPageControl>().lastPage = gameObject;
+            replenishDialogBox.name = "CostGemText";
 			break;
 		case "Enemy1":
             myGameManager.AudioManager.PlaySoundEffect(AudioName.dianji1);
@@ -489,19 +489,19 @@ public class ArenaPageMessageControl : GameBehaviour
 			{
 				for (int j = 0; j < packet.body.sportplayerlist.sportplayer.Count; j++)
 				{
-					GameData.PBUserArenaEnemy EnemyMessage2 = new GameData.PBUserArenaEnemy();
-					EnemyMessage2.battlePower = packet.body.sportplayerlist.sportplayer[j].cav;
-					EnemyMessage2.etc = packet.body.sportplayerlist.sportplayer[j].alltimes;
-					EnemyMessage2.etcWin = packet.body.sportplayerlist.sportplayer[j].wintimes;
-					EnemyMessage2.grade = packet.body.sportplayerlist.sportplayer[j].lv;
-					EnemyMessage2.heroId = packet.body.sportplayerlist.sportplayer[j].heroid;
-					EnemyMessage2.name = packet.body.sportplayerlist.sportplayer[j].playername;
-					EnemyMessage2.sectionLv = GetPlayerSectionByExp(packet.body.sportplayerlist.sportplayer[j].sportexp);
-					EnemyMessage2.uid = packet.body.sportplayerlist.sportplayer[j].uin;
-					EnemyMessage2.rank = packet.body.sportplayerlist.sportplayer[j].rank;
-					EnemyMessage2.resid = packet.body.sportplayerlist.sportplayer[j].resid;
-					EnemyMessage2.viplv = packet.body.sportplayerlist.sportplayer[j].viplv;
-					CommonFunctionControl.myArenaRankList.oneEnemy.Add(EnemyMessage2);
+					GameData.PBUserArenaEnemy rankedPlayer = new GameData.PBUserArenaEnemy();
+					rankedPlayer.battlePower = packet.body.sportplayerlist.sportplayer[j].cav;
+					rankedPlayer.etc = packet.body.sportplayerlist.sportplayer[j].alltimes;
+					rankedPlayer.etcWin = packet.body.sportplayerlist.sportplayer[j].wintimes;
+					rankedPlayer.grade = packet.body.sportplayerlist.sportplayer[j].lv;
+					rankedPlayer.heroId = packet.body.sportplayerlist.sportplayer[j].heroid;
+					rankedPlayer.name = packet.body.sportplayerlist.sportplayer[j].playername;
+					rankedPlayer.sectionLv = GetPlayerSectionByExp(packet.body.sportplayerlist.sportplayer[j].sportexp);
+					rankedPlayer.uid = packet.body.sportplayerlist.sportplayer[j].uin;
+					rankedPlayer.rank = packet.body.sportplayerlist.sportplayer[j].rank;
+					rankedPlayer.resid = packet.body.sportplayerlist.sportplayer[j].resid;
+					rankedPlayer.viplv = packet.body.sportplayerlist.sportplayer[j].viplv;
+					CommonFunctionControl.myArenaRankList.oneEnemy.Add(rankedPlayer);
 				}
 			}
             ArenaRankPageControl arenaRankPageControl = LoadPrefab("Prefabs/ArenaSystem/ArenaRankPanel", GameObject.Find("Camera").transform).GetComponent<ArenaRankPageControl>();
@@ -539,19 +539,19 @@ public class ArenaPageMessageControl : GameBehaviour
 			{
 				for (int k = 0; k < packet.body.sportplayerlist.sportplayer.Count; k++)
 				{
-					GameData.PBUserArenaEnemy EnemyMessage = new GameData.PBUserArenaEnemy();
-					EnemyMessage.battlePower = packet.body.sportplayerlist.sportplayer[k].cav;
-					EnemyMessage.etc = packet.body.sportplayerlist.sportplayer[k].alltimes;
-					EnemyMessage.etcWin = packet.body.sportplayerlist.sportplayer[k].wintimes;
-					EnemyMessage.grade = packet.body.sportplayerlist.sportplayer[k].lv;
-					EnemyMessage.heroId = packet.body.sportplayerlist.sportplayer[k].heroid;
-					EnemyMessage.name = packet.body.sportplayerlist.sportplayer[k].playername;
-					EnemyMessage.sectionLv = GetPlayerSectionByExp(packet.body.sportplayerlist.sportplayer[k].sportexp);
-					EnemyMessage.uid = packet.body.sportplayerlist.sportplayer[k].uin;
-					EnemyMessage.rank = packet.body.sportplayerlist.sportplayer[k].rank;
-					EnemyMessage.resid = packet.body.sportplayerlist.sportplayer[k].resid;
-					EnemyMessage.viplv = packet.body.sportplayerlist.sportplayer[k].viplv;
-					myGameManager.ArenaInfo.oneEnemy.Add(EnemyMessage);
+					GameData.PBUserArenaEnemy enemy = new GameData.PBUserArenaEnemy();
+					enemy.battlePower = packet.body.sportplayerlist.sportplayer[k].cav;
+					enemy.etc = packet.body.sportplayerlist.sportplayer[k].alltimes;
+					enemy.etcWin = packet.body.sportplayerlist.sportplayer[k].wintimes;
+					enemy.grade = packet.body.sportplayerlist.sportplayer[k].lv;
+					enemy.heroId = packet.body.sportplayerlist.sportplayer[k].heroid;
+					enemy.name = packet.body.sportplayerlist.sportplayer[k].playername;
+					enemy.sectionLv = GetPlayerSectionByExp(packet.body.sportplayerlist.sportplayer[k].sportexp);
+					enemy.uid = packet.body.sportplayerlist.sportplayer[k].uin;
+					enemy.rank = packet.body.sportplayerlist.sportplayer[k].rank;
+					enemy.resid = packet.body.sportplayerlist.sportplayer[k].resid;
+					enemy.viplv = packet.body.sportplayerlist.sportplayer[k].viplv;
+					myGameManager.ArenaInfo.oneEnemy.Add(enemy);
 				}
 			}
 			myGameManager.UserInfo.diamond -= 5;
@@ -664,24 +664,24 @@ public class ArenaPageMessageControl : GameBehaviour
 	{
 		CommonFunctionControl.isPlayerOwn = false;
 		CommonFunctionControl.DragEnemyMessage(packet);
-        EnemyPositionMessagePageControl _myMessageControl = LoadPrefab("Prefabs/ArenaSystem/ArenaBattlePagePanel", GameObject.Find("Camera").transform).GetComponent<EnemyPositionMessagePageControl>();
-		_myMessageControl.arenaPage = gameObject;
-		_myMessageControl.ControlEnemyPositionMessageMessage(myGameManager.ArenaInfo.oneEnemy[challengeIndex], CommonFunctionControl.battleHeroEnemyList, CommonFunctionControl.heroEnemyList, false);
+        EnemyPositionMessagePageControl battlePage = LoadPrefab("Prefabs/ArenaSystem/ArenaBattlePagePanel", GameObject.Find("Camera").transform).GetComponent<EnemyPositionMessagePageControl>();
+		battlePage.arenaPage = gameObject;
+		battlePage.ControlEnemyPositionMessageMessage(myGameManager.ArenaInfo.oneEnemy[challengeIndex], CommonFunctionControl.battleHeroEnemyList, CommonFunctionControl.heroEnemyList, false);
 		gameObject.SetActive(false);
 	}
 	
 	/// <summary>
-	/// num is 1 to 3, the index of the clicked opponent in oneEnemy. If this opponent's uid is
+	/// enemyIndex is 1 to 3, the index of the clicked opponent in oneEnemy. If this opponent's uid is
 	/// already cached, the cached line-up is shown without a new request. Otherwise the uid is
 	/// stored first and the USER_INFO reply opens the battle page using challengeIndex.
 	/// </summary>
-	private void OnClickArenaEnemyEffect(int num)
+	private void OnClickArenaEnemyEffect(int enemyIndex)
 	{
 		// Challenging needs at least one battle hero set. Without one, the player is offered to go
 		// and set one.
 		if (myGameManager.BattleHeroInfo.BattleHeroList.Count > 0)
 		{
-			challengeIndex = num;
+			challengeIndex = enemyIndex;
 			if (myGameManager.ArenaInfo.oneEnemy[challengeIndex].uid != CommonFunctionControl.enemyUID)
 			{
 				CommonFunctionControl.enemyUID = myGameManager.ArenaInfo.oneEnemy[challengeIndex].uid;
@@ -691,9 +691,9 @@ public class ArenaPageMessageControl : GameBehaviour
 			else
 			{
 				CommonFunctionControl.isPlayerOwn = false;
-                EnemyPositionMessagePageControl myMessage = LoadPrefab("Prefabs/ArenaSystem/ArenaBattlePagePanel", GameObject.Find("Camera").transform).GetComponent<EnemyPositionMessagePageControl>();
-				myMessage.arenaPage = gameObject;
-				myMessage.ControlEnemyPositionMessageMessage(myGameManager.ArenaInfo.oneEnemy[challengeIndex], CommonFunctionControl.battleHeroEnemyList, CommonFunctionControl.heroEnemyList, false);
+                EnemyPositionMessagePageControl battlePage = LoadPrefab("Prefabs/ArenaSystem/ArenaBattlePagePanel", GameObject.Find("Camera").transform).GetComponent<EnemyPositionMessagePageControl>();
+				battlePage.arenaPage = gameObject;
+				battlePage.ControlEnemyPositionMessageMessage(myGameManager.ArenaInfo.oneEnemy[challengeIndex], CommonFunctionControl.battleHeroEnemyList, CommonFunctionControl.heroEnemyList, false);
 				gameObject.SetActive(false);
 			}
 		}
@@ -738,8 +738,8 @@ public class ArenaPageMessageControl : GameBehaviour
 	{
 		if (GameObject.Find(path) != null)
 		{
-			GameObject _objectButton = GameObject.Find(path);
-			UIEventListener.Get(_objectButton).onClick = new UIEventListener.VoidDelegate(ClickButtonEffect);
+			GameObject button = GameObject.Find(path);
+			UIEventListener.Get(button).onClick = new UIEventListener.VoidDelegate(ClickButtonEffect);
 		}
 	}
 
@@ -854,54 +854,54 @@ public class ArenaPageMessageControl : GameBehaviour
 	{
 		for (int i = startNum; i < 4; i++)
 		{
-            GameObject gif = null;
+            GameObject slot = null;
 			switch (i)
 			{
 			case 0:
-				gif = myMessage;
+				slot = myMessage;
 				break;
 			case 1:
-				gif = enemy1;
+				slot = enemy1;
 				break;
 			case 2:
-				gif = enemy2;
+				slot = enemy2;
 				break;
 			case 3:
-				gif = enemy3;
+				slot = enemy3;
 				break;
 			}
-			gif.SetActive(true);
+			slot.SetActive(true);
 			if (i < myGameManager.ArenaInfo.oneEnemy.Count)
 			{
-				UIEventListener.Get(gif).onClick = new UIEventListener.VoidDelegate(ClickButtonEffect);
+				UIEventListener.Get(slot).onClick = new UIEventListener.VoidDelegate(ClickButtonEffect);
 				if (i == 0)
 				{
-					gif.transform.FindChild("Message/Name").GetComponent<UILabel>().text = myGameManager.UserInfo.name.ToString();
-					gif.transform.FindChild("Message/Grade").GetComponent<UILabel>().text = myGameManager.UserInfo.lv.ToString();
-					gif.transform.FindChild("Battle").GetComponent<UILabel>().text = myGameManager.ArenaInfo.oneEnemy[i].battlePower.ToString();
+					slot.transform.FindChild("Message/Name").GetComponent<UILabel>().text = myGameManager.UserInfo.name.ToString();
+					slot.transform.FindChild("Message/Grade").GetComponent<UILabel>().text = myGameManager.UserInfo.lv.ToString();
+					slot.transform.FindChild("Battle").GetComponent<UILabel>().text = myGameManager.ArenaInfo.oneEnemy[i].battlePower.ToString();
 				}
 				else if (isNormalPlayer(myGameManager.ArenaInfo.oneEnemy[i].heroId) && myGameManager.ArenaInfo.oneEnemy[i].battlePower != 0)
 				{
-					gif.transform.FindChild("Message/Name").GetComponent<UILabel>().text = myGameManager.ArenaInfo.oneEnemy[i].name.ToString();
-					gif.transform.FindChild("Message/Grade").GetComponent<UILabel>().text = myGameManager.ArenaInfo.oneEnemy[i].grade.ToString();
-					gif.transform.FindChild("Battle").GetComponent<UILabel>().text = myGameManager.ArenaInfo.oneEnemy[i].battlePower.ToString();
+					slot.transform.FindChild("Message/Name").GetComponent<UILabel>().text = myGameManager.ArenaInfo.oneEnemy[i].name.ToString();
+					slot.transform.FindChild("Message/Grade").GetComponent<UILabel>().text = myGameManager.ArenaInfo.oneEnemy[i].grade.ToString();
+					slot.transform.FindChild("Battle").GetComponent<UILabel>().text = myGameManager.ArenaInfo.oneEnemy[i].battlePower.ToString();
 					for (int j = 0; j < myGameManager.LocalSportLv.SportLvList.Count; j++)
 					{
 						if (myGameManager.LocalSportLv.SportLvList[j].ID == myGameManager.ArenaInfo.oneEnemy[i].sectionLv)
 						{
-							gif.transform.FindChild("Message/Section").GetComponent<UISprite>().spriteName = myGameManager.LocalSportLv.SportLvList[j].Icon.ToString();
-							gif.transform.FindChild("Message/SectionName").GetComponent<UILabel>().text = myGameManager.LocalSportLv.SportLvList[j].Name;
+							slot.transform.FindChild("Message/Section").GetComponent<UISprite>().spriteName = myGameManager.LocalSportLv.SportLvList[j].Icon.ToString();
+							slot.transform.FindChild("Message/SectionName").GetComponent<UILabel>().text = myGameManager.LocalSportLv.SportLvList[j].Name;
 							break;
 						}
 					}
 				}
 				else
 				{
-					gif.SetActive(false);
+					slot.SetActive(false);
 				}
 				// The old model must go before the new one is loaded, because both use the name
 				// "Model" + i.
-				Transform curModel = gif.transform.FindChild("Model" + i.ToString());
+				Transform curModel = slot.transform.FindChild("Model" + i.ToString());
 				if (curModel != null)
 				{
 				    if(mySkeletonAnimation != null)
@@ -912,8 +912,8 @@ public class ArenaPageMessageControl : GameBehaviour
 				        if ((mySkeletonAnimation.gameObject == curModel.gameObject))
 				        {
 				            CancelInvoke();
-				            int num3 = UnityEngine.Random.Range(2, 4);
-				            Invoke("ChangePlayerAnimation", num3);
+				            int delaySeconds = UnityEngine.Random.Range(2, 4);
+				            Invoke("ChangePlayerAnimation", delaySeconds);
 				        }
 				    }
 				    Destroy(curModel.gameObject);
@@ -926,7 +926,7 @@ public class ArenaPageMessageControl : GameBehaviour
 					{
 						if (myGameManager.LocalHero.heroList[j].ID == myGameManager.ArenaInfo.oneEnemy[i].heroId)
 						{
-							GameObject model = LoadPrefab("Prefabs/BattleScene/Actor/" + myGameManager.LocalHero.heroList[j].Model, gif.transform);
+							GameObject model = LoadPrefab("Prefabs/BattleScene/Actor/" + myGameManager.LocalHero.heroList[j].Model, slot.transform);
 							// The collider is removed so clicks reach the slot object, which holds
 							// the click listener.
 							if (model.GetComponent<BoxCollider>() != null)
@@ -963,7 +963,7 @@ public class ArenaPageMessageControl : GameBehaviour
 			}
 			else
 			{
-				gif.SetActive(false);
+				slot.SetActive(false);
 			}
 		}
 	}
@@ -976,18 +976,18 @@ public class ArenaPageMessageControl : GameBehaviour
 	{
 		if (modelList.Count > 0)
 		{
-			int num = UnityEngine.Random.Range(0, modelList.Count);
-			mySkeletonAnimation = modelList[num].GetComponent<SkeletonAnimation>();
+			int modelIndex = UnityEngine.Random.Range(0, modelList.Count);
+			mySkeletonAnimation = modelList[modelIndex].GetComponent<SkeletonAnimation>();
 			mySkeletonAnimation.state.SetAnimation(1, "relax", true);
-			float num2 = mySkeletonAnimation.state.GetCurrent(1).EndTime;
-			Invoke("StopPlayerAnimation", num2);
+			float relaxSeconds = mySkeletonAnimation.state.GetCurrent(1).EndTime;
+			Invoke("StopPlayerAnimation", relaxSeconds);
 		}
 	}
 	
 	private void StopPlayerAnimation()
 	{
 		mySkeletonAnimation.state.SetAnimation(1, "stand", true);
-		int num = UnityEngine.Random.Range(2, 4);
-		Invoke("ChangePlayerAnimation", num);
+		int delaySeconds = UnityEngine.Random.Range(2, 4);
+		Invoke("ChangePlayerAnimation", delaySeconds);
 	}
 }
