@@ -137,8 +137,8 @@ public class BattleUIControl : GameBehaviour, JalbeRex.Interface.IComponent
             
             // The slider starts from the fill ratio saved in ATKPanelManager. Integer values are
             // cast to float so the division keeps its fraction.
-            float val = ((float)ATKPanelManager.FireValue_Current / (float)ATKPanelManager.FireValue_Max);
-            _atkControlComponent.UpdateSlider(val);
+            float fireRatio = ((float)ATKPanelManager.FireValue_Current / (float)ATKPanelManager.FireValue_Max);
+            _atkControlComponent.UpdateSlider(fireRatio);
         }
     }
     
@@ -289,8 +289,8 @@ public class BattleUIControl : GameBehaviour, JalbeRex.Interface.IComponent
                     // The pause panel is created as a child of this object and given this battle
                     // and UI, so it can resume the game.
                     BattleEntity.SetAllObjectsRenderQueueToDefault();
-                    GameObject go = GameTool.Tool.LoadPrefab(pausePanelPath, this.gameObject.transform);
-                    go.GetComponent<PauseUIControl>().initPauseUI(this.BattleEntity, this);
+                    GameObject pausePanel = GameTool.Tool.LoadPrefab(pausePanelPath, this.gameObject.transform);
+                    pausePanel.GetComponent<PauseUIControl>().initPauseUI(this.BattleEntity, this);
                 }
                 break;
             case "btn_fire": // 开火按钮
@@ -396,10 +396,10 @@ public class BattleUIControl : GameBehaviour, JalbeRex.Interface.IComponent
         // 第一场战役时 杀掉特效
         if (BattleManager._isFistBattle && _battle != null && active == false && _nextButton.activeSelf == true)
         {
-            GameObject tGo = GameObject.Find("NextButtonPanel/btn_next/t_xinshouyindao_01(Clone)");
-            if (tGo != null)
+            GameObject guideEffect = GameObject.Find("NextButtonPanel/btn_next/t_xinshouyindao_01(Clone)");
+            if (guideEffect != null)
             {
-                Destroy(tGo);
+                Destroy(guideEffect);
             }
         }
         
@@ -412,8 +412,8 @@ public class BattleUIControl : GameBehaviour, JalbeRex.Interface.IComponent
             // 激活特效
             if (GameObject.Find("NextButtonPanel/btn_next") != null)
             {
-                GameObject t = GameTool.Tool.LoadPrefab("Common/ui_3/t_xinshouyindao_01", "NextButtonPanel/btn_next");
-                t.transform.localPosition = Vector3.zero;
+                GameObject guideEffect = GameTool.Tool.LoadPrefab("Common/ui_3/t_xinshouyindao_01", "NextButtonPanel/btn_next");
+                guideEffect.transform.localPosition = Vector3.zero;
             }
             
         }
@@ -486,9 +486,9 @@ public class BattleUIControl : GameBehaviour, JalbeRex.Interface.IComponent
 
     public void SetActiveAllActorButtons(bool active)
     {
-        foreach (ActorUIControl ac in _actorControlList)
+        foreach (ActorUIControl actorUI in _actorControlList)
         {
-            ac.SetButtonEnabled(active);
+            actorUI.SetButtonEnabled(active);
         }
     }
     
@@ -522,46 +522,46 @@ public class BattleUIControl : GameBehaviour, JalbeRex.Interface.IComponent
     public void CloneHeroIcon(List<HeroProperty> sortedHeroLIst)
     { 
         
-        GameObject gameObject = GameObject.Find("BattleScene/ForegroundPanel/CenterBottomPanel/heroIconParent");
+        GameObject heroIconParent = GameObject.Find("BattleScene/ForegroundPanel/CenterBottomPanel/heroIconParent");
         
-        GameObject goPrefab = Resources.Load("Prefabs/BattleScene/UI/Container_01") as GameObject;
+        GameObject iconPrefab = Resources.Load("Prefabs/BattleScene/UI/Container_01") as GameObject;
         for (int i = 0; i < sortedHeroLIst.Count; i++)
         {
             
-            GameObject prefabLoader = GameObject.Instantiate(goPrefab) as GameObject;
-            prefabLoader.transform.parent = gameObject.transform;
+            GameObject heroIcon = GameObject.Instantiate(iconPrefab) as GameObject;
+            heroIcon.transform.parent = heroIconParent.transform;
             
             // Icons are spaced 150 units apart starting at x = -300, so five heroes span -300 to
             // 300.
-            prefabLoader.transform.localPosition = new Vector3(-300 + (i * 150), -223f, 0);
-            prefabLoader.transform.localScale = Vector3.one;
+            heroIcon.transform.localPosition = new Vector3(-300 + (i * 150), -223f, 0);
+            heroIcon.transform.localScale = Vector3.one;
             
             // The object name is the seat position. handleHeroButtonEvent parses it back with
             // int.Parse, and the lookups below find the icon by this name.
-            prefabLoader.name = sortedHeroLIst[i].Position.ToString ();
+            heroIcon.name = sortedHeroLIst[i].Position.ToString ();
             
             // 给头像设置图片
             if (BattleManager.BattleType == BattleType.type7)
             {
-                this.setHeroIcon(prefabLoader, sortedHeroLIst[i].heroProperty_monster.Icon);
-                this.setHeroColor(prefabLoader.transform.FindChild("btn_skill_01/btn_frame1").transform, sortedHeroLIst[i].heroProperty_monster.Quality);
+                this.setHeroIcon(heroIcon, sortedHeroLIst[i].heroProperty_monster.Icon);
+                this.setHeroColor(heroIcon.transform.FindChild("btn_skill_01/btn_frame1").transform, sortedHeroLIst[i].heroProperty_monster.Quality);
                 
-                this.setHeroStarNumb(prefabLoader.transform.FindChild("btn_skill_01/HeroLevel").transform, getHeroStarLevelByItemid(sortedHeroLIst[i].heroProperty_monster.ID));
+                this.setHeroStarNumb(heroIcon.transform.FindChild("btn_skill_01/HeroLevel").transform, getHeroStarLevelByItemid(sortedHeroLIst[i].heroProperty_monster.ID));
             }
             else
             {
-                this.setHeroIcon(prefabLoader, sortedHeroLIst[i].HeroItem.Icon);
-                this.setHeroColor(prefabLoader.transform.FindChild("btn_skill_01/btn_frame1").transform, sortedHeroLIst[i].HeroItem.Quality);
+                this.setHeroIcon(heroIcon, sortedHeroLIst[i].HeroItem.Icon);
+                this.setHeroColor(heroIcon.transform.FindChild("btn_skill_01/btn_frame1").transform, sortedHeroLIst[i].HeroItem.Quality);
                 
-                this.setHeroStarNumb(prefabLoader.transform.FindChild("btn_skill_01/HeroLevel").transform, getHeroStarLevelByItemid(sortedHeroLIst[i].HeroItem.ID));
+                this.setHeroStarNumb(heroIcon.transform.FindChild("btn_skill_01/HeroLevel").transform, getHeroStarLevelByItemid(sortedHeroLIst[i].HeroItem.ID));
             }
             
             // 进入战斗的时候 禁止英雄按钮点击
-            UIEventListener.Get(prefabLoader).onClick = this.handleHeroButtonEvent;
+            UIEventListener.Get(heroIcon).onClick = this.handleHeroButtonEvent;
             
             // Icons start unclickable when the battle begins. The listener is already attached so
             // they can respond once the collider is enabled.
-            prefabLoader.GetComponent<BoxCollider>().enabled = false;
+            heroIcon.GetComponent<BoxCollider>().enabled = false;
             for (int j = 0; j < BattleEntity.HeroesList.Count; j++)
             {
                 Actor actor = BattleEntity.HeroesList[j];
@@ -569,17 +569,17 @@ public class BattleUIControl : GameBehaviour, JalbeRex.Interface.IComponent
                 {
                     // The lookup goes by the object name, so two heroes with the same position
                     // would resolve to the first match.
-                    ActorUIControl ac = GameObject.Find("heroIconParent/" + actor.BaseProperty.actorPosition).GetComponent<ActorUIControl>();
-                    _actorControlList.Add(ac);
+                    ActorUIControl actorUI = GameObject.Find("heroIconParent/" + actor.BaseProperty.actorPosition).GetComponent<ActorUIControl>();
+                    _actorControlList.Add(actorUI);
                     
-                    actor.ActorUIComponent = ac;
+                    actor.ActorUIComponent = actorUI;
                     actor.ActorUIComponent.InitObject();
                 }
             }
         }
         
         // 把英雄的头像向右移动 目的是为了居中  75 是1/2应该有的偏移
-        gameObject.transform.localPosition += Vector3.right * (5 - sortedHeroLIst.Count) * 75;
+        heroIconParent.transform.localPosition += Vector3.right * (5 - sortedHeroLIst.Count) * 75;
     }
     
     /// 通过itemid设置星级数量
@@ -612,21 +612,21 @@ public class BattleUIControl : GameBehaviour, JalbeRex.Interface.IComponent
          为了计算星星在什么位置，需要把齿轮的角度计算出来
          15度为一个单位
          */
-        int num1 = 0;   // 红星数量
-        int num2 = 0;   // 黄星数量
+        int redStars = 0;   // 红星数量
+        int yellowStars = 0;   // 黄星数量
         // Above five stars the ring fills with red stars, and the rest up to five are yellow. For
         // example, 7 stars gives 7 % 5 = 2 red and 3 yellow, and 10 stars gives 5 red and 0
         // yellow. For five or fewer stars, all of them are yellow.
         if (starNumb > 5)
         {
-            num1 = starNumb % 5;
-            num1 = num1 == 0 ? 5 : num1;
-            num2 = 5 - num1;
+            redStars = starNumb % 5;
+            redStars = redStars == 0 ? 5 : redStars;
+            yellowStars = 5 - redStars;
         }
         else
         {
-            num1 = 0;
-            num2 = starNumb;
+            redStars = 0;
+            yellowStars = starNumb;
         }
         // 计算红星角度
         float deg = 15 * (starNumb - 1);
@@ -634,42 +634,42 @@ public class BattleUIControl : GameBehaviour, JalbeRex.Interface.IComponent
         // 遍历星星齿轮
         for (int i = 0; i < _level.transform.childCount; i++)
         {
-            string name = _level.GetChild(i).name;
-            switch (name)
+            string starName = _level.GetChild(i).name;
+            switch (starName)
             {
                 case "Star1":
-                    this.setStarMessage(_level.GetChild(i), num1, num2, 1, deg + 0);
+                    this.setStarMessage(_level.GetChild(i), redStars, yellowStars, 1, deg + 0);
                     break;
                 case "Star2":
-                    this.setStarMessage(_level.GetChild(i), num1, num2, 2, deg - 30);
+                    this.setStarMessage(_level.GetChild(i), redStars, yellowStars, 2, deg - 30);
                     break;
                 case "Star3":
-                    this.setStarMessage(_level.GetChild(i), num1, num2, 3, deg - 60);
+                    this.setStarMessage(_level.GetChild(i), redStars, yellowStars, 3, deg - 60);
                     break;
                 case "Star4":
-                    this.setStarMessage(_level.GetChild(i), num1, num2, 4, deg - 90);
+                    this.setStarMessage(_level.GetChild(i), redStars, yellowStars, 4, deg - 90);
                     break;
                 case "Star5":
-                    this.setStarMessage(_level.GetChild(i), num1, num2, 5, deg - 120);
+                    this.setStarMessage(_level.GetChild(i), redStars, yellowStars, 5, deg - 120);
                     break;
             }
         }
     }
     
     /// 设置星级齿轮的动态显示，作用于战场对应的英雄星级
-    /// param :  _star - 星级齿轮  starNum_red - 最多红色星级  starNum_yellow - 最多黄星  num 齿轮名字代表的数字   angle 齿轮预设角度
-    private void setStarMessage(Transform _star, int starNum_red, int starNum_yellow, int num, float angle)
+    /// param :  _star - 星级齿轮  starNum_red - 最多红色星级  starNum_yellow - 最多黄星  starIndex 齿轮名字代表的数字   angle 齿轮预设角度
+    private void setStarMessage(Transform _star, int starNum_red, int starNum_yellow, int starIndex, float angle)
     {
         // Yellow stars are laid on an arc. x is sin(angle) * -36 and y uses radius 8. For example,
         // at angle 30 x is -18. A full set of five yellow stars keeps its prefab positions.
         int radius = 8;
-        if (starNum_red < num)
+        if (starNum_red < starIndex)
         {
             // Star slots beyond the yellow count are destroyed, but only when there are no red
             // stars. Otherwise they stay as yellow sprites.
             if (starNum_red == 0)
             {
-                if (starNum_yellow >= num)
+                if (starNum_yellow >= starIndex)
                 {
                     //通过显示黄星来做偏移显示
                     _star.GetComponent<UISprite>().spriteName = "settlement_icon_star";
@@ -773,27 +773,27 @@ public class BattleUIControl : GameBehaviour, JalbeRex.Interface.IComponent
     
     GameObject getHeroContarinerWithSeatNumb(int seatNumb)
     {
-        GameObject go = null;
+        GameObject container = null;
         switch (seatNumb)
         {
             case 1:
-                go = GameObject.Find("CenterBottomPanel/Container_01");
+                container = GameObject.Find("CenterBottomPanel/Container_01");
                 break;
             case 2:
-                go = GameObject.Find("CenterBottomPanel/Container_02");
+                container = GameObject.Find("CenterBottomPanel/Container_02");
                 break;
             case 3:
-                go = GameObject.Find("CenterBottomPanel/Container_03");
+                container = GameObject.Find("CenterBottomPanel/Container_03");
                 break;
             case 4:
-                go = GameObject.Find("CenterBottomPanel/Container_04");
+                container = GameObject.Find("CenterBottomPanel/Container_04");
                 break;
             case 5:
-                go = GameObject.Find("CenterBottomPanel/Container_05");
+                container = GameObject.Find("CenterBottomPanel/Container_05");
                 break;
         }
         
-        return go;
+        return container;
     }
     
     public ATKControl ATKUIComponent
