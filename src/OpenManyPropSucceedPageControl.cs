@@ -266,26 +266,26 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
 	/// </summary>
 	int getSignChipTypeNum(SCActorList OpenGainInfo)
 	{
-		int temp = 0;
+		int distinctCount = 0;
 		for(int i=0;i<OpenGainInfo.itemInfo.itemList.Count;i++)
 		{
-			bool isContain = true;
+			bool isFirstOfId = true;
 			if(i > 0)
 			{
 				for(int j = i-1;j >= 0;j--)
 				{
 					if(OpenGainInfo.itemInfo.itemList[j].id == OpenGainInfo.itemInfo.itemList[i].id)
 					{
-						isContain = false;
+						isFirstOfId = false;
 					}	
 				}
 			}
-			if(isContain)
+			if(isFirstOfId)
 			{
-				temp++;
+				distinctCount++;
 			}
 		}
-		return temp;
+		return distinctCount;
 	}
 
 	/// <summary>
@@ -357,8 +357,8 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
 		{
 			PBOneOpenGainItem item = new PBOneOpenGainItem();
 			int itemid = int.Parse(Contain[i].Split(':')[0]);
-			string num = Contain[i].Split(':')[1];
-			item.num = int.Parse(num);
+			string countText = Contain[i].Split(':')[1];
+			item.num = int.Parse(countText);
 			// The id range picks which local table holds the item. The bounds are exclusive, so an
 			// id exactly on a boundary matches no branch. An id not found in its table still gets
 			// added, with only num set.
@@ -512,17 +512,17 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
 		if((FunctionGuideControl.guideType == 4) && (FunctionGuideControl.guideStep == 14))
 		{
 			FunctionGuideControl.guideBtn = GameObject.Find(ok_btn_path);
-			GameObject item = FunctionGuideControl.CreatFunctionGuidePage(9,FunctionGuideControl.guideType,FunctionGuideControl.guideStep,new Vector3(130,140,0),Vector3.zero,new Vector3(0f,-250,0));
-			UIEventListener.Get(item).onClick = ClickButtonEffect;
+			GameObject guidePage = FunctionGuideControl.CreatFunctionGuidePage(9,FunctionGuideControl.guideType,FunctionGuideControl.guideStep,new Vector3(130,140,0),Vector3.zero,new Vector3(0f,-250,0));
+			UIEventListener.Get(guidePage).onClick = ClickButtonEffect;
 		}
 		for(int i = 0;i < OpenGainInfo.itemInfo.itemList.Count;i ++)
 		{
 		    // Repeated ids are merged. isContainTheProp adds the count to the existing entry
 		    // instead of adding a second slot. Ids that are not in the sign chip table are dropped
 		    // and never shown.
-		    bool IsContain = isContainTheProp(OpenGainInfo.itemInfo.itemList[i].id,OpenGainInfo.itemInfo.itemList[i].num);
+		    bool alreadyListed = isContainTheProp(OpenGainInfo.itemInfo.itemList[i].id,OpenGainInfo.itemInfo.itemList[i].num);
 			{
-				if(!IsContain)
+				if(!alreadyListed)
 				{
 			      PBOneOpenGainItem item = new PBOneOpenGainItem();
 			      item.itemId = OpenGainInfo.itemInfo.itemList[i].id;
@@ -906,64 +906,64 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
 		 myTween.to = new Vector3((index - 5)*160- 320,-55,0);
 		}
 		Transform parent = item.transform.GetChild(0).GetChild(0);
-		GameObject obj = null;
+		GameObject itemIcon = null;
 		// Sign items use the Item2 prefab. Every other type uses Item1, whose Soul child is kept
 		// only for hero souls.
 		if(myOpenGain.oneitem[index].itemId > 1800000 && myOpenGain.oneitem[index].itemId < 1900000)
 		{
-			obj = LoadPrefab("Prefabs/PropPage/Item2",parent);
+			itemIcon = LoadPrefab("Prefabs/PropPage/Item2",parent);
 		}
 		else
 		{
-		obj = LoadPrefab("Prefabs/PropPage/Item1",parent);
+		itemIcon = LoadPrefab("Prefabs/PropPage/Item1",parent);
 		 if(myOpenGain.oneitem[index].type != "heroSoul")
 		 {
-		   Destroy(obj.transform.FindChild("Soul").gameObject);
+		   Destroy(itemIcon.transform.FindChild("Soul").gameObject);
 		 }
 		}
-		obj.transform.localScale = 0.012429708f*Vector3.one;
+		itemIcon.transform.localScale = 0.012429708f*Vector3.one;
 		// Quality indexes the frame colour table from 1, so a quality of 0 or less throws.
-		obj.transform.FindChild("Grade").GetComponent<UISprite>().color = HeroCommonFunctions.IconFrameColor[myOpenGain.oneitem[index].quality - 1];
+		itemIcon.transform.FindChild("Grade").GetComponent<UISprite>().color = HeroCommonFunctions.IconFrameColor[myOpenGain.oneitem[index].quality - 1];
 		switch (myOpenGain.oneitem[index].type)
 		{
 			case "skill":
-				obj.GetComponent<UISprite>().atlas = skillAtlas;
+				itemIcon.GetComponent<UISprite>().atlas = skillAtlas;
 				break;
 			case "equip":
-				obj.GetComponent<UISprite>().atlas = equipAtlas;
+				itemIcon.GetComponent<UISprite>().atlas = equipAtlas;
 				break;
 			case "prop":
-				obj.GetComponent<UISprite>().atlas = propAtlas;
+				itemIcon.GetComponent<UISprite>().atlas = propAtlas;
 				break;
 			case "signChip":
-				obj.GetComponent<UISprite>().atlas = signChipAtlas;
+				itemIcon.GetComponent<UISprite>().atlas = signChipAtlas;
 				break;
 			case "skillChip":
-				obj.GetComponent<UISprite>().atlas = skillAtlas;
+				itemIcon.GetComponent<UISprite>().atlas = skillAtlas;
 				break;
 			case "equipChip":
-				obj.GetComponent<UISprite>().atlas = equipAtlas;
+				itemIcon.GetComponent<UISprite>().atlas = equipAtlas;
 				break;
 			case "heroSoul":
-				obj.GetComponent<UISprite>().atlas = heroSoulAtlas;
+				itemIcon.GetComponent<UISprite>().atlas = heroSoulAtlas;
 				break;
 			default:
 				break;
 		}
-		obj.GetComponent<UISprite>().spriteName = myOpenGain.oneitem[index].icon.ToString();
+		itemIcon.GetComponent<UISprite>().spriteName = myOpenGain.oneitem[index].icon.ToString();
 		// Stacks show their count in the name with a smaller font. For example 3 of an item reads
 		// "name(3)".
 		if(myOpenGain.oneitem[index].num > 1)
 		{
-			obj.transform.FindChild("Name").GetComponent<UILabel>().fontSize = 18;
-			obj.transform.FindChild("Name").GetComponent<UILabel>().text = myOpenGain.oneitem[index].name + "(" + myOpenGain.oneitem[index].num.ToString() + ")";
+			itemIcon.transform.FindChild("Name").GetComponent<UILabel>().fontSize = 18;
+			itemIcon.transform.FindChild("Name").GetComponent<UILabel>().text = myOpenGain.oneitem[index].name + "(" + myOpenGain.oneitem[index].num.ToString() + ")";
 		}
 		else
 		{
-		obj.transform.FindChild("Name").GetComponent<UILabel>().text = myOpenGain.oneitem[index].name;
+		itemIcon.transform.FindChild("Name").GetComponent<UILabel>().text = myOpenGain.oneitem[index].name;
 		}
 		
-		SetLabelColor(obj.transform.FindChild("Name").GetComponent<UILabel>(), myOpenGain.oneitem[index].quality);
+		SetLabelColor(itemIcon.transform.FindChild("Name").GetComponent<UILabel>(), myOpenGain.oneitem[index].quality);
 		// Once "Waiting" is tapped, the remaining items reveal with no delay. A zero wait still
 		// yields, so each item is still built on a later frame.
 		if(isWait)
@@ -979,11 +979,11 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
         {
 		    if(myOpenGain.oneitem[index].quality == 3)
 		    {
-			  CommonFunctionControl.LoadNGUIEffect("Common/t_choujiang_01/t_choujiang_04", obj.transform, 12000).transform.localPosition = Vector3.zero;
+			  CommonFunctionControl.LoadNGUIEffect("Common/t_choujiang_01/t_choujiang_04", itemIcon.transform, 12000).transform.localPosition = Vector3.zero;
 		    }
 		    else if(myOpenGain.oneitem[index].quality == 4)
 		    {
-			  CommonFunctionControl.LoadNGUIEffect("Common/t_choujiang_01/t_choujiang_04", obj.transform, 12000).transform.localPosition = Vector3.zero;
+			  CommonFunctionControl.LoadNGUIEffect("Common/t_choujiang_01/t_choujiang_04", itemIcon.transform, 12000).transform.localPosition = Vector3.zero;
 		    }
         }
         // The Ok and Again handlers are attached only when the last item on page 1 has appeared
@@ -1069,77 +1069,77 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
         }
     }
 
-	void CreatEachGroupItem(int num)
+	void CreatEachGroupItem(int page)
 	{
-		Transform parent = GameObject.Find(parent_path + num.ToString()).transform;
-		// This reuses the shared index field. After the loop it holds 10*num, or the item count on
+		Transform parent = GameObject.Find(parent_path + page.ToString()).transform;
+		// This reuses the shared index field. After the loop it holds 10*page, or the item count on
 		// the last page, so page 1's reveal coroutine must have stopped before this runs.
-		index = 10 * (num -1);
-		while(index < 10 * num && index < myOpenGain.oneitem.Count)
+		index = 10 * (page -1);
+		while(index < 10 * page && index < myOpenGain.oneitem.Count)
 		{
-		     GameObject item1 = LoadPrefab("Prefabs/PropPage/Item1",parent);
+		     GameObject itemIcon = LoadPrefab("Prefabs/PropPage/Item1",parent);
 			   if(myOpenGain.oneitem[index].type != "heroSoul")
 			   {
-				 Destroy(item1.transform.FindChild("Soul").gameObject);
+				 Destroy(itemIcon.transform.FindChild("Soul").gameObject);
 			   }
 			   // The first five slots of a page go on the top row and the rest on the bottom row.
 			   // For example, on page 2 index 12 goes to (-320+2*160, 70) = (0, 70) and index 17
 			   // goes to (-320+(17-20+5)*160, -55) = (0, -55).
-			   if(index < 10 * num - 5)
+			   if(index < 10 * page - 5)
 			   {
-				 item1.transform.localPosition = new Vector3(-320+(index - 10*(num - 1))*160,70,0); 
+				 itemIcon.transform.localPosition = new Vector3(-320+(index - 10*(page - 1))*160,70,0); 
 			   }
 			   else
 			   {
-				 item1.transform.localPosition = new Vector3(-320+(index - 10*num +5)*160,-55,0); 
+				 itemIcon.transform.localPosition = new Vector3(-320+(index - 10*page +5)*160,-55,0); 
 			   }
-			   item1.transform.FindChild("Grade").GetComponent<UISprite>().color = HeroCommonFunctions.IconFrameColor[myOpenGain.oneitem[index].quality - 1];
+			   itemIcon.transform.FindChild("Grade").GetComponent<UISprite>().color = HeroCommonFunctions.IconFrameColor[myOpenGain.oneitem[index].quality - 1];
 				switch (myOpenGain.oneitem[index].type)
 				{
 					case "skill":
-						item1.GetComponent<UISprite>().atlas = skillAtlas;
+						itemIcon.GetComponent<UISprite>().atlas = skillAtlas;
 						break;
 					case "equip":
-						item1.GetComponent<UISprite>().atlas = equipAtlas;
+						itemIcon.GetComponent<UISprite>().atlas = equipAtlas;
 						break;
 					case "prop":
-						item1.GetComponent<UISprite>().atlas = propAtlas;
+						itemIcon.GetComponent<UISprite>().atlas = propAtlas;
 						break;
 					case "signChip":
-						item1.GetComponent<UISprite>().atlas = signChipAtlas;
+						itemIcon.GetComponent<UISprite>().atlas = signChipAtlas;
 						break;
 					case "skillChip":
-						item1.GetComponent<UISprite>().atlas = skillAtlas;
+						itemIcon.GetComponent<UISprite>().atlas = skillAtlas;
 						break;
 					case "equipChip":
-						item1.GetComponent<UISprite>().atlas = equipAtlas;
+						itemIcon.GetComponent<UISprite>().atlas = equipAtlas;
 						break;
 					case "heroSoul":
-						item1.GetComponent<UISprite>().atlas = heroSoulAtlas;
+						itemIcon.GetComponent<UISprite>().atlas = heroSoulAtlas;
 						break;
 					default:
 						break;
 				}
-				item1.GetComponent<UISprite>().spriteName = myOpenGain.oneitem[index].icon.ToString();
+				itemIcon.GetComponent<UISprite>().spriteName = myOpenGain.oneitem[index].icon.ToString();
 				if(myOpenGain.oneitem[index].num > 1)
 				{
-					item1.transform.FindChild("Name").GetComponent<UILabel>().fontSize = 18;
-					item1.transform.FindChild("Name").GetComponent<UILabel>().text = myOpenGain.oneitem[index].name + "(" + myOpenGain.oneitem[index].num.ToString() + ")";
+					itemIcon.transform.FindChild("Name").GetComponent<UILabel>().fontSize = 18;
+					itemIcon.transform.FindChild("Name").GetComponent<UILabel>().text = myOpenGain.oneitem[index].name + "(" + myOpenGain.oneitem[index].num.ToString() + ")";
 				}
 				else
 				{
-				item1.transform.FindChild("Name").GetComponent<UILabel>().text = myOpenGain.oneitem[index].name;
+				itemIcon.transform.FindChild("Name").GetComponent<UILabel>().text = myOpenGain.oneitem[index].name;
 				}
 			
-				SetLabelColor(item1.transform.FindChild("Name").GetComponent<UILabel>(), myOpenGain.oneitem[index].quality);
+				SetLabelColor(itemIcon.transform.FindChild("Name").GetComponent<UILabel>(), myOpenGain.oneitem[index].quality);
 				// Here the quality 3 and 4 effect is also applied to props.
 				if(myOpenGain.oneitem[index].quality == 3)
 				{
-				    CommonFunctionControl.LoadNGUIEffect("Common/t_choujiang_01/t_choujiang_04", item1.transform, 12000).transform.localPosition = Vector3.zero;
+				    CommonFunctionControl.LoadNGUIEffect("Common/t_choujiang_01/t_choujiang_04", itemIcon.transform, 12000).transform.localPosition = Vector3.zero;
 				}
 				else if(myOpenGain.oneitem[index].quality == 4)
 				{
-				    CommonFunctionControl.LoadNGUIEffect("Common/t_choujiang_01/t_choujiang_04", item1.transform, 12000).transform.localPosition = Vector3.zero;
+				    CommonFunctionControl.LoadNGUIEffect("Common/t_choujiang_01/t_choujiang_04", itemIcon.transform, 12000).transform.localPosition = Vector3.zero;
 				}
 		 index ++;
 		}
@@ -1150,20 +1150,20 @@ public class OpenManyPropSucceedPageControl : GameBehaviour {
 	/// </summary>
 	int getGainItemNum(SCActorList OpenGainInfo)
 	{
-	  int num = 0;
+	  int total = 0;
 		if(OpenGainInfo.itemInfo != null)
 		{
-	      num = OpenGainInfo.itemInfo.itemList.Count;
+	      total = OpenGainInfo.itemInfo.itemList.Count;
 		}
 		if(OpenGainInfo.skillInfo != null)
 		{
-		  num = OpenGainInfo.skillInfo.skillList.Count + num;
+		  total = OpenGainInfo.skillInfo.skillList.Count + total;
 		}
 		if(OpenGainInfo.equipInfo != null)
 		{
-		  num = OpenGainInfo.equipInfo.equipList.Count + num;
+		  total = OpenGainInfo.equipInfo.equipList.Count + total;
 		}
-	  return num;
+	  return total;
 	}
 
 	/// <summary>
