@@ -260,35 +260,35 @@ namespace BattleSystem
                     // A zero distance gives a zero duration, so no effect is spawned in that case.
                     if (trackTime>0&&trackLength>0)
                     {
-                        GameObject temp_obj = GameTool.Tool.LoadPrefab(effectStr, this.transform);
+                        GameObject flyingEffect = GameTool.Tool.LoadPrefab(effectStr, this.transform);
                     
-                        temp_obj.transform.localPosition = startPos;
+                        flyingEffect.transform.localPosition = startPos;
                         // The start point is set as a local position, but LeanTween.move takes a
                         // world position. The end point is therefore converted with this
                         // transform's matrix.
                         Vector3 worldEnd = this.transform.localToWorldMatrix.MultiplyPoint(endPos);
                         
-                        LTDescr descr = LeanTween.move(temp_obj.gameObject, worldEnd, trackTime)
+                        LTDescr descr = LeanTween.move(flyingEffect.gameObject, worldEnd, trackTime)
                             .setOnComplete(onTrackFinish); //shot is flying to destination
 
                         // The flying object is passed to onTrackFinish so the impact effect can be
                         // placed where it lands.
-                        descr.setOnCompleteParam(temp_obj); //set moving Objects param.
+                        descr.setOnCompleteParam(flyingEffect); //set moving Objects param.
                     }
                 }
             }
         }
         private void onTrackFinish(object obj)
         {
-            GameObject obj1 = (GameObject)obj; //cast the param into something useful.
+            GameObject flyingEffect = (GameObject)obj; //cast the param into something useful.
 
             string effectStr = "Common/JinGu/00_03";
-            GameObject temp_obj = GameTool.Tool.LoadPrefab(effectStr, this.transform);
+            GameObject impactEffect = GameTool.Tool.LoadPrefab(effectStr, this.transform);
             // The impact effect lives for 0.5 s. The flying object is destroyed immediately.
-            temp_obj.transform.localPosition = obj1.transform.localPosition;
+            impactEffect.transform.localPosition = flyingEffect.transform.localPosition;
 
-            Destroy(temp_obj, 0.5f);
-            Destroy(obj1);
+            Destroy(impactEffect, 0.5f);
+            Destroy(flyingEffect);
         }
         
 		public void BeginFire()
