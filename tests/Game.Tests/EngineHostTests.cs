@@ -42,7 +42,8 @@ namespace Game.Tests
 			Host.Program.Command("type \"" + window + "Input\" 5");
 			Host.Program.Command("click " + window + "btnOK");
 			Func<SCActorList> actor = () => Ask(CS_CMD.CS_REQ_CMD_ACTORLIST, new CSPackageBody { actorListReq = new CSActorListReq { fuin = gm.UserInfo.uid, flag = 16 } }).body.actorList;
-			Run(() => actor().itemInfo.itemList.Count > 0);
+			// The new player's bag already holds the newbie gift: wait for the given item itself.
+			Run(() => actor().itemInfo.itemList.Exists(i => i.id == 1400009));
 
 			Assert.Equal(5, Assert.Single(actor().itemInfo.itemList, i => i.id == 1400009).num);
 		}

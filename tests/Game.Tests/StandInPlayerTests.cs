@@ -111,9 +111,12 @@ namespace Game.Tests
 			EngineHost.Reset();
 		}
 
+		// Answered under the lock the server's connections take, as a copy: the reply's lists are the player's own, which the
+		// server thread changes while it answers the client's requests.
 		protected SCPackage Ask(CS_CMD cmd, CSPackageBody body)
 		{
-			return server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = cmd, uid = gm.UserInfo.uid }, body = body });
+			lock (server.Players)
+				return ProtoBuf.Serializer.DeepClone(server.Players.Answer(new CSPackage { head = new CSPackageHead { cmd = cmd, uid = gm.UserInfo.uid }, body = body }));
 		}
 
 		internal static T Table<T>(string name)
