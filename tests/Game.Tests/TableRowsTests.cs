@@ -101,16 +101,24 @@ namespace Game.Tests
 			Assert.Equal("锋利的铁剑, 提升攻击", Label("StrengtPanel/StrengtCenterPanel/StrengtCenterContents/StrengtCenterLeft/StrengtIntroduceBround/SrengtIndroduceContents"));
 		}
 
-		// Hero souls: an owned hero's souls count against what its own rune's next level takes.
-		[Fact]
-		public void HeroSoulPageCountsAnOwnedHerosSouls()
+		// The hero soul page opened over the hero page, for an owned hero (1000001) with 5 of his souls.
+		HeroSoulPageControl HeroSoulPage()
 		{
 			gm.LocalHero = Table<PBHero>("PBHero");
 			gm.LocalHeroSoul = Table<PBHeroSoul>("PBHeroSoul");
 			gm.LocalSign = Table<PBSign>("PBSign");
 			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = 1, itemid = 1000001 });
 			gm.PropInfo.HeroSoulList.Add(new PBUserHeroSoulList { ID = 1700001, Number = 5 });
-			GameTool.Tool.LoadPrefab("Prefabs/AltarSystem/HeroSoulPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<HeroSoulPageControl>().Heropage = new GameObject("HeroPanel");
+			HeroSoulPageControl page = GameTool.Tool.LoadPrefab("Prefabs/AltarSystem/HeroSoulPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<HeroSoulPageControl>();
+			page.Heropage = new GameObject("HeroPanel");
+			return page;
+		}
+
+		// Hero souls: an owned hero's souls count against what its own rune's next level takes.
+		[Fact]
+		public void HeroSoulPageCountsAnOwnedHerosSouls()
+		{
+			HeroSoulPage();
 			EngineHost.RunFrames(2);
 
 			Assert.Equal("5/15", Label("HeroSoulPanel(Clone)/FramePanel/Frame/Scroll View/Group/1700001/Num"));
@@ -120,13 +128,7 @@ namespace Game.Tests
 		[Fact]
 		public void HeroSoulPageOpensOnTheSeenSoulsPage()
 		{
-			gm.LocalHero = Table<PBHero>("PBHero");
-			gm.LocalHeroSoul = Table<PBHeroSoul>("PBHeroSoul");
-			gm.LocalSign = Table<PBSign>("PBSign");
-			gm.HeroInfoList.HeroListInfo.Add(new PBHeroListStruct { id = 1, itemid = 1000001 });
-			gm.PropInfo.HeroSoulList.Add(new PBUserHeroSoulList { ID = 1700001, Number = 5 });
-			HeroSoulPageControl page = GameTool.Tool.LoadPrefab("Prefabs/AltarSystem/HeroSoulPanel", GameObject.Find("UI Root/Camera").transform).GetComponent<HeroSoulPageControl>();
-			page.Heropage = new GameObject("HeroPanel");
+			HeroSoulPageControl page = HeroSoulPage();
 			page.seeSoulId = 1700001;
 			EngineHost.RunSeconds(1);
 
