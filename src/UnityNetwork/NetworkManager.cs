@@ -145,8 +145,8 @@ namespace UnityNetwork
 
             NetPacket packet = null;
 
-            // 处理服务器过来的数据包
-            if (_isDone)
+            // 处理服务器过来的数据包(只在主线程: 处理函数调用引擎接口, 多线程的 ThreadUpdate 只发送)
+            if (_isDone && Thread.CurrentThread != myThread)
             {
                 packet = GetPacket();
                 while (packet != null)

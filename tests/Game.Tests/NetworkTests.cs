@@ -148,6 +148,20 @@ namespace Game.Tests
 			}
 		}
 
+		// With the network thread started, a packet still reaches its handler on the thread that runs the frames.
+		[Fact]
+		public void ThreadUpdateLeavesPacketsToTheFrameThread()
+		{
+			NetworkManager manager = new NetworkManager();
+			Thread handled = null;
+			manager.AddHandler("receiveMessage", packet => { handled = Thread.CurrentThread; NetworkManager._isDone = true; });
+			manager.StartThreadUpdate();
+			manager.AddPacket(new NetPacket { mark = "receiveMessage" });
+			Thread.Sleep(200);
+			manager.Update();
+			Assert.Same(Thread.CurrentThread, handled);
+		}
+
 		[Fact]
 		public void RefusedConnectionWarnsTheUser()
 		{
