@@ -233,13 +233,13 @@ namespace BattleSystem
 		public static PBSkillItem GetIndexWithTigerSkill(List<PBSkillItem> skillList, int lv)
 		{
 			
-			// The int version of Random.Range excludes its max, so index falls in 2..Count-2. For
-			// example, Count 5 gives 2 or 3.
-			int index = UnityEngine.Random.Range(2, skillList.Count - 1);
+			// The int version of Random.Range excludes its max, so index falls in 2..Count-1. For
+			// example, Count 5 gives 2, 3 or 4.
+			int index = UnityEngine.Random.Range(2, skillList.Count);
 
 			XDebug.Log("Random Skill Number : " + index + "skillList count :" + skillList.Count);
-			// When none of the chosen, fourth or third skills trigger, or their level is not
-			// reached, skill 0 is used as the normal attack.
+			// When none of the chosen, fourth (if there is one) or third skills trigger, or their
+			// level is not reached, skill 0 is used as the normal attack.
 			if(index < skillList.Count)
 			{
 				if(IsTigerSkill(skillList[index], ActorState.AttackState))
@@ -248,7 +248,7 @@ namespace BattleSystem
 				}
 				if(index == 2 && lv >= Skill04_Lv)
 				{
-					if(IsTigerSkill(skillList[3], ActorState.AttackState))
+					if(skillList.Count > 3 && IsTigerSkill(skillList[3], ActorState.AttackState))
 					{
 						return skillList[3];
 					}

@@ -104,5 +104,20 @@ namespace Game.Tests
 			Assert.Equal(heroIsStronger ? 3 : 0, battle.StarNumber);
 			Assert.NotNull(GameObject.Find(heroIsStronger ? "SettlementWinPanel(Clone)" : "SettlementFailPanel(Clone)"));
 		}
+
+		[Fact]
+		public void EnemyRandomSkillComesFromTheThirdSkillOnAndMissesNoneThatAreThere()
+		{
+			List<PBSkillItem> four = new List<PBSkillItem>();
+			for (int i = 0; i < 4; i++)
+				four.Add(new PBSkillItem { ID = i, TigerType = 2, TigerVal = 100 });
+			HashSet<PBSkillItem> chosen = new HashSet<PBSkillItem>();
+			for (int i = 0; i < 60; i++)
+				chosen.Add(ActorHelper.GetIndexWithTigerSkill(four, 1));
+			Assert.Equal(new HashSet<PBSkillItem> { four[2], four[3] }, chosen);
+
+			List<PBSkillItem> three = new List<PBSkillItem> { four[0], four[1], new PBSkillItem { ID = 2, TigerType = 2, TigerVal = 0 } };
+			Assert.Same(three[0], ActorHelper.GetIndexWithTigerSkill(three, 1));
+		}
 	}
 }
