@@ -1,6 +1,10 @@
 using System.Collections.Generic;
 using BattleSystem;
+using BattleSystem.ActorComponent;
+using BattleSystem.HeadFonts;
+using Common.CachePool;
 using GameData;
+using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
@@ -103,6 +107,20 @@ namespace Game.Tests
 			Assert.Equal(heroIsStronger ? 3 : 1, battle.CurrentLevelNumb);
 			Assert.Equal(heroIsStronger ? 3 : 0, battle.StarNumber);
 			Assert.NotNull(GameObject.Find(heroIsStronger ? "SettlementWinPanel(Clone)" : "SettlementFailPanel(Clone)"));
+		}
+
+		[Fact]
+		public void HeadTextsShowForAUnitGivenNoParent()
+		{
+			EngineHost.Reset();
+			SpawnPool pool = CachePoolHelper.CreateSpawnPool(BattleManager.PoolName, "CachePool");
+			pool.CreatePrefabPool(new PrefabPool(new GameObject("CutBlood", typeof(UILabel)).transform));
+			HUDFontsManager fonts = new GameObject("Unit").AddComponent<HUDFontsManager>();
+			fonts.Init(pool, null);
+			fonts.Add(new HeadFontsStruct { msg = "50", ShowType = AttackShowType.normal });
+			fonts.SetActiveHUD(true);
+			EngineHost.Frame();
+			Assert.Equal("r-r5r0", GameObject.Find("CachePool/CutBlood(Clone)001").GetComponent<UILabel>().text);
 		}
 
 		[Fact]

@@ -81,8 +81,8 @@ namespace BattleSystem.ActorComponent
                 if (_parent != null)
                 {
                     go.transform.parent = _parent.transform;
+                    go.transform.localPosition = _parent.transform.localPosition;
                 }
-                go.transform.localPosition = _parent.transform.localPosition;
                 go.transform.localRotation = Quaternion.Euler(Vector3.zero);
                 go.transform.localScale = Vector3.one;
 
