@@ -219,7 +219,7 @@ namespace BattleSystem
 				
 				if(str[index] != string.Empty)
 				{
-					return float.Parse(str[index]);
+					return float.Parse(str[index], System.Globalization.CultureInfo.InvariantCulture);
 				}
 			}
 			return 0;

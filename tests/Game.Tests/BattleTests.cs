@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using BattleSystem;
 using BattleSystem.ActorComponent;
 using BattleSystem.HeadFonts;
@@ -136,6 +137,21 @@ namespace Game.Tests
 
 			List<PBSkillItem> three = new List<PBSkillItem> { four[0], four[1], new PBSkillItem { ID = 2, TigerType = 2, TigerVal = 0 } };
 			Assert.Same(three[0], ActorHelper.GetIndexWithTigerSkill(three, 1));
+		}
+
+		[Fact]
+		public void SkillDelayReadsTheTableDotOnACommaLocale()
+		{
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			try
+			{
+				CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+				Assert.Equal(0.45f, ActorHelper.GetSkillDelayTime("0.2|0.45", 1));
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = culture;
+			}
 		}
 	}
 }
