@@ -366,9 +366,8 @@ namespace BattleSystem
 		}
 		public static float GetActorOffsetDistance(List<Actor> actorList)
 		{
-			// The loop breaks on the first actor standing in slots 1-6, so the result is only ever
-			// 90 (at least one such actor) or 180 (none). The row flags never take effect across
-			// iterations.
+			// Each row with an actor in it (slots 1-3, slots 4-6) takes 90 off once, so the result
+			// is 0 (both rows), 90 (one row) or 180 (none).
 			bool row1 = false;
 			bool row2 = false;
 
@@ -383,7 +382,7 @@ namespace BattleSystem
 					{
 						offsetDistance -= 90f;
 						row1 = true;
-						break;
+						continue;
 					}
 				}
 				if(!row2)
@@ -393,7 +392,7 @@ namespace BattleSystem
 					{
 						offsetDistance -= 90f;
 						row2 = true;
-						break;
+						continue;
 					}
 				}
 

@@ -140,6 +140,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TeamOffsetDropsNinetyForEachFilledRow()
+		{
+			EngineHost.Reset();
+			List<Actor> team = new List<Actor>();
+			foreach (int position in new[] { 1, 2, 5 })
+			{
+				Actor actor = new GameObject("Unit").AddComponent<Actor>();
+				actor.BaseProperty = new ActorBaseProperty { actorPosition = position };
+				team.Add(actor);
+			}
+			Assert.Equal(0f, ActorHelper.GetActorOffsetDistance(team));
+			Assert.Equal(90f, ActorHelper.GetActorOffsetDistance(team.GetRange(0, 2)));
+			Assert.Equal(180f, ActorHelper.GetActorOffsetDistance(new List<Actor>()));
+		}
+
+		[Fact]
 		public void SkillDelayReadsTheTableDotOnACommaLocale()
 		{
 			CultureInfo culture = CultureInfo.CurrentCulture;
