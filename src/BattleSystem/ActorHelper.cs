@@ -98,10 +98,10 @@ namespace BattleSystem
 		/// <param name="hpMax">Hp max.</param>
 		public static int GetMPWithHurt(int damge,int hpMax)
 		{
-			// The division is integer division, so it truncates first. For example, damage 500
-			// with hpMax 1000 gives 0*600+10 = 10, and damage 1000 gives 610. An hpMax of zero
-			// throws.
-			return damge/hpMax*600 + 10;
+			// The damage is multiplied before the integer division, so the rage grows with the
+			// damage's share of hpMax. For example, damage 500 with hpMax 1000 gives 300+10 = 310,
+			// and damage 1000 gives 610. An hpMax of zero throws.
+			return damge*600/hpMax + 10;
 		}
 		/// <summary>
 		/// 获得数组里最小hp的Actor

@@ -125,6 +125,14 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void RageFromAHitGrowsWithItsShareOfTheMaxHP()
+		{
+			Assert.Equal(10, ActorHelper.GetMPWithHurt(0, 1000));
+			Assert.Equal(310, ActorHelper.GetMPWithHurt(500, 1000));
+			Assert.Equal(610, ActorHelper.GetMPWithHurt(1000, 1000));
+		}
+
+		[Fact]
 		public void EnemyRandomSkillComesFromTheThirdSkillOnAndMissesNoneThatAreThere()
 		{
 			List<PBSkillItem> four = new List<PBSkillItem>();
