@@ -175,8 +175,8 @@ public class TimeTavernPageControl : GameBehaviour
 	/// </summary>
 	void UpdateMessage ()
 	{
-		// `isChange` is true for the rest of each second after the timer ticks, so this sweep can
-		// run several times per second.
+		// `isChange` is true from the timer's first tick on, so this sweep runs at each poll,
+		// several times per second.
 		if (isChange) 
 		{
 			JudgeTheRewardReduce();
@@ -1441,16 +1441,17 @@ public class TimeTavernPageControl : GameBehaviour
 	}
 
 	/// <summary>
-	/// One-second tick. `isChange` is false during the wait and true after the tick. The coroutine
-	/// starts itself again instead of looping.
+	/// One-second tick. `isChange` is false during the first wait and true from the first tick on.
+	/// The coroutine starts itself again instead of looping; the restart runs up to its wait at
+	/// once, so the flag is set after it.
 	/// </summary>
 	System.Collections.IEnumerator IEnumeratorStartTime ()
 	{
 		isChange = false;
 		yield return new WaitForSeconds(1f);
 		time_start =  time_start + 1;
-		isChange = true;
 		StartCoroutine (IEnumeratorStartTime ());
+		isChange = true;
 	}
 
 	/// <summary>

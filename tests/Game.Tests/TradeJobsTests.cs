@@ -122,6 +122,38 @@ namespace Game.Tests
 			Assert.Single(Ask(CS_CMD.CS_REQ_CMD_TAVERN_GET_LIST, new CSPackageBody { tavernOpReq = new CSTavernOpReq() }).body.opTavern.tavernreward);
 		}
 
+		// Time tavern: the page open on the offers of a TAVERN_GET_LIST reply, as the shop hands them on; the path of its frame.
+		string OpenTavern(params OneTavernReward[] offers)
+		{
+			gm.LocalHero = Table<PBHero>("PBHero");
+			gm.LocalReward = Table<PBTimeReward>("PBTimeReward");
+			gm.LocalPlayFucOpen = Table<PBPlayOpen>("PBPlayOpen");
+			gm.LocalFator = Table<PBFator>("PBFator");
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			SCPackage reply = new SCPackage { body = new SCPackageBody { opTavern = new SCOpTavern() } };
+			reply.body.opTavern.tavernreward.AddRange(offers);
+			CommonFunctionControl.UpDateDragTimeTavernMessage(reply, false);
+			Page("Prefabs/TimeTavernSystem/TimeTavernPanel").GetComponent<TimeTavernPageControl>().HeroPage = new GameObject("ShopPanel(Clone)");
+			EngineHost.Frame();
+			return "TimeTavernPanel(Clone)/FramePanel/Frame/";
+		}
+
+		// Time tavern: an offer not on show whose time runs out while the page is open leaves the list.
+		[Fact]
+		public void AnExpiredOfferNotOnShowLeavesTheTavernsList()
+		{
+			int hero = Table<PBHero>("PBHero").heroList[0].ID, good = Table<PBTimeReward>("PBTimeReward").TimeRewardList[0].ID;
+			string tavern = OpenTavern(new OneTavernReward { itemid = hero, type = 2, reward = good, cdtime = 3600 },
+				new OneTavernReward { itemid = hero, type = 1, reward = 120, cdtime = 2 });
+			EngineHost.RunSeconds(3);
+
+			Assert.Equal(2, Assert.Single(gm.RewardInfo.oneReward).rewardType);
+			Transform rows = GameObject.Find(tavern + "Frame2/Scroll View").transform;
+			Assert.Equal(1, rows.childCount);
+			Assert.Equal("0", rows.GetChild(0).name);
+		}
+
 		// Star tree: the rune land opens the star tree page, which a lookup under the land's placeholder doesn't make; a direct finish
 		// of the first task pays its gems and adds the task's exp to the tree.
 		[Fact]
