@@ -1456,7 +1456,8 @@ public class TimeTavernPageControl : GameBehaviour
 
 	/// <summary>
 	/// Removes expired rewards other than the one on show and rebuilds the list each time. The one
-	/// on show is left for the countdown path, which also moves the selection.
+	/// on show is left for the countdown path, which also moves the selection; a removal before it
+	/// moves `rewardIndex` back with it.
 	/// </summary>
 	void JudgeTheRewardReduce()
 	{
@@ -1465,6 +1466,10 @@ public class TimeTavernPageControl : GameBehaviour
 			if(myGameManager.RewardInfo.oneReward[i].cdTime <= time_start && i != rewardIndex)
 			{
 				myGameManager.RewardInfo.oneReward.RemoveAt(i);
+				if(i < rewardIndex)
+				{
+					rewardIndex--;
+				}
 				CreatAllReward();
 			}
 		}

@@ -154,6 +154,20 @@ namespace Game.Tests
 			Assert.Equal("0", rows.GetChild(0).name);
 		}
 
+		// Time tavern: the good picked on the second row stays the offer on show when the first row's offer runs out before it.
+		[Fact]
+		public void AnOfferOnShowStaysPickedWhenAnEarlierOneExpires()
+		{
+			int hero = Table<PBHero>("PBHero").heroList[0].ID, good = Table<PBTimeReward>("PBTimeReward").TimeRewardList[0].ID;
+			string tavern = OpenTavern(new OneTavernReward { itemid = hero, type = 1, reward = 120, cdtime = 2 },
+				new OneTavernReward { itemid = hero, type = 2, reward = good, cdtime = 3600 });
+			Click(tavern + "Frame2/Scroll View/1");
+			EngineHost.RunSeconds(3);
+
+			Assert.Equal(2, Assert.Single(gm.RewardInfo.oneReward).rewardType);
+			Assert.Equal(0, GameObject.Find("TimeTavernPanel(Clone)").GetComponent<TimeTavernPageControl>().rewardIndex);
+		}
+
 		// Star tree: the rune land opens the star tree page, which a lookup under the land's placeholder doesn't make; a direct finish
 		// of the first task pays its gems and adds the task's exp to the tree.
 		[Fact]
