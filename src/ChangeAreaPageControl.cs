@@ -76,14 +76,12 @@ public class ChangeAreaPageControl : GameBehaviour
             XTool.XDebug.Log("svrid:" + item.svrid + ",uid:" + item.uin);
 
         }
-		// When the account has no servers, the last server ID is still used, with uin 0. A uid of
-		// 0 later makes the online-count reply send a registration request instead of entering the
-		// game.
+		// When the account has no role on its last server (none in its list), the last server ID is
+		// still used, with uin 0. A uid of 0 later makes the online-count reply send a registration
+		// request instead of entering the game.
 		OneSvr oneSvr = new OneSvr();
-		if (svrList.svr.Count > 0)
+		if (svrList.svr.Exists(a => a.svrid == svrList.lastsvr))
 		{
-			// Find returns null when lastsvr is not in the account's list. The uses of oneSvr
-			// below rely on a match.
 			oneSvr = svrList.svr.Find(a => a.svrid == svrList.lastsvr);
 		}
 		else

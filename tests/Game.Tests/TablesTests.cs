@@ -400,6 +400,48 @@ namespace Game.Tests
 			}
 		}
 
+		// Server page: a server list that names the account's roles but not its last server gives that server with no role there,
+		// so Start registers the account on it.
+		[Fact]
+		public void AListWithoutTheLastServerRegistersThere()
+		{
+			GameServer.Server server = new GameServer.Server(0);
+			System.IO.StringWriter log = new System.IO.StringWriter();
+			server.Log = System.IO.TextWriter.Synchronized(log);
+			server.Start();
+			try
+			{
+				EngineHost.Reset();
+				Host.Scenes.Register();
+				Application.LoadLevel("Launch");
+				EngineHost.Frame();
+				Host.Scenes.SetServer("127.0.0.1", server.Port);
+				string frame = "UI Root/Camera/LogInPanel(Clone)/FramePanel/Frame1/", area = "UI Root/Camera/ChangeAreaPanel(Clone)/";
+				Assert.True(Run(() => GameObject.Find(frame + "LogInButton") != null));
+				GameManager.Instance.LocalServer.PBServerNameList.ForEach(s => s.Port = server.Port);
+				Host.Program.Command("type \"" + frame + "IdInput\" account3");
+				Host.Program.Command("type \"" + frame + "CodeInput\" password3");
+				Host.Program.Command("click " + frame + "LogInButton");
+				Assert.True(Run(() => GameObject.Find(area + "BottomPanel/ServerName") != null && Label(area + "BottomPanel/ServerName") != ""));
+				lolprotocol.SCPackage reply = new lolprotocol.SCPackage { head = new lolprotocol.SCPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_SVRLIST },
+					body = new lolprotocol.SCPackageBody { getSvrList = new lolprotocol.SCSvrList { svrnum = 2, lastsvr = 1 } } };
+				reply.body.getSvrList.svr.Add(new lolprotocol.OneSvr { svrid = 2, uin = 10009 });
+				ChannelManager.Instance.ReceiveMessageSuccess(NET_MSG_NAME.Normal, reply);
+
+				Assert.Equal("本地服", Label(area + "BottomPanel/ServerName"));
+				Assert.Equal(0, GameManager.Instance.UserInfo.uid);
+				Host.Program.Command("click " + area + "StartButton");
+				Assert.True(Run(() => log.ToString().Contains("CS_REQ_CMD_REGISTE"), 3000));
+			}
+			finally
+			{
+				if (GameManager.Instance != null && GameManager.Instance.NetworkManager != null)
+					GameManager.Instance.NetworkManager.disconnectNetwork();
+				server.Stop();
+				EngineHost.Reset();
+			}
+		}
+
 		static bool Run(System.Func<bool> done, int frames = 400)
 		{
 			for (int i = 0; i < frames && !done(); i++)
