@@ -228,8 +228,7 @@ public class ArenaRankPageControl : GameBehaviour
 			// 拉取竞技列表
 			case NET_MSG_NAME.DRAG_ARENA_RANKLIST:
 				// The cached server-wide list is cleared first, so a reply with no body leaves it
-				// empty. OnClickAllRankButton still runs after that and reads element 0 of this
-				// list.
+				// empty. OnClickAllRankButton still runs after that and then shows no rows.
 				myGameManager.ArenaRankInfo.oneEnemy.Clear();
 				if(packet.body != null && packet.body.sportplayerlist != null)
 				{
@@ -465,6 +464,10 @@ public class ArenaRankPageControl : GameBehaviour
 	// 编辑当点击全服排行榜时: 编辑我的排行信息
 	private void setMyRankMessageWhenAllRank()
 	{
+		if(myGameManager.ArenaRankInfo.oneEnemy.Count == 0)
+		{
+			return;
+		}
 		Transform temp = GameObject.Find(myMessage_path).transform;
 		temp.FindChild("Rank").GetComponent<UILabel>().text = myGameManager.ArenaRankInfo.oneEnemy[0].rank.ToString();
 		temp.FindChild("ETC").GetComponent<UILabel>().text = myGameManager.ArenaRankInfo.oneEnemy[0].etc.ToString();
@@ -520,6 +523,10 @@ public class ArenaRankPageControl : GameBehaviour
 	// 编辑当点击我的排行榜时：编辑我的排行信息
 	private void setMyRankMessageWhenMyRank()
 	{
+		if(CommonFunctionControl.myArenaRankList.oneEnemy.Count == 0)
+		{
+			return;
+		}
 		Transform temp = GameObject.Find(myMessage_path).transform;
 		temp.FindChild("Rank").GetComponent<UILabel>().text = CommonFunctionControl.myArenaRankList.oneEnemy[0].rank.ToString();
 		temp.FindChild("ETC").GetComponent<UILabel>().text = CommonFunctionControl.myArenaRankList.oneEnemy[0].etc.ToString();

@@ -91,6 +91,32 @@ namespace Game.Tests
 			Assert.Equal("1", GameObject.Find("ArenaRankPanel(Clone)/FramePanel/Frame2/MyMessage/Rank").GetComponent<UILabel>().text);
 		}
 
+		// Arena: a server-wide rank reply with no body leaves the list empty; the page takes it and ends its loading.
+		[Fact]
+		public void ArenaAllRankReplyWithNoBodyEndsTheLoading()
+		{
+			bool asked = false;
+			answer = request =>
+			{
+				if (request.head.cmd != CS_CMD.CS_REQ_CMD_SPORT_GET_RANK_REQ || request.body.sportOpReq.type != 0) return null;
+				asked = true;
+				return new SCPackage { head = new SCPackageHead { cmd = request.head.cmd, seq = request.head.seq } };
+			};
+			GameObject arena = GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaPagePanel", GameObject.Find("UI Root/Camera").transform);
+			arena.GetComponent<ArenaPageMessageControl>().HeroPage = new GameObject("HeroPanel");
+			EngineHost.Frame();
+			UICamera.Notify(GameObject.Find("ArenaPagePanel(Clone)/FramePanel/Rank"), "OnClick", null);
+			Run(() => GameObject.Find("ArenaRankPanel(Clone)") != null);
+			EngineHost.Frame();
+
+			UICamera.Notify(GameObject.Find("ArenaRankPanel(Clone)/FramePanel/Frame2/AllRank"), "OnClick", null);
+			Run(() => asked && gm.NetworkHandle._gameBehaviour == null);
+
+			Assert.Empty(gm.ArenaRankInfo.oneEnemy);
+			Assert.Null(gm.NetworkHandle._gameBehaviour);
+			Assert.False(gm.LoadingComponent.ActiveAnimation);
+		}
+
 		// Mail: the list that arrives after the page opened shows its newest mail, with the claim button for its attachment, and marks it read.
 		[Fact]
 		public void MailListReplyShowsTheMailAndMarksItRead()
