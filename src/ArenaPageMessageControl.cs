@@ -604,8 +604,8 @@ public class ArenaPageMessageControl : GameBehaviour
 	}
 	
 	/// <summary>
-	/// Failures for the known arena messages are ignored here, and only unknown names are logged as
-	/// errors.
+	/// Failures for the known arena messages are ignored here, but a failed USER_INFO leaves no
+	/// opponent's lineup counted as fetched; only unknown names are logged as errors.
 	/// </summary>
 	protected override void onMessageFailCallback(NET_MSG_NAME name)
 	{
@@ -613,6 +613,7 @@ public class ArenaPageMessageControl : GameBehaviour
 		switch (name)
 		{
 		case NET_MSG_NAME.USER_INFO:
+			CommonFunctionControl.enemyUID = 0;
 			break;
 		case NET_MSG_NAME.DRAG_ARENA_REPORT:
 			break;

@@ -162,8 +162,9 @@ public class ArenaRankPageControl : GameBehaviour
 					else 
 					{
 						// enemyUID is set before the request goes out so that a later press on the
-						// same player takes the cached branch above. index stays set and is read
-						// again when the USER_INFO reply arrives in DragEnemyHeroPosition.
+						// same player takes the cached branch above; a failed reply or one with no
+						// lineup sets it back to 0. index stays set and is read again when the
+						// USER_INFO reply arrives in DragEnemyHeroPosition.
 						CommonFunctionControl.enemyUID = uid;
 						LoadNetWork();
 						// The reply to this request is handled by onMessageSuccessCallback under
@@ -274,6 +275,7 @@ public class ArenaRankPageControl : GameBehaviour
 				break;
 			// 拉取玩家阵法
 			case NET_MSG_NAME.USER_INFO:
+				CommonFunctionControl.enemyUID = 0;
 				break;
 			default:
 				Debug.LogError("消息回调失败: 没有对应消息名");
@@ -286,7 +288,7 @@ public class ArenaRankPageControl : GameBehaviour
 	void DragEnemyHeroPosition(lolprotocol.SCPackage packet)
 	{
 		// The battle page only opens when the reply carries an actorList. Otherwise the rank page
-		// stays visible and nothing changes.
+		// stays visible and no opponent's lineup counts as fetched.
 		if(packet.body != null && packet.body.actorList != null)
 		{
 			CommonFunctionControl.isPlayerOwn = false;
@@ -307,6 +309,10 @@ public class ArenaRankPageControl : GameBehaviour
 			{
 				other.ControlEnemyPositionMessageMessage(CommonFunctionControl.myArenaRankList.oneEnemy[index],CommonFunctionControl.battleHeroEnemyList,CommonFunctionControl.heroEnemyList,false);
 			}
+		}
+		else
+		{
+			CommonFunctionControl.enemyUID = 0;
 		}
 	}
 	#endregion

@@ -117,6 +117,40 @@ namespace Game.Tests
 			Assert.False(gm.LoadingComponent.ActiveAnimation);
 		}
 
+		// Arena: after the opponent's lineup failed to come, or came without a lineup, a second press on him asks for it again.
+		[Fact]
+		public void ArenaRankOpponentIsAskedAgainAfterNoLineupCame()
+		{
+			CSPackage register = new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_REGISTE }, body = new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "e", key = "f" } } };
+			int rival = players.Answer(register).head.uid;
+			int asks = 0;
+			answer = request =>
+			{
+				if (request.head.cmd != CS_CMD.CS_REQ_CMD_ACTORLIST || request.body.actorListReq.fuin != rival) return null;
+				asks++;
+				return new SCPackage { head = new SCPackageHead { cmd = request.head.cmd, seq = request.head.seq, errno = asks == 1 ? 94 : 0 }, body = new SCPackageBody() };
+			};
+			GameObject arena = GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaPagePanel", GameObject.Find("UI Root/Camera").transform);
+			arena.GetComponent<ArenaPageMessageControl>().HeroPage = new GameObject("HeroPanel");
+			EngineHost.Frame();
+			UICamera.Notify(GameObject.Find("ArenaPagePanel(Clone)/FramePanel/Rank"), "OnClick", null);
+			Run(() => GameObject.Find("ArenaRankPanel(Clone)") != null);
+			EngineHost.Frame();
+			int row = CommonFunctionControl.myArenaRankList.oneEnemy.FindLastIndex(e => e.uid == rival);
+			GameObject operate = null;
+			foreach (Transform rank in GameObject.Find("ArenaRankPanel(Clone)/FramePanel/Frame2/Scroll View").transform)
+				if (rank.FindChild("Operate" + row) != null) operate = rank.FindChild("Operate" + row).gameObject;
+
+			for (int press = 1; press <= 3; press++)
+			{
+				UICamera.Notify(operate, "OnClick", null);
+				Run(() => asks == press && gm.NetworkHandle._gameBehaviour == null);
+			}
+
+			Assert.Equal(3, asks);
+			Assert.Null(GameObject.Find("ArenaBattlePagePanel(Clone)"));
+		}
+
 		// Mail: the list that arrives after the page opened shows its newest mail, with the claim button for its attachment, and marks it read.
 		[Fact]
 		public void MailListReplyShowsTheMailAndMarksItRead()
