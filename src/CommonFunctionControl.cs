@@ -1197,6 +1197,7 @@ public class CommonFunctionControl : MonoBehaviour
 	public static void DragEnemyMessage(lolprotocol.SCPackage packet)
 	{
 		battleHeroEnemyList.BattleHeroList.Clear();
+		heroEnemyList.HeroListInfo.Clear();
 		if (packet.body.actorList.baseInfo != null && packet.body.actorList.baseInfo.position != null)
 		{
 			for (int i = 0; i < packet.body.actorList.baseInfo.position.Count; i++)

@@ -151,6 +151,43 @@ namespace Game.Tests
 			Assert.Null(GameObject.Find("ArenaBattlePagePanel(Clone)"));
 		}
 
+		// Arena: a second opponent's lineup replaces the first one's heroes, so the battle finds his hero, not the first opponent's of the same kind.
+		[Fact]
+		public void ArenaRankSecondLineupHoldsOnlyThatOpponentsHeroes()
+		{
+			gm.LocalHero = StandInPlayerTests.Table<GameData.PBHero>("PBHero");
+			gm.LocalEqup = StandInPlayerTests.Table<GameData.PBEquip>("PBEquip");
+			gm.LocalLuck = StandInPlayerTests.Table<GameData.PBLuck>("PBLuck");
+			gm.LocalCoreEquip = StandInPlayerTests.Table<GameData.PBCoreEquip>("PBCoreEquip");
+			gm.LocalSkill = StandInPlayerTests.Table<GameData.PBSkill>("PBSkill");
+			gm.LocalBelongSkill = StandInPlayerTests.Table<GameData.PBBelongSkill>("PBBelongSkill");
+			gm.LocalSign = StandInPlayerTests.Table<GameData.PBSign>("PBSign");
+			gm.LocalStars = StandInPlayerTests.Table<GameData.PBUpStars>("PBUpStars");
+			gm.LocalFator = StandInPlayerTests.Table<GameData.PBFator>("PBFator");
+			int[] rivals = new int[2];
+			for (int i = 0; i < 2; i++)
+				rivals[i] = players.Answer(new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_REGISTE }, body = new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "r" + i, key = "k" } } }).head.uid;
+			GameObject arena = GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaPagePanel", GameObject.Find("UI Root/Camera").transform);
+			arena.GetComponent<ArenaPageMessageControl>().HeroPage = new GameObject("HeroPanel");
+			EngineHost.Frame();
+			UICamera.Notify(GameObject.Find("ArenaPagePanel(Clone)/FramePanel/Rank"), "OnClick", null);
+			Run(() => GameObject.Find("ArenaRankPanel(Clone)") != null);
+			EngineHost.Frame();
+
+			foreach (int rival in rivals)
+			{
+				int row = CommonFunctionControl.myArenaRankList.oneEnemy.FindLastIndex(e => e.uid == rival);
+				foreach (Transform rank in GameObject.Find("ArenaRankPanel(Clone)/FramePanel/Frame2/Scroll View").transform)
+					if (rank.FindChild("Operate" + row) != null) UICamera.Notify(rank.FindChild("Operate" + row).gameObject, "OnClick", null);
+				Run(() => GameObject.Find("ArenaBattlePagePanel(Clone)") != null);
+				UICamera.Notify(GameObject.Find("ArenaBattlePagePanel(Clone)/FramePanel/Frame/Return"), "OnClick", null);
+				Run(() => GameObject.Find("ArenaBattlePagePanel(Clone)") == null);
+			}
+
+			int itemid = CommonFunctionControl.heroEnemyList.HeroListInfo[0].itemid;
+			Assert.Equal(CommonFunctionControl.battleHeroEnemyList.BattleHeroList[0].ID, CommonFunctionControl.heroEnemyList.HeroListInfo.Find(h => h.itemid == itemid).id);
+		}
+
 		// Mail: the list that arrives after the page opened shows its newest mail, with the claim button for its attachment, and marks it read.
 		[Fact]
 		public void MailListReplyShowsTheMailAndMarksItRead()
