@@ -74,16 +74,32 @@ namespace Game.Tests
 			}
 		}
 
-		// Arena: the rank button asks for the rank list; the stand-in puts the player first, and the rank page shows him as "my rank".
-		[Fact]
-		public void ArenaRankShowsThePlayerFirst()
+		// Arena: the arena page, left by its rank button for the rank page.
+		GameObject OpenArenaRank()
 		{
 			GameObject arena = GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaPagePanel", GameObject.Find("UI Root/Camera").transform);
 			arena.GetComponent<ArenaPageMessageControl>().HeroPage = new GameObject("HeroPanel");
 			EngineHost.Frame();
-
 			UICamera.Notify(GameObject.Find("ArenaPagePanel(Clone)/FramePanel/Rank"), "OnClick", null);
 			Run(() => GameObject.Find("ArenaRankPanel(Clone)") != null);
+			return arena;
+		}
+
+		// Arena: the rank page's challenge button of that player (in the last rank list made).
+		static GameObject Operate(int uid)
+		{
+			int row = CommonFunctionControl.myArenaRankList.oneEnemy.FindLastIndex(e => e.uid == uid);
+			GameObject operate = null;
+			foreach (Transform rank in GameObject.Find("ArenaRankPanel(Clone)/FramePanel/Frame2/Scroll View").transform)
+				if (rank.FindChild("Operate" + row) != null) operate = rank.FindChild("Operate" + row).gameObject;
+			return operate;
+		}
+
+		// Arena: the rank button asks for the rank list; the stand-in puts the player first, and the rank page shows him as "my rank".
+		[Fact]
+		public void ArenaRankShowsThePlayerFirst()
+		{
+			GameObject arena = OpenArenaRank();
 
 			Assert.Equal(gm.UserInfo.uid, CommonFunctionControl.myArenaRankList.oneEnemy[0].uid);
 			Assert.False(arena.activeSelf);
@@ -102,11 +118,7 @@ namespace Game.Tests
 				asked = true;
 				return new SCPackage { head = new SCPackageHead { cmd = request.head.cmd, seq = request.head.seq } };
 			};
-			GameObject arena = GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaPagePanel", GameObject.Find("UI Root/Camera").transform);
-			arena.GetComponent<ArenaPageMessageControl>().HeroPage = new GameObject("HeroPanel");
-			EngineHost.Frame();
-			UICamera.Notify(GameObject.Find("ArenaPagePanel(Clone)/FramePanel/Rank"), "OnClick", null);
-			Run(() => GameObject.Find("ArenaRankPanel(Clone)") != null);
+			OpenArenaRank();
 			EngineHost.Frame();
 
 			UICamera.Notify(GameObject.Find("ArenaRankPanel(Clone)/FramePanel/Frame2/AllRank"), "OnClick", null);
@@ -130,16 +142,9 @@ namespace Game.Tests
 				asks++;
 				return new SCPackage { head = new SCPackageHead { cmd = request.head.cmd, seq = request.head.seq, errno = asks == 1 ? 94 : 0 }, body = new SCPackageBody() };
 			};
-			GameObject arena = GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaPagePanel", GameObject.Find("UI Root/Camera").transform);
-			arena.GetComponent<ArenaPageMessageControl>().HeroPage = new GameObject("HeroPanel");
+			OpenArenaRank();
 			EngineHost.Frame();
-			UICamera.Notify(GameObject.Find("ArenaPagePanel(Clone)/FramePanel/Rank"), "OnClick", null);
-			Run(() => GameObject.Find("ArenaRankPanel(Clone)") != null);
-			EngineHost.Frame();
-			int row = CommonFunctionControl.myArenaRankList.oneEnemy.FindLastIndex(e => e.uid == rival);
-			GameObject operate = null;
-			foreach (Transform rank in GameObject.Find("ArenaRankPanel(Clone)/FramePanel/Frame2/Scroll View").transform)
-				if (rank.FindChild("Operate" + row) != null) operate = rank.FindChild("Operate" + row).gameObject;
+			GameObject operate = Operate(rival);
 
 			for (int press = 1; press <= 3; press++)
 			{
@@ -167,18 +172,12 @@ namespace Game.Tests
 			int[] rivals = new int[2];
 			for (int i = 0; i < 2; i++)
 				rivals[i] = players.Answer(new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_REGISTE }, body = new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "r" + i, key = "k" } } }).head.uid;
-			GameObject arena = GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaPagePanel", GameObject.Find("UI Root/Camera").transform);
-			arena.GetComponent<ArenaPageMessageControl>().HeroPage = new GameObject("HeroPanel");
-			EngineHost.Frame();
-			UICamera.Notify(GameObject.Find("ArenaPagePanel(Clone)/FramePanel/Rank"), "OnClick", null);
-			Run(() => GameObject.Find("ArenaRankPanel(Clone)") != null);
+			OpenArenaRank();
 			EngineHost.Frame();
 
 			foreach (int rival in rivals)
 			{
-				int row = CommonFunctionControl.myArenaRankList.oneEnemy.FindLastIndex(e => e.uid == rival);
-				foreach (Transform rank in GameObject.Find("ArenaRankPanel(Clone)/FramePanel/Frame2/Scroll View").transform)
-					if (rank.FindChild("Operate" + row) != null) UICamera.Notify(rank.FindChild("Operate" + row).gameObject, "OnClick", null);
+				UICamera.Notify(Operate(rival), "OnClick", null);
 				Run(() => GameObject.Find("ArenaBattlePagePanel(Clone)") != null);
 				UICamera.Notify(GameObject.Find("ArenaBattlePagePanel(Clone)/FramePanel/Frame/Return"), "OnClick", null);
 				Run(() => GameObject.Find("ArenaBattlePagePanel(Clone)") == null);

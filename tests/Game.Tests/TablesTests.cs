@@ -360,24 +360,9 @@ namespace Game.Tests
 		[Fact]
 		public void ChoosingTheSecondServerRegistersThere()
 		{
-			GameServer.Server server = new GameServer.Server(0);
-			System.IO.StringWriter log = new System.IO.StringWriter();
-			server.Log = System.IO.TextWriter.Synchronized(log);
-			server.Start();
-			try
+			OnTheServerPage("account2", "password2", (server, log) =>
 			{
-				EngineHost.Reset();
-				Host.Scenes.Register();
-				Application.LoadLevel("Launch");
-				EngineHost.Frame();
-				Host.Scenes.SetServer("127.0.0.1", server.Port);
-				string frame = "UI Root/Camera/LogInPanel(Clone)/FramePanel/Frame1/", area = "UI Root/Camera/ChangeAreaPanel(Clone)/";
-				Assert.True(Run(() => GameObject.Find(frame + "LogInButton") != null));
-				GameManager.Instance.LocalServer.PBServerNameList.ForEach(s => s.Port = server.Port);
-				Host.Program.Command("type \"" + frame + "IdInput\" account2");
-				Host.Program.Command("type \"" + frame + "CodeInput\" password2");
-				Host.Program.Command("click " + frame + "LogInButton");
-				Assert.True(Run(() => GameObject.Find(area + "BottomPanel/ServerName") != null && Label(area + "BottomPanel/ServerName") != ""));
+				string area = "UI Root/Camera/ChangeAreaPanel(Clone)/";
 				Host.Program.Command("click " + area + "BottomPanel/SelectArea");
 				Transform rows = GameObject.Find(area + "SelectAreaPanel/ScrollView/Grid").transform;
 				Assert.Equal(2, rows.childCount);
@@ -390,20 +375,32 @@ namespace Game.Tests
 				lolprotocol.SCSvrList servers = server.Players.Answer(new lolprotocol.CSPackage { head = new lolprotocol.CSPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_SVRLIST },
 					body = new lolprotocol.CSPackageBody { userSvrListReq = new lolprotocol.CSUserGetSvrListReq { user = GameManager.Instance.UserInfo.account, ver = GameManager.Instance.UserInfo.password } } }).body.getSvrList;
 				Assert.Equal(2, servers.svr[0].svrid);
-			}
-			finally
-			{
-				if (GameManager.Instance != null && GameManager.Instance.NetworkManager != null)
-					GameManager.Instance.NetworkManager.disconnectNetwork();
-				server.Stop();
-				EngineHost.Reset();
-			}
+			});
 		}
 
 		// Server page: a server list that names the account's roles but not its last server gives that server with no role there,
 		// so Start registers the account on it.
 		[Fact]
 		public void AListWithoutTheLastServerRegistersThere()
+		{
+			OnTheServerPage("account3", "password3", (server, log) =>
+			{
+				string area = "UI Root/Camera/ChangeAreaPanel(Clone)/";
+				lolprotocol.SCPackage reply = new lolprotocol.SCPackage { head = new lolprotocol.SCPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_SVRLIST },
+					body = new lolprotocol.SCPackageBody { getSvrList = new lolprotocol.SCSvrList { svrnum = 2, lastsvr = 1 } } };
+				reply.body.getSvrList.svr.Add(new lolprotocol.OneSvr { svrid = 2, uin = 10009 });
+				ChannelManager.Instance.ReceiveMessageSuccess(NET_MSG_NAME.Normal, reply);
+
+				Assert.Equal("本地服", Label(area + "BottomPanel/ServerName"));
+				Assert.Equal(0, GameManager.Instance.UserInfo.uid);
+				Host.Program.Command("click " + area + "StartButton");
+				Assert.True(Run(() => log.ToString().Contains("CS_REQ_CMD_REGISTE"), 3000));
+			});
+		}
+
+		// Server page: a game server stand-in of its own, and the login page logged in with that account up to the server page,
+		// which names the table's server; the test gets the stand-in and its log.
+		static void OnTheServerPage(string account, string password, System.Action<GameServer.Server, System.IO.StringWriter> test)
 		{
 			GameServer.Server server = new GameServer.Server(0);
 			System.IO.StringWriter log = new System.IO.StringWriter();
@@ -419,19 +416,11 @@ namespace Game.Tests
 				string frame = "UI Root/Camera/LogInPanel(Clone)/FramePanel/Frame1/", area = "UI Root/Camera/ChangeAreaPanel(Clone)/";
 				Assert.True(Run(() => GameObject.Find(frame + "LogInButton") != null));
 				GameManager.Instance.LocalServer.PBServerNameList.ForEach(s => s.Port = server.Port);
-				Host.Program.Command("type \"" + frame + "IdInput\" account3");
-				Host.Program.Command("type \"" + frame + "CodeInput\" password3");
+				Host.Program.Command("type \"" + frame + "IdInput\" " + account);
+				Host.Program.Command("type \"" + frame + "CodeInput\" " + password);
 				Host.Program.Command("click " + frame + "LogInButton");
 				Assert.True(Run(() => GameObject.Find(area + "BottomPanel/ServerName") != null && Label(area + "BottomPanel/ServerName") != ""));
-				lolprotocol.SCPackage reply = new lolprotocol.SCPackage { head = new lolprotocol.SCPackageHead { cmd = lolprotocol.CS_CMD.CS_REQ_CMD_SVRLIST },
-					body = new lolprotocol.SCPackageBody { getSvrList = new lolprotocol.SCSvrList { svrnum = 2, lastsvr = 1 } } };
-				reply.body.getSvrList.svr.Add(new lolprotocol.OneSvr { svrid = 2, uin = 10009 });
-				ChannelManager.Instance.ReceiveMessageSuccess(NET_MSG_NAME.Normal, reply);
-
-				Assert.Equal("本地服", Label(area + "BottomPanel/ServerName"));
-				Assert.Equal(0, GameManager.Instance.UserInfo.uid);
-				Host.Program.Command("click " + area + "StartButton");
-				Assert.True(Run(() => log.ToString().Contains("CS_REQ_CMD_REGISTE"), 3000));
+				test(server, log);
 			}
 			finally
 			{

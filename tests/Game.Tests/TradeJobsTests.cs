@@ -92,6 +92,17 @@ namespace Game.Tests
 			Assert.Equal(2000001, Assert.Single(Ask(CS_CMD.CS_REQ_CMD_TRADE_INFO_REQ, new CSPackageBody()).body.tradeinfo.onebuytrade).itemid);
 		}
 
+		// Time tavern: the tables its page reads.
+		void TavernTables()
+		{
+			gm.LocalHero = Table<PBHero>("PBHero");
+			gm.LocalReward = Table<PBTimeReward>("PBTimeReward");
+			gm.LocalPlayFucOpen = Table<PBPlayOpen>("PBPlayOpen");
+			gm.LocalFator = Table<PBFator>("PBFator");
+			gm.LocalEqup = Table<PBEquip>("PBEquip");
+			gm.LocalSkill = Table<PBSkill>("PBSkill");
+		}
+
 		// Time tavern: a won stage's offers list as rows; a tap on the good's row shows the good, and claiming it with gems gives it.
 		[Fact]
 		public void TheTavernsGoodRowIsPickedAndClaimedWithGems()
@@ -99,12 +110,7 @@ namespace Game.Tests
 			foreach (CS_CMD cmd in new[] { CS_CMD.CS_REQ_CMD_HERO_START_COMBAT, CS_CMD.CS_REQ_CMD_HERO_FINISH_COMBAT })
 				Ask(cmd, new CSPackageBody { combatReq = new CSCombatReq { bid = 11101, star = 3 } });
 			Gems(100);
-			gm.LocalHero = Table<PBHero>("PBHero");
-			gm.LocalReward = Table<PBTimeReward>("PBTimeReward");
-			gm.LocalPlayFucOpen = Table<PBPlayOpen>("PBPlayOpen");
-			gm.LocalFator = Table<PBFator>("PBFator");
-			gm.LocalEqup = Table<PBEquip>("PBEquip");
-			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			TavernTables();
 			Page("Prefabs/ShopSystem/ShopPanel").GetComponent<ShopPageControl>().heroPage = new GameObject("HeroPanel");
 			EngineHost.Frame();
 			Click("ShopPanel(Clone)/FramePanel/Frame/TimeTavernBtn");
@@ -125,12 +131,7 @@ namespace Game.Tests
 		// Time tavern: the page open on the offers of a TAVERN_GET_LIST reply, as the shop hands them on; the path of its frame.
 		string OpenTavern(params OneTavernReward[] offers)
 		{
-			gm.LocalHero = Table<PBHero>("PBHero");
-			gm.LocalReward = Table<PBTimeReward>("PBTimeReward");
-			gm.LocalPlayFucOpen = Table<PBPlayOpen>("PBPlayOpen");
-			gm.LocalFator = Table<PBFator>("PBFator");
-			gm.LocalEqup = Table<PBEquip>("PBEquip");
-			gm.LocalSkill = Table<PBSkill>("PBSkill");
+			TavernTables();
 			SCPackage reply = new SCPackage { body = new SCPackageBody { opTavern = new SCOpTavern() } };
 			reply.body.opTavern.tavernreward.AddRange(offers);
 			CommonFunctionControl.UpDateDragTimeTavernMessage(reply, false);
