@@ -74,7 +74,7 @@ namespace Game.Tests
 			}
 		}
 
-		// Arena: the arena page, left by its rank button for the rank page.
+		// Arena: the arena page, left by its rank button for the rank page, which has run its first frame.
 		GameObject OpenArenaRank()
 		{
 			GameObject arena = GameTool.Tool.LoadPrefab("Prefabs/ArenaSystem/ArenaPagePanel", GameObject.Find("UI Root/Camera").transform);
@@ -82,6 +82,7 @@ namespace Game.Tests
 			EngineHost.Frame();
 			UICamera.Notify(GameObject.Find("ArenaPagePanel(Clone)/FramePanel/Rank"), "OnClick", null);
 			Run(() => GameObject.Find("ArenaRankPanel(Clone)") != null);
+			EngineHost.Frame();
 			return arena;
 		}
 
@@ -119,7 +120,6 @@ namespace Game.Tests
 				return new SCPackage { head = new SCPackageHead { cmd = request.head.cmd, seq = request.head.seq } };
 			};
 			OpenArenaRank();
-			EngineHost.Frame();
 
 			UICamera.Notify(GameObject.Find("ArenaRankPanel(Clone)/FramePanel/Frame2/AllRank"), "OnClick", null);
 			Run(() => asked && gm.NetworkHandle._gameBehaviour == null);
@@ -143,7 +143,6 @@ namespace Game.Tests
 				return new SCPackage { head = new SCPackageHead { cmd = request.head.cmd, seq = request.head.seq, errno = asks == 1 ? 94 : 0 }, body = new SCPackageBody() };
 			};
 			OpenArenaRank();
-			EngineHost.Frame();
 			GameObject operate = Operate(rival);
 
 			for (int press = 1; press <= 3; press++)
@@ -173,7 +172,6 @@ namespace Game.Tests
 			for (int i = 0; i < 2; i++)
 				rivals[i] = players.Answer(new CSPackage { head = new CSPackageHead { cmd = CS_CMD.CS_REQ_CMD_REGISTE }, body = new CSPackageBody { userRegisterReq = new CSUserRegisterReq { user = "r" + i, key = "k" } } }).head.uid;
 			OpenArenaRank();
-			EngineHost.Frame();
 
 			foreach (int rival in rivals)
 			{
